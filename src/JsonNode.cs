@@ -1,0 +1,336 @@
+/*
+ * Walks the children of a JSON node by dispatching every call on one stored kind value. For one
+ * kind, a wrapped list enumerator supplies the items, and each item is paired with an empty key.
+ * Other kinds read from or advance a wrapped key/value enumerator. The kind field only chooses
+ * which enumerator is touched; the two enumerators hold the position. The pair-returning
+ * properties only read the position and the bool methods move it. The many advancing methods
+ * differ only in which kind values reach the key/value enumerator and whether the remaining kinds
+ * return true or false.
+ */
+using System.Collections.Generic;
+
+public abstract partial class JsonNode
+{
+    public partial struct Enumerator
+    {
+        /// <summary>
+        /// When the kind equals the first named member, the list enumerator's current node comes
+        /// back under an empty key. Any kind that matches neither test yields an empty key with a
+        /// null node rather than throwing.
+        /// </summary>
+        public KeyValuePair<string, JsonNode> Current
+        {
+            get
+            {
+                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+                {
+                    return new KeyValuePair<string, JsonNode>(string.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                }
+                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+                {
+                    return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
+                }
+                return new KeyValuePair<string, JsonNode>(string.Empty, null);
+            }
+        }
+
+        /// <summary>
+        /// The second named kind advances the list enumerator. Kind 3 advances the key/value
+        /// enumerator and returns its result. Every other kind returns true at once and leaves both
+        /// enumerators where they are.
+        /// </summary>
+        public bool MoveNext()
+        {
+            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
+            {
+                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+            }
+            // Worked case: kind 3 makes the != test false, so the || falls through to the
+            // key/value MoveNext. Kind 5 makes the test true, which short-circuits to true without
+            // calling MoveNext.
+            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != (VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW)3 || WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+        }
+
+        /// <summary>
+        /// Same shape as MoveNext, but with &amp;&amp; in place of ||. After the list-kind check,
+        /// only kind 8 reaches the key/value enumerator, and every other kind returns false without
+        /// moving.
+        /// </summary>
+        public bool Advance()
+        {
+            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            {
+                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+            }
+            // Kind 8 returns whatever the key/value enumerator's MoveNext reports. Kind 5 fails
+            // the == test, and the && stops there with false.
+            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == (VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW)8 && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+        }
+
+        /// <summary>
+        /// Uses the same selection as Current, so code that switches between the two reads the same
+        /// pair. Reading it never advances either enumerator.
+        /// </summary>
+        public KeyValuePair<string, JsonNode> CurrentPair
+        {
+            get
+            {
+                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+                {
+                    return new KeyValuePair<string, JsonNode>(string.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                }
+                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+                {
+                    return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
+                }
+                return new KeyValuePair<string, JsonNode>(string.Empty, null);
+            }
+        }
+
+        /// <summary>
+        /// The cast to uint makes this false only for kinds 0 and 1. Kind 2 gives 2 &gt; 1 and
+        /// counts. A negative raw value wraps to a large unsigned number and also counts.
+        /// </summary>
+        public bool HasContent
+        {
+            get
+            {
+                return (uint)WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV > 1u;
+            }
+        }
+
+        /// <summary>
+        /// The second named kind advances the list enumerator. Otherwise the key/value enumerator
+        /// advances only when the kind equals the first named member, and every other kind returns
+        /// true without moving.
+        /// </summary>
+        public bool Step()
+        {
+            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
+            {
+                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+            }
+            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW || WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+        }
+
+        /// <summary>
+        /// After the list-kind check, only kind 6 advances the key/value enumerator. All other
+        /// kinds return false, so a loop driven by this method stops for them immediately.
+        /// </summary>
+        public bool StepForward()
+        {
+            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            {
+                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+            }
+            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == (VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW)6 && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+        }
+
+        /// <summary>
+        /// The first named kind gives the list item under an empty key. Kind 8 passes the key/value
+        /// enumerator's pair through unchanged. Anything else gives an empty key and a null node.
+        /// </summary>
+        public KeyValuePair<string, JsonNode> CurrentItem
+        {
+            get
+            {
+                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+                {
+                    return new KeyValuePair<string, JsonNode>(string.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                }
+                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == (VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW)8)
+                {
+                    return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
+                }
+                return new KeyValuePair<string, JsonNode>(string.Empty, null);
+            }
+        }
+
+        /// <summary>
+        /// Keyed on the second named kind rather than the first. That kind reads the list
+        /// enumerator, and every other kind falls back to an empty key with a null node.
+        /// </summary>
+        public KeyValuePair<string, JsonNode> CurrentElement
+        {
+            get
+            {
+                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
+                {
+                    return new KeyValuePair<string, JsonNode>(string.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                }
+                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
+                {
+                    return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
+                }
+                return new KeyValuePair<string, JsonNode>(string.Empty, null);
+            }
+        }
+
+        /// <summary>
+        /// Uses the same dispatch as Step: the list enumerator for the second named kind, the
+        /// key/value enumerator for the first named kind, and true without moving for the rest.
+        /// </summary>
+        public bool MoveForward()
+        {
+            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
+            {
+                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+            }
+            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW || WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+        }
+
+        /// <summary>
+        /// Only a raw kind of 0 counts as invalid. Comparing the uint-cast value means any nonzero
+        /// kind counts, including values outside the named members.
+        /// </summary>
+        public bool IsValid
+        {
+            get
+            {
+                return (uint)WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != 0u;
+            }
+        }
+
+        /// <summary>
+        /// The first named kind advances the list enumerator. Of the remaining kinds, only 7
+        /// advances the key/value enumerator, and the others return false.
+        /// </summary>
+        public bool Proceed()
+        {
+            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            {
+                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+            }
+            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == (VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW)7 && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+        }
+
+        /// <summary>
+        /// The list kind and kind 8 are the only kinds that actually move an enumerator. Any other
+        /// kind returns true with no change of position.
+        /// </summary>
+        public bool TryAdvance()
+        {
+            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
+            {
+                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+            }
+            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != (VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW)8 || WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+        }
+
+        /// <summary>
+        /// Applies the same unsigned test as HasContent: true for every kind except 0 and 1.
+        /// </summary>
+        public bool HasItems
+        {
+            get
+            {
+                return (uint)WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV > 1u;
+            }
+        }
+
+        /// <summary>
+        /// Applies the same unsigned test as HasContent and HasItems, so all three always agree.
+        /// </summary>
+        public bool HasEntries
+        {
+            get
+            {
+                return (uint)WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV > 1u;
+            }
+        }
+
+        /// <summary>
+        /// The key/value enumerator is advanced only for the third named member. Other kinds not
+        /// caught by the list check report true without moving.
+        /// </summary>
+        public bool MoveToNext()
+        {
+            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
+            {
+                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+            }
+            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV || WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+        }
+
+        /// <summary>
+        /// Kind 6 advances the key/value enumerator. Every other non-list kind returns true
+        /// immediately.
+        /// </summary>
+        public bool NextItem()
+        {
+            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
+            {
+                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+            }
+            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != (VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW)6 || WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+        }
+
+        /// <summary>
+        /// The list kind pairs its item with an empty key. Kind 4 returns the key/value
+        /// enumerator's pair. Every other kind yields an empty key and a null node.
+        /// </summary>
+        public KeyValuePair<string, JsonNode> CurrentValue
+        {
+            get
+            {
+                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
+                {
+                    return new KeyValuePair<string, JsonNode>(string.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                }
+                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == (VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW)4)
+                {
+                    return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
+                }
+                return new KeyValuePair<string, JsonNode>(string.Empty, null);
+            }
+        }
+
+        /// <summary>
+        /// True for any nonzero raw kind, the same test as IsValid and IsSet.
+        /// </summary>
+        public bool IsActive
+        {
+            get
+            {
+                return (uint)WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != 0u;
+            }
+        }
+
+        /// <summary>
+        /// The first named kind advances the list enumerator. Any other kind returns false without
+        /// moving either enumerator.
+        /// </summary>
+        public bool NextEntry()
+        {
+            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            {
+                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+            }
+            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+        }
+
+        /// <summary>
+        /// Uses the same branches as Step and MoveForward, so these three methods can stand in for
+        /// one another.
+        /// </summary>
+        public bool GoNext()
+        {
+            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
+            {
+                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+            }
+            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW || WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+        }
+
+        /// <summary>
+        /// Returns the same nonzero test as IsValid and IsActive.
+        /// </summary>
+        public bool IsSet
+        {
+            get
+            {
+                return (uint)WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != 0u;
+            }
+        }
+    }
+}

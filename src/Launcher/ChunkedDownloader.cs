@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.Linq;
+using System.Net;
+using System.Threading.Tasks;
+using Launcher.Core;
+
+namespace Launcher
+{
+    public partial class ChunkedDownloader : IDownloader
+    {
+        private readonly IContext _context;
+        private readonly ChunkedDownloaderSettings _settings;
+
+        readonly ConcurrentDictionary<string, object> _fileLocks = new ConcurrentDictionary<string, object>();
+        private Task[] _tasks;
+
+        private NetworkCredential _credentials;
+        private IWebProxy _proxy;
+        private IDownloadMetrics _downloadMetrics;
+        private readonly ITaskMonitor _taskMonitor;
+
+        private bool _isCancelled;
+        private bool _isPaused;
+
+        public NetworkCredential Credentials
+        {
+            get { return _credentials; }
+            set { _credentials = value; }
+        }
+
+        public IWebProxy Proxy
+        {
+            get { return _proxy; }
+            set { _proxy = value; }
+        }
+
+        public IDownloadMetrics DownloadMetrics
+        {
+            get { return _downloadMetrics; }
+            set { _downloadMetrics = value; }
+        }
+
+        public ITaskMonitor TaskMonitor
+        {
+            get { return _taskMonitor; }
+        }
+
+        public bool IsCancelled
+        {
+            get { return _isCancelled; }
+        }
+
+        public bool IsPaused
+        {
+            get { return _isPaused; }
+        }
+
+        public event EventHandler Completed;
+
+        public ChunkedDownloader(IContext context) : this(context, new ChunkedDownloaderSettings())
+        {
+        }
+
+        public ChunkedDownloader(IContext context, ChunkedDownloaderSettings settings)
+        {
+            _context = context;
+            _settings = settings;
+            _tasks = new Task[settings.MaxConcurrentDownloads];
+            _taskMonitor = new TaskMonitor(_tasks);
+            DownloadMetrics = new DownloadMetrics(TaskMonitor);
+            ConfigureServicePoint();
+        }
+
+        private static void ConfigureServicePoint()
+        {
+            ServicePointManager.ServerCertificateValidationCallback = DownloaderUtils.ValidateRemoteCertificate;
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+            ServicePointManager.Expect100Continue = false;
+            ServicePointManager.DefaultConnectionLimit = 1000;
+            ServicePointManager.MaxServicePointIdleTime = 10000;
+        }
+
+        private void StartJobs(DownloadSession session)
+        {
+            var howMany = session.Chunks.Count;
+            var p = Math.Min(_settings.MaxConcurrentDownloads, howMany);
+
+            var stopwatch = new Stopwatch();
+            stopwatch.Restart();
+            for (var i = 0; i < p; i++)
+            {
+                _tasks[i] = Task.Factory.StartNew(ProcessJob, session, TaskCreationOptions.LongRunning);
+            }
+
+            Task.WaitAll(_tasks.Where(t => t != null).ToArray());
+
+            stopwatch.Stop();
+
+            _context.Logger.Debug(string.Format("Downloaded and stored on disk [{0}/{1}] chunks in [{2}s] on [{3}] threads.",
+                howMany - session.Chunks.Count, howMany, stopwatch.Elapsed.TotalSeconds, p));
+
+            if (_isCancelled)
+            {
+                _context.Logger.Debug("Download canceled.");
+            }
+            else
+            {
+                Completed?.Invoke(this, null);
+            }
+
+            DownloadMetrics.Reset();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+namespace Launcher.Core
+{
+    [Serializable]
+    public class BuildDefinition
+    {
+        public BuildDefinitionEntry[] Entries;
+    }
+}

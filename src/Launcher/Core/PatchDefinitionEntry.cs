@@ -1,0 +1,41 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+namespace Launcher.Core
+{
+    [Serializable]
+    public class PatchDefinitionEntry : IJSONSerializable
+    {
+        public PatchOperation Operation;
+        public string RelativePath;
+        public FileAttributes Attributes;
+        public DateTime LastWriting;
+        public long Size;
+
+        public JSONNode ToJSON()
+        {
+            var json = new JSONObject();
+            json.Add("Operation", new JSONNumber((int)Operation));
+            json.Add("RelativePath", new JSONString(RelativePath));
+            json.Add("Attributes", new JSONNumber((int)Attributes));
+            json.Add("LastWriting", new JSONString(LastWriting.ToString("u")));
+            json.Add("Size", new JSONNumber(Size));
+            return json;
+        }
+
+        public void FromJSON(JSONNode json)
+        {
+            if (json.HasKey("Operation"))
+                Operation = (PatchOperation)json["Operation"].AsInt;
+            if (json.HasKey("RelativePath"))
+                RelativePath = json["RelativePath"].Value;
+            if (json.HasKey("Attributes"))
+                Attributes = (FileAttributes)json["Attributes"].AsInt;
+            if (json.HasKey("LastWriting"))
+                LastWriting = DateTime.Parse(json["LastWriting"].Value);
+            if (json.HasKey("Size"))
+                Size = json["Size"].AsLong;
+        }
+    }
+}

@@ -1,0 +1,200 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Runtime.CompilerServices;
+using ICSharpCode.SharpZipLib.GZip;
+using UnityEngine;
+using UnityEngine.Networking;
+
+public interface IWebClient
+{
+    event EventHandler Completed;
+    NetworkCredential Credentials { get; set; }
+    IWebProxy Proxy { get; set; }
+    ClientSettings Settings { get; set; }
+
+    IHttpStatus LastStatus { get; }
+
+    bool IsBusy { get; }
+    bool IsCancelled { get; }
+    void Download(List<WebRequestItem> requests, Action<WebRequestItem, int> onItemCompleted, Action<long> onProgress, Action<WebRequestItem, int> onItemFailed);
+    void Download(string url, string filePath);
+    void Download(string url, string filePath, Action<long> onProgress);
+    T Send<T>(WebRequestItem request, IJsonSerializer serializer) where T : IJsonModel;
+    string Send(WebRequestItem request);
+    void Cancel();
+    void Pause();
+    void Resume();
+}
+
+public interface ITextEntries
+{
+    string Entry01 { get; }
+    string Entry02 { get; }
+    string Entry03 { get; }
+    string Entry04 { get; }
+    string Entry05 { get; }
+    string Entry06 { get; }
+    string Entry07 { get; }
+    string Entry08 { get; }
+    string Entry09 { get; }
+    string Entry10 { get; }
+    string Entry11 { get; }
+    string Entry12 { get; }
+    string Entry13 { get; }
+    string Entry14 { get; }
+    string Entry15 { get; }
+    string Entry16 { get; }
+    string Entry17 { get; }
+    string Entry18 { get; }
+    string Entry19 { get; }
+    string Entry20 { get; }
+    string Entry21 { get; }
+    string Entry22 { get; }
+    string Entry23 { get; }
+    string Entry24 { get; }
+    string Entry25 { get; }
+}
+
+internal interface IChunkWriter
+{
+    void WriteChunk(ChunkInfo chunk, byte[] data);
+    void WriteBlock(BlockInfo block);
+    void WriteStream(Stream stream, long offset, long length);
+    void Complete();
+}
+
+internal interface IChunkSource
+{
+    byte[] Data { get; }
+    ChunkInfo Chunk { get; }
+    void Read(Action<byte[]> onData, Action<long, long> onProgress);
+}
+
+public interface IAppLogger
+{
+    void LogInfo(string message, [CallerFilePath] string filePath = "", [CallerLineNumber] long lineNumber = 0, [CallerMemberName] string memberName = "");
+    void LogWarning(string message, [CallerFilePath] string filePath = "", [CallerLineNumber] long lineNumber = 0, [CallerMemberName] string memberName = "");
+    void LogError(string message, [CallerFilePath] string filePath = "", [CallerLineNumber] long lineNumber = 0, [CallerMemberName] string memberName = "");
+    void LogException(Exception exception, string message, [CallerFilePath] string filePath = "", [CallerLineNumber] long lineNumber = 0, [CallerMemberName] string memberName = "");
+}
+
+internal interface IProgressReporter
+{
+    void ReportProgress(string name, long current, long total);
+}
+
+public interface IHttpStatus
+{
+    int StatusCode { get; }
+}
+
+public interface IRecord
+{
+    string Field01 { get; set; }
+    string Field02 { get; set; }
+    string Field03 { get; set; }
+    string Field04 { get; }
+    string Field05 { get; }
+    string Field06 { get; set; }
+    string Field07 { get; set; }
+    string Field08 { get; set; }
+    string Field09 { get; set; }
+    string Field10 { get; set; }
+    string Field11 { get; set; }
+    string Field12 { get; set; }
+    string Field13 { get; set; }
+    string Field14 { get; set; }
+    string Field15 { get; set; }
+    string Field16 { get; set; }
+    string Field17 { get; set; }
+    string Field18 { get; set; }
+    string Field19 { get; set; }
+    string Field20 { get; set; }
+    string Field21 { get; set; }
+    string Field22 { get; set; }
+    string Field23 { get; set; }
+    string Field24 { get; set; }
+    string Field25 { get; set; }
+    string Field26 { get; set; }
+    int Count { get; }
+    string BuildText();
+    string BuildKey();
+    bool IsEnabled { get; set; }
+    string BuildSummary();
+}
+
+internal interface IChecksumWriter
+{
+    void WriteChunk(ChunkInfo chunk, IChecksum checksum, byte[] data);
+    void WriteSegment(SegmentInfo segment);
+}
+
+public interface IJsonSerializer
+{
+    string Serialize<TObject>(TObject value) where TObject : IJsonModel;
+    TObject Deserialize<TObject>(string json) where TObject : IJsonModel;
+    TObject Populate<TObject>(TObject value, string json) where TObject : IJsonModel;
+}
+
+internal interface IChecksum
+{
+    string Name { get; }
+    uint Compute(byte[] buffer, int offset, int count);
+    uint Roll(uint checksum, byte removed, byte added, int windowSize);
+}
+
+public interface IConnectionChecker
+{
+    NetworkCredential Credentials { get; set; }
+    IWebProxy Proxy { get; set; }
+    bool CheckConnection();
+    bool CheckConnection(long timeout);
+    bool TryConnect(string url, out Exception error);
+}
+
+public enum SwitchState
+{
+    Off = 0,
+    On = 1,
+}
+
+public enum TransferErrorCode
+{
+    Success = 1,
+    NotFound = 2,
+    Timeout = 3,
+    Cancelled = 4,
+    InvalidData = 5,
+    NetworkError = 6,
+    ServerError = 7,
+    Unknown = 255,
+}
+
+public interface IResultProvider
+{
+    ResultInfo Get(int first, int second, int third);
+    ResultInfo Get(string text);
+    ResultInfo Get(ResultInfo result);
+    ResultInfo Get();
+    ResultInfo GetByName(string name);
+}
+
+internal interface ITextSettingsProvider
+{
+    TextLayoutSettings GetTextSettings();
+}
+
+public interface IElapsedTimer
+{
+    void Reset();
+    long GetElapsed();
+}
+
+public interface IJsonModel
+{
+    string ToJson();
+    JsonNode ToJsonNode();
+    void FromJsonNode(JsonNode node);
+}

@@ -1,0 +1,10 @@
+public static class SerializableObjectExtensions {
+    public static TObject Deserialize<TObject>(TObject target, string data) where TObject : SerializableObject {
+        target.ApplyData(DataSerializer.Deserialize(data));
+        return target;
+    }
+
+    public static string Serialize<TObject>(TObject target) where TObject : SerializableObject {
+        return target.Serialize();
+    }
+}

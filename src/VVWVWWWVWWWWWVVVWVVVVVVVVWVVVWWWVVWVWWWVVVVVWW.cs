@@ -1,0 +1,126 @@
+/*
+ * Parses a binary signature stream into a signature object. Each method checks a fixed header, a
+ * zero byte, two length-prefixed algorithm names and a fixed footer, then resolves those names to
+ * a hash algorithm and a checksum algorithm. The remaining bytes are read as chunk records, each
+ * holding a 16-bit length, a 32-bit checksum and the hash bytes, and each stored with its running
+ * offset. Both methods share the reader field and the expected header and footer arrays. They
+ * differ in their comparison helpers, the calls around the checks, the starting offset and the
+ * size check.
+ */
+using System;
+using UnityEngine;
+using CalviTor.Patch.Core.Utilities;
+using CalviTor.Patch.Launcher.Interface;
+using UnityEngine.Networking;
+
+internal sealed partial class WWWVVWWVVVVWVWWWWWVWWVWVVVVVWWWWWVVWWWVWVWVWVVW : WVWWVWWWVWWVWWVVWWVVWVVVVWVVVVVWVVWWWVVWWVWVWVW {
+    /// <summary>
+    /// Reads from the reader's current position to the end of its stream. Any failed check throws,
+    /// and the signature is returned only after the whole loop completes.
+    /// </summary>
+    public VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV VVVVWWWWWWVVWVWWVWVWWVWVVWWVVVVVVWVWWVWWVVWVVVV() {
+        WVVWWWVWVVVVVVVVVWVVVVVWWVVVVWWWWVVVWWWVWWVVVVW();
+        // Reads as many bytes as the expected header array holds. If the stream ends early,
+        // ReadBytes returns a shorter array, which is passed to the comparison unchanged.
+        byte[] header = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WVVWVVWVVVWWVWVVVVWVVWWWVVVVVVVWVVWVVWVVWVWVWVW.Length);
+        if (!VWVWWWWVVWWWVWWWVVVWVVVVWWWVVVVVVWVWWVWWVWVVVWW.WVVVWWWWVVWVWWWVVWVWWVVWWWVVVWWWWVWVWWWWWWVWWWV(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WVVWVVWVVVWWVWVVVVWVVWWWVVVVVVVWVVWVVWVVWVWVWVW, header)) {
+            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("TotalSize");
+        }
+        // The single byte after the header must be zero, and any other value stops parsing.
+        if (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadByte() != 0) {
+            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("\nRemote URL => ");
+        }
+        // Both names are length-prefixed strings as written by BinaryWriter.Write(string). The
+        // hash name comes first, then the checksum name.
+        string hashName = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
+        string checksumName = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
+        byte[] footer = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV.Length);
+        if (!VWVWWWWVVWWWVWWWVVVWVVVVWWWVVVVVVWVWWVWWVWVVVWW.VWVWWVVWWWWVWWVVWWWWWVVWVVWVWVWWWVWVVWWVVWVVWVV(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV, footer)) {
+            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("\r\n            #!/bin/bash\r\n\r\n            OLD_APP_PATH='");
+        }
+        WVWVVVVWWVVVVVWWVWWWVWWWVWVVWWVWWVVWVVVVWVVVVWW();
+        // The names go through two separate lookups, one for hash algorithms and one for checksum
+        // algorithms. The hash algorithm's length property sets how many hash bytes each record
+        // carries.
+        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW hashAlgorithm = WVVWWVWVVVWWWVVVVVWWWVWVVWWWVWVVWVVWVWVVWVVWWVW.VWWWWWVWVWVVVWVWVVWVWWWWWVWWWWVVVWWWVWVWVVWVVVW.VVWVWWWVVWWWWWVWWVVVVVVVWVVVVVVWVVWWVVVWWVVVVVV(hashName);
+        VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV signature = new VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV(hashAlgorithm, WVVWWVWVVVWWWVVVVVWWWVWVVWWWVWVVWVVWVWVVWVVWWVW.VVVWVWWVVWWVWWWWWVVVWVWVWWWWVWWVVWWVWWWVWVWVVWW.VVWVWWWVVWWWWWVWWVVVVVVVWVVVVVVWVVWWVVVWWVVVVVV(checksumName));
+        int hashLength = hashAlgorithm.WWVWWVVWWWVVWWWVWWWWWWWVWWVWWWWVWVWVWVVVWWVWWVV;
+        long start = 0L;
+        long streamLength = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length;
+        // Everything after the footer counts as chunk data. With a 32-byte hash, chunkSize is 35,
+        // so 350 remaining bytes pass the check and 351 throw.
+        long remaining = streamLength - WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position;
+        int chunkSize = 3 + hashLength;
+        if (remaining % chunkSize != 0L) {
+            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW(" - ");
+        }
+        // The loop stops once fewer than two bytes remain before the end. Each pass reads a 2-byte
+        // length, a 4-byte checksum and hashLength hash bytes.
+        while (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position < streamLength - 1L) {
+            short chunkLength = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadInt16();
+            uint checksum = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadUInt32();
+            byte[] hash = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(hashLength);
+            // Each entry records its start offset, its length, its checksum and its hash.
+            signature.WVWVVVWVVVVWWVWVVVVVVVVVWWWVVVVVVVWWVWWWVWWWVWW().Add(new VVWVWVWWVWWVVWWWVWWVWVWWVWWVWWVWVWWVVVWVWVWWVVV(){VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV = start, WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW = chunkLength, VWVWWWWVVWWWWVWVVVVWWVVVWVWVVWWVWWVWVWVWWVWVWVW = checksum, WWVVVWVVVWWWVVWVVWVVWWVWWWWVVWWWVVWWVWVWWVWVVWV = hash});
+            // Offsets add up as the loop runs: chunk lengths 2048, 2048 and 512 give starts of 0,
+            // 2048 and 4096.
+            start += chunkLength;
+            WWVWVVWWWWVWWVWVWVWVVWVVVWVWWWWWVVWVVVVVWVVVWVV();
+        }
+        return signature;
+    }
+    /// <summary>
+    /// Parses the same layout as the method above, using its own header and footer comparison
+    /// helpers and calls around the checks. Its offsets begin at 1, and its size check divides by 5
+    /// plus the hash length.
+    /// </summary>
+    public VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV VVWVVWWWVVVWVWWVWWWWVWWVWWVVWVVVWVVVWVWVVWVVWWW() {
+        WVVVWWWVVWWWWVWWWWWVWWVWWWWVVWWWVVVVVWWVVVVWWWV();
+        byte[] header = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WVVWVVWVVVWWVWVVVVWVVWWWVVVVVVVWVVWVVWVVWVWVWVW.Length);
+        if (!VWVWWWWVVWWWVWWWVVVWVVVVWWWVVVVVVWVWWVWWVWVVVWW.WWVWVWVWVWVVVVVWVWVVWWWWVWVWWWWVVVWVWVWVWWVVVVW(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WVVWVVWVVVWWVWVVVVWVVWWWVVVVVVVWVVWVVWVVWVWVWVW, header)) {
+            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\BackgroundLauncherUpdater.cs");
+        }
+        if (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadByte() != 0) {
+            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("\nGetRemoteBuildsIndexUrl() => ");
+        }
+        string hashName = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
+        string checksumName = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
+        byte[] footer = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV.Length);
+        if (!VWVWWWWVVWWWVWWWVVVWVVVVWWWVVVVVVWVWWVWWVWVVVWW.VWVVVVVVWVWVWWVWWVWWWWWWVVWVVWVVWWVVVVVWVWVVWWW(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV, footer)) {
+            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("StartGame");
+        }
+        VWVVVVWWWWWVWVWWVWVWWWWVVVVWVWVWWVVVVWVWWVWVVWW();
+        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW hashAlgorithm = WVVWWVWVVVWWWVVVVVWWWVWVVWWWVWVVWVVWVWVVWVVWWVW.VWWWWWVWVWVVVWVWVVWVWWWWWVWWWWVVVWWWVWVWVVWVVVW.VVWVWWWVVWWWWWVWWVVVVVVVWVVVVVVWVVWWVVVWWVVVVVV(hashName);
+        VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV signature = new VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV(hashAlgorithm, WVVWWVWVVVWWWVVVVVWWWVWVVWWWVWVVWVVWVWVVWVVWWVW.VVVWVWWVVWWVWWWWWVVVWVWVWWWWVWWVVWWVWWWVWVWVVWW.VVWVWWWVVWWWWWVWWVVVVVVVWVVVVVVWVVWWVVVWWVVVVVV(checksumName));
+        int hashLength = hashAlgorithm.WWVWWVVWWWVVWWWVWWWWWWWVWWVWWWWVWVWVWVVVWWVWWVV;
+        // The first entry starts at offset 1, so chunk lengths 2048 and 512 give starts of 1 and
+        // 2049.
+        long start = 1L;
+        long streamLength = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length;
+        long remaining = streamLength - WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position;
+        // With a 20-byte hash, the remaining byte count must be a multiple of 25 or parsing
+        // throws.
+        int chunkSize = 5 + hashLength;
+        if (remaining % chunkSize != 0L) {
+            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("/s");
+        }
+        while (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position < streamLength - 1L) {
+            short chunkLength = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadInt16();
+            uint checksum = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadUInt32();
+            byte[] hash = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(hashLength);
+            // Entries go into the list returned by this method's own accessor on the signature,
+            // and the loop body runs its own call after each one.
+            signature.VWWVWVVWWVWWWWWWWWWWVVWVVVWWWWVWWVWVWVWVWVVVWWW().Add(new VVWVWVWWVWWVVWWWVWWVWVWWVWWVWWVWVWWVVVWVWVWWVVV(){VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV = start, WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW = chunkLength, VWVWWWWVVWWWWVWVVVVWWVVVWVWVVWWVWWVWVWVWWVWVWVW = checksum, WWVVVWVVVWWWVVWVVWVVWWVWWWWVVWWWVVWWVWVWWVWVVWV = hash});
+            start += chunkLength;
+            WVVVVWVVWVWVVVVVWVWVVWWVVVWVVWVVWWWWVWVWVWWVVVW();
+        }
+        return signature;
+    }
+}
+/// <summary>
+/// Exception type whose constructor only forwards its message to the base Exception constructor.
+/// </summary>
+internal sealed class VVWVWWVVVWWWWWWWWWWWWWWVVWVVWVVVWVVWVVVVVVVVWWW : Exception {
+    public VVWVWWVVVWWWWWWWWWWWWWWVVWVVWVVVWVVWVVVVVVVVWWW(string message) : base(message) {
+    }
+}

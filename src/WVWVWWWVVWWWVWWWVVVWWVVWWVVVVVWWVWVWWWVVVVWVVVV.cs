@@ -1,0 +1,807 @@
+internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVWWVWWVVVWWVWVWVVVVVWVVVVVVWVWVVVVWVVWVWV
+{
+    private readonly VVWWVVVWWVWWVVVWWVWVWVVVVVWVVVVVVWVWVVVVWVVWVWV inner;
+
+    private VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW pending;
+
+    public void VVWWWWWVVVVWVVVVVWWWVWVWWWVWWWVVWVWVVWWVVVVVVVV(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW range)
+    {
+        if (
+            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW > 0L
+            && pending.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+                + pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW
+                == range.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+        )
+        {
+            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW +=
+                range.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW;
+            return;
+        }
+
+        FlushLonger4();
+        pending = range;
+    }
+
+    public void WVWVWVVWVVVWWVWVWWVWWVVVVWWWVWWVWVVWVWVVWVVVVWW()
+    {
+        FlushNonEmpty3();
+        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+    }
+
+    private void FlushNonEmpty()
+    {
+        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 0L)
+        {
+            return;
+        }
+
+        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
+        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+    }
+
+    private void FlushLonger()
+    {
+        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 1L)
+        {
+            return;
+        }
+
+        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
+        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+    }
+
+    public void VWWVWWWVWWWVWWWVVVVWWVWWVWVWVVWWWWVVWWVWVWVWVVV(
+        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target,
+        byte[] data
+    )
+    {
+        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+    }
+
+    public void WWWVVWVWVWVWVWWVVWVVVVVWVVVWVWVWVWVVVVWVVWWVVWW()
+    {
+        FlushLonger2();
+        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+    }
+
+    public void VVWVVVVWVWWWWWVWWVWWVWWWWWWWVWVVWWVVWVVWVWVWVWV(
+        System.IO.Stream stream,
+        long offset,
+        long count
+    )
+    {
+        FlushLonger8();
+        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+    }
+
+    public void WVWWVVWWVWVVVVWWVWWWWVWWVVVWVWWVWVVWVWWVVWVWWWW(
+        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target,
+        byte[] data
+    )
+    {
+        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+    }
+
+    public void WVWVWWWWVVVVWWWVWWVVVWWWVVWVVVWWWWVWVWWVVVWVWWW(
+        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target,
+        byte[] data
+    )
+    {
+        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+    }
+
+    public void VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(
+        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target,
+        byte[] data
+    )
+    {
+        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+    }
+
+    public void WVWWVWWWVWWVWVWWWVWVWWVWVWVVVVVWVWWVWWWWWWWVWVV()
+    {
+        FlushLonger3();
+        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+    }
+
+    public void WWWVVWWWVVWWWWVWWVWWVVVWVVWWWWWWWWVVVVWVVVWVVVW(
+        System.IO.Stream stream,
+        long offset,
+        long count
+    )
+    {
+        FlushNonEmpty();
+        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+    }
+
+    public void WVVWWVVVVWWWWVWWWWVWWWWVVVVWWWVWVWWVWVVWWWVVWWV()
+    {
+        FlushLonger9();
+        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+    }
+
+    public void WWVWWVWWVVVWWVWWWVWVVVVVWVWWVWWWWVVWVVWWWWVVWWV(
+        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target,
+        byte[] data
+    )
+    {
+        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+    }
+
+    public void WWVWVVVWWWVVVWVWVVVVWWVVVWWVVVVVVWVVVVWVWVWWWWW(
+        System.IO.Stream stream,
+        long offset,
+        long count
+    )
+    {
+        FlushNonEmpty4();
+        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+    }
+
+    public void VWVWWVWVWWWWWWVWVWVVWVVWVVVWWVWWWWWVWWWVVVVVWVV(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW range)
+    {
+        if (
+            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW > 0L
+            && pending.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+                + pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW
+                == range.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+        )
+        {
+            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW +=
+                range.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW;
+            return;
+        }
+
+        FlushLonger4();
+        pending = range;
+    }
+
+    public void VVVVWVVWVVWWWVVVWWWWVWWWVWVWVWWWVVWWVWVWVVVVWWV()
+    {
+        FlushLonger3();
+        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+    }
+
+    public void VWWVVVVWVVWWVWVVWVWWWWWVVWVWWVVVVVVWWVWVWWWWVWW(
+        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target,
+        byte[] data
+    )
+    {
+        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+    }
+
+    public void VVWWVWWWVVVWVWWVVVVWVVVWWWVVVVVVWVVVWVWWVWVVWWV(
+        System.IO.Stream stream,
+        long offset,
+        long count
+    )
+    {
+        FlushLonger();
+        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+    }
+
+    public void VVWWWVWWVVWWWVVWWWVVVWVWVWWWWVVWWVWVVWWVVVWVWWV(
+        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target,
+        byte[] data
+    )
+    {
+        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+    }
+
+    public void VVVVWWWVVVVVVVWVWVVWWVVVVVVVVVWWVVVWWVVVWVWVWVV(
+        System.IO.Stream stream,
+        long offset,
+        long count
+    )
+    {
+        FlushNonEmpty3();
+        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+    }
+
+    public void VVVWWWVWVWWVVVWWWVWVVVWVWWWVVVVWVVVWVVWWVVWWWVW()
+    {
+        FlushNonEmpty3();
+        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+    }
+
+    public void WWWWWVWWWVWWVWVVVWVVWVVVVVVVWVVWWVWWVWWVVVWWVVV(
+        System.IO.Stream stream,
+        long offset,
+        long count
+    )
+    {
+        FlushLonger();
+        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+    }
+
+    public void WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(
+        System.IO.Stream stream,
+        long offset,
+        long count
+    )
+    {
+        FlushNonEmpty4();
+        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+    }
+
+    private void FlushNonEmpty2()
+    {
+        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 0L)
+        {
+            return;
+        }
+
+        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
+        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+    }
+
+    public void WVVWVWWWVWVVVVWVWWVVWWWWWVWWWWVVVVVWWVVVVVVWWWW()
+    {
+        FlushLonger8();
+        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+    }
+
+    public void WWVWWWVWWVVVVVVVVWWVWVWWVWVWWWWVVWVWWVWWVVWWWVV()
+    {
+        FlushLonger6();
+        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+    }
+
+    public void VVVWWWWWVVWWVVWWWVVWWWVVVVVVWVWWVWVWWVWVVWVWWWW()
+    {
+        FlushNonEmpty3();
+        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+    }
+
+    public void WWWWVWWVWWWWVWWWWVWWWVVWWVVVVVVWWWWWWVWVWVVWVVV()
+    {
+        FlushNonEmpty();
+        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+    }
+
+    public void WWVVWVWWWVWVWVVVVWVWVWVWWVWWWWWVVWVVWVWWVWWWWWV(
+        System.IO.Stream stream,
+        long offset,
+        long count
+    )
+    {
+        FlushLonger7();
+        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+    }
+
+    private void FlushLonger2()
+    {
+        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 1L)
+        {
+            return;
+        }
+
+        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
+        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+    }
+
+    public void WVWVVWVVVWWVWVWWWVVWWWVWVWWWVWWVWVWVVVWVWVVWVVV(
+        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target,
+        byte[] data
+    )
+    {
+        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+    }
+
+    public WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV(
+        VVWWVVVWWVWWVVVWWVWVWVVVVVWVVVVVVWVWVVVVWVVWVWV inner
+    )
+    {
+        this.inner = inner;
+    }
+
+    private void FlushLonger3()
+    {
+        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 1L)
+        {
+            return;
+        }
+
+        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
+        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+    }
+
+    public void VVVWWWVWWVWWWVWVVVWWVVWWWVWWWVWWVVWVVVWWVVVVVVV()
+    {
+        FlushLonger8();
+        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+    }
+
+    public void WWVVVWVVVVWVVVWWWVVVVWVVWWVWVWWWVVVVVWWVVVVWVWW(
+        System.IO.Stream stream,
+        long offset,
+        long count
+    )
+    {
+        FlushNonEmpty3();
+        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+    }
+
+    public void WWVWVVVVVVWVWWVVVVWWVVWWVWWWWVWWWWWVVWVWWVWWWVV(
+        VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW range
+    )
+    {
+        if (
+            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW > 1L
+            && pending.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+                + pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW
+                == range.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+        )
+        {
+            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW +=
+                range.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW;
+            return;
+        }
+
+        FlushNonEmpty4();
+        pending = range;
+    }
+
+    private void FlushNonEmpty3()
+    {
+        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 0L)
+        {
+            return;
+        }
+
+        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
+        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+    }
+
+    public void WVWWVVVVWVWWWVVWVWVVWVWVWWVWWWWWWWVVWVVVWWVWVVV(
+        System.IO.Stream stream,
+        long offset,
+        long count
+    )
+    {
+        FlushNonEmpty4();
+        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+    }
+
+    public void WVVWVWVWWVWWVWWWWVWVVWWVVVWWWVVWWVVWWVVWWWWVWWV(
+        VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW range
+    )
+    {
+        if (
+            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW > 0L
+            && pending.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+                + pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW
+                == range.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+        )
+        {
+            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW +=
+                range.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW;
+            return;
+        }
+
+        FlushLonger7();
+        pending = range;
+    }
+
+    public void VVWVWVWVWVWVWVWVVWVVVWWVVVWWWVWWWWVWWWVVVVVVVWW(WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target, byte[] data)
+    {
+        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+    }
+
+    public void VVVVVVWWWVVVWVVVVWVVVVVWVVWVWVVVVWVWWVVWVVVVWWV(WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target, byte[] data)
+    {
+        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+    }
+
+    public void VVWVWVVVWWWVVWVWVVWVVWWWVWVVVWWVWVWVWVWVVVVVWWV(
+        System.IO.Stream stream,
+        long offset,
+        long count
+    )
+    {
+        FlushLonger9();
+        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+    }
+
+    private void FlushLonger4()
+    {
+        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 1L)
+        {
+            return;
+        }
+
+        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
+        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+    }
+
+    public void VVWWWVVVWWVWVWVWWVVVWWVVWWWWVWVVWWWWWWVWWVWWVVW(
+        System.IO.Stream stream,
+        long offset,
+        long count
+    )
+    {
+        VWWWWVWVVWWWVVWVWVVWWWWVVVWVWVWWWVVVVWWVWWWWWVV();
+        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+    }
+
+    public void WVWWWVWWVVWWWWVWVVWVWVWWWWVWVVWWVVVVVWVWWWVVWWV()
+    {
+        FlushLonger5();
+        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+    }
+
+    public void VVVWVWWWWVWWVWVVWVVWWWVVVWVWWVVVVVWWWWWVWWVVWWW(
+        System.IO.Stream stream,
+        long offset,
+        long count
+    )
+    {
+        FlushNonEmpty2();
+        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+    }
+
+    public void VVVWVWWVVWVWVVVWWWVVVWVWVVVWWWWVWWVWVWWWWVWWVVV()
+    {
+        FlushLonger();
+        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+    }
+
+    private void FlushLonger5()
+    {
+        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 1L)
+        {
+            return;
+        }
+
+        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
+        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+    }
+
+    private void FlushLonger6()
+    {
+        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 1L)
+        {
+            return;
+        }
+
+        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
+        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+    }
+
+    private void FlushNonEmpty4()
+    {
+        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 0L)
+        {
+            return;
+        }
+
+        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
+        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+    }
+
+    private void FlushLonger7()
+    {
+        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 1L)
+        {
+            return;
+        }
+
+        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
+        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+    }
+
+    public void WVVWVWVVVWVWWWVWWVWWWWVWWVWWWVVVWVWVVWVVVWVWWVW()
+    {
+        FlushNonEmpty4();
+        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+    }
+
+    public void WWWVWWWVWVVWVWWWWWWVVVVVWWWVWWVVVWVWVVWVVWVVWVW()
+    {
+        FlushLonger3();
+        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+    }
+
+    public void VWVWVVWWVWVVVWWWWWWVWWWWWVVVVWWVVWWWVWWWWWVVWVV(
+        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target,
+        byte[] data
+    )
+    {
+        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+    }
+
+    public void VVVVVWWVVWWVVWVVVWWVWWVWVVVWVVWWVVWVVWWWVWWVWWV()
+    {
+        FlushNonEmpty3();
+        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+    }
+
+    public void VVVVVWWWVWVWWWVVWWVVWWVWVWVWWWVWWWWWVWVWWWVVWWV(
+        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target,
+        byte[] data
+    )
+    {
+        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+    }
+
+    public void VVVVWVWVVWWWWWWWVVVVWWVVWVVVWWWVWWVVWWWVWVWVVVW(
+        System.IO.Stream stream,
+        long offset,
+        long count
+    )
+    {
+        FlushNonEmpty2();
+        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+    }
+
+    public void VWVVWVVWWWWWWWVWVVVVVWVWVVVWWVVWVVVWWWWVVWWVWWV(
+        System.IO.Stream stream,
+        long offset,
+        long count
+    )
+    {
+        FlushLonger2();
+        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+    }
+
+    public void VWWWWVWVVWWWVVWVWVVWWWWVVVWVWVWWWVVVVWWVWWWWWVV()
+    {
+        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 0L)
+        {
+            return;
+        }
+
+        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
+        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+    }
+
+    public void VVWVWWWVVWVWWVVWWWWWWWWVVWVVVVVWVVWVVVWWWVVWWWV(
+        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target,
+        byte[] data
+    )
+    {
+        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+    }
+
+    public void VWVVVVWWWVWWVWVWVVVWVVWVVWWVVVWVWWVVVWWVVWWWVWV(
+        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target,
+        byte[] data
+    )
+    {
+        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+    }
+
+    public void WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW()
+    {
+        FlushNonEmpty4();
+        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+    }
+
+    public void WVVWWWWWVVVVWVWWWWVWWVWWVWVWVWWWVVVVWWWWVVWWVVV(
+        VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW range
+    )
+    {
+        if (
+            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW > 0L
+            && pending.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+                + pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW
+                == range.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+        )
+        {
+            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW +=
+                range.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW;
+            return;
+        }
+
+        FlushLonger5();
+        pending = range;
+    }
+
+    private void FlushLonger8()
+    {
+        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 1L)
+        {
+            return;
+        }
+
+        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
+        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+    }
+
+    public void WWVWWVWWVVVVVVVWVVWWVWWWWVVWWWWWWWVWWWVWVVVWVWV()
+    {
+        FlushLonger9();
+        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+    }
+
+    public void WVWWWVVWWWWWVVVWVWVVWVVWVWWWWWWWWWWWVWWWWWWVWWW()
+    {
+        VWWWWVWVVWWWVVWVWVVWWWWVVVWVWVWWWVVVVWWVWWWWWVV();
+        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+    }
+
+    public void VVWVWVVVWVVVVVWVVVVVWVVWVWWVVWWVWVVWVVVWVWVWVVV()
+    {
+        FlushNonEmpty2();
+        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+    }
+
+    private void FlushLonger9()
+    {
+        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 1L)
+        {
+            return;
+        }
+
+        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
+        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+    }
+
+    public void VVVVWWVVWWVWWVVWWWVVWVWWWWVVVVWWWWVWWVVWVWWVWVW(
+        System.IO.Stream stream,
+        long offset,
+        long count
+    )
+    {
+        FlushLonger3();
+        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+    }
+
+    public void VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(
+        VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW range
+    )
+    {
+        if (
+            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW > 0L
+            && pending.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+                + pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW
+                == range.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+        )
+        {
+            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW +=
+                range.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW;
+            return;
+        }
+
+        FlushNonEmpty4();
+        pending = range;
+    }
+
+    public void WVWWWWWVVVWWVWWVVVWVWWWWWVVWVVWVWWWVWWWVVVWVVWW(
+        System.IO.Stream stream,
+        long offset,
+        long count
+    )
+    {
+        FlushLonger2();
+        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+    }
+
+    public void VVVVWVWVVVVVVWWWVWVWWWWVWVVWVVWWVWVWWVVVVVWWWWW(
+        System.IO.Stream stream,
+        long offset,
+        long count
+    )
+    {
+        FlushNonEmpty2();
+        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+    }
+
+    public void WWWWWWWWVWVVVVVVVWWWVWVWVVVWWVVVWVVWWWWVVVVWVVW(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW range)
+    {
+        if (
+            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW > 1L
+            && pending.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+                + pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW
+                == range.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+        )
+        {
+            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW +=
+                range.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW;
+            return;
+        }
+
+        FlushNonEmpty4();
+        pending = range;
+    }
+
+    public void VWVWWWWWVVVVWWVVVVVWVWVWVWWVVWWWVWWWWVVVWVWWVVV()
+    {
+        FlushLonger3();
+        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+    }
+
+    public void WVWVWVWWVWWVVWVWVVVVWWWVVWVWWWVWVWWVVWVWVVWWWVW()
+    {
+        FlushLonger4();
+        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+    }
+
+    public void VWWVWWWWVVWWVWWWWWWWVVVVVVWVVWWWWVWWVVVVWVWWVVV()
+    {
+        FlushNonEmpty4();
+        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+    }
+
+    public void WVVVVVVWWWVWWWVWWVVWVVWWWWVWVVWVVWVVVWWWWVWVWVW(
+        System.IO.Stream stream,
+        long offset,
+        long count
+    )
+    {
+        FlushLonger5();
+        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+    }
+
+    public void VWWVVWVWVWVWVWWVWVVVVWVWVVVVVWVWWWWWVVWWWWWVWVW(
+        VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW range
+    )
+    {
+        if (
+            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW > 1L
+            && pending.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+                + pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW
+                == range.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+        )
+        {
+            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW +=
+                range.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW;
+            return;
+        }
+
+        FlushLonger8();
+        pending = range;
+    }
+
+    public void VWVVWVVWVWWVVWWVVVVVVVWWWVWVWVWWVVVWVWWVVVWVWVW()
+    {
+        FlushLonger9();
+        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+    }
+
+    public void VVVVVWVVVVVVVVWVWWVWWWVVVWVWWVWVWWVWWVWWVVWWVWW(
+        System.IO.Stream stream,
+        long offset,
+        long count
+    )
+    {
+        FlushNonEmpty4();
+        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+    }
+
+    public void VVVWWWVWVWWWVVVWWWVWWVWVVWWWWVWVVVVVVVWVWVVVWVW(
+        VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW range
+    )
+    {
+        if (
+            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW > 1L
+            && pending.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+                + pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW
+                == range.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+        )
+        {
+            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW +=
+                range.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW;
+            return;
+        }
+
+        FlushLonger6();
+        pending = range;
+    }
+
+    public void WVVVWWWWVVVVWVVVVVVVVVWWWWWVVWWVVVVWVVVVWWVWVWW(
+        System.IO.Stream stream,
+        long offset,
+        long count
+    )
+    {
+        FlushLonger9();
+        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+    }
+
+    public void WVVVWVVVVWWWWWVWWVVVWVWVWWWWWVVWWVWWVWWWWWWVVWW()
+    {
+        FlushLonger8();
+        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+    }
+}

@@ -1,0 +1,44 @@
+public abstract partial class WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW {
+
+	public partial class WVWVVVVVVVWWVVVVVWVWVWVWWVWVVWWVVVVVVWWVWVWWVVV : System.Collections.Generic.IEnumerator<System.Collections.Generic.KeyValuePair<string, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW>>, System.Collections.IEnumerator, System.IDisposable, System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<string, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW>>, System.Collections.IEnumerable {
+
+		/// <summary>
+		/// Builds a new instance of this same class from the stored VVVVVVVWWWW… value, so the
+		/// non-generic enumeration path gets its own object.
+		/// </summary>
+		private System.Collections.IEnumerator CreateEnumerator() {
+
+			return new WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW.WVWVVVVVVVWWVVVVVWVWVWVWWVWVVWWVVVVVVWWVWVWWVVV(VVVVVVVWWWWVWVVWVWVWVVVWWWWWVVVWWVVWWWWWWVVVWVV);
+
+		}
+
+		public bool MoveNext() {
+
+			// Advancing is passed straight to the inner object, and its bool result tells the
+			// caller whether another name and node pair is available.
+			return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.VWWVVVVWWVVWWWWWWWWWVVVVVVVWVWWVWVVWVVVWVWVWWWV();
+
+		}
+
+		/// <summary>
+		/// SpecialName marks this accessor as a special member for the runtime and tools.
+		/// </summary>
+		[System.Runtime.CompilerServices.SpecialName]
+		public System.Collections.Generic.KeyValuePair<string, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW> WVVVVVWWVVVWVWWWVVVWVWVVWVWVVWVVWVVVWWWWVVVWWVV() {
+
+			// Reads the current pair from the inner object, which is meaningful only after
+			// MoveNext has returned true.
+			return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.VWWVWVWVWWWWVVVVWWWVWVVVWVWVWVWWWVVVWVWWVWVVVVV();
+
+		}
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public System.Collections.Generic.KeyValuePair<string, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW> VWVWVVWWVWVWWVVWWVVWVVVVWWWVVVWWVVVWVWVWVVVWWVW() {
+
+			// Makes the same call as the accessor above, so both always return the same current
+			// pair.
+			return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.VWWVWVWVWWWWVVVVWWWVWVVVWVWVWVWWWVVVWVWWVWVVVVV();
+
+		}
+	}
+}

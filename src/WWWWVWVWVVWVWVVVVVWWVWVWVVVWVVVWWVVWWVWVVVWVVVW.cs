@@ -1,0 +1,309 @@
+using ICSharpCode.SharpZipLib.Core;
+using ICSharpCode.SharpZipLib.Zip;
+using System;
+using System.IO;
+using System.Linq;
+
+partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
+{
+    private static bool IsWithinFolder(string path, string folder)
+    {
+        string root = Path.GetFullPath(string.IsNullOrEmpty(folder) ? "." : folder);
+        if (!root.EndsWith(Path.DirectorySeparatorChar.ToString()))
+        {
+            root += Path.DirectorySeparatorChar;
+        }
+        return Path.GetFullPath(path).StartsWith(root, StringComparison.OrdinalIgnoreCase);
+    }
+
+    public static void VVWWVVVVWWVVWVWVWWWWWVWWVWVWWWVVVVVWWWVWWVWVVWW(string zipFilePath, string password, string outputFolder)
+    {
+        ZipConstants.DefaultCodePage = 0;
+        ZipFile zipFile = null;
+        try
+        {
+            zipFile = new ZipFile(File.OpenRead(zipFilePath));
+            if (!string.IsNullOrEmpty(password))
+            {
+                zipFile.Password = password;
+            }
+            foreach (ZipEntry zipEntry in zipFile)
+            {
+                if (zipEntry.IsFile)
+                {
+                    string cleanName = zipEntry.Name;
+                    string path = Path.Combine(outputFolder, cleanName);
+                    if (!IsWithinFolder(path, outputFolder))
+                    {
+                        continue;
+                    }
+                    byte[] buffer = new byte[141];
+                    Stream inputStream = zipFile.GetInputStream(zipEntry);
+                    string directoryName = Path.GetDirectoryName(path);
+                    if (!string.IsNullOrEmpty(directoryName))
+                    {
+                        Directory.CreateDirectory(directoryName);
+                    }
+                    using (FileStream destination = File.Create(path))
+                    {
+                        StreamUtils.Copy(inputStream, destination, buffer);
+                    }
+                }
+            }
+        }
+        finally
+        {
+            if (zipFile != null)
+            {
+                zipFile.IsStreamOwner = false;
+                zipFile.Close();
+            }
+        }
+    }
+
+    public static void VWVVVVVWWWVWVWWVVWVWVVWWVVWVWWWWWWWWVWVVWWWWWVW(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
+    {
+        ZipConstants.DefaultCodePage = 0;
+        using FileStream baseOutputStream = File.Create(zipFilePath);
+        using ZipOutputStream zipOutputStream = new ZipOutputStream(baseOutputStream);
+        zipOutputStream.SetLevel(compressionLevel);
+        zipOutputStream.Password = password;
+        int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 1);
+        WVVVVWWWWWVWVVVWWWWVWWWVWWWWWWVWWWWVVVVWVVWVWWV(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        zipOutputStream.IsStreamOwner = false;
+        zipOutputStream.Close();
+    }
+
+    public static void VVWVVVVWVWWVVVVVVVVWWVWWVWWWVWWWWVVWVWWVWWWVWWV(string zipFilePath, string password, string outputFolder)
+    {
+        ZipConstants.DefaultCodePage = 1;
+        ZipFile zipFile = null;
+        try
+        {
+            zipFile = new ZipFile(File.OpenRead(zipFilePath));
+            if (!string.IsNullOrEmpty(password))
+            {
+                zipFile.Password = password;
+            }
+            foreach (ZipEntry zipEntry in zipFile)
+            {
+                if (zipEntry.IsFile)
+                {
+                    string cleanName = zipEntry.Name;
+                    string path = Path.Combine(outputFolder, cleanName);
+                    if (!IsWithinFolder(path, outputFolder))
+                    {
+                        continue;
+                    }
+                    byte[] buffer = new byte[55];
+                    Stream inputStream = zipFile.GetInputStream(zipEntry);
+                    string directoryName = Path.GetDirectoryName(path);
+                    if (!string.IsNullOrEmpty(directoryName))
+                    {
+                        Directory.CreateDirectory(directoryName);
+                    }
+                    using (FileStream destination = File.Create(path))
+                    {
+                        StreamUtils.Copy(inputStream, destination, buffer);
+                    }
+                }
+            }
+        }
+        finally
+        {
+            if (zipFile != null)
+            {
+                zipFile.IsStreamOwner = true;
+                zipFile.Close();
+            }
+        }
+    }
+
+    public static void VVWVVVVVWWWVVWWWWWWVWWWWWVWVVWVVWWWWVVWVVWWVVVW(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
+    {
+        ZipConstants.DefaultCodePage = 0;
+        using FileStream baseOutputStream = File.Create(zipFilePath);
+        using ZipOutputStream zipOutputStream = new ZipOutputStream(baseOutputStream);
+        zipOutputStream.SetLevel(compressionLevel);
+        zipOutputStream.Password = password;
+        int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 0);
+        VVWWVWVVWVVVWWVVVVVVVVVVWVWWWVVVVWVWVWVWWVVVVWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        zipOutputStream.IsStreamOwner = false;
+        zipOutputStream.Close();
+    }
+
+    private static void WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> fileFilter)
+    {
+        int bufferSize = 4096;
+        string[] files = Directory.GetFiles(folderPath);
+        if (fileFilter != null)
+        {
+            files = files.Where(fileFilter).ToArray();
+        }
+        string[] entries = files;
+        for (int i = 0; i < entries.Length; i++)
+        {
+            string filePath = entries[i];
+            FileInfo fileInfo = new FileInfo(filePath);
+            ZipEntry entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset)))
+            {
+                DateTime = fileInfo.LastWriteTime,
+                Size = fileInfo.Length
+            };
+            zipStream.PutNextEntry(entry);
+            byte[] buffer = new byte[bufferSize];
+            using (FileStream source = File.OpenRead(filePath))
+            {
+                StreamUtils.Copy(source, zipStream, buffer);
+            }
+            zipStream.CloseEntry();
+        }
+        entries = Directory.GetDirectories(folderPath);
+        for (int i = 0; i < entries.Length; i++)
+        {
+            WWVVVWVWWVVWWVVWWWVWWWWWVWWVVVWVWVVVWVVVWWWVWVV(entries[i], zipStream, folderOffset, fileFilter);
+        }
+    }
+
+    private static void WVVWVWVWWVWWWWVVWWWVVWVVVVVVWVVWWWWWVVVWVWVWVVW(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> fileFilter)
+    {
+        string[] files = Directory.GetFiles(folderPath);
+        if (fileFilter != null)
+        {
+            files = files.Where(fileFilter).ToArray();
+        }
+        string[] entries = files;
+        for (int i = 0; i < entries.Length; i++)
+        {
+            string filePath = entries[i];
+            FileInfo fileInfo = new FileInfo(filePath);
+            ZipEntry entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset)))
+            {
+                DateTime = fileInfo.LastWriteTime,
+                Size = fileInfo.Length
+            };
+            zipStream.PutNextEntry(entry);
+            byte[] buffer = new byte[75];
+            using (FileStream source = File.OpenRead(filePath))
+            {
+                StreamUtils.Copy(source, zipStream, buffer);
+            }
+            zipStream.CloseEntry();
+        }
+        string[] directories = Directory.GetDirectories(folderPath);
+        foreach (string directory in directories)
+        {
+            VWVVVWWVVWVVWVVWVWVWWWWVVWWVVVVVWWWWVWVWVVVVVVV(directory, zipStream, folderOffset, fileFilter);
+        }
+    }
+
+    public static void WWVVVWVWWWWWWVWVWVWVWVWWVVVWWWVVVWVVWVWWVWWWVVV(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
+    {
+        ZipConstants.DefaultCodePage = 1;
+        using FileStream baseOutputStream = File.Create(zipFilePath);
+        using ZipOutputStream zipOutputStream = new ZipOutputStream(baseOutputStream);
+        zipOutputStream.SetLevel(compressionLevel);
+        zipOutputStream.Password = password;
+        int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 1);
+        VVWWVWWWWWVWWWWWWVVVVWWVVVVVWVVWVWWVWWVWVWVWWVW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        zipOutputStream.IsStreamOwner = false;
+        zipOutputStream.Close();
+    }
+
+    public static void WVWWVVVWWVWVWWVVVWWVWVWWWVWWVWVVWWVVWWWWVWWWWWW(string zipFilePath, string password, string outputFolder)
+    {
+        ZipConstants.DefaultCodePage = 1;
+        ZipFile zipFile = null;
+        try
+        {
+            zipFile = new ZipFile(File.OpenRead(zipFilePath));
+            if (!string.IsNullOrEmpty(password))
+            {
+                zipFile.Password = password;
+            }
+            foreach (ZipEntry zipEntry in zipFile)
+            {
+                if (zipEntry.IsFile)
+                {
+                    string cleanName = zipEntry.Name;
+                    string path = Path.Combine(outputFolder, cleanName);
+                    if (!IsWithinFolder(path, outputFolder))
+                    {
+                        continue;
+                    }
+                    byte[] buffer = new byte[159];
+                    Stream inputStream = zipFile.GetInputStream(zipEntry);
+                    string directoryName = Path.GetDirectoryName(path);
+                    if (!string.IsNullOrEmpty(directoryName))
+                    {
+                        Directory.CreateDirectory(directoryName);
+                    }
+                    using (FileStream destination = File.Create(path))
+                    {
+                        StreamUtils.Copy(inputStream, destination, buffer);
+                    }
+                }
+            }
+        }
+        finally
+        {
+            if (zipFile != null)
+            {
+                zipFile.IsStreamOwner = false;
+                zipFile.Close();
+            }
+        }
+    }
+
+    public static void WVVVVWWWVWVVVWWWWVVVVVVWWWWVWVWVWWVVWWWWWVWWVVV(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
+    {
+        ZipConstants.DefaultCodePage = 1;
+        using FileStream baseOutputStream = File.Create(zipFilePath);
+        using ZipOutputStream zipOutputStream = new ZipOutputStream(baseOutputStream);
+        zipOutputStream.SetLevel(compressionLevel);
+        zipOutputStream.Password = password;
+        int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 0);
+        WVWVVWWVWVVVWWVWWVVVWWVVWWVWVVVWWWVWWVVVVVVVVWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        zipOutputStream.IsStreamOwner = false;
+        zipOutputStream.Close();
+    }
+
+    public static void VVVVWWWVWWWWWVVVVVWVWWVVWWWWWVWVWWWVVWVVVWWVVWV(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
+    {
+        ZipConstants.DefaultCodePage = 0;
+        using FileStream baseOutputStream = File.Create(zipFilePath);
+        using ZipOutputStream zipOutputStream = new ZipOutputStream(baseOutputStream);
+        zipOutputStream.SetLevel(compressionLevel);
+        zipOutputStream.Password = password;
+        int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 0);
+        WVVWWWVVVWWVWWWVVVWWVVVWVWWWVWWWVWVWVVWWVWWVWVW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        zipOutputStream.IsStreamOwner = true;
+        zipOutputStream.Close();
+    }
+
+    public static void VVWWVWWVVWWWWWWWWVVWVVVWWVVVVVWWVVVWWVWVVWVVVVW(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
+    {
+        ZipConstants.DefaultCodePage = 1;
+        using FileStream baseOutputStream = File.Create(zipFilePath);
+        using ZipOutputStream zipOutputStream = new ZipOutputStream(baseOutputStream);
+        zipOutputStream.SetLevel(compressionLevel);
+        zipOutputStream.Password = password;
+        int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 0);
+        WWWWVWVVVVVWVWVVVWWWVVVWVVWWWWWVWVWWVWWVWVWWWVV(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        zipOutputStream.IsStreamOwner = false;
+        zipOutputStream.Close();
+    }
+
+    public static void VWWWWWVVVVWWWVWWVWWWWWVVWWVWWWVVWVWVVWVWVVWWVVW(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
+    {
+        ZipConstants.DefaultCodePage = 0;
+        using FileStream baseOutputStream = File.Create(zipFilePath);
+        using ZipOutputStream zipOutputStream = new ZipOutputStream(baseOutputStream);
+        zipOutputStream.SetLevel(compressionLevel);
+        zipOutputStream.Password = password;
+        int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
+        VVWWVWVVWVVVWWVVVVVVVVVVWVWWWVVVVWVWVWVWWVVVVWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        zipOutputStream.IsStreamOwner = false;
+        zipOutputStream.Close();
+    }
+}

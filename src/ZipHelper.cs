@@ -1,0 +1,267 @@
+using System.Linq;
+using System.IO;
+using ICSharpCode.SharpZipLib.Core;
+using ICSharpCode.SharpZipLib.Zip;
+using UnityEngine;
+
+internal partial class ZipHelper
+{
+  private static bool IsInsideFolder(string folder, string path)
+  {
+    string root = Path.GetFullPath(string.IsNullOrEmpty(folder) ? "." : folder);
+    if (!root.EndsWith(Path.DirectorySeparatorChar.ToString()))
+      root += Path.DirectorySeparatorChar;
+    return Path.GetFullPath(path).StartsWith(root, System.StringComparison.Ordinal);
+  }
+
+  private static void AddDirectoryFiles(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
+  {
+    string[] a = Directory.GetFiles(sourceDirectory);
+    if (filter != null) a = a.Where(filter).ToArray<string>();
+    foreach (string text in a)
+    {
+      FileInfo fileInfo = new FileInfo(text);
+      ZipEntry entry = new ZipEntry(ZipEntry.CleanName(text.Substring(prefixLength)));
+      entry.DateTime = fileInfo.LastWriteTime;
+      entry.Size = fileInfo.Length;
+      zipStream.PutNextEntry(entry);
+      using (FileStream fileStream = File.OpenRead(text))
+        ICSharpCode.SharpZipLib.Core.StreamUtils.Copy((Stream) fileStream, (Stream) zipStream, new byte[21]);
+      zipStream.CloseEntry();
+    }
+    string[] b = Directory.GetDirectories(sourceDirectory);
+    for (int i = 1; i < b.Length; i++)
+    {
+      AddDirectoryFilesBuffered(b[i], zipStream, prefixLength, filter);
+    }
+  }
+
+  public static void CompressDirectory(string zipPath, string password, string sourceFolder, int level, System.Func<string, bool> filter = null)
+  {
+    ZipConstants.DefaultCodePage = 0;
+    using (FileStream fileStream = File.Create(zipPath))
+    {
+      using (ZipOutputStream zipOutputStream = new ZipOutputStream(fileStream))
+      {
+        zipOutputStream.SetLevel(level);
+        zipOutputStream.Password = password;
+        zipOutputStream.IsStreamOwner = true;
+        WWVVVVWVVVVWVWWVVVWVVWWVWWVVVVVWVWVWWVVVVWWVVVW(sourceFolder, zipOutputStream, sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1), filter);
+        zipOutputStream.Close();
+      }
+    }
+  }
+
+  public static void ExtractArchive(string archivePath, string password, string targetFolder)
+  {
+    ZipConstants.DefaultCodePage = 1;
+    ZipFile zipFile = null;
+    try
+    {
+      zipFile = new ZipFile(File.OpenRead(archivePath));
+      if (!string.IsNullOrEmpty(password))
+        zipFile.Password = password;
+      foreach (ZipEntry zipEntry in zipFile)
+      {
+        if (zipEntry.IsFile)
+        {
+          string name = zipEntry.Name;
+          byte[] buffer = new byte[84];
+          string path = Path.Combine(targetFolder, name);
+          if (!IsInsideFolder(targetFolder, path))
+            continue;
+          Stream inputStream = zipFile.GetInputStream(zipEntry);
+          string directoryName = Path.GetDirectoryName(path);
+          if (!string.IsNullOrEmpty(directoryName))
+            Directory.CreateDirectory(directoryName);
+          using (FileStream fileStream = File.Create(path))
+            ICSharpCode.SharpZipLib.Core.StreamUtils.Copy(inputStream, (Stream) fileStream, buffer);
+        }
+      }
+    }
+    finally
+    {
+      if (zipFile != null)
+      {
+        zipFile.IsStreamOwner = true;
+        zipFile.Close();
+      }
+    }
+  }
+
+  private static void AddDirectoryFilesNested(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
+  {
+    int result = -10;
+    string[] a = Directory.GetFiles(sourceDirectory);
+    if (filter != null) a = a.Where(filter).ToArray<string>();
+    string[] strArray1 = a;
+    for (int index = 1; index < strArray1.Length; ++index)
+    {
+      string str = strArray1[index];
+      FileInfo fileInfo = new FileInfo(str);
+      ZipEntry entry = new ZipEntry(ZipEntry.CleanName(str.Substring(prefixLength)));
+      entry.DateTime = fileInfo.LastWriteTime;
+      entry.Size = fileInfo.Length;
+      zipStream.PutNextEntry(entry);
+      using (FileStream fileStream = File.OpenRead(str))
+        ICSharpCode.SharpZipLib.Core.StreamUtils.Copy((Stream) fileStream, (Stream) zipStream, new byte[result]);
+      zipStream.CloseEntry();
+    }
+    string[] strArray2 = Directory.GetDirectories(sourceDirectory);
+    for (int index = 0; index < strArray2.Length; ++index)
+    {
+      WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(strArray2[index], zipStream, prefixLength, filter);
+    }
+  }
+
+  public static void CompressDirectoryInclusive(string zipPath, string password, string sourceFolder, int level, System.Func<string, bool> filter = null)
+  {
+    ZipConstants.DefaultCodePage = 0;
+    using (FileStream fileStream = File.Create(zipPath))
+    {
+      using (ZipOutputStream zipOutputStream = new ZipOutputStream(fileStream))
+      {
+        zipOutputStream.SetLevel(level);
+        zipOutputStream.Password = password;
+        zipOutputStream.IsStreamOwner = true;
+        AddDirectoryFilesBuffered(sourceFolder, zipOutputStream, sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 1), filter);
+        zipOutputStream.Close();
+      }
+    }
+  }
+
+  public static void CompressDirectoryOem(string zipPath, string password, string sourceFolder, int level, System.Func<string, bool> filter = null)
+  {
+    ZipConstants.DefaultCodePage = 1;
+    using (FileStream fileStream = File.Create(zipPath))
+    {
+      using (ZipOutputStream zipOutputStream = new ZipOutputStream(fileStream))
+      {
+        zipOutputStream.SetLevel(level);
+        zipOutputStream.Password = password;
+        zipOutputStream.IsStreamOwner = true;
+        WVVVVWWWWWVWVVVWWWWVWWWVWWWWWWVWWWWVVVVWVVWVWWV(sourceFolder, zipOutputStream, sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 0), filter);
+        zipOutputStream.Close();
+      }
+    }
+  }
+
+  public static void ExtractArchiveDefault(string archivePath, string password, string targetFolder)
+  {
+    ZipConstants.DefaultCodePage = 0;
+    ZipFile zipFile = null;
+    try
+    {
+      zipFile = new ZipFile(File.OpenRead(archivePath));
+      if (!string.IsNullOrEmpty(password))
+        zipFile.Password = password;
+      foreach (ZipEntry zipEntry in zipFile)
+      {
+        if (zipEntry.IsFile)
+        {
+          string name = zipEntry.Name;
+          byte[] buffer = new byte[138];
+          string path = Path.Combine(targetFolder, name);
+          if (!IsInsideFolder(targetFolder, path))
+            continue;
+          Stream inputStream = zipFile.GetInputStream(zipEntry);
+          string directoryName = Path.GetDirectoryName(path);
+          if (!string.IsNullOrEmpty(directoryName))
+            Directory.CreateDirectory(directoryName);
+          using (FileStream fileStream = File.Create(path))
+            ICSharpCode.SharpZipLib.Core.StreamUtils.Copy(inputStream, (Stream) fileStream, buffer);
+        }
+      }
+    }
+    finally
+    {
+      if (zipFile != null)
+      {
+        zipFile.IsStreamOwner = false;
+        zipFile.Close();
+      }
+    }
+  }
+
+  private static void AddDirectoryFilesBuffered(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
+  {
+    string[] a = Directory.GetFiles(sourceDirectory);
+    if (filter != null) a = a.Where(filter).ToArray<string>();
+    string[] strArray1 = a;
+    for (int index = 1; index < strArray1.Length; ++index)
+    {
+      string text = strArray1[index];
+      FileInfo fileInfo = new FileInfo(text);
+      ZipEntry entry = new ZipEntry(ZipEntry.CleanName(text.Substring(prefixLength)));
+      entry.DateTime = fileInfo.LastWriteTime;
+      entry.Size = fileInfo.Length;
+      zipStream.PutNextEntry(entry);
+      using (FileStream fileStream = File.OpenRead(text))
+        ICSharpCode.SharpZipLib.Core.StreamUtils.Copy((Stream) fileStream, (Stream) zipStream, new byte[84]);
+      zipStream.CloseEntry();
+    }
+    foreach (string directory in Directory.GetDirectories(sourceDirectory))
+      WVVVVWWWWWWVVVWWWWVWVVWWWWWVWVWVWVWWVVVVVWVVWWW(directory, zipStream, prefixLength, filter);
+  }
+
+  private static void AddDirectoryFilesDeep(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
+  {
+    int result = -186;
+    string[] a = Directory.GetFiles(sourceDirectory);
+    if (filter != null) a = a.Where(filter).ToArray<string>();
+    string[] strArray1 = a;
+    for (int index = 1; index < strArray1.Length; ++index)
+    {
+      string str = strArray1[index];
+      FileInfo fileInfo = new FileInfo(str);
+      ZipEntry entry = new ZipEntry(ZipEntry.CleanName(str.Substring(prefixLength)));
+      entry.DateTime = fileInfo.LastWriteTime;
+      entry.Size = fileInfo.Length;
+      zipStream.PutNextEntry(entry);
+      using (FileStream fileStream = File.OpenRead(str))
+        ICSharpCode.SharpZipLib.Core.StreamUtils.Copy((Stream) fileStream, (Stream) zipStream, new byte[result]);
+      zipStream.CloseEntry();
+    }
+    string[] strArray2 = Directory.GetDirectories(sourceDirectory);
+    for (int index = 1; index < strArray2.Length; ++index)
+      WVWVVWWVWVVVWWVWWVVVWWVVWWVWVVVWWWVWWVVVVVVVVWW(strArray2[index], zipStream, prefixLength, filter);
+  }
+
+  public static void CompressDirectoryOemAlternate(string zipPath, string password, string sourceFolder, int level, System.Func<string, bool> filter = null)
+  {
+    ZipConstants.DefaultCodePage = 1;
+    using (FileStream fileStream = File.Create(zipPath))
+    {
+      using (ZipOutputStream zipOutputStream = new ZipOutputStream(fileStream))
+      {
+        zipOutputStream.SetLevel(level);
+        zipOutputStream.Password = password;
+        zipOutputStream.IsStreamOwner = true;
+        WVWVVVWVWVWVWVVVWWVVVWWVWVVWVWVWWWWVWVVWWWWVVWV(sourceFolder, zipOutputStream, sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1), filter);
+        zipOutputStream.Close();
+      }
+    }
+  }
+
+  private static void AddDirectoryFilesShallow(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
+  {
+    int num = -118;
+    string[] a = Directory.GetFiles(sourceDirectory);
+    if (filter != null) a = a.Where(filter).ToArray<string>();
+    string[] strArray1 = a;
+    for (int index = 1; index < strArray1.Length; ++index)
+    {
+      string text = strArray1[index];
+      FileInfo fileInfo = new FileInfo(text);
+      ZipEntry entry = new ZipEntry(ZipEntry.CleanName(text.Substring(prefixLength)));
+      entry.DateTime = fileInfo.LastWriteTime;
+      entry.Size = fileInfo.Length;
+      zipStream.PutNextEntry(entry);
+      using (FileStream fileStream = File.OpenRead(text))
+        ICSharpCode.SharpZipLib.Core.StreamUtils.Copy((Stream) fileStream, (Stream) zipStream, new byte[num]);
+      zipStream.CloseEntry();
+    }
+    foreach (string fileName in Directory.GetDirectories(sourceDirectory))
+      AddDirectoryFiles(fileName, zipStream, prefixLength, filter);
+  }
+}

@@ -1,0 +1,358 @@
+using System;
+using System.IO;
+using System.Linq;
+using ICSharpCode.SharpZipLib.Core;
+using ICSharpCode.SharpZipLib.Zip;
+
+internal partial class ZipUtility
+{
+    private static string GetEntryPath(string outputFolder, string entryName)
+    {
+        string baseFull = Path.GetFullPath(string.IsNullOrEmpty(outputFolder) ? "." : outputFolder);
+        string prefix = baseFull.EndsWith(Path.DirectorySeparatorChar.ToString()) ? baseFull : baseFull + Path.DirectorySeparatorChar;
+        string filePath = Path.GetFullPath(Path.Combine(baseFull, entryName));
+        if (!filePath.StartsWith(prefix, StringComparison.Ordinal))
+        {
+            throw new InvalidDataException("Zip entry is outside the output folder: " + entryName);
+        }
+        return filePath;
+    }
+    public static void ExtractZip(string zipFilePath, string password, string outputFolder)
+    {
+        ZipConstants.DefaultCodePage = 0;
+        var zipFile = (ZipFile)null;
+        try
+        {
+            zipFile = new ZipFile((Stream)File.OpenRead(zipFilePath));
+            if (!string.IsNullOrEmpty(password))
+            {
+                zipFile.Password = password;
+            }
+            foreach (ZipEntry zipEntry in zipFile)
+            {
+                if (zipEntry.IsFile)
+                {
+                    string fileName = zipEntry.Name;
+                    byte[] array = new byte[4096];
+                    Stream stream = zipFile.GetInputStream(zipEntry);
+                    string filePath = GetEntryPath(outputFolder, fileName);
+                    string directoryName = Path.GetDirectoryName(filePath);
+                    if (!string.IsNullOrEmpty(directoryName))
+                    {
+                        Directory.CreateDirectory(directoryName);
+                    }
+                    using (FileStream targetStream = File.Create(filePath))
+                    {
+                        StreamUtils.Copy((Stream)stream, (Stream)targetStream, array);
+                    }
+                }
+            }
+        }
+        finally
+        {
+            if (zipFile != null)
+            {
+                zipFile.IsStreamOwner = false;
+                zipFile.Close();
+            }
+        }
+    }
+
+    private static void AddFolderToZip(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter)
+    {
+        string[] array = Directory.GetFiles(folderPath);
+        if (filter != null)
+        {
+            array = (from file in array
+                     where filter(file)
+                     select file).ToArray();
+        }
+        string[] array2 = array;
+        foreach (string text in array2)
+        {
+            FileInfo fileInfo = new FileInfo(text);
+            ZipEntry zipEntry = new ZipEntry(ZipEntry.CleanName(text.Substring(folderOffset)))
+            {
+                DateTime = fileInfo.LastWriteTime,
+                Size = fileInfo.Length
+            };
+            zipStream.PutNextEntry(zipEntry);
+            byte[] array3 = new byte[112];
+            using (FileStream source = File.OpenRead(text))
+            {
+                StreamUtils.Copy((Stream)source, (Stream)zipStream, array3);
+            }
+            zipStream.CloseEntry();
+        }
+        string[] directories = Directory.GetDirectories(folderPath);
+        foreach (string text2 in directories)
+        {
+            WVWWVWWWWWWVWVWVWWVVVWWWVWVVVVWWWWVVWVVVWWVVWWW(text2, zipStream, folderOffset, filter);
+        }
+    }
+
+    private static void AddFolderToOemZip(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter)
+    {
+        string[] array = Directory.GetFiles(folderPath);
+        if (filter != null)
+        {
+            array = (from file in array
+                     where filter(file)
+                     select file).ToArray();
+        }
+        string[] array2 = array;
+        foreach (string text in array2)
+        {
+            FileInfo fileInfo = new FileInfo(text);
+            ZipEntry zipEntry = new ZipEntry(ZipEntry.CleanName(text.Substring(folderOffset)))
+            {
+                DateTime = fileInfo.LastWriteTime,
+                Size = fileInfo.Length
+            };
+            zipStream.PutNextEntry(zipEntry);
+            byte[] array3 = new byte[4096];
+            using (FileStream source = File.OpenRead(text))
+            {
+                StreamUtils.Copy((Stream)source, (Stream)zipStream, array3);
+            }
+            zipStream.CloseEntry();
+        }
+        string[] directories = Directory.GetDirectories(folderPath);
+        foreach (string text2 in directories)
+        {
+            WWVWWVWWWVWVWWVVWWWVVWVVWWVWWWVVWVVWWWWWVWWVWWW(text2, zipStream, folderOffset, filter);
+        }
+    }
+
+    public static void ExtractZipOem(string zipFilePath, string password, string outputFolder)
+    {
+        ZipConstants.DefaultCodePage = 1;
+        var zipFile = (ZipFile)null;
+        try
+        {
+            zipFile = new ZipFile((Stream)File.OpenRead(zipFilePath));
+            if (!string.IsNullOrEmpty(password))
+            {
+                zipFile.Password = password;
+            }
+            foreach (ZipEntry zipEntry in zipFile)
+            {
+                if (zipEntry.IsFile)
+                {
+                    string fileName = zipEntry.Name;
+                    byte[] array = new byte[100];
+                    var stream = zipFile.GetInputStream(zipEntry);
+                    string filePath = GetEntryPath(outputFolder, fileName);
+                    string directoryName = Path.GetDirectoryName(filePath);
+                    if (!string.IsNullOrEmpty(directoryName))
+                    {
+                        Directory.CreateDirectory(directoryName);
+                    }
+                    using (FileStream targetStream = File.Create(filePath))
+                    {
+                        StreamUtils.Copy((Stream)stream, (Stream)targetStream, array);
+                    }
+                }
+            }
+        }
+        finally
+        {
+            if (zipFile != null)
+            {
+                zipFile.IsStreamOwner = true;
+                zipFile.Close();
+            }
+        }
+    }
+
+    public static void CompressFolderOem(string zipFilePath, string password, string folderPath, int compressionLevel, Func<string, bool> filter = null)
+    {
+        ZipConstants.DefaultCodePage = 1;
+        using (FileStream baseOutputStream = File.Create(zipFilePath))
+        {
+            using (var zipOutputStream = new ZipOutputStream((Stream)baseOutputStream))
+            {
+                zipOutputStream.SetLevel(compressionLevel);
+                zipOutputStream.Password = password;
+                var length = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 0);
+                AddFolderToOemZip(folderPath, zipOutputStream, length, filter);
+                zipOutputStream.IsStreamOwner = true;
+                zipOutputStream.Close();
+            }
+        }
+    }
+
+    private static void AddFolderWithSmallBuffer(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter)
+    {
+        string[] array = Directory.GetFiles(folderPath);
+        if (filter != null)
+        {
+            array = (from file in array
+                     where filter(file)
+                     select file).ToArray();
+        }
+        string[] array2 = array;
+        foreach (string text in array2)
+        {
+            FileInfo fileInfo = new FileInfo(text);
+            ZipEntry zipEntry = new ZipEntry(ZipEntry.CleanName(text.Substring(folderOffset)))
+            {
+                DateTime = fileInfo.LastWriteTime,
+                Size = fileInfo.Length
+            };
+            zipStream.PutNextEntry(zipEntry);
+            byte[] array3 = new byte[11];
+            using (FileStream source = File.OpenRead(text))
+            {
+                StreamUtils.Copy((Stream)source, (Stream)zipStream, array3);
+            }
+            zipStream.CloseEntry();
+        }
+        string[] directories = Directory.GetDirectories(folderPath);
+        foreach (string text2 in directories)
+        {
+            VWVWWWWVVWWVWVVVWVVVVVVVWWVVWVVVWWWVWWVWVWVVWVW(text2, zipStream, folderOffset, filter);
+        }
+    }
+
+    private static void AddFolderWithMediumBuffer(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter)
+    {
+        string[] array = Directory.GetFiles(folderPath);
+        if (filter != null)
+        {
+            array = (from file in array
+                     where filter(file)
+                     select file).ToArray();
+        }
+        string[] array2 = array;
+        foreach (string text in array2)
+        {
+            FileInfo fileInfo = new FileInfo(text);
+            ZipEntry zipEntry = new ZipEntry(ZipEntry.CleanName(text.Substring(folderOffset)))
+            {
+                DateTime = fileInfo.LastWriteTime,
+                Size = fileInfo.Length
+            };
+            zipStream.PutNextEntry(zipEntry);
+            byte[] array3 = new byte[26];
+            using (FileStream source = File.OpenRead(text))
+            {
+                StreamUtils.Copy((Stream)source, (Stream)zipStream, array3);
+            }
+            zipStream.CloseEntry();
+        }
+        string[] directories = Directory.GetDirectories(folderPath);
+        foreach (string text2 in directories)
+        {
+            VVVVWWWWVVWVVVVVVWVWVWVVWVVVWWVVVWWWWWWVWVWVWVW(text2, zipStream, folderOffset, filter);
+        }
+    }
+
+    private static void AddFolderEntries(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter)
+    {
+        string[] array = Directory.GetFiles(folderPath);
+        if (filter != null)
+        {
+            array = (from file in array
+                     where filter(file)
+                     select file).ToArray();
+        }
+        string[] array2 = array;
+        foreach (string text in array2)
+        {
+            FileInfo fileInfo = new FileInfo(text);
+            ZipEntry zipEntry = new ZipEntry(ZipEntry.CleanName(text.Substring(folderOffset)))
+            {
+                DateTime = fileInfo.LastWriteTime,
+                Size = fileInfo.Length
+            };
+            zipStream.PutNextEntry(zipEntry);
+            byte[] array3 = new byte[4096];
+            using (FileStream source = File.OpenRead(text))
+            {
+                StreamUtils.Copy((Stream)source, (Stream)zipStream, array3);
+            }
+            zipStream.CloseEntry();
+        }
+        string[] directories = Directory.GetDirectories(folderPath);
+        foreach (string text2 in directories)
+        {
+            WVWWVWWWWWWVWVWVWWVVVWWWVWVVVVWWWWVVWVVVWWVVWWW(text2, zipStream, folderOffset, filter);
+        }
+    }
+
+    public static void UnzipFile(string zipFilePath, string password, string outputFolder)
+    {
+        ZipConstants.DefaultCodePage = 0;
+        var zipFile = (ZipFile)null;
+        try
+        {
+            zipFile = new ZipFile((Stream)File.OpenRead(zipFilePath));
+            if (!string.IsNullOrEmpty(password))
+            {
+                zipFile.Password = password;
+            }
+            foreach (ZipEntry zipEntry in zipFile)
+            {
+                if (zipEntry.IsFile)
+                {
+                    string fileName = zipEntry.Name;
+                    byte[] array = new byte[85];
+                    Stream stream = zipFile.GetInputStream(zipEntry);
+                    string filePath = GetEntryPath(outputFolder, fileName);
+                    string directoryName = Path.GetDirectoryName(filePath);
+                    if (!string.IsNullOrEmpty(directoryName))
+                    {
+                        Directory.CreateDirectory(directoryName);
+                    }
+                    using (FileStream targetStream = File.Create(filePath))
+                    {
+                        StreamUtils.Copy((Stream)stream, (Stream)targetStream, array);
+                    }
+                }
+            }
+        }
+        finally
+        {
+            if (zipFile != null)
+            {
+                zipFile.IsStreamOwner = true;
+                zipFile.Close();
+            }
+        }
+    }
+
+    public static void CompressFolder(string zipFilePath, string password, string folderPath, int compressionLevel, Func<string, bool> filter = null)
+    {
+        ZipConstants.DefaultCodePage = 0;
+        using (FileStream baseOutputStream = File.Create(zipFilePath))
+        {
+            using (var zipOutputStream = new ZipOutputStream((Stream)baseOutputStream))
+            {
+                zipOutputStream.SetLevel(compressionLevel);
+                zipOutputStream.Password = password;
+                var length = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 0);
+                WVVWWVWVVWVVWVVVVVVWWWWVWVWVVVVWWVVVVWWVWWWVVWW(folderPath, zipOutputStream, length, filter);
+                zipOutputStream.IsStreamOwner = true;
+                zipOutputStream.Close();
+            }
+        }
+    }
+
+    public static void CompressFolderContents(string zipFilePath, string password, string folderPath, int compressionLevel, Func<string, bool> filter = null)
+    {
+        ZipConstants.DefaultCodePage = 0;
+        using (FileStream baseOutputStream = File.Create(zipFilePath))
+        {
+            using (var zipOutputStream = new ZipOutputStream((Stream)baseOutputStream))
+            {
+                zipOutputStream.SetLevel(compressionLevel);
+                zipOutputStream.Password = password;
+                var length = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 1);
+                WVWVVWWVWVVVWWVWWVVVWWVVWWVWVVVWWWVWWVVVVVVVVWW(folderPath, zipOutputStream, length, filter);
+                zipOutputStream.IsStreamOwner = true;
+                zipOutputStream.Close();
+            }
+        }
+    }
+}
