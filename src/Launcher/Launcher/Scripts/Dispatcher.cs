@@ -8,6 +8,11 @@ namespace Launcher.Launcher.Scripts
     {
         private readonly Queue<Action> pendingActions = new Queue<Action>();
 
+        public void Invoke(Action action)
+        {
+            Enqueue(action);
+        }
+
         public void Enqueue(Action action)
         {
             lock (pendingActions)

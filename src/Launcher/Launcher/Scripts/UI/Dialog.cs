@@ -23,7 +23,7 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners();
             titleText.text = title;
             messageText.text = message;
-            closeButton.onClick.AddListener(localAction.OnClose);
+            continueButton.onClick.AddListener(localAction.OnClose);
             closeButton.gameObject.SetActive(false);
             continueButton.gameObject.SetActive(true);
             gameObject.SetActive(true);
@@ -123,7 +123,7 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners7();
             titleText.text = title;
             messageText.text = message;
-            closeButton.onClick.AddListener(localAction.OnClose);
+            continueButton.onClick.AddListener(localAction.OnClose);
             closeButton.gameObject.SetActive(false);
             continueButton.gameObject.SetActive(true);
             gameObject.SetActive(false);
@@ -303,7 +303,7 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners6();
             titleText.text = title;
             messageText.text = message;
-            closeButton.onClick.AddListener(localAction.OnClose);
+            continueButton.onClick.AddListener(localAction.OnClose);
             closeButton.gameObject.SetActive(false);
             continueButton.gameObject.SetActive(true);
             gameObject.SetActive(false);
@@ -359,7 +359,7 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners5();
             titleText.text = title;
             messageText.text = message;
-            closeButton.onClick.AddListener(localAction.OnClose);
+            continueButton.onClick.AddListener(localAction.OnClose);
             closeButton.gameObject.SetActive(false);
             continueButton.gameObject.SetActive(true);
             gameObject.SetActive(false);
@@ -417,7 +417,7 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners5();
             titleText.text = title;
             messageText.text = message;
-            closeButton.onClick.AddListener(localAction.OnClose);
+            continueButton.onClick.AddListener(localAction.OnClose);
             closeButton.gameObject.SetActive(false);
             continueButton.gameObject.SetActive(true);
             gameObject.SetActive(true);
