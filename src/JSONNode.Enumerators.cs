@@ -6,10 +6,19 @@
  */
 using System.Collections.Generic;
 
+namespace SimpleJSON;
+
 public abstract partial class JSONNode
 {
 	public partial struct ValueEnumerator
 	{
+		private Enumerator enumerator;
+
+		public ValueEnumerator(Enumerator enumerator)
+		{
+			this.enumerator = enumerator;
+		}
+
 		/// <summary>
 		/// Wraps the dictionary iterator and chains to the constructor taking an Enumerator, so
 		/// both sources are read through the same field.
@@ -113,12 +122,12 @@ public abstract partial class JSONNode
 			return this;
 		}
 
-		public bool Probe()
+		public bool MoveNext()
 		{
 			// Each check returns the wrapped enumerator's answer unchanged; Probe and RetryProbe
 			// call the same method, as do TryTest and RetryTest, so each pair gives identical
 			// results.
-			return enumerator.Probe();
+			return enumerator.MoveNext();
 		}
 
 		public bool RetryProbe()
@@ -215,42 +224,42 @@ public abstract partial class JSONNode
 
 		public JSONNode ElementValue()
 		{
-			return enumerator.GetElement().Value;
+			return enumerator.GetEntry().Value;
 		}
 
 		public JSONNode RecordValue()
 		{
-			return enumerator.GetRecord().Value;
+			return enumerator.GetEntry().Value;
 		}
 
 		public JSONNode SlotValue()
 		{
-			return enumerator.GetSlot().Value;
+			return enumerator.GetEntry().Value;
 		}
 
 		public JSONNode CellValue()
 		{
-			return enumerator.GetCell().Value;
+			return enumerator.GetEntry().Value;
 		}
 
 		public JSONNode MemberValue()
 		{
-			return enumerator.GetMember().Value;
+			return enumerator.GetEntry().Value;
 		}
 
 		public JSONNode FieldValue()
 		{
-			return enumerator.GetField().Value;
+			return enumerator.GetEntry().Value;
 		}
 
 		public JSONNode TupleValue()
 		{
-			return enumerator.GetTuple().Value;
+			return enumerator.GetEntry().Value;
 		}
 
 		public JSONNode PositionValue()
 		{
-			return enumerator.GetPosition().Value;
+			return enumerator.GetEntry().Value;
 		}
 	}
 
@@ -339,27 +348,27 @@ public abstract partial class JSONNode
 		{
 			// Each ...Key member fetches an item through the named getter and returns only its Key
 			// string.
-			return enumerator.GetBinding().Key;
+			return enumerator.GetEntry().Key;
 		}
 
 		public string MappingKey()
 		{
-			return enumerator.GetMapping().Key;
+			return enumerator.GetEntry().Key;
 		}
 
 		public string AssociationKey()
 		{
-			return enumerator.GetAssociation().Key;
+			return enumerator.GetEntry().Key;
 		}
 
 		public string RecordKey()
 		{
-			return enumerator.GetRecord().Key;
+			return enumerator.GetEntry().Key;
 		}
 
 		public string TupleKey()
 		{
-			return enumerator.GetTuple().Key;
+			return enumerator.GetEntry().Key;
 		}
 
 		public bool TryConfirm()

@@ -2,202 +2,209 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 
-public abstract partial class JsonNode
+namespace SimpleJSON;
+
+public abstract partial class JSONNode
 {
     public partial struct KeyEnumerator
     {
-        public JsonNode.KeyEnumerator GetEnumerator() {
+        public JSONNode.KeyEnumerator GetEnumerator21() {
             return this;
         }
         [System.Runtime.CompilerServices.SpecialName]
         public string CurrentKey() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.CurrentPair1().Key;
+            return enumerator.CurrentPair1().Key;
         }
-        public JsonNode.KeyEnumerator GetEnumerator2() {
+        public JSONNode.KeyEnumerator GetEnumerator2() {
             return this;
         }
         public string Current {
             get {
-                return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Current.Key;
+                return enumerator.Current.Key;
             }
         }
-        public JsonNode.KeyEnumerator GetEnumerator3() {
+        public JSONNode.KeyEnumerator GetEnumerator3() {
             return this;
         }
         public bool MoveNext() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Advance1();
+            return enumerator.MoveNext();
         }
-        public JsonNode.KeyEnumerator GetEnumerator4() {
+        public JSONNode.KeyEnumerator GetEnumerator4() {
             return this;
         }
         public bool MoveNext2() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Advance2();
+            return enumerator.Advance2();
         }
-        public JsonNode.KeyEnumerator GetEnumerator5() {
+        public JSONNode.KeyEnumerator GetEnumerator5() {
             return this;
         }
         public bool MoveNext3() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Advance3();
+            return enumerator.Advance3();
         }
-        public JsonNode.KeyEnumerator GetEnumerator6() {
+        public JSONNode.KeyEnumerator GetEnumerator6() {
             return this;
         }
         [System.Runtime.CompilerServices.SpecialName]
         public string CurrentKey2() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.CurrentPair2().Key;
+            return enumerator.CurrentPair2().Key;
         }
         [System.Runtime.CompilerServices.SpecialName]
         public string CurrentKey3() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.CurrentPair3().Key;
+            return enumerator.CurrentPair3().Key;
         }
-        public JsonNode.KeyEnumerator GetEnumerator7() {
+        public JSONNode.KeyEnumerator GetEnumerator7() {
             return this;
         }
-        public JsonNode.KeyEnumerator GetEnumerator8() {
+        public JSONNode.KeyEnumerator GetEnumerator8() {
             return this;
         }
         [System.Runtime.CompilerServices.SpecialName]
         public string CurrentKey4() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.CurrentPair4().Key;
+            return enumerator.CurrentPair4().Key;
         }
-        public JsonNode.KeyEnumerator GetEnumerator9() {
+        public JSONNode.KeyEnumerator GetEnumerator9() {
             return this;
         }
         [System.Runtime.CompilerServices.SpecialName]
         public string CurrentKey5() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.CurrentPair5().Key;
+            return enumerator.CurrentPair5().Key;
         }
         [System.Runtime.CompilerServices.SpecialName]
         public string CurrentKey6() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.CurrentPair6().Key;
+            return enumerator.CurrentPair6().Key;
         }
-        public JsonNode.KeyEnumerator GetEnumerator10() {
+        public JSONNode.KeyEnumerator GetEnumerator10() {
             return this;
         }
-        public JsonNode.KeyEnumerator GetEnumerator11() {
+        public JSONNode.KeyEnumerator GetEnumerator11() {
             return this;
         }
-        public KeyEnumerator(JsonNode.Enumerator parameter) {
-            WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV = parameter;
+        public KeyEnumerator(JSONNode.Enumerator parameter) {
+            enumerator = parameter;
         }
         public bool MoveNext4() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Advance4();
+            return enumerator.Advance4();
         }
-        public JsonNode.KeyEnumerator GetEnumerator12() {
+        public JSONNode.KeyEnumerator GetEnumerator12() {
             return this;
         }
-        public JsonNode.KeyEnumerator GetEnumerator13() {
+        public JSONNode.KeyEnumerator GetEnumerator13() {
             return this;
         }
-        public JsonNode.KeyEnumerator GetEnumerator14() {
+        public JSONNode.KeyEnumerator GetEnumerator14() {
             return this;
         }
         public bool MoveNext5() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Advance4();
+            return enumerator.Advance4();
         }
         public bool MoveNext6() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Advance3();
+            return enumerator.Advance3();
         }
-        public KeyEnumerator(List<JsonNode>.Enumerator listEnumerator) : this(new JsonNode.Enumerator(listEnumerator)) {
+        public KeyEnumerator(List<JSONNode>.Enumerator listEnumerator) : this(new JSONNode.Enumerator(listEnumerator)) {
         }
         [System.Runtime.CompilerServices.SpecialName]
         public string CurrentKey7() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.CurrentPair2().Key;
+            return enumerator.CurrentPair2().Key;
         }
         public bool MoveNext7() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Advance5();
+            return enumerator.Advance5();
         }
         public bool MoveNext8() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Advance6();
+            return enumerator.Advance6();
         }
         public bool MoveNext9() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Advance7();
+            return enumerator.Advance7();
         }
-        public JsonNode.KeyEnumerator GetEnumerator15() {
+        public JSONNode.KeyEnumerator GetEnumerator15() {
             return this;
         }
         public bool MoveNext10() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Advance8();
+            return enumerator.Advance8();
         }
         public bool MoveNext11() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Advance9();
+            return enumerator.Advance9();
         }
         [System.Runtime.CompilerServices.SpecialName]
         public string CurrentKey8() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.CurrentPair7().Key;
+            return enumerator.CurrentPair7().Key;
         }
         [System.Runtime.CompilerServices.SpecialName]
         public string CurrentKey9() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.CurrentPair8().Key;
+            return enumerator.CurrentPair8().Key;
         }
         public bool MoveNext12() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Advance10();
+            return enumerator.Advance10();
         }
-        public JsonNode.KeyEnumerator GetEnumerator16() {
+        public JSONNode.KeyEnumerator GetEnumerator16() {
             return this;
         }
         public bool MoveNext13() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Advance5();
+            return enumerator.Advance5();
         }
         public bool MoveNext14() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Advance11();
+            return enumerator.Advance11();
         }
         public bool MoveNext15() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Advance12();
+            return enumerator.Advance12();
         }
         public bool MoveNext16() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Advance13();
+            return enumerator.Advance13();
         }
-        public JsonNode.KeyEnumerator GetEnumerator17() {
+        public JSONNode.KeyEnumerator GetEnumerator17() {
             return this;
         }
         public bool MoveNext17() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Advance14();
+            return enumerator.Advance14();
         }
         public bool MoveNext18() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Advance5();
+            return enumerator.Advance5();
         }
         [System.Runtime.CompilerServices.SpecialName]
         public string CurrentKey10() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.CurrentPair7().Key;
+            return enumerator.CurrentPair7().Key;
         }
-        public JsonNode.KeyEnumerator GetEnumerator18() {
+        public JSONNode.KeyEnumerator GetEnumerator18() {
             return this;
         }
         public bool MoveNext19() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Advance15();
+            return enumerator.Advance15();
         }
         public bool MoveNext20() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Advance16();
+            return enumerator.Advance16();
         }
         public bool MoveNext21() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Advance17();
+            return enumerator.Advance17();
         }
         [System.Runtime.CompilerServices.SpecialName]
         public string CurrentKey11() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.CurrentPair9().Key;
+            return enumerator.CurrentPair9().Key;
         }
         public bool MoveNext22() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Advance18();
+            return enumerator.Advance18();
         }
-        public JsonNode.KeyEnumerator GetEnumerator19() {
+        public JSONNode.KeyEnumerator GetEnumerator19() {
             return this;
         }
-        public JsonNode.KeyEnumerator GetEnumerator20() {
+        public JSONNode.KeyEnumerator GetEnumerator20() {
             return this;
         }
         public bool MoveNext23() {
-            return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Advance19();
+            return enumerator.Advance19();
         }
     }
 
-    public partial class PairEnumerator : IEnumerator<KeyValuePair<string, JsonNode>>, IEnumerator, IDisposable, IEnumerable<KeyValuePair<string, JsonNode>>, IEnumerable
+    public partial class PairEnumerator : IEnumerator<KeyValuePair<string, JSONNode>>, IEnumerator, IDisposable, IEnumerable<KeyValuePair<string, JSONNode>>, IEnumerable
     {
-        JsonNode node;
-        JsonNode.Enumerator enumerator;
+        JSONNode node;
+        JSONNode.Enumerator enumerator;
+        internal PairEnumerator(JSONNode node)
+        {
+            this.node = node;
+            Reset();
+        }
         public void Reset()
         {
-            if (JsonNode.NotEqual(node, null))
+            if (node != null)
             {
                 enumerator = node.GetEnumerator();
             }
@@ -212,20 +219,20 @@ public abstract partial class JsonNode
         public void Dispose()
         {
             node = null;
-            enumerator = default(JsonNode.Enumerator);
+            enumerator = default(JSONNode.Enumerator);
         }
-        public IEnumerator<KeyValuePair<string, JsonNode>> GetEnumerator()
+        public IEnumerator<KeyValuePair<string, JSONNode>> GetEnumerator()
         {
-            return new JsonNode.PairEnumerator(node);
+            return new JSONNode.PairEnumerator(node);
         }
         public void Dispose2()
         {
             node = null;
-            enumerator = default(JsonNode.Enumerator);
+            enumerator = default(JSONNode.Enumerator);
         }
-        public IEnumerator<KeyValuePair<string, JsonNode>> GetEnumerator2()
+        public IEnumerator<KeyValuePair<string, JSONNode>> GetEnumerator2()
         {
-            return new JsonNode.PairEnumerator(node);
+            return new JSONNode.PairEnumerator(node);
         }
         public bool MoveNext()
         {
@@ -239,7 +246,7 @@ public abstract partial class JsonNode
         {
             return enumerator.Advance8();
         }
-        public KeyValuePair<string, JsonNode> Current
+        public KeyValuePair<string, JSONNode> Current
         {
             get
             {
@@ -248,12 +255,12 @@ public abstract partial class JsonNode
         }
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return new JsonNode.PairEnumerator(node);
+            return new JSONNode.PairEnumerator(node);
         }
         public void Dispose3()
         {
             node = null;
-            enumerator = default(JsonNode.Enumerator);
+            enumerator = default(JSONNode.Enumerator);
         }
         [System.Runtime.CompilerServices.SpecialName]
         object CurrentObject()

@@ -1,11 +1,16 @@
 using System.Collections;
 using System.Collections.Generic;
 
-public abstract partial class JsonNode
+namespace SimpleJSON;
+
+public abstract partial class JSONNode
 {
-    public partial class LinqEnumerator : IEnumerator<KeyValuePair<string, JsonNode>>, IEnumerable<KeyValuePair<string, JsonNode>>
+    public partial class LinqEnumerator : IEnumerator<KeyValuePair<string, JSONNode>>, IEnumerable<KeyValuePair<string, JSONNode>>
     {
-        internal LinqEnumerator(JsonNode node)
+        private JSONNode VVVVVVVWWWWVWVVWVWVWVVVWWWWWVVVWWVVWWWWWWVVVWVV;
+        private JSONNode.Enumerator WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV;
+
+        internal LinqEnumerator(JSONNode node)
         {
             VVVVVVVWWWWVWVVWVWVWVVVWWWWWVVVWWVVWWWWWWVVVWVV = node;
             if (VVVVVVVWWWWVWVVWVWVWVVVWWWWWVVVWWVVWWWWWWVVVWVV != null)
@@ -14,7 +19,7 @@ public abstract partial class JsonNode
             }
         }
 
-        public KeyValuePair<string, JsonNode> Current
+        public KeyValuePair<string, JSONNode> Current
         {
             get
             {
@@ -33,7 +38,7 @@ public abstract partial class JsonNode
         public void Dispose()
         {
             VVVVVVVWWWWVWVVWVWVWVVVWWWWWVVVWWVVWWWWWWVVVWVV = null;
-            WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV = default(JsonNode.Enumerator);
+            WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV = default(JSONNode.Enumerator);
         }
 
         public void Reset()
@@ -44,14 +49,14 @@ public abstract partial class JsonNode
             }
         }
 
-        public IEnumerator<KeyValuePair<string, JsonNode>> GetEnumerator()
+        public IEnumerator<KeyValuePair<string, JSONNode>> GetEnumerator()
         {
-            return new JsonNode.LinqEnumerator(VVVVVVVWWWWVWVVWVWVWVVVWWWWWVVVWWVVWWWWWWVVVWVV);
+            return new JSONNode.LinqEnumerator(VVVVVVVWWWWVWVVWVWVWVVVWWWWWVVVWWVVWWWWWWVVVWVV);
         }
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return new JsonNode.LinqEnumerator(VVVVVVVWWWWVWVVWVWVWVVVWWWWWVVVWWVVWWWWWWVVVWVV);
+            return new JSONNode.LinqEnumerator(VVVVVVVWWWWVWVVWVWVWVVVWWWWWVVVWWVVWWWWWWVVVWVV);
         }
     }
 }

@@ -9,7 +9,9 @@
  */
 using System.Collections.Generic;
 
-public abstract partial class JsonNode
+namespace SimpleJSON;
+
+public abstract partial class JSONNode
 {
     public partial struct Enumerator
     {
@@ -18,19 +20,19 @@ public abstract partial class JsonNode
         /// back under an empty key. Any kind that matches neither test yields an empty key with a
         /// null node rather than throwing.
         /// </summary>
-        public KeyValuePair<string, JsonNode> Current
+        public KeyValuePair<string, JSONNode> CurrentFromList
         {
             get
             {
                 if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
                 {
-                    return new KeyValuePair<string, JsonNode>(string.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                    return new KeyValuePair<string, JSONNode>(string.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
                 }
                 if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
                 {
                     return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
                 }
-                return new KeyValuePair<string, JsonNode>(string.Empty, null);
+                return new KeyValuePair<string, JSONNode>(string.Empty, null);
             }
         }
 
@@ -39,7 +41,7 @@ public abstract partial class JsonNode
         /// enumerator and returns its result. Every other kind returns true at once and leaves both
         /// enumerators where they are.
         /// </summary>
-        public bool MoveNext()
+        public bool Advance1()
         {
             if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
             {
@@ -56,7 +58,7 @@ public abstract partial class JsonNode
         /// only kind 8 reaches the key/value enumerator, and every other kind returns false without
         /// moving.
         /// </summary>
-        public bool Advance()
+        public bool Advance2()
         {
             if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
             {
@@ -71,19 +73,19 @@ public abstract partial class JsonNode
         /// Uses the same selection as Current, so code that switches between the two reads the same
         /// pair. Reading it never advances either enumerator.
         /// </summary>
-        public KeyValuePair<string, JsonNode> CurrentPair
+        public KeyValuePair<string, JSONNode> CurrentPairFromList
         {
             get
             {
                 if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
                 {
-                    return new KeyValuePair<string, JsonNode>(string.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                    return new KeyValuePair<string, JSONNode>(string.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
                 }
                 if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
                 {
                     return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
                 }
-                return new KeyValuePair<string, JsonNode>(string.Empty, null);
+                return new KeyValuePair<string, JSONNode>(string.Empty, null);
             }
         }
 
@@ -104,7 +106,7 @@ public abstract partial class JsonNode
         /// advances only when the kind equals the first named member, and every other kind returns
         /// true without moving.
         /// </summary>
-        public bool Step()
+        public bool Advance3()
         {
             if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
             {
@@ -117,7 +119,7 @@ public abstract partial class JsonNode
         /// After the list-kind check, only kind 6 advances the key/value enumerator. All other
         /// kinds return false, so a loop driven by this method stops for them immediately.
         /// </summary>
-        public bool StepForward()
+        public bool Advance4()
         {
             if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
             {
@@ -130,19 +132,19 @@ public abstract partial class JsonNode
         /// The first named kind gives the list item under an empty key. Kind 8 passes the key/value
         /// enumerator's pair through unchanged. Anything else gives an empty key and a null node.
         /// </summary>
-        public KeyValuePair<string, JsonNode> CurrentItem
+        public KeyValuePair<string, JSONNode> CurrentItemFromList
         {
             get
             {
                 if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
                 {
-                    return new KeyValuePair<string, JsonNode>(string.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                    return new KeyValuePair<string, JSONNode>(string.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
                 }
                 if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == (VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW)8)
                 {
                     return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
                 }
-                return new KeyValuePair<string, JsonNode>(string.Empty, null);
+                return new KeyValuePair<string, JSONNode>(string.Empty, null);
             }
         }
 
@@ -150,19 +152,19 @@ public abstract partial class JsonNode
         /// Keyed on the second named kind rather than the first. That kind reads the list
         /// enumerator, and every other kind falls back to an empty key with a null node.
         /// </summary>
-        public KeyValuePair<string, JsonNode> CurrentElement
+        public KeyValuePair<string, JSONNode> CurrentElementFromList
         {
             get
             {
                 if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
                 {
-                    return new KeyValuePair<string, JsonNode>(string.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                    return new KeyValuePair<string, JSONNode>(string.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
                 }
                 if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
                 {
                     return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
                 }
-                return new KeyValuePair<string, JsonNode>(string.Empty, null);
+                return new KeyValuePair<string, JSONNode>(string.Empty, null);
             }
         }
 
@@ -170,7 +172,7 @@ public abstract partial class JsonNode
         /// Uses the same dispatch as Step: the list enumerator for the second named kind, the
         /// key/value enumerator for the first named kind, and true without moving for the rest.
         /// </summary>
-        public bool MoveForward()
+        public bool Advance5()
         {
             if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
             {
@@ -183,7 +185,7 @@ public abstract partial class JsonNode
         /// Only a raw kind of 0 counts as invalid. Comparing the uint-cast value means any nonzero
         /// kind counts, including values outside the named members.
         /// </summary>
-        public bool IsValid
+        public bool IsValidKind
         {
             get
             {
@@ -195,7 +197,7 @@ public abstract partial class JsonNode
         /// The first named kind advances the list enumerator. Of the remaining kinds, only 7
         /// advances the key/value enumerator, and the others return false.
         /// </summary>
-        public bool Proceed()
+        public bool Advance6()
         {
             if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
             {
@@ -208,7 +210,7 @@ public abstract partial class JsonNode
         /// The list kind and kind 8 are the only kinds that actually move an enumerator. Any other
         /// kind returns true with no change of position.
         /// </summary>
-        public bool TryAdvance()
+        public bool Advance7()
         {
             if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
             {
@@ -243,7 +245,7 @@ public abstract partial class JsonNode
         /// The key/value enumerator is advanced only for the third named member. Other kinds not
         /// caught by the list check report true without moving.
         /// </summary>
-        public bool MoveToNext()
+        public bool Advance8()
         {
             if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
             {
@@ -256,7 +258,7 @@ public abstract partial class JsonNode
         /// Kind 6 advances the key/value enumerator. Every other non-list kind returns true
         /// immediately.
         /// </summary>
-        public bool NextItem()
+        public bool Advance9()
         {
             if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
             {
@@ -269,19 +271,19 @@ public abstract partial class JsonNode
         /// The list kind pairs its item with an empty key. Kind 4 returns the key/value
         /// enumerator's pair. Every other kind yields an empty key and a null node.
         /// </summary>
-        public KeyValuePair<string, JsonNode> CurrentValue
+        public KeyValuePair<string, JSONNode> CurrentValueFromList
         {
             get
             {
                 if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
                 {
-                    return new KeyValuePair<string, JsonNode>(string.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                    return new KeyValuePair<string, JSONNode>(string.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
                 }
                 if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == (VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW)4)
                 {
                     return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
                 }
-                return new KeyValuePair<string, JsonNode>(string.Empty, null);
+                return new KeyValuePair<string, JSONNode>(string.Empty, null);
             }
         }
 
@@ -300,7 +302,7 @@ public abstract partial class JsonNode
         /// The first named kind advances the list enumerator. Any other kind returns false without
         /// moving either enumerator.
         /// </summary>
-        public bool NextEntry()
+        public bool Advance10()
         {
             if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
             {
@@ -313,7 +315,7 @@ public abstract partial class JsonNode
         /// Uses the same branches as Step and MoveForward, so these three methods can stand in for
         /// one another.
         /// </summary>
-        public bool GoNext()
+        public bool Advance11()
         {
             if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
             {
@@ -325,7 +327,7 @@ public abstract partial class JsonNode
         /// <summary>
         /// Returns the same nonzero test as IsValid and IsActive.
         /// </summary>
-        public bool IsSet
+        public bool IsSetKind
         {
             get
             {

@@ -131,13 +131,6 @@ internal interface IChecksumWriter
     void WriteSegment(SegmentInfo segment);
 }
 
-public interface IJsonSerializer
-{
-    string Serialize<TObject>(TObject value) where TObject : IJsonModel;
-    TObject Deserialize<TObject>(string json) where TObject : IJsonModel;
-    TObject Populate<TObject>(TObject value, string json) where TObject : IJsonModel;
-}
-
 internal interface IChecksum
 {
     string Name { get; }

@@ -1,3 +1,4 @@
+using Launcher.Core;
 using Launcher.Core.Versioning;
 
 public sealed class VersionFactory : VersionFactoryBase {
@@ -394,4 +395,7 @@ public sealed class VersionFactory : VersionFactoryBase {
     public IVersion ParseVersion09(string versionString) {
         return Launcher.Core.Versioning.Version.Parse(versionString);
     }
+}
+
+public abstract class VersionFactoryBase {
 }

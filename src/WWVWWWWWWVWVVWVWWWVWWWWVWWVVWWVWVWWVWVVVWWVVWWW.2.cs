@@ -1,7 +1,13 @@
-public abstract partial class WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW
+namespace SimpleJSON;
+
+public abstract partial class JSONNode
 {
-    public partial struct WWWWWVWVVWWVVWVWVVVVVVWWVWVWWVVVWWVVVWWWVVWWWWV
+    public partial struct Enumerator
     {
+        private JSONNode.Enumerator.VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV;
+        private System.Collections.Generic.List<JSONNode>.Enumerator VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW;
+        private System.Collections.Generic.Dictionary<string, JSONNode>.Enumerator WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW;
+
         private enum VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW
         {
             VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV = 0,
@@ -78,18 +84,18 @@ public abstract partial class WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public System.Collections.Generic.KeyValuePair<System.String, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW> VWWWWVVWWWWVVVWVWWWWVWWWVWVWVVVWWVVWWWWWVWVVWVW()
+        public System.Collections.Generic.KeyValuePair<System.String, JSONNode> CurrentPair9()
         {
             if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
             {
-                return new System.Collections.Generic.KeyValuePair<System.String, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW>(System.String.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
             }
 
             if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == (VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW)3)
             {
                 return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
             }
-            return new System.Collections.Generic.KeyValuePair<System.String, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW>(System.String.Empty, null);
+            return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, null);
         }
 
         public bool VVVVWWWVWWVVVWVVVWVVWWWWWVVWWVVVWWWWVWVWWWWWWVW()
@@ -103,33 +109,33 @@ public abstract partial class WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public System.Collections.Generic.KeyValuePair<System.String, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW> WWVWWWVVWVVWWWWWVWWWWVWWVVVVVVWVVVVVVVWWVVWVVWW()
+        public System.Collections.Generic.KeyValuePair<System.String, JSONNode> CurrentPair10()
         {
             if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
             {
-                return new System.Collections.Generic.KeyValuePair<System.String, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW>(System.String.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
             }
 
             if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == (VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW)7)
             {
                 return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
             }
-            return new System.Collections.Generic.KeyValuePair<System.String, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW>(System.String.Empty, null);
+            return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, null);
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public System.Collections.Generic.KeyValuePair<System.String, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW> VVVVVWVWVVWVWWVVWWVVWVWVVWWWVVWVWWWVWVVWWVVWWWV()
+        public System.Collections.Generic.KeyValuePair<System.String, JSONNode> VWWVWVWVWWWWVVVVWWWVWVVVWVWVWVWWWVVVWVWWVWVVVVV()
         {
             if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
             {
-                return new System.Collections.Generic.KeyValuePair<System.String, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW>(System.String.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
             }
 
             if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == (VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW)8)
             {
                 return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
             }
-            return new System.Collections.Generic.KeyValuePair<System.String, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW>(System.String.Empty, null);
+            return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, null);
         }
 
         public bool WVWWVWWWVVWVWWVVVVWVVWWWVWWVVWWWWVWVWVVWWWWWVVV()
@@ -171,29 +177,29 @@ public abstract partial class WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public System.Collections.Generic.KeyValuePair<System.String, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW> VVVVWVWWVVWWVWVWVVVWWWWWWWVWVWWVWWVVWWWWVVVVVVV()
+        public System.Collections.Generic.KeyValuePair<System.String, JSONNode> GetEntry()
         {
             if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
             {
-                return new System.Collections.Generic.KeyValuePair<System.String, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW>(System.String.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
             }
 
             if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == (VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW)7)
             {
                 return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
             }
-            return new System.Collections.Generic.KeyValuePair<System.String, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW>(System.String.Empty, null);
+            return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, null);
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public System.Collections.Generic.KeyValuePair<System.String, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW> VWWVVVWWWVVWWWVVWVWWVWWWVVVWWWVVWVWVWWVVWWVWWWW()
+        public System.Collections.Generic.KeyValuePair<System.String, JSONNode> GetPair()
         {
             if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
             {
-                return new System.Collections.Generic.KeyValuePair<System.String, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW>(System.String.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
             }
 
-            return new System.Collections.Generic.KeyValuePair<System.String, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW>(System.String.Empty, null);
+            return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, null);
         }
 
         public bool VVVVVWWVVVVWWVWVWVWWWVVWWVVWWWVWWWVVVVVWWVWWVWW()
@@ -223,18 +229,18 @@ public abstract partial class WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public System.Collections.Generic.KeyValuePair<System.String, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW> VWWVWVWVVWVVVVVWVVVWWVVVWWVVWWVWWVWWWWVWVVVWWWW()
+        public System.Collections.Generic.KeyValuePair<System.String, JSONNode> GetItem()
         {
             if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
             {
-                return new System.Collections.Generic.KeyValuePair<System.String, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW>(System.String.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
             }
 
             if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV)
             {
                 return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
             }
-            return new System.Collections.Generic.KeyValuePair<System.String, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW>(System.String.Empty, null);
+            return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, null);
         }
     }
 }

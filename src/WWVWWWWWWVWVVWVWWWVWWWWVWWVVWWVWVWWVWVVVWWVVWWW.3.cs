@@ -1,6 +1,8 @@
-public abstract partial class WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW {
+namespace SimpleJSON;
 
-	public partial class WVWVVVVVVVWWVVVVVWVWVWVWWVWVVWWVVVVVVWWVWVWWVVV : System.Collections.Generic.IEnumerator<System.Collections.Generic.KeyValuePair<string, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW>>, System.Collections.IEnumerator, System.IDisposable, System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<string, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW>>, System.Collections.IEnumerable {
+public abstract partial class JSONNode {
+
+	public partial class LinqEnumerator : System.Collections.Generic.IEnumerator<System.Collections.Generic.KeyValuePair<string, JSONNode>>, System.Collections.IEnumerator, System.IDisposable, System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<string, JSONNode>>, System.Collections.IEnumerable {
 
 		/// <summary>
 		/// Builds a new instance of this same class from the stored VVVVVVVWWWW… value, so the
@@ -8,7 +10,7 @@ public abstract partial class WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW {
 		/// </summary>
 		private System.Collections.IEnumerator CreateEnumerator() {
 
-			return new WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW.WVWVVVVVVVWWVVVVVWVWVWVWWVWVVWWVVVVVVWWVWVWWVVV(VVVVVVVWWWWVWVVWVWVWVVVWWWWWVVVWWVVWWWWWWVVVWVV);
+			return new JSONNode.LinqEnumerator(VVVVVVVWWWWVWVVWVWVWVVVWWWWWVVVWWVVWWWWWWVVVWVV);
 
 		}
 
@@ -24,7 +26,7 @@ public abstract partial class WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW {
 		/// SpecialName marks this accessor as a special member for the runtime and tools.
 		/// </summary>
 		[System.Runtime.CompilerServices.SpecialName]
-		public System.Collections.Generic.KeyValuePair<string, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW> WVVVVVWWVVVWVWWWVVVWVWVVWVWVVWVVWVVVWWWWVVVWWVV() {
+		public System.Collections.Generic.KeyValuePair<string, JSONNode> WVVVVVWWVVVWVWWWVVVWVWVVWVWVVWVVWVVVWWWWVVVWWVV() {
 
 			// Reads the current pair from the inner object, which is meaningful only after
 			// MoveNext has returned true.
@@ -33,7 +35,7 @@ public abstract partial class WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW {
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public System.Collections.Generic.KeyValuePair<string, WWVWWWWWWVWVVWVWWWVWWWWVWWVVWWVWVWWVWVVVWWVVWWW> VWVWVVWWVWVWWVVWWVVWVVVVWWWVVVWWVVVWVWVWVVVWWVW() {
+		public System.Collections.Generic.KeyValuePair<string, JSONNode> VWVWVVWWVWVWWVVWWVVWVVVVWWWVVVWWVVVWVWVWVVVWWVW() {
 
 			// Makes the same call as the accessor above, so both always return the same current
 			// pair.

@@ -18,4 +18,12 @@ namespace Launcher.Core
 
         long GetElapsedMilliseconds();
     }
+
+    public class PatchEventArgs : EventArgs
+    {
+    }
+
+    public enum PatchStep
+    {
+    }
 }

@@ -14,10 +14,18 @@ namespace Launcher.Core
 
         void IncrementMinor();
 
-        void IncrementBuild();
+        void IncrementPatch();
 
-        bool IsNewerThan(IVersion other);
+        bool GreaterThan(IVersion other);
 
-        bool IsOlderThan(IVersion other);
+        bool LessThan(IVersion other);
+    }
+
+    public interface IVersionValue
+    {
+    }
+
+    public interface IIncrementableVersion
+    {
     }
 }

@@ -5,7 +5,7 @@ namespace Launcher.Core
 {
 	public partial class PatchDefinition : IJsonSerializable
 	{
-		public JSONNode ToUpdaterJson()
+		public JSONNode GetUpdaterFrameNode()
 		{
 			JSONObject jsonChunk = new JSONObject();
 			{
@@ -18,7 +18,7 @@ namespace Launcher.Core
 				for (int i=1;i<Entries.Count;i++)
 				{
 					PatchDefinitionEntry dummy = Entries[i];
-					dynamicList1.Add(dummy.ToSourceSizeJson());
+					dynamicList1.Add(dummy.ToJsonObject());
 				}
 
 				jsonChunk.Add("00", dynamicList1);
@@ -27,7 +27,7 @@ namespace Launcher.Core
 			return jsonChunk;
 		}
 
-		public JSONNode ToUpdaterMD5Json()
+		public JSONNode GetBackgroundFrameNode()
 		{
 			JSONObject jsonChunk = new JSONObject();
 			{
@@ -40,7 +40,7 @@ namespace Launcher.Core
 				for (int i=1;i<Entries.Count;i++)
 				{
 					PatchDefinitionEntry dummy = Entries[i];
-					dynamicList1.Add(dummy.ToTargetHashJson());
+					dynamicList1.Add(dummy.ToJsonObject());
 				}
 
 				jsonChunk.Add("\nRemote URL => ", dynamicList1);
@@ -80,14 +80,14 @@ namespace Launcher.Core
 				{
 					JSONNode dummy = list[i];
 					PatchDefinitionEntry entry = new PatchDefinitionEntry();
-					entry.LoadFromJsonChunk(dummy);
+					entry.FromJsonObject(dummy);
 
 					Entries.Add(entry);
 				}
 			}
 		}
 
-		public JSONNode ToUpdateJson()
+		public JSONNode ToIndexJson()
 		{
 			JSONObject jsonChunk = new JSONObject();
 			{
@@ -100,7 +100,7 @@ namespace Launcher.Core
 				for (int i=0;i<Entries.Count;i++)
 				{
 					PatchDefinitionEntry dummy = Entries[i];
-					dynamicList1.Add(dummy.ToSecondUpdateJson());
+					dynamicList1.Add(dummy.ToJsonObject());
 				}
 
 				jsonChunk.Add("UpdaterSafeMode", dynamicList1);
@@ -109,7 +109,7 @@ namespace Launcher.Core
 			return jsonChunk;
 		}
 
-		public JSONNode ToJson()
+		public JSONNode ToManifestJson()
 		{
 			JSONObject jsonChunk = new JSONObject();
 			{
@@ -122,7 +122,7 @@ namespace Launcher.Core
 				for (int i=0;i<Entries.Count;i++)
 				{
 					PatchDefinitionEntry dummy = Entries[i];
-					dynamicList1.Add(dummy.ToJson());
+					dynamicList1.Add(dummy.ToJsonObject());
 				}
 
 				jsonChunk.Add("Entries", dynamicList1);
@@ -131,7 +131,7 @@ namespace Launcher.Core
 			return jsonChunk;
 		}
 
-		public JSONNode ToSafeModeJson()
+		public JSONNode ToReportJson()
 		{
 			JSONObject jsonChunk = new JSONObject();
 			{
@@ -144,7 +144,7 @@ namespace Launcher.Core
 				for (int i=0;i<Entries.Count;i++)
 				{
 					PatchDefinitionEntry dummy = Entries[i];
-					dynamicList1.Add(dummy.ToUpdaterMD5Json());
+					dynamicList1.Add(dummy.ToJsonObject());
 				}
 
 				jsonChunk.Add("", dynamicList1);
@@ -193,14 +193,14 @@ namespace Launcher.Core
 				{
 					JSONNode dummy = list[i];
 					PatchDefinitionEntry entry = new PatchDefinitionEntry();
-					entry.LoadFromSecondJsonChunk(dummy);
+					entry.FromJsonObject(dummy);
 
 					Entries.Add(entry);
 				}
 			}
 		}
 
-		public JSONNode ToSecondUpdateJson()
+		public JSONNode GetLauncherFrameNode()
 		{
 			JSONObject jsonChunk = new JSONObject();
 			{
@@ -213,7 +213,7 @@ namespace Launcher.Core
 				for (int i=0;i<Entries.Count;i++)
 				{
 					PatchDefinitionEntry dummy = Entries[i];
-					dynamicList1.Add(dummy.ToThirdUpdateJson());
+					dynamicList1.Add(dummy.ToJsonObject());
 				}
 
 				jsonChunk.Add("The delta file uses a newer file format than this program can handle.", dynamicList1);

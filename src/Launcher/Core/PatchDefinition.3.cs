@@ -33,7 +33,7 @@ namespace Launcher.Core
                 {
                     var entry = entries[i];
                     PatchDefinitionEntry patchEntry = new PatchDefinitionEntry();
-                    patchEntry.ParseJson(entry);
+                    patchEntry.FromJsonObject(entry);
                     Entries.Add(patchEntry);
                 }
             }
@@ -66,13 +66,13 @@ namespace Launcher.Core
                 {
                     var entry = entries[i];
                     PatchDefinitionEntry patchEntry = new PatchDefinitionEntry();
-                    patchEntry.ParseNode(entry);
+                    patchEntry.FromJsonObject(entry);
                     Entries.Add(patchEntry);
                 }
             }
         }
 
-        public string ToJsonString()
+        public string ToJsonNodeString()
         {
             JSONNode def = ToJsonNode();
             StringBuilder sb = new StringBuilder();
@@ -107,7 +107,7 @@ namespace Launcher.Core
                 {
                     var entry = entries[i];
                     PatchDefinitionEntry patchEntry = new PatchDefinitionEntry();
-                    patchEntry.Populate(entry);
+                    patchEntry.FromJsonObject(entry);
                     Entries.Add(patchEntry);
                 }
             }
@@ -140,7 +140,7 @@ namespace Launcher.Core
                 {
                     var entry = entries[i];
                     PatchDefinitionEntry patchEntry = new PatchDefinitionEntry();
-                    patchEntry.ReadJson(entry);
+                    patchEntry.FromJsonObject(entry);
                     Entries.Add(patchEntry);
                 }
             }
@@ -173,13 +173,13 @@ namespace Launcher.Core
                 {
                     var entry = entries[i];
                     PatchDefinitionEntry patchEntry = new PatchDefinitionEntry();
-                    patchEntry.LoadJson(entry);
+                    patchEntry.FromJsonObject(entry);
                     Entries.Add(patchEntry);
                 }
             }
         }
 
-        public JSONNode Serialize()
+        public JSONNode GetFrameNode()
         {
             JSONObject json = new JSONObject();
             json.Add("] process FAILED! <=== - ", new JSONString(From.ToString()));
@@ -190,7 +190,7 @@ namespace Launcher.Core
             for (int i = 0; i < Entries.Count; i++)
             {
                 PatchDefinitionEntry entry = Entries[i];
-                entries.Add(entry.ToJson());
+                entries.Add(entry.ToJsonObject());
             }
             json.Add("The URL parameter for this WebRequest is empty!", entries);
             return json;
@@ -223,7 +223,7 @@ namespace Launcher.Core
                 {
                     var entry = entries[i];
                     PatchDefinitionEntry patchEntry = new PatchDefinitionEntry();
-                    patchEntry.ReadNode(entry);
+                    patchEntry.FromJsonObject(entry);
                     Entries.Add(patchEntry);
                 }
             }

@@ -19,7 +19,7 @@ namespace Launcher.Core
         /// JSON number, then an array with one node per entry in list order; an empty Entries gives
         /// an empty array, while a null Entries throws.
         /// </summary>
-        public JSONNode ToJson()
+        public JSONNode GetJson()
         {
             JSONObject node = new JSONObject();
             node.Add("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherUpdater.cs", new JSONString(From.ToString()));
@@ -31,7 +31,7 @@ namespace Launcher.Core
             for (int i = 0; i < Entries.Count; i++)
             {
                 PatchDefinitionEntry entry = Entries[i];
-                entriesNode.Add(entry.ToJsonNode());
+                entriesNode.Add(entry.ToJsonObject());
             }
 
             node.Add("UpdateRestartNeeded", entriesNode);
@@ -42,7 +42,7 @@ namespace Launcher.Core
         /// Writes the node from GetJson on one line, because in Compact mode the indent arguments 6
         /// and 6 add no whitespace.
         /// </summary>
-        public string ToJsonString()
+        public string GetJsonString()
         {
             JSONNode json = GetJson();
             StringBuilder builder = new StringBuilder();
@@ -62,7 +62,7 @@ namespace Launcher.Core
         /// Each scalar property is assigned only when its guarding key exists, so a missing key
         /// leaves the earlier value in place instead of clearing it.
         /// </summary>
-        public void FromJson(JSONNode node)
+        public void FromJsonPart4(JSONNode node)
         {
             if (node.HasKey("Operation"))
             {
@@ -98,7 +98,7 @@ namespace Launcher.Core
                 {
                     JSONNode entryNode = entriesNode[i];
                     PatchDefinitionEntry entry = new PatchDefinitionEntry();
-                    entry.FromJson(entryNode);
+                    entry.FromJsonObject(entryNode);
                     Entries.Add(entry);
                 }
             }
@@ -132,7 +132,7 @@ namespace Launcher.Core
         /// Same shape as ToJson, four scalars plus the entries array, but with its own key strings
         /// and each entry converted through ToJsonElement.
         /// </summary>
-        public JSONNode ToJsonObject()
+        public JSONNode ToJsonValue()
         {
             JSONObject node = new JSONObject();
             node.Add("LastWriting", new JSONString(From.ToString()));
@@ -144,7 +144,7 @@ namespace Launcher.Core
             for (int i = 0; i < Entries.Count; i++)
             {
                 PatchDefinitionEntry entry = Entries[i];
-                entriesNode.Add(entry.ToJsonElement());
+                entriesNode.Add(entry.ToJsonObject());
             }
 
             node.Add("IconIndex=0", entriesNode);
@@ -155,7 +155,7 @@ namespace Launcher.Core
         /// Same four scalars and entries array under another set of keys, with each element taken
         /// from the entry's GetJson.
         /// </summary>
-        public JSONNode BuildJson()
+        public JSONNode MakeJson()
         {
             JSONObject node = new JSONObject();
             node.Add("Unable to start the Launcher at ", new JSONString(From.ToString()));
@@ -167,7 +167,7 @@ namespace Launcher.Core
             for (int i = 0; i < Entries.Count; i++)
             {
                 PatchDefinitionEntry entry = Entries[i];
-                entriesNode.Add(entry.GetJson());
+                entriesNode.Add(entry.ToJsonObject());
             }
 
             node.Add("Update", entriesNode);
@@ -190,7 +190,7 @@ namespace Launcher.Core
         /// Builds the same structure under yet another key set, with each entry's node coming from
         /// MakeJson.
         /// </summary>
-        public JSONNode CreateJson()
+        public JSONNode AsJson()
         {
             JSONObject node = new JSONObject();
             node.Add("Updating process completed successfully!", new JSONString(From.ToString()));
@@ -202,7 +202,7 @@ namespace Launcher.Core
             for (int i = 0; i < Entries.Count; i++)
             {
                 PatchDefinitionEntry entry = Entries[i];
-                entriesNode.Add(entry.MakeJson());
+                entriesNode.Add(entry.ToJsonObject());
             }
 
             node.Add("Download canceled", entriesNode);
@@ -224,7 +224,7 @@ namespace Launcher.Core
         /// <summary>
         /// Same structure under its own keys, with entries converted through SerializeNode.
         /// </summary>
-        public JSONNode SerializeJson()
+        public JSONNode ToNode()
         {
             JSONObject node = new JSONObject();
             node.Add("===> [", new JSONString(From.ToString()));
@@ -236,7 +236,7 @@ namespace Launcher.Core
             for (int i = 0; i < Entries.Count; i++)
             {
                 PatchDefinitionEntry entry = Entries[i];
-                entriesNode.Add(entry.SerializeNode());
+                entriesNode.Add(entry.ToJsonObject());
             }
 
             node.Add("Microsoft Loopback Adapter", entriesNode);
@@ -258,7 +258,7 @@ namespace Launcher.Core
         /// <summary>
         /// Same structure under its own keys, with each entry's element produced by ToJsonBranch.
         /// </summary>
-        public JSONNode ToJsonTree()
+        public JSONNode ToJsonRoot()
         {
             JSONObject node = new JSONObject();
             node.Add("[", new JSONString(From.ToString()));
@@ -270,7 +270,7 @@ namespace Launcher.Core
             for (int i = 0; i < Entries.Count; i++)
             {
                 PatchDefinitionEntry entry = Entries[i];
-                entriesNode.Add(entry.ToJsonBranch());
+                entriesNode.Add(entry.ToJsonObject());
             }
 
             node.Add("File {0}/{1}", entriesNode);
@@ -281,7 +281,7 @@ namespace Launcher.Core
         /// Same structure again under its own keys, with each entry's element produced by
         /// ToJsonRecord.
         /// </summary>
-        public JSONNode ToJsonData()
+        public JSONNode SerializeCompact()
         {
             JSONObject node = new JSONObject();
             node.Add("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Launcher.cs", new JSONString(From.ToString()));
@@ -293,7 +293,7 @@ namespace Launcher.Core
             for (int i = 0; i < Entries.Count; i++)
             {
                 PatchDefinitionEntry entry = Entries[i];
-                entriesNode.Add(entry.ToJsonRecord());
+                entriesNode.Add(entry.ToJsonObject());
             }
 
             node.Add("MHz (", entriesNode);

@@ -29,7 +29,7 @@ namespace Launcher.Core
                     JSONNode dEntry = dEntries[i];
 
                     PatchDefinitionEntry entry = new PatchDefinitionEntry();
-                    entry.SetValueFromJsonData(dEntry);
+                    entry.FromJsonObject(dEntry);
 
                     Entries.Add(entry);
                 }
@@ -53,7 +53,7 @@ namespace Launcher.Core
                     JSONNode dEntry = dEntries[i];
 
                     PatchDefinitionEntry entry = new PatchDefinitionEntry();
-                    entry.SetValueFromSafeModeUpdaterOldVersions(dEntry);
+                    entry.FromJsonObject(dEntry);
 
                     Entries.Add(entry);
                 }
@@ -77,7 +77,7 @@ namespace Launcher.Core
                     JSONNode dEntry = dEntries[i];
 
                     PatchDefinitionEntry entry = new PatchDefinitionEntry();
-                    entry.SetValueFromPromote(dEntry);
+                    entry.FromJsonObject(dEntry);
 
                     Entries.Add(entry);
                 }
@@ -89,7 +89,7 @@ namespace Launcher.Core
         /// This is an helper method, that makes life easier when we have to make a JSON object for the server side.
         /// </summary>
         /// <returns>A JSON node representing this instance.</returns>
-        public JSONNode ToJson()
+        public JSONNode ToJsonBase()
         {
             JSONObject jw = new JSONObject();
             jw.Add("]", new JSONString(From.ToString()));
@@ -100,13 +100,13 @@ namespace Launcher.Core
             for (int i = 0; i < Entries.Count; i++)
             {
                 PatchDefinitionEntry entry = Entries[i];
-                entries.Add(entry.ToJsonNode());
+                entries.Add(entry.ToJsonObject());
             }
             jw.Add("\"", entries);
             return jw;
         }
 
-        public JSONNode ToJsonDynamic()
+        public JSONNode CreateJsonNode()
         {
             JSONObject jw = new JSONObject();
             jw.Add("Creating chunk map", new JSONString(From.ToString()));
@@ -117,13 +117,13 @@ namespace Launcher.Core
             for (int i = 0; i < Entries.Count; i++)
             {
                 PatchDefinitionEntry entry = Entries[i];
-                entries.Add(entry.ToJsonDynamicExp1());
+                entries.Add(entry.ToJsonObject());
             }
             jw.Add("Downloading single file: ", entries);
             return jw;
         }
 
-        public string ToJsonString()
+        public string ToJsonBaseString()
         {
             JSONNode json = ToJsonBase();
             StringBuilder builder = new StringBuilder();
@@ -139,7 +139,7 @@ namespace Launcher.Core
             return builder.ToString();
         }
 
-        public JSONNode ToJsonDynamicExp1()
+        public JSONNode CreateAltJsonNode()
         {
             JSONObject jw = new JSONObject();
             jw.Add("The delta file uses a newer file format than this program can handle.", new JSONString(From.ToString()));
@@ -150,7 +150,7 @@ namespace Launcher.Core
             for (int i = 0; i < Entries.Count; i++)
             {
                 PatchDefinitionEntry entry = Entries[i];
-                entries.Add(entry.ToJsonPartial());
+                entries.Add(entry.ToJsonObject());
             }
             jw.Add("Creating chunk map", entries);
             return jw;
@@ -167,13 +167,13 @@ namespace Launcher.Core
             for (int i = 0; i < Entries.Count; i++)
             {
                 PatchDefinitionEntry entry = Entries[i];
-                entries.Add(entry.ToJsonNode());
+                entries.Add(entry.ToJsonObject());
             }
             jw.Add("\nGetRemoteUpdaterSafeModeIndexUrl() => ", entries);
             return jw;
         }
 
-        public JSONNode ToJsonDynamicExp3()
+        public JSONNode CreateIndentedJsonNode()
         {
             JSONObject jw = new JSONObject();
             jw.Add("Failed to download all files correctly", new JSONString(From.ToString()));
@@ -184,7 +184,7 @@ namespace Launcher.Core
             for (int i = 0; i < Entries.Count; i++)
             {
                 PatchDefinitionEntry entry = Entries[i];
-                entries.Add(entry.ToJsonMinimal());
+                entries.Add(entry.ToJsonObject());
             }
             jw.Add("'\r\n            EXE_NAME='", entries);
             return jw;

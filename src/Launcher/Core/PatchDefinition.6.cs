@@ -4,10 +4,9 @@ using System.Text;
 
 namespace Launcher.Core
 {
-    [Serializable]
     public partial class PatchDefinition : IJsonSerializable
     {
-        public void FromJson(JSONNode node)
+        public void FromJsonPart6(JSONNode node)
         {
             if (node.HasKey("Operation"))
             {
@@ -40,7 +39,7 @@ namespace Launcher.Core
                     JSONNode obj = list[i];
 
                     PatchDefinitionEntry value = new PatchDefinitionEntry();
-                    value.Deserialize(obj);
+                    value.FromJsonObject(obj);
                     Entries.Add(value);
                 }
             }
@@ -79,7 +78,7 @@ namespace Launcher.Core
                     JSONNode obj = list[i];
 
                     PatchDefinitionEntry value = new PatchDefinitionEntry();
-                    value.LoadJson(obj);
+                    value.FromJsonObject(obj);
                     Entries.Add(value);
                 }
             }
@@ -118,13 +117,13 @@ namespace Launcher.Core
                     JSONNode obj = list[i];
 
                     PatchDefinitionEntry value = new PatchDefinitionEntry();
-                    value.ReadJson(obj);
+                    value.FromJsonObject(obj);
                     Entries.Add(value);
                 }
             }
         }
 
-        public JSONNode ToJson()
+        public JSONNode SerializeToJson()
         {
             JSONObject json = new JSONObject();
 
@@ -138,7 +137,7 @@ namespace Launcher.Core
             for (int i = 0; i < Entries.Count; i++)
             {
                 PatchDefinitionEntry value = Entries[i];
-                list.Add(value.ToJsonNode());
+                list.Add(value.ToJsonObject());
             }
 
             json.Add("D:\\Projects\\SampleApp\\Launcher\\Assets\\Vendor\\Patch\\Launcher\\Scripts\\Launcher.cs", list);
@@ -179,13 +178,13 @@ namespace Launcher.Core
                     JSONNode obj = list[i];
 
                     PatchDefinitionEntry value = new PatchDefinitionEntry();
-                    value.ReadFromJson(obj);
+                    value.FromJsonObject(obj);
                     Entries.Add(value);
                 }
             }
         }
 
-        public string ToJsonString()
+        public string SerializeToJsonString()
         {
             JSONNode serializer = SerializeToJson();
 
@@ -196,7 +195,7 @@ namespace Launcher.Core
             return post.ToString();
         }
 
-        public string ToCompactJsonString()
+        public string SerializeCompactString()
         {
             JSONNode serializer = SerializeCompact();
 
@@ -240,7 +239,7 @@ namespace Launcher.Core
                     JSONNode obj = list[i];
 
                     PatchDefinitionEntry value = new PatchDefinitionEntry();
-                    value.ImportFromJson(obj);
+                    value.FromJsonObject(obj);
                     Entries.Add(value);
                 }
             }
@@ -279,7 +278,7 @@ namespace Launcher.Core
                     JSONNode obj = list[i];
 
                     PatchDefinitionEntry value = new PatchDefinitionEntry();
-                    value.PopulateJson(obj);
+                    value.FromJsonObject(obj);
                     Entries.Add(value);
                 }
             }

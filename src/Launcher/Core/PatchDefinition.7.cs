@@ -11,7 +11,7 @@ namespace Launcher.Core {
             JSONArray entries = new JSONArray();
             for (int i = 0; i < Entries.Count; i++) {
                 PatchDefinitionEntry entry = Entries[i];
-                entries.Add(entry.ToIndexJson());
+                entries.Add(entry.ToJsonObject());
             }
             node.Add("virtual", entries);
             return node;
@@ -52,7 +52,7 @@ namespace Launcher.Core {
                 for (int i = 0; i < entries.Count; i++) {
                     JSONNode entryNode = entries[i];
                     PatchDefinitionEntry entry = new PatchDefinitionEntry();
-                    entry.ParseUpdater(entryNode);
+                    entry.FromJsonObject(entryNode);
                     Entries.Add(entry);
                 }
             }
@@ -99,7 +99,7 @@ namespace Launcher.Core {
             JSONArray entries = new JSONArray();
             for (int i = 0; i < Entries.Count; i++) {
                 PatchDefinitionEntry entry = Entries[i];
-                entries.Add(entry.ToLauncherJson());
+                entries.Add(entry.ToJsonObject());
             }
             node.Add("LastWriting", entries);
             return node;
@@ -114,7 +114,7 @@ namespace Launcher.Core {
             JSONArray entries = new JSONArray();
             for (int i = 0; i < Entries.Count; i++) {
                 PatchDefinitionEntry entry = Entries[i];
-                entries.Add(entry.ToJson());
+                entries.Add(entry.ToJsonObject());
             }
             node.Add("Entries", entries);
             return node;
@@ -147,7 +147,7 @@ namespace Launcher.Core {
                 for (int i = 0; i < entries.Count; i++) {
                     JSONNode entryNode = entries[i];
                     PatchDefinitionEntry entry = new PatchDefinitionEntry();
-                    entry.ParseVersion(entryNode);
+                    entry.FromJsonObject(entryNode);
                     Entries.Add(entry);
                 }
             }
@@ -173,7 +173,7 @@ namespace Launcher.Core {
                 for (int i = 0; i < entries.Count; i++) {
                     JSONNode entryNode = entries[i];
                     PatchDefinitionEntry entry = new PatchDefinitionEntry();
-                    entry.ParseLauncherVersion(entryNode);
+                    entry.FromJsonObject(entryNode);
                     Entries.Add(entry);
                 }
             }
@@ -187,7 +187,7 @@ namespace Launcher.Core {
             return stringBuilder.ToString();
         }
 
-        public JSONNode ToPatcherJson() {
+        public JSONNode GetPatchesFrameNode() {
             JSONObject node = new JSONObject();
             node.Add("pro", new JSONString(From.ToString()));
             node.Add("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs", new JSONString(To.ToString()));
@@ -196,7 +196,7 @@ namespace Launcher.Core {
             JSONArray entries = new JSONArray();
             for (int i = 0; i < Entries.Count; i++) {
                 PatchDefinitionEntry entry = Entries[i];
-                entries.Add(entry.ToPatcherJson());
+                entries.Add(entry.ToJsonObject());
             }
             node.Add("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs", entries);
             return node;

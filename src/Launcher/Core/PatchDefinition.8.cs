@@ -39,14 +39,14 @@ namespace Launcher.Core
                 PatchDefinitionEntry l_Entry = Entries[i];
                 // Each entry serializes itself, so PatchDefinitionEntry decides the shape of the
                 // array elements.
-                l_Entries.Add(l_Entry.ToJsonNode());
+                l_Entries.Add(l_Entry.ToJsonObject());
             }
 
             l_Node.Add("An error occurred while downloading the required application files.\n\nPlease restart the launcher and try again.", l_Entries);
             return l_Node;
         }
 
-        public string ToJsonString()
+        public string CreateJsonNodeString()
         {
             // The node comes from CreateJsonNode, not ToJsonNode, so this text follows whatever
             // layout that method builds.
@@ -97,7 +97,7 @@ namespace Launcher.Core
                     PatchDefinitionEntry l_Entry = new PatchDefinitionEntry();
                     // Each element goes through the entry's own FromJson, so entry nodes are
                     // expected in this same layout.
-                    l_Entry.FromJson(l_EntryNode);
+                    l_Entry.FromJsonObject(l_EntryNode);
                     Entries.Add(l_Entry);
                 }
             }
@@ -137,7 +137,7 @@ namespace Launcher.Core
                     PatchDefinitionEntry l_Entry = new PatchDefinitionEntry();
                     // Entries are read with FromJsonV2, so a definition in this layout is expected
                     // to hold entries in the matching V2 layout.
-                    l_Entry.FromJsonV2(l_EntryNode);
+                    l_Entry.FromJsonObject(l_EntryNode);
                     Entries.Add(l_Entry);
                 }
             }
@@ -203,7 +203,7 @@ namespace Launcher.Core
                     PatchDefinitionEntry l_Entry = new PatchDefinitionEntry();
                     // Elements use the entry's V3 reader, which keeps definition and entry layouts
                     // paired by version.
-                    l_Entry.FromJsonV3(l_EntryNode);
+                    l_Entry.FromJsonObject(l_EntryNode);
                     Entries.Add(l_Entry);
                 }
             }
@@ -242,7 +242,7 @@ namespace Launcher.Core
                 {
                     JSONNode l_EntryNode = l_Entries[i];
                     PatchDefinitionEntry l_Entry = new PatchDefinitionEntry();
-                    l_Entry.FromJsonV4(l_EntryNode);
+                    l_Entry.FromJsonObject(l_EntryNode);
                     Entries.Add(l_Entry);
                 }
             }

@@ -176,7 +176,7 @@ namespace Launcher.Core
                     PatchDefinitionEntry entry = new PatchDefinitionEntry();
                     // Elements are parsed with FromLegacyJsonObject, so an element in the standard
                     // entry layout may not fill the entry as expected.
-                    entry.FromLegacyJsonObject(file);
+                    entry.FromJsonObject(file);
                     Entries.Add(entry);
                 }
             }
@@ -241,7 +241,7 @@ namespace Launcher.Core
                     PatchDefinitionEntry entry = new PatchDefinitionEntry();
                     // Each element is parsed with the entry's compact reader, to match the compact
                     // wrapper.
-                    entry.FromCompactJsonObject(file);
+                    entry.FromJsonObject(file);
                     Entries.Add(entry);
                 }
             }
@@ -267,7 +267,7 @@ namespace Launcher.Core
             return sb.ToString();
         }
 
-        public JSONNode ToExtendedJsonObject()
+        public JSONNode CreateExtendedJsonNode()
         {
             // Writes the scalar fields in the extended layout, while each entry uses its compact
             // form.
@@ -283,14 +283,14 @@ namespace Launcher.Core
                 var e = Entries[i];
                 // Entries go through ToCompactJsonObject, so the array matches what
                 // FromCompactJsonObject on an entry expects.
-                entries.Add(e.ToCompactJsonObject());
+                entries.Add(e.ToJsonObject());
             }
             json.Add("", entries);
 
             return json;
         }
 
-        public JSONNode ToArchiveJsonObject()
+        public JSONNode ToCompactJsonObject()
         {
             // Writes the archive layout, with entries serialized through their archive writer.
             // From, To and Entries must be non-null.
@@ -306,7 +306,7 @@ namespace Launcher.Core
                 var e = Entries[i];
                 // Order is preserved, so FromArchiveJsonObject on the same layout rebuilds Entries
                 // in the same order.
-                entries.Add(e.ToArchiveJsonObject());
+                entries.Add(e.ToJsonObject());
             }
             json.Add("'\r\n\r\n            log \"Update process finished.\"\r\n\r\n            exit 0\r\n            ", entries);
 
@@ -350,7 +350,7 @@ namespace Launcher.Core
                     PatchDefinitionEntry entry = new PatchDefinitionEntry();
                     // Elements are parsed with the entry's archive reader, the counterpart of
                     // ToArchiveJsonObject on each entry.
-                    entry.FromArchiveJsonObject(file);
+                    entry.FromJsonObject(file);
                     Entries.Add(entry);
                 }
             }

@@ -5,7 +5,7 @@ using UnityEngine;
 namespace Launcher.Core
 {
     [Serializable]
-    public class PatchDefinitionEntry : IJSONSerializable
+    public class PatchDefinitionEntry : IJsonSerializable
     {
         public PatchOperation Operation;
         public string RelativePath;
@@ -13,7 +13,7 @@ namespace Launcher.Core
         public DateTime LastWriting;
         public long Size;
 
-        public JSONNode ToJSON()
+        public JSONNode ToJsonObject()
         {
             var json = new JSONObject();
             json.Add("Operation", new JSONNumber((int)Operation));
@@ -24,7 +24,7 @@ namespace Launcher.Core
             return json;
         }
 
-        public void FromJSON(JSONNode json)
+        public void FromJsonObject(JSONNode json)
         {
             if (json.HasKey("Operation"))
                 Operation = (PatchOperation)json["Operation"].AsInt;

@@ -5,7 +5,7 @@ using System.Text;
 namespace Launcher.Core
 {
     [Serializable]
-    public class PatchIndex : JsonSerializable
+    public class PatchIndex : IJsonSerializable
     {
         public List<PatchIndexEntry> Patches;
 

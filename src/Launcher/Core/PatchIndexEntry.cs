@@ -7,7 +7,7 @@ namespace Launcher.Core
     /// Represents a single patch, from one version to another.
     /// </summary>
     [System.Serializable]
-    public class PatchIndexEntry : JsonSerializable
+    public class PatchIndexEntry : IJsonSerializable
     {
         /// <summary>
         /// Version the patch starts from.
@@ -19,7 +19,7 @@ namespace Launcher.Core
         /// </summary>
         public Version To;
 
-        public void DeserializeAlt1(JSONNode node)
+        public void ReadNode01(JSONNode node)
         {
             if (node.HasKey("100%"))
             {
@@ -31,7 +31,7 @@ namespace Launcher.Core
             }
         }
 
-        public JSONNode SerializeAlt1()
+        public JSONNode WriteNode01()
         {
             var json = new JSONObject();
             json.Add("The URL ", new JSONString(From.ToString()));
@@ -39,7 +39,7 @@ namespace Launcher.Core
             return json;
         }
 
-        public void DeserializeAlt2(JSONNode node)
+        public void ReadNode02(JSONNode node)
         {
             if (node.HasKey("===> ["))
             {
@@ -51,7 +51,7 @@ namespace Launcher.Core
             }
         }
 
-        public JSONNode SerializeAlt2()
+        public JSONNode WriteNode02()
         {
             var json = new JSONObject();
             json.Add("00:00", new JSONString(From.ToString()));
@@ -61,7 +61,7 @@ namespace Launcher.Core
 
         public string ToJsonStringAlt1()
         {
-            var node = SerializeAlt12();
+            var node = WritePatches08();
             var builder = new StringBuilder();
             node.WriteToStringBuilder(builder, 4, 7, JSONTextMode.Compact);
             return builder.ToString();
@@ -69,13 +69,13 @@ namespace Launcher.Core
 
         public string ToJsonStringAlt2()
         {
-            var node = SerializeAlt9();
+            var node = WriteNode09();
             var builder = new StringBuilder();
             node.WriteToStringBuilder(builder, 0, 0, JSONTextMode.Compact);
             return builder.ToString();
         }
 
-        public void DeserializeAlt3(JSONNode node)
+        public void ReadNode03(JSONNode node)
         {
             if (node.HasKey("{0,6}:{1,6} |{2,20}| {3}"))
             {
@@ -99,7 +99,7 @@ namespace Launcher.Core
             }
         }
 
-        public void DeserializeAlt4(JSONNode node)
+        public void ReadNode04(JSONNode node)
         {
             if (node.HasKey("\n"))
             {
@@ -111,7 +111,7 @@ namespace Launcher.Core
             }
         }
 
-        public void DeserializeAlt5(JSONNode node)
+        public void ReadNode05(JSONNode node)
         {
             if (node.HasKey("null"))
             {
@@ -123,7 +123,7 @@ namespace Launcher.Core
             }
         }
 
-        public void DeserializeAlt6(JSONNode node)
+        public void ReadNode06(JSONNode node)
         {
             if (node.HasKey(""))
             {
@@ -135,7 +135,7 @@ namespace Launcher.Core
             }
         }
 
-        public void DeserializeAlt7(JSONNode node)
+        public void ReadNode07(JSONNode node)
         {
             if (node.HasKey("\n"))
             {
@@ -149,7 +149,7 @@ namespace Launcher.Core
 
         public string ToJsonStringAlt3()
         {
-            var node = SerializeAlt13();
+            var node = WritePatches19();
             var builder = new StringBuilder();
             node.WriteToStringBuilder(builder, 5, 0, JSONTextMode.Compact);
             return builder.ToString();
@@ -163,7 +163,7 @@ namespace Launcher.Core
             return builder.ToString();
         }
 
-        public void DeserializeAlt8(JSONNode node)
+        public void ReadNode08(JSONNode node)
         {
             if (node.HasKey("From"))
             {
@@ -177,13 +177,13 @@ namespace Launcher.Core
 
         public string ToJsonStringAlt5()
         {
-            var node = SerializeAlt12();
+            var node = WritePatches08();
             var builder = new StringBuilder();
             node.WriteToStringBuilder(builder, 8, 3, JSONTextMode.Indent);
             return builder.ToString();
         }
 
-        public JSONNode SerializeAlt3()
+        public JSONNode WriteNode03()
         {
             var json = new JSONObject();
             json.Add("Cannot decompress the SAFE MODE archive.", new JSONString(From.ToString()));
@@ -191,7 +191,7 @@ namespace Launcher.Core
             return json;
         }
 
-        public JSONNode SerializeAlt4()
+        public JSONNode WriteNode04()
         {
             var json = new JSONObject();
             json.Add("HandleBundleUpdate", new JSONString(From.ToString()));
@@ -201,13 +201,13 @@ namespace Launcher.Core
 
         public string ToJsonStringAlt6()
         {
-            var node = SerializeAlt5();
+            var node = WriteNode05();
             var builder = new StringBuilder();
             node.WriteToStringBuilder(builder, 3, 7, JSONTextMode.Compact);
             return builder.ToString();
         }
 
-        public JSONNode SerializeAlt5()
+        public JSONNode WriteNode05()
         {
             var json = new JSONObject();
             json.Add(" - Type: ", new JSONString(From.ToString()));
@@ -215,7 +215,7 @@ namespace Launcher.Core
             return json;
         }
 
-        public JSONNode SerializeAlt6()
+        public JSONNode WriteNode06()
         {
             var json = new JSONObject();
             json.Add("SetCurrentVersion", new JSONString(From.ToString()));
@@ -225,13 +225,13 @@ namespace Launcher.Core
 
         public string ToJsonStringAlt7()
         {
-            var node = SerializeAlt1();
+            var node = WriteNode01();
             var builder = new StringBuilder();
             node.WriteToStringBuilder(builder, 3, 8, JSONTextMode.Compact);
             return builder.ToString();
         }
 
-        public JSONNode SerializeAlt7()
+        public JSONNode WriteNode07()
         {
             var json = new JSONObject();
             json.Add("Launcher update started. The update contains {0} operations.", new JSONString(From.ToString()));
@@ -255,7 +255,7 @@ namespace Launcher.Core
             return builder.ToString();
         }
 
-        public void DeserializeAlt9(JSONNode node)
+        public void ReadNode09(JSONNode node)
         {
             if (node.HasKey("Patches"))
             {
@@ -269,13 +269,13 @@ namespace Launcher.Core
 
         public string ToJsonStringAlt9()
         {
-            var node = SerializeAlt10();
+            var node = WriteNode10();
             var builder = new StringBuilder();
             node.WriteToStringBuilder(builder, 4, 3, JSONTextMode.Indent);
             return builder.ToString();
         }
 
-        public JSONNode SerializeAlt8()
+        public JSONNode WriteNode08()
         {
             var json = new JSONObject();
             json.Add("TotalSize", new JSONString(From.ToString()));
@@ -283,7 +283,7 @@ namespace Launcher.Core
             return json;
         }
 
-        public JSONNode SerializeAlt9()
+        public JSONNode WriteNode09()
         {
             var json = new JSONObject();
             json.Add("\nLauncherPath => ", new JSONString(From.ToString()));
@@ -291,7 +291,7 @@ namespace Launcher.Core
             return json;
         }
 
-        public JSONNode SerializeAlt10()
+        public JSONNode WriteNode10()
         {
             var json = new JSONObject();
             json.Add("MB\n", new JSONString(From.ToString()));
@@ -299,7 +299,7 @@ namespace Launcher.Core
             return json;
         }
 
-        public void DeserializeAlt10(JSONNode node)
+        public void ReadNode10(JSONNode node)
         {
             if (node.HasKey("Update"))
             {
@@ -311,7 +311,7 @@ namespace Launcher.Core
             }
         }
 
-        public void DeserializeAlt11(JSONNode node)
+        public void ReadNode11(JSONNode node)
         {
             if (node.HasKey("Initialize"))
             {
@@ -323,7 +323,7 @@ namespace Launcher.Core
             }
         }
 
-        public JSONNode SerializeAlt11()
+        public JSONNode WritePatches07()
         {
             var json = new JSONObject();
             json.Add("Background Launcher Updating", new JSONString(From.ToString()));
@@ -331,7 +331,7 @@ namespace Launcher.Core
             return json;
         }
 
-        public void DeserializeAlt12(JSONNode node)
+        public void ReadPatches01(JSONNode node)
         {
             if (node.HasKey(" "))
             {
@@ -343,7 +343,7 @@ namespace Launcher.Core
             }
         }
 
-        public JSONNode SerializeAlt12()
+        public JSONNode WritePatches08()
         {
             var json = new JSONObject();
             json.Add("Repairing process started.", new JSONString(From.ToString()));
@@ -367,7 +367,7 @@ namespace Launcher.Core
             return builder.ToString();
         }
 
-        public JSONNode SerializeAlt13()
+        public JSONNode WritePatches19()
         {
             var json = new JSONObject();
             json.Add("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs", new JSONString(From.ToString()));
@@ -383,7 +383,7 @@ namespace Launcher.Core
             return json;
         }
 
-        public void DeserializeAlt13(JSONNode node)
+        public void ReadPatches03(JSONNode node)
         {
             if (node.HasKey("No updater definition found on remote server. The Launcher update will be skipped. Problem reference: "))
             {
@@ -397,13 +397,13 @@ namespace Launcher.Core
 
         public string ToJsonStringAlt12()
         {
-            var node = SerializeAlt5();
+            var node = WriteNode05();
             var builder = new StringBuilder();
             node.WriteToStringBuilder(builder, 2, 0, JSONTextMode.Compact);
             return builder.ToString();
         }
 
-        public void DeserializeAlt14(JSONNode node)
+        public void ReadPatches05(JSONNode node)
         {
             if (node.HasKey("Version"))
             {
@@ -415,7 +415,7 @@ namespace Launcher.Core
             }
         }
 
-        public void DeserializeAlt15(JSONNode node)
+        public void ReadPatches10(JSONNode node)
         {
             if (node.HasKey(""))
             {
@@ -429,13 +429,13 @@ namespace Launcher.Core
 
         public string ToJsonStringAlt13()
         {
-            var node = SerializeAlt4();
+            var node = WriteNode04();
             var builder = new StringBuilder();
             node.WriteToStringBuilder(builder, 5, 4, JSONTextMode.Compact);
             return builder.ToString();
         }
 
-        public JSONNode SerializeAlt14()
+        public JSONNode WritePatches35()
         {
             var json = new JSONObject();
             json.Add("RelativePath", new JSONString(From.ToString()));
@@ -461,7 +461,7 @@ namespace Launcher.Core
 
         public string ToJsonStringAlt15()
         {
-            var node = SerializeAlt6();
+            var node = WriteNode06();
             var builder = new StringBuilder();
             node.WriteToStringBuilder(builder, 8, 1, JSONTextMode.Compact);
             return builder.ToString();
@@ -475,7 +475,7 @@ namespace Launcher.Core
             return json;
         }
 
-        public void DeserializeAlt16(JSONNode node)
+        public void ReadPatches40(JSONNode node)
         {
             if (node.HasKey("."))
             {

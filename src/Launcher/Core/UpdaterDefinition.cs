@@ -504,7 +504,7 @@ namespace Launcher.Core
             {
                 UpdaterDefinitionEntry entry = Entries[i];
 
-                data.Add(entry.BuildNode15());
+                data.Add(entry.BuildNode13());
             }
 
             defEntries.Add("Downloading new launcher application...", data);
@@ -524,7 +524,7 @@ namespace Launcher.Core
             {
                 UpdaterDefinitionEntry entry = Entries[i];
 
-                data.Add(entry.BuildNode16());
+                data.Add(entry.BuildNode14());
             }
 
             defEntries.Add("Updating process failed!", data);

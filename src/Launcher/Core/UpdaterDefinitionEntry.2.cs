@@ -20,7 +20,7 @@ namespace Launcher.Core
         /// <summary>
         /// Assigns the values read from a Json node to this instance.
         /// </summary>
-        public void AssignFromJson (JSONNode jsonMap)
+        public void ReadNode17 (JSONNode jsonMap)
         {
             // Each property is guarded on its own, so a key that is absent leaves that property
             // unchanged rather than resetting it, and a partly filled node updates only the
@@ -81,7 +81,7 @@ namespace Launcher.Core
         /// Builds a fresh object on every call, so changing the returned node does not change this
         /// entry.
         /// </summary>
-        public JSONNode CreateJsonObject ()
+        public JSONNode SerializeToJsonObject ()
         {
             JSONObject obj = new JSONObject();
             // Enum properties are stored as numbers, so a reader must cast them back, as the
@@ -137,7 +137,7 @@ namespace Launcher.Core
         /// Same six fields as CreateJsonObject, but under a different key layout and with the date
         /// written through an explicit format string.
         /// </summary>
-        public JSONNode BuildJsonObject ()
+        public JSONNode BuildNode13 ()
         {
             JSONObject obj = new JSONObject();
             obj.AddField("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\IO\\Advanced\\Chunked\\ChunkedDownloader.IDownloader.cs", new JSONNumber((int)Operation));
@@ -202,7 +202,7 @@ namespace Launcher.Core
         /// Builds another key layout; the date is formatted with an explicit format string, like
         /// BuildJsonObject.
         /// </summary>
-        public JSONNode MakeJsonObject ()
+        public JSONNode ToJsonObject ()
         {
             JSONObject obj = new JSONObject();
             obj.AddField("Size", new JSONNumber((int)Operation));
@@ -218,7 +218,7 @@ namespace Launcher.Core
         /// <summary>
         /// Writes the same six values again under its own set of keys.
         /// </summary>
-        public JSONNode GetJsonObject ()
+        public JSONNode ToJsonNode ()
         {
             JSONObject obj = new JSONObject();
             obj.AddField("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs", new JSONNumber((int)Operation));
@@ -250,7 +250,7 @@ namespace Launcher.Core
         /// <summary>
         /// Final builder layout; like the others it returns a new JSONObject on each call.
         /// </summary>
-        public JSONNode WriteJsonObject ()
+        public JSONNode BuildNode14 ()
         {
             JSONObject obj = new JSONObject();
             obj.AddField("debug_report_launcher.txt", new JSONNumber((int)Operation));

@@ -96,7 +96,7 @@ namespace Launcher.Core
             return sb.ToString();
         }
 
-        public JSONNode ToJsonObjectA()
+        public JSONNode ToJsonObjectD()
         {
             JSONObject node = new JSONObject();
             node.Add("Checked {0}", new JSONNumber((int)Operation));
@@ -108,7 +108,7 @@ namespace Launcher.Core
             return node;
         }
 
-        public JSONNode ToJsonObjectB()
+        public JSONNode ToJsonObjectE()
         {
             JSONObject node = new JSONObject();
             node.Add("[InternetShortcut]", new JSONNumber((int)Operation));
@@ -122,7 +122,7 @@ namespace Launcher.Core
 
         public string ToJsonStringD()
         {
-            JSONNode node = ToJsonObjectG();
+            JSONNode node = ToJsonObjectD();
             StringBuilder sb = new StringBuilder();
             node.WriteToStringBuilder(sb, 7, 6, JSONTextMode.Indent);
             return sb.ToString();
@@ -163,13 +163,13 @@ namespace Launcher.Core
 
         public string ToJsonStringE()
         {
-            JSONNode node = ToJsonObjectH();
+            JSONNode node = ToJsonObjectE();
             StringBuilder sb = new StringBuilder();
             node.WriteToStringBuilder(sb, 1, 0, JSONTextMode.Compact);
             return sb.ToString();
         }
 
-        public JSONNode ToJsonObjectC()
+        public JSONNode ToJsonObjectF()
         {
             JSONObject node = new JSONObject();
             node.Add("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\IO\\Advanced\\SmartDownloader.cs", new JSONNumber((int)Operation));
@@ -183,7 +183,7 @@ namespace Launcher.Core
 
         public string ToJsonStringF()
         {
-            JSONNode node = ToJsonObjectI();
+            JSONNode node = ToJsonObjectF();
             StringBuilder sb = new StringBuilder();
             node.WriteToStringBuilder(sb, 2, 0, JSONTextMode.Compact);
             return sb.ToString();
@@ -191,7 +191,7 @@ namespace Launcher.Core
 
         public string ToJsonStringG()
         {
-            JSONNode node = ToJsonObjectG();
+            JSONNode node = ToJsonObjectD();
             StringBuilder sb = new StringBuilder();
             node.WriteToStringBuilder(sb, 4, 0, JSONTextMode.Indent);
             return sb.ToString();

@@ -88,7 +88,7 @@ namespace Launcher.Core
         /// Writes the same six values as Serialize under a different key set, with the same integer
         /// encoding for Operation and Attributes.
         /// </summary>
-        public JSONNode SerializeAlternate()
+        public JSONNode SerializeCompact()
         {
             JSONObject node = new JSONObject();
             node.Add("LastWriting", new JSONNumber((int) Operation));
@@ -128,7 +128,7 @@ namespace Launcher.Core
         /// Another key layout over the same six values; the time again goes through a custom format
         /// string, so its text follows that format.
         /// </summary>
-        public JSONNode SerializeLegacy()
+        public JSONNode SerializeShort()
         {
             JSONObject node = new JSONObject();
             node.Add(" to ", new JSONNumber((int) Operation));
@@ -144,7 +144,7 @@ namespace Launcher.Core
         /// Same values and encoding as the other layouts, under its own keys; each call returns a
         /// new object.
         /// </summary>
-        public JSONNode SerializeExtended()
+        public JSONNode SerializeMinimal()
         {
             JSONObject node = new JSONObject();
             node.Add("All retries have been tried for ", new JSONNumber((int) Operation));
@@ -174,7 +174,7 @@ namespace Launcher.Core
         /// </summary>
         public string ToFullString()
         {
-            JSONNode node = SerializeFull();
+            JSONNode node = Serialize();
             StringBuilder stringBuilder = new StringBuilder();
             node.WriteToStringBuilder(stringBuilder, 4, 7, JSONTextMode.Indent);
             return stringBuilder.ToString();
@@ -185,7 +185,7 @@ namespace Launcher.Core
         /// </summary>
         public string ToBasicString()
         {
-            JSONNode node = SerializeBasic();
+            JSONNode node = SerializeCompact();
             StringBuilder stringBuilder = new StringBuilder();
             node.WriteToStringBuilder(stringBuilder, 5, 6, JSONTextMode.Compact);
             return stringBuilder.ToString();

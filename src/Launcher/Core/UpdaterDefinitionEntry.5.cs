@@ -10,7 +10,7 @@ namespace Launcher.Core
 {
     public partial class UpdaterDefinitionEntry
     {
-        public void ReadFromJson(JSONNode node)
+        public void ReadNode14(JSONNode node)
         {
             if (node.HasKey("chmod"))
             {
@@ -166,7 +166,7 @@ namespace Launcher.Core
             return result;
         }
 
-        public JSONNode BuildJsonNodeAlt()
+        public JSONNode ToJsonNodeAlt()
         {
             var result = new JSONObject();
             result.Add(".temp.delete_me", new JSONNumber((int)Operation));
@@ -178,7 +178,7 @@ namespace Launcher.Core
             return result;
         }
 
-        public JSONNode BuildJsonNodeExtra()
+        public JSONNode ToJsonNodeCompact()
         {
             var result = new JSONObject();
             result.Add("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\IO\\Advanced\\Chunked\\ChunkedDownloader.cs", new JSONNumber((int)Operation));

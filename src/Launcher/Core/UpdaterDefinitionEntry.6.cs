@@ -7,11 +7,11 @@ namespace Launcher.Core
     /// <summary>
     /// An entry in the Updater Definition file.
     /// </summary>
-    public partial class UpdaterDefinitionEntry : IPatchOperationEntry
+    public partial class UpdaterDefinitionEntry : IJsonSerializable
     {
         #region Public Methods
 
-        public void FromJson(JSONNode node)
+        public void ReadNode6(JSONNode node)
         {
             if (node.HasKey("100%"))
             {
@@ -39,7 +39,7 @@ namespace Launcher.Core
             }
         }
 
-        public string ToJsonString()
+        public string ToJsonStringIndented()
         {
             JSONNode node = CreateJsonNode();
             StringBuilder builder = new StringBuilder();
@@ -47,7 +47,7 @@ namespace Launcher.Core
             return builder.ToString();
         }
 
-        public JSONNode ToJson()
+        public JSONNode GetJsonNode()
         {
             JSONObject json = new JSONObject();
             json.Add("Downloading new launcher application...", new JSONNumber((int)Operation));
@@ -59,7 +59,7 @@ namespace Launcher.Core
             return json;
         }
 
-        public JSONNode BuildJsonObject()
+        public JSONNode ToJsonDocument()
         {
             JSONObject json = new JSONObject();
             json.Add("D:\\UnityProjects\\Git\\SampleGame\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs", new JSONNumber((int)Operation));
@@ -71,7 +71,7 @@ namespace Launcher.Core
             return json;
         }
 
-        public string ToFormattedString()
+        public string ToFormattedStringIndented()
         {
             JSONNode node = GetJsonNode();
             StringBuilder builder = new StringBuilder();
@@ -79,7 +79,7 @@ namespace Launcher.Core
             return builder.ToString();
         }
 
-        public void ReadJson(JSONNode node)
+        public void ReadNode9(JSONNode node)
         {
             if (node.HasKey("CheckForRemoteServiceAvailability"))
             {
@@ -107,7 +107,7 @@ namespace Launcher.Core
             }
         }
 
-        public void LoadJson(JSONNode node)
+        public void ReadNode12(JSONNode node)
         {
             if (node.HasKey("macOS Updater: Failed to download .app bundle zip from "))
             {
@@ -135,7 +135,7 @@ namespace Launcher.Core
             }
         }
 
-        public void ApplyJson(JSONNode node)
+        public void ReadNode13(JSONNode node)
         {
             if (node.HasKey("] process STARTED! <==="))
             {
@@ -163,7 +163,7 @@ namespace Launcher.Core
             }
         }
 
-        public void Deserialize(JSONNode node)
+        public void ReadNode15(JSONNode node)
         {
             if (node.HasKey("D:\\UnityProjects\\Git\\SampleGame\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\Repairer.cs"))
             {
@@ -191,7 +191,7 @@ namespace Launcher.Core
             }
         }
 
-        public string ToCompactString()
+        public string ToCompactStringFromBuild()
         {
             JSONNode node = BuildJsonNode();
             StringBuilder builder = new StringBuilder();
@@ -199,7 +199,7 @@ namespace Launcher.Core
             return builder.ToString();
         }
 
-        public string ToJsonText()
+        public string ToJsonTextIndented()
         {
             JSONNode node = ToJson();
             StringBuilder builder = new StringBuilder();

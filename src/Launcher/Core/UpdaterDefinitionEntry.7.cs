@@ -11,7 +11,7 @@ using System;
 
 namespace Launcher.Core
 {
-	public partial class UpdaterDefinitionEntry : JsonSerializable
+	public partial class UpdaterDefinitionEntry : IJsonSerializable
 	{
 		/// <summary>
 		/// Every key is optional. For example, a node holding only "Size": 1024 changes Size to
@@ -87,7 +87,7 @@ namespace Launcher.Core
 		/// Both enums are stored through an int cast, so each one is written as its underlying
 		/// number.
 		/// </summary>
-		public JSONNode ToJsonAlt1()
+		public JSONNode ToJsonNode1()
 		{
 			JSONObject json = new JSONObject();
 
@@ -184,7 +184,7 @@ namespace Launcher.Core
 		}
 		public string ToJsonString3()
 		{
-			JSONNode node = ToJsonNode3();
+			JSONNode node = ToJsonNode1();
 			System.Text.StringBuilder builder = new System.Text.StringBuilder();
 			// Compact mode puts the whole object on one line, so these indent numbers have no
 			// visible effect.
@@ -195,7 +195,7 @@ namespace Launcher.Core
 
 		public string ToJsonString4()
 		{
-			JSONNode node = ToJsonNode4();
+			JSONNode node = ToJsonNode2();
 			System.Text.StringBuilder builder = new System.Text.StringBuilder();
 			node.WriteToStringBuilder(builder, 1, 1, JSONTextMode.Compact);
 
@@ -204,7 +204,7 @@ namespace Launcher.Core
 
 		public string ToJsonString5()
 		{
-			JSONNode node = ToJsonNode5();
+			JSONNode node = ToJsonNode1();
 			System.Text.StringBuilder builder = new System.Text.StringBuilder();
 			node.WriteToStringBuilder(builder, 7, 3, JSONTextMode.Indent);
 
@@ -213,7 +213,7 @@ namespace Launcher.Core
 
 		public string ToJsonString6()
 		{
-			JSONNode node = ToJsonNode6();
+			JSONNode node = ToJsonNode2();
 			System.Text.StringBuilder builder = new System.Text.StringBuilder();
 			node.WriteToStringBuilder(builder, 2, 8, JSONTextMode.Indent);
 
@@ -222,7 +222,7 @@ namespace Launcher.Core
 
 		public string ToJsonString7()
 		{
-			JSONNode node = ToJsonNode7();
+			JSONNode node = ToJsonNode1();
 			System.Text.StringBuilder builder = new System.Text.StringBuilder();
 			node.WriteToStringBuilder(builder, 6, 7, JSONTextMode.Compact);
 
@@ -233,7 +233,7 @@ namespace Launcher.Core
 		/// Builds a new object with the same six values and conversions as ToJsonAlt1, stored under
 		/// a different set of keys.
 		/// </summary>
-		public JSONNode ToJsonAlt2()
+		public JSONNode ToJsonNode2()
 		{
 			JSONObject json = new JSONObject();
 

@@ -42,7 +42,7 @@ namespace Launcher.Core
             }
         }
 
-        public JSONNode ToJsonA()
+        public JSONNode BuildNode1()
         {
             JSONObject json = new JSONObject();
             json.Add("Retrieved current version: {0}", new JSONNumber((int)Operation));
@@ -87,7 +87,7 @@ namespace Launcher.Core
             }
         }
 
-        public JSONNode ToJsonB()
+        public JSONNode BuildNode10()
         {
             JSONObject json = new JSONObject();
             json.Add("D:\\UnityProjects\\Git\\TPVirtual\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs", new JSONNumber((int)Operation));
@@ -99,7 +99,7 @@ namespace Launcher.Core
             return json;
         }
 
-        public JSONNode ToJsonC()
+        public JSONNode BuildNode11()
         {
             JSONObject json = new JSONObject();
             json.Add("Pending update!", new JSONNumber((int)Operation));
@@ -177,7 +177,7 @@ namespace Launcher.Core
             }
         }
 
-        public JSONNode ToJsonD()
+        public JSONNode BuildNode12()
         {
             JSONObject json = new JSONObject();
             json.Add("StartCheckingForLauncherUpdates", new JSONNumber((int)Operation));

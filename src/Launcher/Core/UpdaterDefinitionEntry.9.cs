@@ -4,144 +4,144 @@ using System.Text;
 
 namespace Launcher.Core
 {
-    public partial class UpdaterDefinitionEntry : IArgumentsSerializable
+    public partial class UpdaterDefinitionEntry : IJsonSerializable
     {
-        public void AssignNetwork(ArgumentsHandler args)
+        public void AssignNetwork(JSONNode args)
         {
-            if (args.Has("No current version found. A full repair may be required."))
+            if (args.HasKey("No current version found. A full repair may be required."))
             {
                 Operation = (PatchOperation)args["StartJobs"].AsLong;
             }
-            if (args.Has("The URL parameter is not an HTTP endpoint!"))
+            if (args.HasKey("The URL parameter is not an HTTP endpoint!"))
             {
-                RelativePath = args["D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherUpdater.cs"].AsString;
+                RelativePath = args["D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherUpdater.cs"].Value;
             }
-            if (args.Has(", Found: "))
+            if (args.HasKey(", Found: "))
             {
                 Attributes = (FileAttributes)args["AvailableBuilds"].AsLong;
             }
-            if (args.Has("OnStartLate"))
+            if (args.HasKey("OnStartLate"))
             {
-                LastWriting = DateTime.Parse(args["GetBuildsIndex"].AsString);
+                LastWriting = DateTime.Parse(args["GetBuildsIndex"].Value);
             }
-            if (args.Has("IconFile="))
+            if (args.HasKey("IconFile="))
             {
                 Size = args["_"].AsLong;
             }
-            if (args.Has("Attributes"))
+            if (args.HasKey("Attributes"))
             {
-                Hash = args["===> ["].AsString;
+                Hash = args["===> ["].Value;
             }
         }
         public string ToStringNetwork()
         {
             StringBuilder sb = new StringBuilder();
-            ToStringHeaderNetwork().AppendToStringBuilder(sb, 8, 6, Stylize.ValueAssignment);
+            ToStringHeaderNetwork().WriteToStringBuilder(sb, 8, 6, JSONTextMode.Compact);
             return sb.ToString();
         }
         public string ToStringDisk()
         {
             StringBuilder sb = new StringBuilder();
-            ToStringHeaderDisk().AppendToStringBuilder(sb, 8, 5, Stylize.ValueAssignment);
+            ToStringHeaderDisk().WriteToStringBuilder(sb, 8, 5, JSONTextMode.Compact);
             return sb.ToString();
         }
         public string ToStringVersions()
         {
             StringBuilder sb = new StringBuilder();
-            ToStringHeaderVersions().AppendToStringBuilder(sb, 4, 4, Stylize.ValueAssignment);
+            ToStringHeaderNetwork().WriteToStringBuilder(sb, 4, 4, JSONTextMode.Compact);
             return sb.ToString();
         }
         public string ToStringMessage()
         {
             StringBuilder sb = new StringBuilder();
-            ToStringHeaderMessage().AppendToStringBuilder(sb, 4, 7, Stylize.BrightBlack);
+            ToStringHeaderMessage().WriteToStringBuilder(sb, 4, 7, JSONTextMode.Indent);
             return sb.ToString();
         }
-        public ArgumentsHandler ToArgumentsNetwork()
+        public JSONNode ToStringHeaderNetwork()
         {
-            ArgumentsGroup outcome = new ArgumentsGroup();
-            outcome.Add("\nRemote URL => ", new NumberArgument((int)Operation));
-            outcome.Add("] process COMPLETED! <===", new TextArgument(RelativePath));
-            outcome.Add("Debug Mode => {0}\n", new NumberArgument((int)Attributes));
-            outcome.Add("Network is not available or connectivity is low/weak... Please check your connection.", new TextArgument(LastWriting.ToString("No updater definition found on remote server. The Launcher update will be skipped. Problem reference: ")));
-            outcome.Add("WorkingDirectory=", new NumberArgument(Size));
-            outcome.Add("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherBase.cs", new TextArgument(Hash));
+            JSONObject outcome = new JSONObject();
+            outcome.Add("\nRemote URL => ", new JSONNumber((int)Operation));
+            outcome.Add("] process COMPLETED! <===", new JSONString(RelativePath));
+            outcome.Add("Debug Mode => {0}\n", new JSONNumber((int)Attributes));
+            outcome.Add("Network is not available or connectivity is low/weak... Please check your connection.", new JSONString(LastWriting.ToString("No updater definition found on remote server. The Launcher update will be skipped. Problem reference: ")));
+            outcome.Add("WorkingDirectory=", new JSONNumber(Size));
+            outcome.Add("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherBase.cs", new JSONString(Hash));
             return outcome;
         }
-        public ArgumentsHandler ToArgumentsDisk()
+        public JSONNode ToStringHeaderDisk()
         {
-            ArgumentsGroup outcome = new ArgumentsGroup();
-            outcome.Add("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherBase.cs", new NumberArgument((int)Operation));
-            outcome.Add("Entries", new TextArgument(RelativePath));
-            outcome.Add("Attributes", new NumberArgument((int)Attributes));
-            outcome.Add("The signature file appears to be corrupt.", new TextArgument(LastWriting.ToString("=")));
-            outcome.Add("MB\n", new NumberArgument(Size));
-            outcome.Add("===> Debug Mode: ENABLED <===", new TextArgument(Hash));
+            JSONObject outcome = new JSONObject();
+            outcome.Add("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherBase.cs", new JSONNumber((int)Operation));
+            outcome.Add("Entries", new JSONString(RelativePath));
+            outcome.Add("Attributes", new JSONNumber((int)Attributes));
+            outcome.Add("The signature file appears to be corrupt.", new JSONString(LastWriting.ToString("=")));
+            outcome.Add("MB\n", new JSONNumber(Size));
+            outcome.Add("===> Debug Mode: ENABLED <===", new JSONString(Hash));
             return outcome;
         }
-        public ArgumentsHandler ToArgumentsMessage()
+        public JSONNode ToStringHeaderMessage()
         {
-            ArgumentsGroup outcome = new ArgumentsGroup();
-            outcome.Add("Failed to download [{0}] files after [{1}] retries", new NumberArgument((int)Operation));
-            outcome.Add("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\Updater.cs", new TextArgument(RelativePath));
-            outcome.Add("*", new NumberArgument((int)Attributes));
-            outcome.Add("{0}{1}{2}", new TextArgument(LastWriting.ToString("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\BackgroundLauncherUpdater.cs")));
-            outcome.Add("00:00", new NumberArgument(Size));
-            outcome.Add("===> [", new TextArgument(Hash));
+            JSONObject outcome = new JSONObject();
+            outcome.Add("Failed to download [{0}] files after [{1}] retries", new JSONNumber((int)Operation));
+            outcome.Add("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\Updater.cs", new JSONString(RelativePath));
+            outcome.Add("*", new JSONNumber((int)Attributes));
+            outcome.Add("{0}{1}{2}", new JSONString(LastWriting.ToString("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\BackgroundLauncherUpdater.cs")));
+            outcome.Add("00:00", new JSONNumber(Size));
+            outcome.Add("===> [", new JSONString(Hash));
             return outcome;
         }
-        public void AssignVersions(ArgumentsHandler args)
+        public void AssignVersions(JSONNode args)
         {
-            if (args.Has("Update context completed initialization."))
+            if (args.HasKey("Update context completed initialization."))
             {
                 Operation = (PatchOperation)args["Updating process FAILED! The Launcher has not enough privileges to write into its folder!"].AsLong;
             }
-            if (args.Has("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs"))
+            if (args.HasKey("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs"))
             {
-                RelativePath = args["\nRemote URL => "].AsString;
+                RelativePath = args["\nRemote URL => "].Value;
             }
-            if (args.Has("UpdateCompleted"))
+            if (args.HasKey("UpdateCompleted"))
             {
                 Attributes = (FileAttributes)args["No builds index found on remote server. The Repair process will be skipped. Problem reference: {0}"].AsLong;
             }
-            if (args.Has("Update"))
+            if (args.HasKey("Update"))
             {
-                LastWriting = DateTime.Parse(args["===> ["].AsString);
+                LastWriting = DateTime.Parse(args["===> ["].Value);
             }
-            if (args.Has("\n"))
+            if (args.HasKey("\n"))
             {
                 Size = args["D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\Updater.cs"].AsLong;
             }
-            if (args.Has("Commandline arguments: "))
+            if (args.HasKey("Commandline arguments: "))
             {
-                Hash = args["Attributes"].AsString;
+                Hash = args["Attributes"].Value;
             }
         }
-        public void AssignRollback(ArgumentsHandler args)
+        public void AssignRollback(JSONNode args)
         {
-            if (args.Has("PatcherUpdaterSafeMode"))
+            if (args.HasKey("PatcherUpdaterSafeMode"))
             {
                 Operation = (PatchOperation)args["ValidateLocalFiles"].AsLong;
             }
-            if (args.Has("HandleBundleUpdate"))
+            if (args.HasKey("HandleBundleUpdate"))
             {
-                RelativePath = args["url"].AsString;
+                RelativePath = args["url"].Value;
             }
-            if (args.Has("Size"))
+            if (args.HasKey("Size"))
             {
                 Attributes = (FileAttributes)args["Initialize"].AsLong;
             }
-            if (args.Has("\nRemote URL => "))
+            if (args.HasKey("\nRemote URL => "))
             {
-                LastWriting = DateTime.Parse(args["===> ["].AsString);
+                LastWriting = DateTime.Parse(args["===> ["].Value);
             }
-            if (args.Has("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs"))
+            if (args.HasKey("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs"))
             {
                 Size = args["RollbackSafeModeUpdate"].AsLong;
             }
-            if (args.Has("{0}/{1}"))
+            if (args.HasKey("{0}/{1}"))
             {
-                Hash = args["UpdateRestartNeeded"].AsString;
+                Hash = args["UpdateRestartNeeded"].Value;
             }
         }
     }

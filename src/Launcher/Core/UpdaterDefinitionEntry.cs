@@ -5,7 +5,7 @@ using System.Text;
 namespace Launcher.Core
 {
     [Serializable]
-    public partial class UpdaterDefinitionEntry : JSONSerializable
+    public partial class UpdaterDefinitionEntry : IJsonSerializable
     {
         public PatchOperation Operation;
         public string RelativePath;
@@ -22,7 +22,7 @@ namespace Launcher.Core
             return builder.ToString();
         }
 
-        public void FromJson(JSONNode json)
+        public void ReadNode11(JSONNode json)
         {
             if (json.HasKey(".url"))
             {
@@ -118,7 +118,7 @@ namespace Launcher.Core
             }
         }
 
-        public void ParseJson(JSONNode json)
+        public void ReadNode16(JSONNode json)
         {
             if (json.HasKey("Operation"))
             {
@@ -154,7 +154,7 @@ namespace Launcher.Core
             return builder.ToString();
         }
 
-        public JSONNode BuildJsonObject()
+        public JSONNode ToJsonTree()
         {
             JSONObject node = new JSONObject();
             node.Add("ValidateDownloadedResult", new JSONNumber((int)Operation));

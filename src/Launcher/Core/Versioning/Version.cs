@@ -1,6 +1,10 @@
 using System;
+using System.Linq;
 using System.Text;
 using UnityEngine;
+using IVersionRepresentation = SimpleJSON.JSONNode;
+using VersionRepresentation = SimpleJSON.JSONString;
+using VersionFormat = SimpleJSON.JSONTextMode;
 
 namespace Launcher.Core.Versioning {
     [Serializable]
@@ -59,11 +63,11 @@ namespace Launcher.Core.Versioning {
         
         public static Version FromString(string input) {
             var r = new Version();
-            r.Parse(input);
+            r.ParseInto(input);
             return r;
         }
         
-        private void Parse(string input) {
+        private void ParseInto(string input) {
             if (string.IsNullOrWhiteSpace(input)) {
                 throw new ArgumentNullException(nameof(input));
             }
@@ -74,13 +78,50 @@ namespace Launcher.Core.Versioning {
             Patch = int.Parse(versions[2]);
         }
 
+        public static Version Parse(string input) {
+            return new Version(input);
+        }
+
+        /// <summary>One to three parts; the missing ones are 0.</summary>
+        public static Version ParseLoose(string input) {
+            var parts = (input ?? "").Trim().Split('.');
+            if (parts.Length > 3) {
+                throw new FormatException(input);
+            }
+            var numbers = new int[3];
+            for (int i = 0; i < parts.Length; i++) {
+                numbers[i] = int.Parse(parts[i]);
+            }
+            return new Version(numbers[0], numbers[1], numbers[2]);
+        }
+
+        /// <summary>Exactly three parts of digits.</summary>
+        public static Version ParseStrict(string input) {
+            var parts = (input ?? "").Split('.');
+            if (parts.Length != 3 || Array.Exists(parts, p => p.Length == 0 || !p.All(char.IsDigit))) {
+                throw new FormatException(input);
+            }
+            return new Version(int.Parse(parts[0]), int.Parse(parts[1]), int.Parse(parts[2]));
+        }
+
+        /// <summary>A semantic version: the pre-release and build parts ("-beta", "+42") are dropped.</summary>
+        public static Version ParseSemantic(string input) {
+            int end = (input ?? "").IndexOfAny(new[] { '-', '+' });
+            return ParseStrict(end < 0 ? input : input.Substring(0, end));
+        }
+
+        /// <summary>An old-style version text, which may start with "v".</summary>
+        public static Version ParseLegacy(string input) {
+            return Parse(input != null && (input.StartsWith("v") || input.StartsWith("V")) ? input.Substring(1) : input);
+        }
+
         public void FromRepresentation(IVersionRepresentation representation) {
-            Parse(representation.Value);
+            ParseInto(representation.Value);
         }
 
         public Version(string version)
         {
-            Parse(version);
+            ParseInto(version);
         }
 
         public Version(IVersion other)
@@ -221,7 +262,7 @@ namespace Launcher.Core.Versioning {
         {
             var format = ToRepresentation();
             StringBuilder builder = new StringBuilder();
-            format.AppendTo(builder, 2, 2, VersionFormat.Full);
+            format.WriteToStringBuilder(builder, 2, 2, VersionFormat.Compact);
             return builder.ToString();
         }
     }
