@@ -6,7 +6,7 @@ using System.Reflection;
 
 /// <summary>
 /// Writes an object's public fields as JSON and overwrites them from JSON text: strings, bools,
-/// numbers, enums (as numbers), arrays, lists and nested objects. A field whose key is missing
+/// dates, numbers, enums (as numbers), arrays, lists and nested objects. A field whose key is missing
 /// keeps its value.
 /// </summary>
 public static class JsonHelper
@@ -36,6 +36,7 @@ public static class JsonHelper
         if (value == null) return new JSONNull();
         if (value is string text) return new JSONString(text);
         if (value is bool flag) return new JSONBool(flag);
+        if (value is DateTime time) return new JSONString(time.ToString("o", CultureInfo.InvariantCulture));
         if (value is Enum) return new JSONNumber(Convert.ToInt64(value));
         if (value.GetType().IsPrimitive) return new JSONNumber(Convert.ToDouble(value, CultureInfo.InvariantCulture));
         if (value is IEnumerable items)
@@ -68,6 +69,7 @@ public static class JsonHelper
         if (node == null) return null;
         if (type == typeof(string)) return node.Value;
         if (type == typeof(bool)) return node.AsBool;
+        if (type == typeof(DateTime)) return DateTime.Parse(node.Value, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
         if (type.IsEnum) return Enum.ToObject(type, node.AsLong);
         if (type == typeof(double) || type == typeof(float)) return Convert.ChangeType(double.Parse(node.Value, CultureInfo.InvariantCulture), type);
         if (type.IsPrimitive) return Convert.ChangeType(node.AsLong, type);

@@ -5,7 +5,7 @@ using UnityEngine;
 namespace Launcher.Core
 {
     [Serializable]
-    public class BuildDefinition
+    public class BuildDefinition : IJsonSerializable
     {
         public BuildDefinitionEntry[] Entries;
     }
