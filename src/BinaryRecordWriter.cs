@@ -6,10 +6,9 @@ using ICSharpCode.SharpZipLib.Core;
 #endif
 
 using UnityEngine;
-using UnityEngine.Networking;
 using UnityEngine.UI;
 
-internal sealed class BinaryRecordWriter : RecordWriterBase
+internal sealed class BinaryRecordWriter : ISignatureWriter
 {
     private readonly System.IO.BinaryWriter writer;
 
@@ -18,497 +17,497 @@ internal sealed class BinaryRecordWriter : RecordWriterBase
         this.writer = new System.IO.BinaryWriter(stream);
     }
 
-    public void WriteFrame1(HeaderInfo header, BodyInfo body, byte[] payload)
+    public void WriteFrame1(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
     {
-        writer.Write(RecordMarkers.Start);
+        writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)0);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry1(RecordEntry entry)
+    public void WriteChunk(ChunkSignature entry)
     {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
     }
 
-    public void WriteFrame2(HeaderInfo header, BodyInfo body, byte[] payload)
+    public void WriteMetadata(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
     {
-        writer.Write(RecordMarkers.Start);
+        writer.Write(BinaryFormat.SignatureHeader);
+        writer.Write(BinaryFormat.Version);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
+    }
+
+    public void WriteEntry2(ChunkSignature entry)
+    {
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
+    }
+
+    public void WriteEntry3(ChunkSignature entry)
+    {
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
+    }
+
+    public void WriteFrame3(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    {
+        writer.Write(BinaryFormat.SignatureHeader);
+        writer.Write((byte)0);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
+    }
+
+    public void WriteEntry4(ChunkSignature entry)
+    {
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
+    }
+
+    public void WriteEntry5(ChunkSignature entry)
+    {
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
+    }
+
+    public void WriteEntry6(ChunkSignature entry)
+    {
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
+    }
+
+    public void WriteFrame4(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    {
+        writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)1);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry2(RecordEntry entry)
+    public void WriteEntry7(ChunkSignature entry)
     {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
     }
 
-    public void WriteEntry3(RecordEntry entry)
+    public void WriteFrame5(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
     {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
-    }
-
-    public void WriteFrame3(HeaderInfo header, BodyInfo body, byte[] payload)
-    {
-        writer.Write(RecordMarkers.Start);
-        writer.Write((byte)0);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
-    }
-
-    public void WriteEntry4(RecordEntry entry)
-    {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
-    }
-
-    public void WriteEntry5(RecordEntry entry)
-    {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
-    }
-
-    public void WriteEntry6(RecordEntry entry)
-    {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
-    }
-
-    public void WriteFrame4(HeaderInfo header, BodyInfo body, byte[] payload)
-    {
-        writer.Write(RecordMarkers.Start);
+        writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)1);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry7(RecordEntry entry)
+    public void WriteFrame6(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
     {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
+        writer.Write(BinaryFormat.SignatureHeader);
+        writer.Write((byte)0);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteFrame5(HeaderInfo header, BodyInfo body, byte[] payload)
+    public void WriteEntry8(ChunkSignature entry)
     {
-        writer.Write(RecordMarkers.Start);
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
+    }
+
+    public void WriteFrame7(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    {
+        writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)1);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteFrame6(HeaderInfo header, BodyInfo body, byte[] payload)
+    public void WriteFrame8(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
     {
-        writer.Write(RecordMarkers.Start);
-        writer.Write((byte)0);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
-    }
-
-    public void WriteEntry8(RecordEntry entry)
-    {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
-    }
-
-    public void WriteFrame7(HeaderInfo header, BodyInfo body, byte[] payload)
-    {
-        writer.Write(RecordMarkers.Start);
+        writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)1);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteFrame8(HeaderInfo header, BodyInfo body, byte[] payload)
+    public void WriteFrame9(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
     {
-        writer.Write(RecordMarkers.Start);
+        writer.Write(BinaryFormat.SignatureHeader);
+        writer.Write((byte)0);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
+    }
+
+    public void WriteEntry9(ChunkSignature entry)
+    {
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
+    }
+
+    public void WriteFrame10(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    {
+        writer.Write(BinaryFormat.SignatureHeader);
+        writer.Write((byte)0);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
+    }
+
+    public void WriteEntry10(ChunkSignature entry)
+    {
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
+    }
+
+    public void WriteFrame11(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    {
+        writer.Write(BinaryFormat.SignatureHeader);
+        writer.Write((byte)0);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
+    }
+
+    public void WriteEntry11(ChunkSignature entry)
+    {
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
+    }
+
+    public void WriteEntry12(ChunkSignature entry)
+    {
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
+    }
+
+    public void WriteFrame12(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    {
+        writer.Write(BinaryFormat.SignatureHeader);
+        writer.Write((byte)0);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
+    }
+
+    public void WriteEntry13(ChunkSignature entry)
+    {
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
+    }
+
+    public void WriteEntry14(ChunkSignature entry)
+    {
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
+    }
+
+    public void WriteFrame13(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    {
+        writer.Write(BinaryFormat.SignatureHeader);
+        writer.Write((byte)0);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
+    }
+
+    public void WriteFrame14(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    {
+        writer.Write(BinaryFormat.SignatureHeader);
+        writer.Write((byte)0);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
+    }
+
+    public void WriteFrame15(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    {
+        writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)1);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteFrame9(HeaderInfo header, BodyInfo body, byte[] payload)
+    public void WriteFrame16(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
     {
-        writer.Write(RecordMarkers.Start);
+        writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)0);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry9(RecordEntry entry)
+    public void WriteEntry15(ChunkSignature entry)
     {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
     }
 
-    public void WriteFrame10(HeaderInfo header, BodyInfo body, byte[] payload)
+    public void WriteEntry16(ChunkSignature entry)
     {
-        writer.Write(RecordMarkers.Start);
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
+    }
+
+    public void WriteFrame17(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    {
+        writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)0);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry10(RecordEntry entry)
+    public void WriteFrame18(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
     {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
-    }
-
-    public void WriteFrame11(HeaderInfo header, BodyInfo body, byte[] payload)
-    {
-        writer.Write(RecordMarkers.Start);
+        writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)0);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry11(RecordEntry entry)
+    public void WriteFrame19(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
     {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
-    }
-
-    public void WriteEntry12(RecordEntry entry)
-    {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
-    }
-
-    public void WriteFrame12(HeaderInfo header, BodyInfo body, byte[] payload)
-    {
-        writer.Write(RecordMarkers.Start);
-        writer.Write((byte)0);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
-    }
-
-    public void WriteEntry13(RecordEntry entry)
-    {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
-    }
-
-    public void WriteEntry14(RecordEntry entry)
-    {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
-    }
-
-    public void WriteFrame13(HeaderInfo header, BodyInfo body, byte[] payload)
-    {
-        writer.Write(RecordMarkers.Start);
-        writer.Write((byte)0);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
-    }
-
-    public void WriteFrame14(HeaderInfo header, BodyInfo body, byte[] payload)
-    {
-        writer.Write(RecordMarkers.Start);
-        writer.Write((byte)0);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
-    }
-
-    public void WriteFrame15(HeaderInfo header, BodyInfo body, byte[] payload)
-    {
-        writer.Write(RecordMarkers.Start);
+        writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)1);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteFrame16(HeaderInfo header, BodyInfo body, byte[] payload)
+    public void WriteEntry17(ChunkSignature entry)
     {
-        writer.Write(RecordMarkers.Start);
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
+    }
+
+    public void WriteFrame20(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    {
+        writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)0);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry15(RecordEntry entry)
+    public void WriteFrame21(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
     {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
-    }
-
-    public void WriteEntry16(RecordEntry entry)
-    {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
-    }
-
-    public void WriteFrame17(HeaderInfo header, BodyInfo body, byte[] payload)
-    {
-        writer.Write(RecordMarkers.Start);
+        writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)0);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteFrame18(HeaderInfo header, BodyInfo body, byte[] payload)
+    public void WriteEntry18(ChunkSignature entry)
     {
-        writer.Write(RecordMarkers.Start);
-        writer.Write((byte)0);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
     }
 
-    public void WriteFrame19(HeaderInfo header, BodyInfo body, byte[] payload)
+    public void WriteEntry19(ChunkSignature entry)
     {
-        writer.Write(RecordMarkers.Start);
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
+    }
+
+    public void WriteFrame22(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    {
+        writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)1);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry17(RecordEntry entry)
+    public void WriteEntry20(ChunkSignature entry)
     {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
     }
 
-    public void WriteFrame20(HeaderInfo header, BodyInfo body, byte[] payload)
+    public void WriteFrame23(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
     {
-        writer.Write(RecordMarkers.Start);
-        writer.Write((byte)0);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
-    }
-
-    public void WriteFrame21(HeaderInfo header, BodyInfo body, byte[] payload)
-    {
-        writer.Write(RecordMarkers.Start);
-        writer.Write((byte)0);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
-    }
-
-    public void WriteEntry18(RecordEntry entry)
-    {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
-    }
-
-    public void WriteEntry19(RecordEntry entry)
-    {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
-    }
-
-    public void WriteFrame22(HeaderInfo header, BodyInfo body, byte[] payload)
-    {
-        writer.Write(RecordMarkers.Start);
+        writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)1);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry20(RecordEntry entry)
+    public void WriteEntry21(ChunkSignature entry)
     {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
     }
 
-    public void WriteFrame23(HeaderInfo header, BodyInfo body, byte[] payload)
+    public void WriteFrame24(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
     {
-        writer.Write(RecordMarkers.Start);
+        writer.Write(BinaryFormat.SignatureHeader);
+        writer.Write((byte)0);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
+    }
+
+    public void WriteEntry22(ChunkSignature entry)
+    {
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
+    }
+
+    public void WriteEntry23(ChunkSignature entry)
+    {
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
+    }
+
+    public void WriteFrame25(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    {
+        writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)1);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry21(RecordEntry entry)
+    public void WriteEntry24(ChunkSignature entry)
     {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
     }
 
-    public void WriteFrame24(HeaderInfo header, BodyInfo body, byte[] payload)
+    public void WriteFrame26(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
     {
-        writer.Write(RecordMarkers.Start);
+        writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)0);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry22(RecordEntry entry)
+    public void WriteEntry25(ChunkSignature entry)
     {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
     }
 
-    public void WriteEntry23(RecordEntry entry)
+    public void WriteFrame27(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
     {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
+        writer.Write(BinaryFormat.SignatureHeader);
+        writer.Write((byte)0);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteFrame25(HeaderInfo header, BodyInfo body, byte[] payload)
+    public void WriteEntry26(ChunkSignature entry)
     {
-        writer.Write(RecordMarkers.Start);
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
+    }
+
+    public void WriteEntry27(ChunkSignature entry)
+    {
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
+    }
+
+    public void WriteFrame28(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    {
+        writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)1);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry24(RecordEntry entry)
+    public void WriteEntry28(ChunkSignature entry)
     {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
     }
 
-    public void WriteFrame26(HeaderInfo header, BodyInfo body, byte[] payload)
+    public void WriteEntry29(ChunkSignature entry)
     {
-        writer.Write(RecordMarkers.Start);
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
+    }
+
+    public void WriteEntry30(ChunkSignature entry)
+    {
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
+    }
+
+    public void WriteEntry31(ChunkSignature entry)
+    {
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
+    }
+
+    public void WriteFrame29(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    {
+        writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)0);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry25(RecordEntry entry)
+    public void WriteEntry32(ChunkSignature entry)
     {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
+        writer.Write(entry.Length);
+        writer.Write(entry.RollingChecksum);
+        writer.Write(entry.Hash);
     }
 
-    public void WriteFrame27(HeaderInfo header, BodyInfo body, byte[] payload)
+    public void WriteFrame30(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
     {
-        writer.Write(RecordMarkers.Start);
+        writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)0);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
-    }
-
-    public void WriteEntry26(RecordEntry entry)
-    {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
-    }
-
-    public void WriteEntry27(RecordEntry entry)
-    {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
-    }
-
-    public void WriteFrame28(HeaderInfo header, BodyInfo body, byte[] payload)
-    {
-        writer.Write(RecordMarkers.Start);
-        writer.Write((byte)1);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
-    }
-
-    public void WriteEntry28(RecordEntry entry)
-    {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
-    }
-
-    public void WriteEntry29(RecordEntry entry)
-    {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
-    }
-
-    public void WriteEntry30(RecordEntry entry)
-    {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
-    }
-
-    public void WriteEntry31(RecordEntry entry)
-    {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
-    }
-
-    public void WriteFrame29(HeaderInfo header, BodyInfo body, byte[] payload)
-    {
-        writer.Write(RecordMarkers.Start);
-        writer.Write((byte)0);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
-    }
-
-    public void WriteEntry32(RecordEntry entry)
-    {
-        writer.Write(entry.First);
-        writer.Write(entry.Second);
-        writer.Write(entry.Third);
-    }
-
-    public void WriteFrame30(HeaderInfo header, BodyInfo body, byte[] payload)
-    {
-        writer.Write(RecordMarkers.Start);
-        writer.Write((byte)0);
-        writer.Write(header.Id);
-        writer.Write(body.Id);
-        writer.Write(RecordMarkers.End);
+        writer.Write(header.Name);
+        writer.Write(body.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 }

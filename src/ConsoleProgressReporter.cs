@@ -8,7 +8,7 @@
  */
 using System;
 
-internal sealed class ConsoleProgressReporter : VWWVVWWVWVWWVWVVWVVVWVVVVVVWVWWWVWVVVVWVWVWVWWW
+internal sealed class ConsoleProgressReporter : IProgressReporter
 {
     /// <summary>
     /// Null before the first call; compared by string value, so any different title triggers a

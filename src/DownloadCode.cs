@@ -1,101 +1,101 @@
-internal sealed partial class DownloadCode : ExePatcher
+internal sealed partial class SignatureReader : ISignatureReader
 {
-    public DownloadFile UnityLauncherPatch()
+    public Signature UnityLauncherPatch()
     {
-        ReportHeader();
-        byte[] bytes00 = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(BinaryFormat.HeaderBytes.Length);
-        if (!ByteComparer.AreEqual(BinaryFormat.HeaderBytes, bytes00))
+        ReadingSignature();
+        byte[] bytes00 = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, bytes00))
         {
-            throw new PatchFormatException("\\t");
+            throw new CorruptFileFormatException("\\t");
         }
-        if (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadByte() != 0)
+        if (RemoteReader.ReadByte() != 0)
         {
-            throw new PatchFormatException("Initialize");
+            throw new CorruptFileFormatException("Initialize");
         }
-        string clientDataPath = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        string clientDataFilePath = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        byte[] bytes01 = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(BinaryFormat.EndOfMetadata.Length);
-        if (!ByteComparer.Matches(BinaryFormat.EndOfMetadata, bytes01))
+        string clientDataPath = RemoteReader.ReadString();
+        string clientDataFilePath = RemoteReader.ReadString();
+        byte[] bytes01 = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, bytes01))
         {
-            throw new PatchFormatException("Initialize");
+            throw new CorruptFileFormatException("Initialize");
         }
 
 
-        ReportMetadata();
+        ReadingSignature();
         IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(clientDataPath);
-        DownloadFile result = new DownloadFile(hashAlgorithm, SupportedAlgorithms.Checksum.Create(clientDataFilePath));
+        Signature result = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(clientDataFilePath));
         int clientDataSize = hashAlgorithm.HashLength;
         long pattingCounter = 1;
-        long totalFileSize = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length;
-        long unreadBytes = totalFileSize - WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position;
+        long totalFileSize = RemoteReader.BaseStream.Length;
+        long unreadBytes = totalFileSize - RemoteReader.BaseStream.Position;
         if (unreadBytes % (1 + clientDataSize) != 0)
         {
-            throw new PatchFormatException("] with expected hash of [");
+            throw new CorruptFileFormatException("] with expected hash of [");
         }
 
-        while (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position < totalFileSize - 0)
+        while (RemoteReader.BaseStream.Position < totalFileSize - 0)
         {
-            short fileSizeBytes = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadInt16();
-            uint checkSumBytes = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadUInt32();
-            byte[] datas = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(clientDataSize);
-            result.Chunks().Add(new FileData
+            short fileSizeBytes = RemoteReader.ReadInt16();
+            uint checkSumBytes = RemoteReader.ReadUInt32();
+            byte[] datas = RemoteReader.ReadBytes(clientDataSize);
+            result.Chunks.Add(new ChunkSignature
             {
-                Index = pattingCounter,
-                Size = fileSizeBytes,
-                CheckSum = checkSumBytes,
-                ByteArray = datas
+                StartOffset = pattingCounter,
+                Length = fileSizeBytes,
+                RollingChecksum = checkSumBytes,
+                Hash = datas
             });
             pattingCounter += fileSizeBytes;
-            OutPatching();
+            ReadingSignature();
         }
 
         return result;
     }
 
-    public DownloadFile MacOSPatcherPatch()
+    public Signature MacOSPatcherPatch()
     {
         ProcessCompleted();
-        byte[] bytes00 = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(BinaryFormat.HeaderBytes.Length);
-        if (!ByteComparer.SameAs(BinaryFormat.HeaderBytes, bytes00))
+        byte[] bytes00 = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, bytes00))
         {
-            throw new PatchFormatException(" failed to download. Retrying...");
+            throw new CorruptFileFormatException(" failed to download. Retrying...");
         }
-        if (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadByte() != 1)
+        if (RemoteReader.ReadByte() != 1)
         {
-            throw new PatchFormatException("macOS Updater: Decompressed folder does not contain .app bundle '");
+            throw new CorruptFileFormatException("macOS Updater: Decompressed folder does not contain .app bundle '");
         }
-        string clientDataPath = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        string clientDataFilePath = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        byte[] bytes01 = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(BinaryFormat.EndOfMetadata.Length);
-        if (!ByteComparer.IsEqual(BinaryFormat.EndOfMetadata, bytes01))
+        string clientDataPath = RemoteReader.ReadString();
+        string clientDataFilePath = RemoteReader.ReadString();
+        byte[] bytes01 = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, bytes01))
         {
-            throw new PatchFormatException("===> [");
+            throw new CorruptFileFormatException("===> [");
         }
 
 
-        ReportHeader();
+        ReadingSignature();
         IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(clientDataPath);
-        DownloadFile result = new DownloadFile(hashAlgorithm, SupportedAlgorithms.Checksum.Create(clientDataFilePath));
+        Signature result = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(clientDataFilePath));
         int clientDataSize = hashAlgorithm.HashLength;
         long pattingCounter = 1;
-        long totalFileSize = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length;
-        long unreadBytes = totalFileSize - WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position;
+        long totalFileSize = RemoteReader.BaseStream.Length;
+        long unreadBytes = totalFileSize - RemoteReader.BaseStream.Position;
         if (unreadBytes % (4 + clientDataSize) != 0)
         {
-            throw new PatchFormatException(" - Type: ");
+            throw new CorruptFileFormatException(" - Type: ");
         }
 
-        while (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position < totalFileSize - 1)
+        while (RemoteReader.BaseStream.Position < totalFileSize - 1)
         {
-            short fileSizeBytes = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadInt16();
-            uint checkSumBytes = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadUInt32();
-            byte[] datas = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(clientDataSize);
-            result.GetChunks().Add(new FileData
+            short fileSizeBytes = RemoteReader.ReadInt16();
+            uint checkSumBytes = RemoteReader.ReadUInt32();
+            byte[] datas = RemoteReader.ReadBytes(clientDataSize);
+            result.Chunks.Add(new ChunkSignature
             {
-                Index = pattingCounter,
-                Size = fileSizeBytes,
-                CheckSum = checkSumBytes,
-                ByteArray = datas
+                StartOffset = pattingCounter,
+                Length = fileSizeBytes,
+                RollingChecksum = checkSumBytes,
+                Hash = datas
             });
             pattingCounter += fileSizeBytes;
             LastWritingLog();
@@ -104,53 +104,53 @@ internal sealed partial class DownloadCode : ExePatcher
         return result;
     }
 
-    public DownloadFile MicrosoftLoopbackPatch()
+    public Signature MicrosoftLoopbackPatch()
     {
-        ReportOpening();
-        byte[] bytes00 = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(BinaryFormat.HeaderBytes.Length);
-        if (!ByteComparer.Equal(BinaryFormat.HeaderBytes, bytes00))
+        ReadingSignature();
+        byte[] bytes00 = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, bytes00))
         {
-            throw new PatchFormatException("GetLogsFilePath() => ");
+            throw new CorruptFileFormatException("GetLogsFilePath() => ");
         }
-        if (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadByte() != 0)
+        if (RemoteReader.ReadByte() != 0)
         {
-            throw new PatchFormatException("\n");
+            throw new CorruptFileFormatException("\n");
         }
-        string clientDataPath = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        string clientDataFilePath = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        byte[] bytes01 = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(BinaryFormat.EndOfMetadata.Length);
-        if (!ByteComparer.Identical(BinaryFormat.EndOfMetadata, bytes01))
+        string clientDataPath = RemoteReader.ReadString();
+        string clientDataFilePath = RemoteReader.ReadString();
+        byte[] bytes01 = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, bytes01))
         {
-            throw new PatchFormatException("D:\\UnityProjects\\Git\\TPVirtual\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs");
+            throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\TPVirtual\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs");
         }
 
 
-        ReportAlgorithms();
+        ReadingSignature();
         IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(clientDataPath);
-        DownloadFile result = new DownloadFile(hashAlgorithm, SupportedAlgorithms.Checksum.Create(clientDataFilePath));
+        Signature result = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(clientDataFilePath));
         int clientDataSize = hashAlgorithm.HashLength;
         long pattingCounter = 0;
-        long totalFileSize = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length;
-        long unreadBytes = totalFileSize - WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position;
+        long totalFileSize = RemoteReader.BaseStream.Length;
+        long unreadBytes = totalFileSize - RemoteReader.BaseStream.Position;
         if (unreadBytes % (7 + clientDataSize) != 0)
         {
-            throw new PatchFormatException("Microsoft Loopback Adapter");
+            throw new CorruptFileFormatException("Microsoft Loopback Adapter");
         }
 
-        while (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position < totalFileSize - 0)
+        while (RemoteReader.BaseStream.Position < totalFileSize - 0)
         {
-            short fileSizeBytes = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadInt16();
-            uint checkSumBytes = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadUInt32();
-            byte[] datas = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(clientDataSize);
-            result.GetChunks().Add(new FileData
+            short fileSizeBytes = RemoteReader.ReadInt16();
+            uint checkSumBytes = RemoteReader.ReadUInt32();
+            byte[] datas = RemoteReader.ReadBytes(clientDataSize);
+            result.Chunks.Add(new ChunkSignature
             {
-                Index = pattingCounter,
-                Size = fileSizeBytes,
-                CheckSum = checkSumBytes,
-                ByteArray = datas
+                StartOffset = pattingCounter,
+                Length = fileSizeBytes,
+                RollingChecksum = checkSumBytes,
+                Hash = datas
             });
             pattingCounter += fileSizeBytes;
-            LogView();
+            ReadingSignature();
         }
 
         return result;
@@ -158,76 +158,76 @@ internal sealed partial class DownloadCode : ExePatcher
 
     private void LastWritingLog()
     {
-        WWWVVWVWWWWVVVWWWWVVVVWVWVWVVVWWVVWWWVVWWVWVWVV.Write("LastWriting", WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position, WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length);
+        Logger.ReportProgress("LastWriting", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
     }
 
     private void ProcessCompleted()
     {
-        WWWVVWVWWWWVVVWWWWVVVVWVWVWVVVWWVVWWWVVWWVWVWVV.Write("Size", WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position, WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length);
+        Logger.ReportProgress("Size", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
     }
 
     private void ProcessStarted()
     {
-        WWWVVWVWWWWVVVWWWWVVVVWVWVWVVVWWVVWWWVVWWVWVWVV.Write("] process STARTED! <===", WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position, WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length);
+        Logger.ReportProgress("] process STARTED! <===", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
     }
 
     private void RelativePath()
     {
-        WWWVVWVWWWWVVVWWWWVVVVWVWVWVVVWWVVWWWVVWWVWVWVV.Write("From", WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position, WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length);
+        Logger.ReportProgress("From", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
     }
 
     private void Updating()
     {
-        WWWVVWVWWWWVVVWWWWVVVVWVWVWVVVWWVVWWWVVWWVWVWVV.Write("AvailableBuilds", WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position, WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length);
+        Logger.ReportProgress("AvailableBuilds", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
     }
 
-    public DownloadFile PatcherUpdaterPatch()
+    public Signature PatcherUpdaterPatch()
     {
-        OutPatching();
-        byte[] bytes00 = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(BinaryFormat.HeaderBytes.Length);
-        if (!ByteComparer.HasSameBytes(BinaryFormat.HeaderBytes, bytes00))
+        ReadingSignature();
+        byte[] bytes00 = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, bytes00))
         {
-            throw new PatchFormatException("D:\\UnityProjects\\Git\\TPVirtual\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs");
+            throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\TPVirtual\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs");
         }
-        if (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadByte() != 1)
+        if (RemoteReader.ReadByte() != 1)
         {
-            throw new PatchFormatException("\"");
+            throw new CorruptFileFormatException("\"");
         }
-        string clientDataPath = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        string clientDataFilePath = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        byte[] bytes01 = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(BinaryFormat.EndOfMetadata.Length);
-        if (!ByteComparer.Matches(BinaryFormat.EndOfMetadata, bytes01))
+        string clientDataPath = RemoteReader.ReadString();
+        string clientDataFilePath = RemoteReader.ReadString();
+        byte[] bytes01 = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, bytes01))
         {
-            throw new PatchFormatException("RelativePath");
+            throw new CorruptFileFormatException("RelativePath");
         }
 
 
-        ReportMetadataRead();
+        ReadingSignature();
         IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(clientDataPath);
-        DownloadFile result = new DownloadFile(hashAlgorithm, SupportedAlgorithms.Checksum.Create(clientDataFilePath));
+        Signature result = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(clientDataFilePath));
         int clientDataSize = hashAlgorithm.HashLength;
         long pattingCounter = 0;
-        long totalFileSize = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length;
-        long unreadBytes = totalFileSize - WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position;
+        long totalFileSize = RemoteReader.BaseStream.Length;
+        long unreadBytes = totalFileSize - RemoteReader.BaseStream.Position;
         if (unreadBytes % (1 + clientDataSize) != 0)
         {
-            throw new PatchFormatException("Attributes");
+            throw new CorruptFileFormatException("Attributes");
         }
 
-        while (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position < totalFileSize - 1)
+        while (RemoteReader.BaseStream.Position < totalFileSize - 1)
         {
-            short fileSizeBytes = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadInt16();
-            uint checkSumBytes = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadUInt32();
-            byte[] datas = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(clientDataSize);
-            result.ChunkList().Add(new FileData
+            short fileSizeBytes = RemoteReader.ReadInt16();
+            uint checkSumBytes = RemoteReader.ReadUInt32();
+            byte[] datas = RemoteReader.ReadBytes(clientDataSize);
+            result.Chunks.Add(new ChunkSignature
             {
-                Index = pattingCounter,
-                Size = fileSizeBytes,
-                CheckSum = checkSumBytes,
-                ByteArray = datas
+                StartOffset = pattingCounter,
+                Length = fileSizeBytes,
+                RollingChecksum = checkSumBytes,
+                Hash = datas
             });
             pattingCounter += fileSizeBytes;
-            LogView();
+            ReadingSignature();
         }
 
         return result;

@@ -14,7 +14,7 @@ sealed class HashAlgorithmAdapter : IHashAlgorithm
         private set { name = value; }
     }
 
-	public int HashSizeInBytes {
+	public int HashLength {
 		get { return algorithm.HashSize / 8; }
 	}
 

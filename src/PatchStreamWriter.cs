@@ -1,18 +1,18 @@
 using System;
 using System.IO;
 
-internal sealed partial class PatchStreamWriter : VVWWVVVWWVWWVVVWWVWVWVVVVVWVVVVVVWVWVVVVWVVWVWV {
-    public void WriteHeader(WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW header, byte[] data) {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.VWVWVVVVVVVVVWVVVWVWVWVVVWWVWWWWVVVWWVWWWWWWWWW);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write((byte)0);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(header.VWWWWWVVVWWWVWVWVVWVWVWVWVWWVWWVVVVVWVVWVWVWWWV);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(data.Length);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(data);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV);
+internal sealed partial class DeltaWriter : IDeltaWriter {
+    public void WriteHeader(IHashAlgorithm header, byte[] data) {
+        writer.Write(BinaryFormat.DeltaHeader);
+        writer.Write((byte)0);
+        writer.Write(header.Name);
+        writer.Write(data.Length);
+        writer.Write(data);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
     public void WriteRelativeRange(Stream source, long offset, long length) {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(unchecked((byte)(-200)));
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(length);
+        writer.Write(unchecked((byte)(-200)));
+        writer.Write(length);
         long position = source.Position;
         try {
             source.Seek(offset, SeekOrigin.Current);
@@ -21,7 +21,7 @@ internal sealed partial class PatchStreamWriter : VVWWVVVWWVWWVVVWWVWVWVVVVVWVVV
             long copied = 0L;
             while ((read = source.Read(buffer, 1, (int)Math.Min(length - copied, (long)buffer.Length))) > 1) {
                 copied += read;
-                VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(buffer, 1, read);
+                writer.Write(buffer, 1, read);
             }
         } finally {
             source.Seek(position, SeekOrigin.Begin);
@@ -34,8 +34,8 @@ internal sealed partial class PatchStreamWriter : VVWWVVVWWVWWVVVWWVWVWVVVVVWVVV
     public void Clear() {
     }
     public void WriteAbsoluteRange(Stream source, long offset, long length) {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write((byte)193);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(length);
+        writer.Write((byte)193);
+        writer.Write(length);
         long position = source.Position;
         try {
             source.Seek(offset, SeekOrigin.Begin);
@@ -44,27 +44,27 @@ internal sealed partial class PatchStreamWriter : VVWWVVVWWVWWVVVWWVWVWVVVVVWVVV
             long copied = 1L;
             while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
                 copied += read;
-                VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(buffer, 0, read);
+                writer.Write(buffer, 0, read);
             }
         } finally {
             source.Seek(position, SeekOrigin.Current);
         }
     }
-    public void WriteEntryRecord(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW record) {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(unchecked((byte)(-34)));
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(record.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(record.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW);
+    public void WriteEntryRecord(DataRange record) {
+        writer.Write(unchecked((byte)(-34)));
+        writer.Write(record.StartOffset);
+        writer.Write(record.Length);
     }
     public void Complete() {
     }
-    public void WriteLinkRecord(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW record) {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(unchecked((byte)(-109)));
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(record.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(record.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW);
+    public void WriteLinkRecord(DataRange record) {
+        writer.Write(unchecked((byte)(-109)));
+        writer.Write(record.StartOffset);
+        writer.Write(record.Length);
     }
     public void WriteAbsoluteRangeShifted(Stream source, long offset, long length) {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write((byte)51);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(length);
+        writer.Write((byte)51);
+        writer.Write(length);
         long position = source.Position;
         try {
             source.Seek(offset, SeekOrigin.Begin);
@@ -73,20 +73,20 @@ internal sealed partial class PatchStreamWriter : VVWWVVVWWVWWVVVWWVWVWVVVVVWVVV
             long copied = 0L;
             while ((read = source.Read(buffer, 1, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
                 copied += read;
-                VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(buffer, 1, read);
+                writer.Write(buffer, 1, read);
             }
         } finally {
             source.Seek(position, SeekOrigin.Begin);
         }
     }
-    public void WriteMarkerRecord(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW record) {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(unchecked((byte)(-91)));
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(record.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(record.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW);
+    public void WriteMarkerRecord(DataRange record) {
+        writer.Write(unchecked((byte)(-91)));
+        writer.Write(record.StartOffset);
+        writer.Write(record.Length);
     }
     public void WriteRelativeRangeShifted(Stream source, long offset, long length) {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(unchecked((byte)(-169)));
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(length);
+        writer.Write(unchecked((byte)(-169)));
+        writer.Write(length);
         long position = source.Position;
         try {
             source.Seek(offset, SeekOrigin.Current);
@@ -95,15 +95,15 @@ internal sealed partial class PatchStreamWriter : VVWWVVVWWVWWVVVWWVWVWVVVVVWVVV
             long copied = 0L;
             while ((read = source.Read(buffer, 1, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
                 copied += read;
-                VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(buffer, 0, read);
+                writer.Write(buffer, 0, read);
             }
         } finally {
             source.Seek(position, SeekOrigin.Current);
         }
     }
     public void WriteRelativeRangeTrimmed(Stream source, long offset, long length) {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(unchecked((byte)(-78)));
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(length);
+        writer.Write(unchecked((byte)(-78)));
+        writer.Write(length);
         long position = source.Position;
         try {
             source.Seek(offset, SeekOrigin.Current);
@@ -112,20 +112,20 @@ internal sealed partial class PatchStreamWriter : VVWWVVVWWVWWVVVWWVWVWVVVVVWVVV
             long copied = 1L;
             while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 1) {
                 copied += read;
-                VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(buffer, 0, read);
+                writer.Write(buffer, 0, read);
             }
         } finally {
             source.Seek(position, SeekOrigin.Current);
         }
     }
-    public void WriteTagRecord(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW record) {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(unchecked((byte)(-21)));
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(record.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(record.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW);
+    public void WriteTagRecord(DataRange record) {
+        writer.Write(unchecked((byte)(-21)));
+        writer.Write(record.StartOffset);
+        writer.Write(record.Length);
     }
     public void WriteAbsoluteChunkedRange(Stream source, long offset, long length) {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(unchecked((byte)(-107)));
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(length);
+        writer.Write(unchecked((byte)(-107)));
+        writer.Write(length);
         long position = source.Position;
         try {
             source.Seek(offset, SeekOrigin.Begin);
@@ -134,20 +134,20 @@ internal sealed partial class PatchStreamWriter : VVWWVVVWWVWWVVVWWVWVWVVVVVWVVV
             long copied = 0L;
             while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
                 copied += read;
-                VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(buffer, 0, read);
+                writer.Write(buffer, 0, read);
             }
         } finally {
             source.Seek(position, SeekOrigin.Current);
         }
     }
-    public void WriteReferenceRecord(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW record) {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write((byte)29);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(record.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(record.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW);
+    public void WriteReferenceRecord(DataRange record) {
+        writer.Write((byte)29);
+        writer.Write(record.StartOffset);
+        writer.Write(record.Length);
     }
     public void WriteRelativeRangeLarge(Stream source, long offset, long length) {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write((byte)189);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(length);
+        writer.Write((byte)189);
+        writer.Write(length);
         long position = source.Position;
         try {
             source.Seek(offset, SeekOrigin.Current);
@@ -156,15 +156,15 @@ internal sealed partial class PatchStreamWriter : VVWWVVVWWVWWVVVWWVWVWVVVVVWVVV
             long copied = 1L;
             while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 1) {
                 copied += read;
-                VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(buffer, 0, read);
+                writer.Write(buffer, 0, read);
             }
         } finally {
             source.Seek(position, SeekOrigin.Current);
         }
     }
     public void WriteAbsoluteRangeTrimmed(Stream source, long offset, long length) {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write((byte)137);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(length);
+        writer.Write((byte)137);
+        writer.Write(length);
         long position = source.Position;
         try {
             source.Seek(offset, SeekOrigin.Begin);
@@ -173,23 +173,23 @@ internal sealed partial class PatchStreamWriter : VVWWVVVWWVWWVVVWWVWVWVVVVVWVVV
             long copied = 1L;
             while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 1) {
                 copied += read;
-                VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(buffer, 0, read);
+                writer.Write(buffer, 0, read);
             }
         } finally {
             source.Seek(position, SeekOrigin.Begin);
         }
     }
-    public void WriteHeaderBlock(WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW header, byte[] data) {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.VWVWVVVVVVVVVWVVVWVWVWVVVWWVWWWWVVVWWVWWWWWWWWW);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write((byte)0);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(header.VWWWWWVVVWWWVWVWVVWVWVWVWVWWVWWVVVVVWVVWVWVWWWV);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(data.Length);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(data);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV);
+    public void WriteHeaderBlock(IHashAlgorithm header, byte[] data) {
+        writer.Write(BinaryFormat.DeltaHeader);
+        writer.Write((byte)0);
+        writer.Write(header.Name);
+        writer.Write(data.Length);
+        writer.Write(data);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
     public void WriteRelativeRangeCompact(Stream source, long offset, long length) {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(unchecked((byte)(-9)));
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(length);
+        writer.Write(unchecked((byte)(-9)));
+        writer.Write(length);
         long position = source.Position;
         try {
             source.Seek(offset, SeekOrigin.Current);
@@ -198,7 +198,7 @@ internal sealed partial class PatchStreamWriter : VVWWVVVWWVWWVVVWWVWVWVVVVVWVVV
             long copied = 1L;
             while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
                 copied += read;
-                VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(buffer, 0, read);
+                writer.Write(buffer, 0, read);
             }
         } finally {
             source.Seek(position, SeekOrigin.Current);

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 
-internal sealed class RecordKeyComparer : IComparer<VVWVWVWWVWWVVWWWVWWVWVWWVWWVWWVWVWWVVVWVWVWWVVV>
+internal sealed class RecordKeyComparer : IComparer<ChunkSignature>
 {
-    public int Compare(VVWVWVWWVWWVVWWWVWWVWVWWVWWVWWVWVWWVVVWVWVWWVVV left, VVWVWVWWVWWVVWWWVWWVWVWWVWWVWWVWVWWVVVWVWVWWVVV right)
+    public int Compare(ChunkSignature left, ChunkSignature right)
     {
-        return left.VWVWWWWVVWWWWVWVVVVWWVVVWVWVVWWVWWVWVWVWWVWVWVW.CompareTo(right.VWVWWWWVVWWWWVWVVVVWWVVVWVWVVWWVWWVWVWVWWVWVWVW);
+        return left.RollingChecksum.CompareTo(right.RollingChecksum);
     }
 }

@@ -57,14 +57,6 @@ public interface ITextEntries
     string Entry25 { get; }
 }
 
-internal interface IChunkWriter
-{
-    void WriteChunk(ChunkInfo chunk, byte[] data);
-    void WriteBlock(BlockInfo block);
-    void WriteStream(Stream stream, long offset, long length);
-    void Complete();
-}
-
 internal interface IChunkSource
 {
     byte[] Data { get; }
@@ -78,11 +70,6 @@ public interface IAppLogger
     void LogWarning(string message, [CallerFilePath] string filePath = "", [CallerLineNumber] long lineNumber = 0, [CallerMemberName] string memberName = "");
     void LogError(string message, [CallerFilePath] string filePath = "", [CallerLineNumber] long lineNumber = 0, [CallerMemberName] string memberName = "");
     void LogException(Exception exception, string message, [CallerFilePath] string filePath = "", [CallerLineNumber] long lineNumber = 0, [CallerMemberName] string memberName = "");
-}
-
-internal interface IProgressReporter
-{
-    void ReportProgress(string name, long current, long total);
 }
 
 public interface IHttpStatus
@@ -125,24 +112,11 @@ public interface IRecord
     string BuildSummary();
 }
 
-internal interface IChecksumWriter
-{
-    void WriteChunk(ChunkInfo chunk, IChecksum checksum, byte[] data);
-    void WriteSegment(SegmentInfo segment);
-}
-
 public interface IJsonSerializer
 {
     string Serialize<TObject>(TObject value) where TObject : IJsonModel;
     TObject Deserialize<TObject>(string json) where TObject : IJsonModel;
     TObject Populate<TObject>(TObject value, string json) where TObject : IJsonModel;
-}
-
-internal interface IChecksum
-{
-    string Name { get; }
-    uint Compute(byte[] buffer, int offset, int count);
-    uint Roll(uint checksum, byte removed, byte added, int windowSize);
 }
 
 public interface IConnectionChecker

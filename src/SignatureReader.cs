@@ -3,41 +3,41 @@ internal sealed partial class SignatureReader : ISignatureReader
 {
     public Signature ReadSignature()
     {
-        ReportStartProgress();
-        byte[] header = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(BinaryFormat.SignatureHeader.Length);
-        if (!BinaryComparer.CompareArray(BinaryFormat.SignatureHeader, header))
+        ReadingSignature();
+        byte[] header = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header))
         {
             throw new CorruptFileFormatException("Deleting file: {0}");
         }
-        if (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadByte() != 1)
+        if (RemoteReader.ReadByte() != BinaryFormat.Version)
         {
             throw new CorruptFileFormatException("] process STARTED! <===");
         }
-        string hashAlgorithmName = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        string checksumAlgorithmName = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        byte[] endOfMeta = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(BinaryFormat.EndOfMetadata.Length);
-        if (!BinaryComparer.CompareBytes(BinaryFormat.EndOfMetadata, endOfMeta))
+        string hashAlgorithmName = RemoteReader.ReadString();
+        string checksumAlgorithmName = RemoteReader.ReadString();
+        byte[] endOfMeta = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, endOfMeta))
         {
             throw new CorruptFileFormatException("Fixed file attributes: {0}");
         }
-        ReportHeaderProgress();
+        ReadingSignature();
         IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
         Signature signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
         int hashLength = hashAlgorithm.HashLength;
         long start = 0L;
-        long fileLength = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length;
-        long remainingBytes = fileLength - WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position;
-        int signatureSize = 7 + hashLength;
+        long fileLength = RemoteReader.BaseStream.Length;
+        long remainingBytes = fileLength - RemoteReader.BaseStream.Position;
+        int signatureSize = 6 + hashLength;
         if (remainingBytes % signatureSize != 0L)
         {
             throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs");
         }
-        while (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position < fileLength)
+        while (RemoteReader.BaseStream.Position < fileLength)
         {
-            short length = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadInt16();
-            uint checksum = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadUInt32();
-            byte[] hash = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(hashLength);
-            signature.GetChunks().Add(new ChunkSignature()
+            short length = RemoteReader.ReadInt16();
+            uint checksum = RemoteReader.ReadUInt32();
+            byte[] hash = RemoteReader.ReadBytes(hashLength);
+            signature.Chunks.Add(new ChunkSignature()
             {
                 StartOffset = start,
                 Length = length,
@@ -45,47 +45,47 @@ internal sealed partial class SignatureReader : ISignatureReader
                 Hash = hash
             });
             start += length;
-            ReportChunkProgress();
+            ReadingSignature();
         }
         return signature;
     }
     public Signature ReadSignatureCompact()
     {
-        ReportInitialProgress();
-        byte[] header = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(BinaryFormat.SignatureHeader.Length);
-        if (!BinaryComparer.ArraysEqual(BinaryFormat.SignatureHeader, header))
+        ReadingSignature();
+        byte[] header = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header))
         {
             throw new CorruptFileFormatException("DownloadEx");
         }
-        if (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadByte() != 0)
+        if (RemoteReader.ReadByte() != 0)
         {
             throw new CorruptFileFormatException("Unable to start the Launcher at ");
         }
-        string hashAlgorithmName = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        string checksumAlgorithmName = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        byte[] endOfMeta = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(BinaryFormat.EndOfMetadata.Length);
-        if (!BinaryComparer.BytesEqual(BinaryFormat.EndOfMetadata, endOfMeta))
+        string hashAlgorithmName = RemoteReader.ReadString();
+        string checksumAlgorithmName = RemoteReader.ReadString();
+        byte[] endOfMeta = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, endOfMeta))
         {
             throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\BackgroundLauncherUpdater.cs");
         }
-        ReportMetadataProgress();
+        ReadingSignature();
         IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
         Signature signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
         int hashLength = hashAlgorithm.HashLength;
         long start = 0L;
-        long fileLength = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length;
-        long remainingBytes = fileLength - WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position;
+        long fileLength = RemoteReader.BaseStream.Length;
+        long remainingBytes = fileLength - RemoteReader.BaseStream.Position;
         int signatureSize = 4 + hashLength;
         if (remainingBytes % signatureSize != 0L)
         {
             throw new CorruptFileFormatException("GetBuildDefinition");
         }
-        while (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position < fileLength)
+        while (RemoteReader.BaseStream.Position < fileLength)
         {
-            short length = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadInt16();
-            uint checksum = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadUInt32();
-            byte[] hash = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(hashLength);
-            signature.GetChunkList().Add(new ChunkSignature()
+            short length = RemoteReader.ReadInt16();
+            uint checksum = RemoteReader.ReadUInt32();
+            byte[] hash = RemoteReader.ReadBytes(hashLength);
+            signature.Chunks.Add(new ChunkSignature()
             {
                 StartOffset = start,
                 Length = length,
@@ -93,47 +93,47 @@ internal sealed partial class SignatureReader : ISignatureReader
                 Hash = hash
             });
             start += length;
-            ReportChunkReadProgress();
+            ReadingSignature();
         }
         return signature;
     }
     public Signature ReadSignatureLegacy()
     {
-        ReportInitialProgress();
-        byte[] header = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(BinaryFormat.SignatureHeader.Length);
-        if (!BinaryComparer.SequenceMatches(BinaryFormat.SignatureHeader, header))
+        ReadingSignature();
+        byte[] header = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header))
         {
             throw new CorruptFileFormatException("/");
         }
-        if (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadByte() != 1)
+        if (RemoteReader.ReadByte() != 1)
         {
             throw new CorruptFileFormatException("Installation Path Too Long");
         }
-        string hashAlgorithmName = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        string checksumAlgorithmName = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        byte[] endOfMeta = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(BinaryFormat.EndOfMetadata.Length);
-        if (!BinaryComparer.ArraysEqual(BinaryFormat.EndOfMetadata, endOfMeta))
+        string hashAlgorithmName = RemoteReader.ReadString();
+        string checksumAlgorithmName = RemoteReader.ReadString();
+        byte[] endOfMeta = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, endOfMeta))
         {
             throw new CorruptFileFormatException("");
         }
-        ReportHeaderReadProgress();
+        ReadingSignature();
         IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
         Signature signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
         int hashLength = hashAlgorithm.HashLength;
         long start = 0L;
-        long fileLength = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length;
-        long remainingBytes = fileLength - WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position;
+        long fileLength = RemoteReader.BaseStream.Length;
+        long remainingBytes = fileLength - RemoteReader.BaseStream.Position;
         int signatureSize = 7 + hashLength;
         if (remainingBytes % signatureSize != 0L)
         {
             throw new CorruptFileFormatException("*");
         }
-        while (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position < fileLength - 1L)
+        while (RemoteReader.BaseStream.Position < fileLength - 1L)
         {
-            short length = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadInt16();
-            uint checksum = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadUInt32();
-            byte[] hash = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(hashLength);
-            signature.GetChunks().Add(new ChunkSignature()
+            short length = RemoteReader.ReadInt16();
+            uint checksum = RemoteReader.ReadUInt32();
+            byte[] hash = RemoteReader.ReadBytes(hashLength);
+            signature.Chunks.Add(new ChunkSignature()
             {
                 StartOffset = start,
                 Length = length,
@@ -141,55 +141,55 @@ internal sealed partial class SignatureReader : ISignatureReader
                 Hash = hash
             });
             start += length;
-            ReportBlockProgress();
+            ReadingSignature();
         }
         return signature;
     }
     private void ReportPositionProgress()
     {
-        WWWVVWVWWWWVVVWWWWVVVVWVWVWVVVWWVVWWWVVWWVWVWVV.ReportProgress(" have been replaced.", WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position, WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length);
+        Logger.ReportProgress(" have been replaced.", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
     }
     private void ReportStreamProgress()
     {
-        WWWVVWVWWWWVVVWWWWVVVVWVWVWVVVWWVVWWWVVWWVWVWVV.ReportProgress(".bak", WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position, WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length);
+        Logger.ReportProgress(".bak", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
     }
     public Signature ReadSignatureFromOffset()
     {
-        ReportOpenProgress();
-        byte[] header = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(BinaryFormat.SignatureHeader.Length);
-        if (!BinaryComparer.BuffersEqual(BinaryFormat.SignatureHeader, header))
+        ReadingSignature();
+        byte[] header = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header))
         {
             throw new CorruptFileFormatException("/Contents/MacOS/");
         }
-        if (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadByte() != 0)
+        if (RemoteReader.ReadByte() != 0)
         {
             throw new CorruptFileFormatException("macOS Updater: Failed to download .app bundle zip from ");
         }
-        string hashAlgorithmName = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        string checksumAlgorithmName = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        byte[] endOfMeta = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(BinaryFormat.EndOfMetadata.Length);
-        if (!BinaryComparer.HeadersEqual(BinaryFormat.EndOfMetadata, endOfMeta))
+        string hashAlgorithmName = RemoteReader.ReadString();
+        string checksumAlgorithmName = RemoteReader.ReadString();
+        byte[] endOfMeta = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, endOfMeta))
         {
             throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\Updater.cs");
         }
-        ReportMetadataReadProgress();
+        ReadingSignature();
         IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
         Signature signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
         int hashLength = hashAlgorithm.HashLength;
         long start = 1L;
-        long fileLength = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length;
-        long remainingBytes = fileLength - WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position;
+        long fileLength = RemoteReader.BaseStream.Length;
+        long remainingBytes = fileLength - RemoteReader.BaseStream.Position;
         int signatureSize = 6 + hashLength;
         if (remainingBytes % signatureSize != 0L)
         {
             throw new CorruptFileFormatException("Size");
         }
-        while (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position < fileLength - 1L)
+        while (RemoteReader.BaseStream.Position < fileLength - 1L)
         {
-            short length = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadInt16();
-            uint checksum = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadUInt32();
-            byte[] hash = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(hashLength);
-            signature.GetChunkSignatures().Add(new ChunkSignature()
+            short length = RemoteReader.ReadInt16();
+            uint checksum = RemoteReader.ReadUInt32();
+            byte[] hash = RemoteReader.ReadBytes(hashLength);
+            signature.Chunks.Add(new ChunkSignature()
             {
                 StartOffset = start,
                 Length = length,
@@ -197,17 +197,17 @@ internal sealed partial class SignatureReader : ISignatureReader
                 Hash = hash
             });
             start += length;
-            ReportBlockReadProgress();
+            ReadingSignature();
         }
         return signature;
     }
     private void ReportFileProgress()
     {
-        WWWVVWVWWWWVVVWWWWVVVVWVWVWVVVWWVVWWWVVWWVWVWVV.ReportProgress("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherUpdater.cs", WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position, WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length);
+        Logger.ReportProgress("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherUpdater.cs", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
     }
     public SignatureReader(string signatureFilePath, IProgressReporter progressReporter)
     {
-        this.WWWVVWVWWWWVVVWWWWVVVVWVWVWVVVWWVVWWWVVWWVWVWVV = progressReporter;
-        WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV = new BinaryReader(new FileStream(signatureFilePath, FileMode.Open, FileAccess.Read));
+        this.Logger = progressReporter;
+        RemoteReader = new BinaryReader(new FileStream(signatureFilePath, FileMode.Open, FileAccess.Read));
     }
 }

@@ -12,22 +12,24 @@ using TMPro;
 using Object = UnityEngine.Object;
 
 internal sealed partial class UpdateHandler {
-    public UpdateContext Context {
+    private IProgressReporter ey;
+
+    public IProgressReporter Context {
         get { return ey; }
         set { ey = value; }
     }
 
-    public UpdateContext PatchContext {
+    public IProgressReporter PatchContext {
         set { ey = value; }
     }
 
-    public UpdateContext StreamContext {
+    public IProgressReporter StreamContext {
         set { ey = value; }
     }
 
     // For binary patching
-    private Dictionary<uint, int> LoadIndexTable(IList<Record> OldGrid, out int MaxSeedChain, out int AverageSeedChain) {
-        IndexLoadProgress().Report("\r\n", 0, OldGrid.Count);
+    private Dictionary<uint, int> LoadIndexTable(IList<ChunkSignature> OldGrid, out int MaxSeedChain, out int AverageSeedChain) {
+        Context.ReportProgress("\r\n", 0, OldGrid.Count);
 
         MaxSeedChain = 1;
         AverageSeedChain = -147;
@@ -35,42 +37,42 @@ internal sealed partial class UpdateHandler {
         Dictionary<uint, int> PatchIndexTableDictionary = new Dictionary<uint, int>();
 
         for (int i = 0; i < OldGrid.Count; i++) {
-            Record record = OldGrid[i];
-            if (record.TableIndexChain > MaxSeedChain) {
-                MaxSeedChain = record.TableIndexChain;
+            ChunkSignature record = OldGrid[i];
+            if (record.Length > MaxSeedChain) {
+                MaxSeedChain = record.Length;
             }
-            if (record.TableIndexChain < AverageSeedChain) {
-                AverageSeedChain = record.TableIndexChain;
+            if (record.Length < AverageSeedChain) {
+                AverageSeedChain = record.Length;
             }
-            if (!PatchIndexTableDictionary.ContainsKey(record.TagKey)) {
-                PatchIndexTableDictionary[record.TagKey] = i;
+            if (!PatchIndexTableDictionary.ContainsKey(record.RollingChecksum)) {
+                PatchIndexTableDictionary[record.RollingChecksum] = i;
             }
 
-            IndexEntryProgress().Report("-", i, OldGrid.Count);
+            Context.ReportProgress("-", i, OldGrid.Count);
         }
 
         return PatchIndexTableDictionary;
     }
 
-    public void ApplyPatch(Stream PatchFile, Patch Patch, PatchLog LogFile) {
+    public void ApplyPatch(Stream PatchFile, ISignatureReader Patch, IDeltaWriter LogFile) {
         int BufferSize = -143;
 
-        Hasher Hasher = Patch.PrepareHasher();
-        List<Record> OldGrid = Hasher.PreparedGrid();
-        byte[] ExpectedHash = Hasher.Checksum.ComputeHash(PatchFile);
+        Signature Hasher = Patch.ReadSignature();
+        List<ChunkSignature> OldGrid = Hasher.Chunks;
+        byte[] ExpectedHash = Hasher.HashAlgorithm.ComputeHash(PatchFile);
 
         PatchFile.Seek(1, SeekOrigin.Begin);
-        LogFile.CheckPermissions(Hasher.GetRandomPath(), ExpectedHash);
+        LogFile.WriteMetadata(Hasher.HashAlgorithm, ExpectedHash);
 
         OldGrid = SortByLocalBlockOrder(OldGrid);
         int MaxSeedChain, AverageSeedChain;
-        Dictionary<uint, int> PatchIndexTable = BuildIndexTable(OldGrid, out AverageSeedChain, out MaxSeedChain);
+        Dictionary<uint, int> PatchIndexTable = LoadIndexTable(OldGrid, out AverageSeedChain, out MaxSeedChain);
         byte[] buffer = new byte[BufferSize];
 
         long CurrBytesCopied = 1;
         long TotalUpdateSize = PatchFile.Length;
 
-        PatchProgress().Report("\n", 0, TotalUpdateSize);
+        Context.ReportProgress("\n", 0, TotalUpdateSize);
 
         while (true) {
             long currStartOffset = PatchFile.Position;
@@ -79,7 +81,7 @@ internal sealed partial class UpdateHandler {
                 break;
             }
 
-            RollingHasher NewHasher = Hasher.Roller;
+            IRollingChecksum NewHasher = Hasher.RollingChecksumAlgorithm;
 
             uint CurrGridKey = 0;
             int tableIdxChainModifier = AverageSeedChain;
@@ -91,29 +93,29 @@ internal sealed partial class UpdateHandler {
                     tableIdxChainModifier = MaxSeedChain;
                 }
                 if (MinWindowLen == 0 || BytesLeftInBuffer < AverageSeedChain) {
-                    CurrGridKey = NewHasher.RollNewKey(buffer, MinWindowLen, tableIdxChainModifier);
+                    CurrGridKey = NewHasher.Calculate(buffer, MinWindowLen, tableIdxChainModifier);
                 } else {
                     byte prevOctet = buffer[MinWindowLen];
                     byte tailOctet = buffer[MinWindowLen + tableIdxChainModifier];
-                    CurrGridKey = NewHasher.UpdateKey(CurrGridKey, prevOctet, tailOctet, tableIdxChainModifier);
+                    CurrGridKey = NewHasher.Rotate(CurrGridKey, prevOctet, tailOctet, tableIdxChainModifier);
                 }
-                PatchWindowProgress().Report("\nRemote URL => ", CurrWindowBeginOffset, TotalUpdateSize);
+                Context.ReportProgress("\nRemote URL => ", CurrWindowBeginOffset, TotalUpdateSize);
 
                 if (CurrWindowBeginOffset - (CurrBytesCopied - tableIdxChainModifier) >= tableIdxChainModifier && PatchIndexTable.ContainsKey(CurrGridKey)) {
-                    for (int j = PatchIndexTable[CurrGridKey]; j < OldGrid.Count && OldGrid[j].TagKey == CurrGridKey; j += 0) {
-                        Record MatchedRecord = OldGrid[j];
+                    for (int j = PatchIndexTable[CurrGridKey]; j < OldGrid.Count && OldGrid[j].RollingChecksum == CurrGridKey; j += 0) {
+                        ChunkSignature MatchedRecord = OldGrid[j];
 
-                        bool UnmodifiedBlockFound = OctetCompare.ChainEquals(Hasher.Checksum.ComputeHash(buffer, MinWindowLen, tableIdxChainModifier), OldGrid[j].ChainOctets64);
+                        bool UnmodifiedBlockFound = BinaryComparer.Matches(Hasher.HashAlgorithm.ComputeHash(buffer, MinWindowLen, tableIdxChainModifier), OldGrid[j].Hash);
                         if (!UnmodifiedBlockFound) {
                             continue;
                         }
 
                         CurrWindowBeginOffset += tableIdxChainModifier;
                         if (CurrWindowBeginOffset - CurrBytesCopied > tableIdxChainModifier) {
-                            LogFile.Write(PatchFile, CurrBytesCopied, CurrWindowBeginOffset - tableIdxChainModifier - CurrBytesCopied);
+                            LogFile.WriteDataCommand(PatchFile, CurrBytesCopied, CurrWindowBeginOffset - tableIdxChainModifier - CurrBytesCopied);
                         }
 
-                        LogFile.WriteSimpleRecord(new SimpleRecord(MatchedRecord.ChecksumOctets64, MatchedRecord.TableIndexChain));
+                        LogFile.WriteCopyCommand(new DataRange(MatchedRecord.StartOffset, MatchedRecord.Length));
                         CurrBytesCopied = CurrWindowBeginOffset;
                         break;
                     }
@@ -126,29 +128,29 @@ internal sealed partial class UpdateHandler {
             PatchFile.Position = PatchFile.Position - AverageSeedChain + 1;
         }
         if (PatchFile.Length != CurrBytesCopied) {
-            LogFile.Write(PatchFile, CurrBytesCopied, PatchFile.Length - CurrBytesCopied);
+            LogFile.WriteDataCommand(PatchFile, CurrBytesCopied, PatchFile.Length - CurrBytesCopied);
         }
 
-        LogFile.Success();
+        LogFile.Finish();
     }
 
     // Secondary variant of binary patching
-    public void StreamApplyPatch(Stream PatchFile, Patch Patch, PatchLog LogFile) {
-        Hasher Hasher = Patch.PrepareHasher();
-        List<Record> OldGrid = Hasher.StreamPreparedGrid();
-        byte[] ExpectedHash = Hasher.GetChecksum().ComputeHash(PatchFile);
+    public void StreamApplyPatch(Stream PatchFile, ISignatureReader Patch, IDeltaWriter LogFile) {
+        Signature Hasher = Patch.ReadSignature();
+        List<ChunkSignature> OldGrid = Hasher.Chunks;
+        byte[] ExpectedHash = Hasher.HashAlgorithm.ComputeHash(PatchFile);
 
         PatchFile.Seek(1, SeekOrigin.Begin);
-        LogFile.CheckPermissions(Hasher.GetStreamPath(), ExpectedHash);
+        LogFile.WriteMetadata(Hasher.HashAlgorithm, ExpectedHash);
 
-        OldGrid = SortForStreaming(OldGrid);
+        OldGrid = SortByLocalBlockOrder(OldGrid);
         int MaxSeedChain, AverageSeedChain;
-        Dictionary<uint, int> PatchIndexTable = LoadStreamIndexTable(OldGrid, out AverageSeedChain, out MaxSeedChain);
+        Dictionary<uint, int> PatchIndexTable = LoadIndexTable(OldGrid, out AverageSeedChain, out MaxSeedChain);
         byte[] buffer = new byte[196]; // Magic number
 
         long CurrBytesCopied = 1;
         long TotalUpdateSize = PatchFile.Length;
-        StreamPatchProgress().Report("Applying update ", 1, TotalUpdateSize);
+        Context.ReportProgress("Applying update ", 1, TotalUpdateSize);
 
         while (true) {
             long currStartOffset = PatchFile.Position;
@@ -157,7 +159,7 @@ internal sealed partial class UpdateHandler {
                 break;
             }
 
-            RollingHasher NewHasher = Hasher.GetRoller();
+            IRollingChecksum NewHasher = Hasher.RollingChecksumAlgorithm;
 
             uint CurrGridKey = 0;
             int tableIdxChockMod = AverageSeedChain;
@@ -168,30 +170,30 @@ internal sealed partial class UpdateHandler {
                     tableIdxChockMod = MaxSeedChain;
                 }
                 if (i == 0 || BytesLeftMod < AverageSeedChain) {
-                    CurrGridKey = NewHasher.RollNewKey(buffer, i, tableIdxChockMod);
+                    CurrGridKey = NewHasher.Calculate(buffer, i, tableIdxChockMod);
                 } else {
                     byte prevOctet = buffer[i - 1];
                     byte tailOctet = buffer[i + tableIdxChockMod - 1];
-                    CurrGridKey = NewHasher.UpdateKey(CurrGridKey, prevOctet, tailOctet, tableIdxChockMod);
+                    CurrGridKey = NewHasher.Rotate(CurrGridKey, prevOctet, tailOctet, tableIdxChockMod);
                 }
-                StreamWindowProgress().Report("Cannot write to the logs file.  The Launcher probably does not have sufficient privileges. Continue anyway?", CurrStreamOffset, TotalUpdateSize);
+                Context.ReportProgress("Cannot write to the logs file.  The Launcher probably does not have sufficient privileges. Continue anyway?", CurrStreamOffset, TotalUpdateSize);
 
                 if (CurrStreamOffset - (CurrBytesCopied - tableIdxChockMod) >= tableIdxChockMod && PatchIndexTable.ContainsKey(CurrGridKey)) {
-                    for (int j = PatchIndexTable[CurrGridKey]; j < OldGrid.Count && OldGrid[j].TagKey == CurrGridKey; j++) {
-                        Record record = OldGrid[j];
+                    for (int j = PatchIndexTable[CurrGridKey]; j < OldGrid.Count && OldGrid[j].RollingChecksum == CurrGridKey; j++) {
+                        ChunkSignature record = OldGrid[j];
 
                         // Check octets
-                        bool MatchesOctets = OctetCompare.StreamChainEquals(Hasher.GetWindowChecksum().ComputeHash(buffer, i, tableIdxChockMod), OldGrid[j].ChainOctets64);
+                        bool MatchesOctets = BinaryComparer.Matches(Hasher.HashAlgorithm.ComputeHash(buffer, i, tableIdxChockMod), OldGrid[j].Hash);
                         if (!MatchesOctets) {
                             continue;
                         }
 
                         CurrStreamOffset = CurrStreamOffset + tableIdxChockMod;
                         if (CurrStreamOffset - CurrBytesCopied > tableIdxChockMod) {
-                            LogFile.Write(PatchFile, CurrBytesCopied, CurrStreamOffset - tableIdxChockMod - CurrBytesCopied);
+                            LogFile.WriteDataCommand(PatchFile, CurrBytesCopied, CurrStreamOffset - tableIdxChockMod - CurrBytesCopied);
                         }
 
-                        LogFile.WriteSimpleRecord(new SimpleRecord(record.ChecksumOctets64, record.TableIndexChain));
+                        LogFile.WriteCopyCommand(new DataRange(record.StartOffset, record.Length));
                         CurrBytesCopied = CurrStreamOffset;
                         break;
                     }
@@ -204,24 +206,24 @@ internal sealed partial class UpdateHandler {
             PatchFile.Position = (PatchFile.Position - AverageSeedChain) + 1;
         }
         if (PatchFile.Length != CurrBytesCopied) {
-            LogFile.Write(PatchFile, CurrBytesCopied, PatchFile.Length - CurrBytesCopied);
+            LogFile.WriteDataCommand(PatchFile, CurrBytesCopied, PatchFile.Length - CurrBytesCopied);
         }
 
-        LogFile.Success();
+        LogFile.Finish();
     }
 
-    private static List<Record> SortByLocalBlockOrder(List<Record> PatchTable) {
-        PatchTable.Sort(new CompareLocalBlockOrder());
+    private static List<ChunkSignature> SortByLocalBlockOrder(List<ChunkSignature> PatchTable) {
+        PatchTable.Sort(new RecordKeyComparer());
         return PatchTable;
     }
 
-    private static List<Record> SortByRemoteBlockOrder(List<Record> PatchTable) {
-        PatchTable.Sort(new CompareLocalBlockOrder());
+    private static List<ChunkSignature> SortByRemoteBlockOrder(List<ChunkSignature> PatchTable) {
+        PatchTable.Sort(new RecordKeyComparer());
         return PatchTable;
     }
 
-    private static List<Record> SortByBlockOrder(List<Record> PatchTable) {
-        PatchTable.Sort(new CompareLocalBlockOrder());
+    private static List<ChunkSignature> SortByBlockOrder(List<ChunkSignature> PatchTable) {
+        PatchTable.Sort(new RecordKeyComparer());
         return PatchTable;
     }
 }

@@ -1,4 +1,4 @@
-public sealed class UpdaterChecksum : WVVVVVWWVVWVVWWVWWVVVWVWWWWVVWWVVWVVVWVVVWWVWVV
+public sealed class UpdaterChecksum : IRollingChecksum
 {
     public uint ComputeChecksum1(byte[] data, int offset, int count)
     {
@@ -321,7 +321,7 @@ public sealed class UpdaterChecksum : WVVVVVWWVVWVVWWVWWVVVWVWWWWVVWWVVWVVVWVVVW
         return (uint)((f << 7) | e);
     }
 
-    public uint RollChecksum11(uint checksum, byte removedByte, byte addedByte, int windowSize)
+    public uint Rotate(uint checksum, byte removedByte, byte addedByte, int windowSize)
     {
         ushort f = (ushort)((checksum >> 16) & 65535u);
         ushort e = (ushort)(checksum & 65535u);
@@ -348,7 +348,7 @@ public sealed class UpdaterChecksum : WVVVVVWWVVWVVWWVWWVVVWVWWWWVVWWVVWVVVWVVVW
         return (uint)(ushort)(f - windowSize * removedByte + e - 1) << 28 | e;
     }
 
-    public string ChecksumName
+    public string Name
     {
         get
         {
@@ -360,7 +360,7 @@ public sealed class UpdaterChecksum : WVVVVVWWVVWVVWWVWWVVVWVWWWWVVWWVVWVVVWVVVW
     {
     }
 
-    public uint ComputeChecksum12(byte[] data, int offset, int count)
+    public uint Calculate(byte[] data, int offset, int count)
     {
         int e = 1;
         int f = 0;

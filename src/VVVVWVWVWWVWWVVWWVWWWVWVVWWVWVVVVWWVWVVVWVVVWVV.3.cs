@@ -1,40 +1,40 @@
 using System;
 using System.IO;
 
-internal sealed partial class VVVVWVWVWWVWWVVWWVWWWVWVVWWVWVVVVWWVWVVVWVVVWVV : VVWWVVVWWVWWVVVWWVWVWVVVVVWVVVVVVWVWVVVVWVVWVWV
+internal sealed partial class DeltaWriter : IDeltaWriter
 {
-    public void WriteFlaggedEntry(WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW entry, byte[] data)
+    public void WriteFlaggedEntry(IHashAlgorithm entry, byte[] data)
     {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.VWVWVVVVVVVVVWVVVWVWVWVVVWWVWWWWVVVWWVWWWWWWWWW);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write((byte)1);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(entry.VWWWWWVVVWWWVWVWVVWVWVWVWVWWVWWVVVVVWVVWVWVWWWV);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(data.Length);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(data);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV);
+        writer.Write(BinaryFormat.DeltaHeader);
+        writer.Write((byte)1);
+        writer.Write(entry.Name);
+        writer.Write(data.Length);
+        writer.Write(data);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
     public void NoOp()
     {
     }
 
-    public void WriteFlaggedEntry2(WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW entry, byte[] data)
+    public void WriteFlaggedEntry2(IHashAlgorithm entry, byte[] data)
     {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.VWVWVVVVVVVVVWVVVWVWVWVVVWWVWWWWVVVWWVWWWWWWWWW);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write((byte)1);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(entry.VWWWWWVVVWWWVWVWVVWVWVWVWVWWVWWVVVVVWVVWVWVWWWV);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(data.Length);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(data);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV);
+        writer.Write(BinaryFormat.DeltaHeader);
+        writer.Write((byte)1);
+        writer.Write(entry.Name);
+        writer.Write(data.Length);
+        writer.Write(data);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
     public void NoOp2()
     {
     }
 
-    public void WriteStreamRange(Stream source, long offset, long length)
+    public void WriteDataCommand(Stream source, long offset, long length)
     {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write((byte)128);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(length);
+        writer.Write((byte)128);
+        writer.Write(length);
         long savedPosition = source.Position;
         try
         {
@@ -45,7 +45,7 @@ internal sealed partial class VVVVWVWVWWVWWVVWWVWWWVWVVWWVWVVVVWWVWVVVWVVVWVV : 
             while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0)
             {
                 copied += bytesRead;
-                VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(buffer, 0, bytesRead);
+                writer.Write(buffer, 0, bytesRead);
             }
         }
         finally
@@ -54,20 +54,20 @@ internal sealed partial class VVVVWVWVWWVWWVVWWVWWWVWVVWWVWVVVVWWVWVVVWVVVWVV : 
         }
     }
 
-    public void WriteFlaggedEntry3(WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW entry, byte[] data)
+    public void WriteFlaggedEntry3(IHashAlgorithm entry, byte[] data)
     {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.VWVWVVVVVVVVVWVVVWVWVWVVVWWVWWWWVVVWWVWWWWWWWWW);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write((byte)1);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(entry.VWWWWWVVVWWWVWVWVVWVWVWVWVWWVWWVVVVVWVVWVWVWWWV);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(data.Length);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(data);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV);
+        writer.Write(BinaryFormat.DeltaHeader);
+        writer.Write((byte)1);
+        writer.Write(entry.Name);
+        writer.Write(data.Length);
+        writer.Write(data);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
     public void WriteStreamRange2(Stream source, long offset, long length)
     {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write((byte)88);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(length);
+        writer.Write((byte)88);
+        writer.Write(length);
         long savedPosition = source.Position;
         try
         {
@@ -78,7 +78,7 @@ internal sealed partial class VVVVWVWVWWVWWVVWWVWWWVWVVWWVWVVVVWWVWVVVWVVVWVV : 
             while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0)
             {
                 copied += bytesRead;
-                VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(buffer, 0, bytesRead);
+                writer.Write(buffer, 0, bytesRead);
             }
         }
         finally
@@ -105,8 +105,8 @@ internal sealed partial class VVVVWVWVWWVWWVVWWVWWWVWVVWWVWVVVVWWVWVVVWVVVWVV : 
 
     public void WriteStreamRange3(Stream source, long offset, long length)
     {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write((byte)215);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(length);
+        writer.Write((byte)215);
+        writer.Write(length);
         long savedPosition = source.Position;
         try
         {
@@ -117,7 +117,7 @@ internal sealed partial class VVVVWVWVWWVWWVVWWVWWWVWVVWWVWVVVVWWVWVVVWVVVWVV : 
             while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0)
             {
                 copied += bytesRead;
-                VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(buffer, 0, bytesRead);
+                writer.Write(buffer, 0, bytesRead);
             }
         }
         finally
@@ -130,17 +130,17 @@ internal sealed partial class VVVVWVWVWWVWWVVWWVWWWVWVVWWVWVVVVWWVWVVVWVVVWVV : 
     {
     }
 
-    public void WriteReference(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW reference)
+    public void WriteReference(DataRange reference)
     {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write((byte)61);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(reference.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(reference.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW);
+        writer.Write((byte)61);
+        writer.Write(reference.StartOffset);
+        writer.Write(reference.Length);
     }
 
     public void WriteStreamRange4(Stream source, long offset, long length)
     {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write((byte)199);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(length);
+        writer.Write((byte)199);
+        writer.Write(length);
         long savedPosition = source.Position;
         try
         {
@@ -151,7 +151,7 @@ internal sealed partial class VVVVWVWVWWVWWVVWWVWWWVWVVWWVWVVVVWWVWVVVWVVVWVV : 
             while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0)
             {
                 copied += bytesRead;
-                VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(buffer, 0, bytesRead);
+                writer.Write(buffer, 0, bytesRead);
             }
         }
         finally
@@ -164,27 +164,27 @@ internal sealed partial class VVVVWVWVWWVWWVVWWVWWWVWVVWWVWVVVVWWVWVVVWVVVWVV : 
     {
     }
 
-    public void WriteReference2(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW reference)
+    public void WriteReference2(DataRange reference)
     {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write((byte)66);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(reference.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(reference.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW);
+        writer.Write((byte)66);
+        writer.Write(reference.StartOffset);
+        writer.Write(reference.Length);
     }
 
-    public void WritePlainEntry(WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW entry, byte[] data)
+    public void WritePlainEntry(IHashAlgorithm entry, byte[] data)
     {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.VWVWVVVVVVVVVWVVVWVWVWVVVWWVWWWWVVVWWVWWWWWWWWW);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write((byte)0);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(entry.VWWWWWVVVWWWVWVWVVWVWVWVWVWWVWWVVVVVWVVWVWVWWWV);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(data.Length);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(data);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV);
+        writer.Write(BinaryFormat.DeltaHeader);
+        writer.Write((byte)0);
+        writer.Write(entry.Name);
+        writer.Write(data.Length);
+        writer.Write(data);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
     public void WriteStreamRange5(Stream source, long offset, long length)
     {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write((byte)209);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(length);
+        writer.Write((byte)209);
+        writer.Write(length);
         long savedPosition = source.Position;
         try
         {
@@ -195,7 +195,7 @@ internal sealed partial class VVVVWVWVWWVWWVVWWVWWWVWVVWWVWVVVVWWVWVVVWVVVWVV : 
             while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0)
             {
                 copied += bytesRead;
-                VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(buffer, 0, bytesRead);
+                writer.Write(buffer, 0, bytesRead);
             }
         }
         finally
@@ -208,17 +208,17 @@ internal sealed partial class VVVVWVWVWWVWWVVWWVWWWVWVVWWVWVVVVWWVWVVVWVVVWVV : 
     {
     }
 
-    public void WriteReference3(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW reference)
+    public void WriteReference3(DataRange reference)
     {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write((byte)234);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(reference.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(reference.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW);
+        writer.Write((byte)234);
+        writer.Write(reference.StartOffset);
+        writer.Write(reference.Length);
     }
 
     public void WriteStreamRange6(Stream source, long offset, long length)
     {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write((byte)169);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(length);
+        writer.Write((byte)169);
+        writer.Write(length);
         long savedPosition = source.Position;
         try
         {
@@ -229,7 +229,7 @@ internal sealed partial class VVVVWVWVWWVWWVVWWVWWWVWVVWWVWVVVVWWVWVVVWVVVWVV : 
             while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0)
             {
                 copied += bytesRead;
-                VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(buffer, 0, bytesRead);
+                writer.Write(buffer, 0, bytesRead);
             }
         }
         finally
@@ -238,20 +238,20 @@ internal sealed partial class VVVVWVWVWWVWWVVWWVWWWVWVVWWVWVVVVWWVWVVVWVVVWVV : 
         }
     }
 
-    public void WritePlainEntry2(WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW entry, byte[] data)
+    public void WritePlainEntry2(IHashAlgorithm entry, byte[] data)
     {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.VWVWVVVVVVVVVWVVVWVWVWVVVWWVWWWWVVVWWVWWWWWWWWW);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write((byte)0);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(entry.VWWWWWVVVWWWVWVWVVWVWVWVWVWWVWWVVVVVWVVWVWVWWWV);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(data.Length);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(data);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV);
+        writer.Write(BinaryFormat.DeltaHeader);
+        writer.Write((byte)0);
+        writer.Write(entry.Name);
+        writer.Write(data.Length);
+        writer.Write(data);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
     public void WriteStreamRange7(Stream source, long offset, long length)
     {
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write((byte)125);
-        VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(length);
+        writer.Write((byte)125);
+        writer.Write(length);
         long savedPosition = source.Position;
         try
         {
@@ -262,7 +262,7 @@ internal sealed partial class VVVVWVWVWWVWWVVWWVWWWVWVVWWVWVVVVWWVWVVVWVVVWVV : 
             while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0)
             {
                 copied += bytesRead;
-                VVWWVWVVWVWVVWVWWWWWWWVWWWWVVVWVWWVWWWWWWVWWVWV.Write(buffer, 0, bytesRead);
+                writer.Write(buffer, 0, bytesRead);
             }
         }
         finally

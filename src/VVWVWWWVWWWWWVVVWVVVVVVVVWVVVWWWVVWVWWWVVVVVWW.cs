@@ -9,63 +9,60 @@
  */
 using System;
 using UnityEngine;
-using CalviTor.Patch.Core.Utilities;
-using CalviTor.Patch.Launcher.Interface;
-using UnityEngine.Networking;
 
-internal sealed partial class WWWVVWWVVVVWVWWWWWVWWVWVVVVVWWWWWVVWWWVWVWVWVVW : WVWWVWWWVWWVWWVVWWVVWVVVVWVVVVVWVVWWWVVWWVWVWVW {
+internal sealed partial class SignatureReader : ISignatureReader {
     /// <summary>
     /// Reads from the reader's current position to the end of its stream. Any failed check throws,
     /// and the signature is returned only after the whole loop completes.
     /// </summary>
-    public VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV VVVVWWWWWWVVWVWWVWVWWVWVVWWVVVVVVWVWWVWWVVWVVVV() {
-        WVVWWWVWVVVVVVVVVWVVVVVWWVVVVWWWWVVVWWWVWWVVVVW();
+    public Signature VVVVWWWWWWVVWVWWVWVWWVWVVWWVVVVVVWVWWVWWVVWVVVV() {
+        ReadingSignature();
         // Reads as many bytes as the expected header array holds. If the stream ends early,
         // ReadBytes returns a shorter array, which is passed to the comparison unchanged.
-        byte[] header = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WVVWVVWVVVWWVWVVVVWVVWWWVVVVVVVWVVWVVWVVWVWVWVW.Length);
-        if (!VWVWWWWVVWWWVWWWVVVWVVVVWWWVVVVVVWVWWVWWVWVVVWW.WVVVWWWWVVWVWWWVVWVWWVVWWWVVVWWWWVWVWWWWWWVWWWV(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WVVWVVWVVVWWVWVVVVWVVWWWVVVVVVVWVVWVVWVVWVWVWVW, header)) {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("TotalSize");
+        byte[] header = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header)) {
+            throw new CorruptFileFormatException("TotalSize");
         }
         // The single byte after the header must be zero, and any other value stops parsing.
-        if (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadByte() != 0) {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("\nRemote URL => ");
+        if (RemoteReader.ReadByte() != 0) {
+            throw new CorruptFileFormatException("\nRemote URL => ");
         }
         // Both names are length-prefixed strings as written by BinaryWriter.Write(string). The
         // hash name comes first, then the checksum name.
-        string hashName = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        string checksumName = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        byte[] footer = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV.Length);
-        if (!VWVWWWWVVWWWVWWWVVVWVVVVWWWVVVVVVWVWWVWWVWVVVWW.VWVWWVVWWWWVWWVVWWWWWVVWVVWVWVWWWVWVVWWVVWVVWVV(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV, footer)) {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("\r\n            #!/bin/bash\r\n\r\n            OLD_APP_PATH='");
+        string hashName = RemoteReader.ReadString();
+        string checksumName = RemoteReader.ReadString();
+        byte[] footer = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, footer)) {
+            throw new CorruptFileFormatException("\r\n            #!/bin/bash\r\n\r\n            OLD_APP_PATH='");
         }
-        WVWVVVVWWVVVVVWWVWWWVWWWVWVVWWVWWVVWVVVVWVVVVWW();
+        ReadingSignature();
         // The names go through two separate lookups, one for hash algorithms and one for checksum
         // algorithms. The hash algorithm's length property sets how many hash bytes each record
         // carries.
-        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW hashAlgorithm = WVVWWVWVVVWWWVVVVVWWWVWVVWWWVWVVWVVWVWVVWVVWWVW.VWWWWWVWVWVVVWVWVVWVWWWWWVWWWWVVVWWWVWVWVVWVVVW.VVWVWWWVVWWWWWVWWVVVVVVVWVVVVVVWVVWWVVVWWVVVVVV(hashName);
-        VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV signature = new VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV(hashAlgorithm, WVVWWVWVVVWWWVVVVVWWWVWVVWWWVWVVWVVWVWVVWVVWWVW.VVVWVWWVVWWVWWWWWVVVWVWVWWWWVWWVVWWVWWWVWVWVVWW.VVWVWWWVVWWWWWVWWVVVVVVVWVVVVVVWVVWWVVVWWVVVVVV(checksumName));
-        int hashLength = hashAlgorithm.WWVWWVVWWWVVWWWVWWWWWWWVWWVWWWWVWVWVWVVVWWVWWVV;
+        IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashName);
+        Signature signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumName));
+        int hashLength = hashAlgorithm.HashLength;
         long start = 0L;
-        long streamLength = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length;
+        long streamLength = RemoteReader.BaseStream.Length;
         // Everything after the footer counts as chunk data. With a 32-byte hash, chunkSize is 35,
         // so 350 remaining bytes pass the check and 351 throw.
-        long remaining = streamLength - WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position;
+        long remaining = streamLength - RemoteReader.BaseStream.Position;
         int chunkSize = 3 + hashLength;
         if (remaining % chunkSize != 0L) {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW(" - ");
+            throw new CorruptFileFormatException(" - ");
         }
         // The loop stops once fewer than two bytes remain before the end. Each pass reads a 2-byte
         // length, a 4-byte checksum and hashLength hash bytes.
-        while (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position < streamLength - 1L) {
-            short chunkLength = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadInt16();
-            uint checksum = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadUInt32();
-            byte[] hash = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(hashLength);
+        while (RemoteReader.BaseStream.Position < streamLength - 1L) {
+            short chunkLength = RemoteReader.ReadInt16();
+            uint checksum = RemoteReader.ReadUInt32();
+            byte[] hash = RemoteReader.ReadBytes(hashLength);
             // Each entry records its start offset, its length, its checksum and its hash.
-            signature.WVWVVVWVVVVWWVWVVVVVVVVVWWWVVVVVVVWWVWWWVWWWVWW().Add(new VVWVWVWWVWWVVWWWVWWVWVWWVWWVWWVWVWWVVVWVWVWWVVV(){VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV = start, WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW = chunkLength, VWVWWWWVVWWWWVWVVVVWWVVVWVWVVWWVWWVWVWVWWVWVWVW = checksum, WWVVVWVVVWWWVVWVVWVVWWVWWWWVVWWWVVWWVWVWWVWVVWV = hash});
+            signature.Chunks.Add(new ChunkSignature(){StartOffset = start, Length = chunkLength, RollingChecksum = checksum, Hash = hash});
             // Offsets add up as the loop runs: chunk lengths 2048, 2048 and 512 give starts of 0,
             // 2048 and 4096.
             start += chunkLength;
-            WWVWVVWWWWVWWVWVWVWVVWVVVWVWWWWWVVWVVVVVWVVVWVV();
+            ReadingSignature();
         }
         return signature;
     }
@@ -74,45 +71,45 @@ internal sealed partial class WWWVVWWVVVVWVWWWWWVWWVWVVVVVWWWWWVVWWWVWVWVWVVW : 
     /// helpers and calls around the checks. Its offsets begin at 1, and its size check divides by 5
     /// plus the hash length.
     /// </summary>
-    public VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV VVWVVWWWVVVWVWWVWWWWVWWVWWVVWVVVWVVVWVWVVWVVWWW() {
-        WVVVWWWVVWWWWVWWWWWVWWVWWWWVVWWWVVVVVWWVVVVWWWV();
-        byte[] header = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WVVWVVWVVVWWVWVVVVWVVWWWVVVVVVVWVVWVVWVVWVWVWVW.Length);
-        if (!VWVWWWWVVWWWVWWWVVVWVVVVWWWVVVVVVWVWWVWWVWVVVWW.WWVWVWVWVWVVVVVWVWVVWWWWVWVWWWWVVVWVWVWVWWVVVVW(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WVVWVVWVVVWWVWVVVVWVVWWWVVVVVVVWVVWVVWVVWVWVWVW, header)) {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\BackgroundLauncherUpdater.cs");
+    public Signature VVWVVWWWVVVWVWWVWWWWVWWVWWVVWVVVWVVVWVWVVWVVWWW() {
+        ReadingSignature();
+        byte[] header = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header)) {
+            throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\BackgroundLauncherUpdater.cs");
         }
-        if (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadByte() != 0) {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("\nGetRemoteBuildsIndexUrl() => ");
+        if (RemoteReader.ReadByte() != 0) {
+            throw new CorruptFileFormatException("\nGetRemoteBuildsIndexUrl() => ");
         }
-        string hashName = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        string checksumName = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        byte[] footer = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV.Length);
-        if (!VWVWWWWVVWWWVWWWVVVWVVVVWWWVVVVVVWVWWVWWVWVVVWW.VWVVVVVVWVWVWWVWWVWWWWWWVVWVVWVVWWVVVVVWVWVVWWW(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV, footer)) {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("StartGame");
+        string hashName = RemoteReader.ReadString();
+        string checksumName = RemoteReader.ReadString();
+        byte[] footer = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, footer)) {
+            throw new CorruptFileFormatException("StartGame");
         }
-        VWVVVVWWWWWVWVWWVWVWWWWVVVVWVWVWWVVVVWVWWVWVVWW();
-        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW hashAlgorithm = WVVWWVWVVVWWWVVVVVWWWVWVVWWWVWVVWVVWVWVVWVVWWVW.VWWWWWVWVWVVVWVWVVWVWWWWWVWWWWVVVWWWVWVWVVWVVVW.VVWVWWWVVWWWWWVWWVVVVVVVWVVVVVVWVVWWVVVWWVVVVVV(hashName);
-        VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV signature = new VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV(hashAlgorithm, WVVWWVWVVVWWWVVVVVWWWVWVVWWWVWVVWVVWVWVVWVVWWVW.VVVWVWWVVWWVWWWWWVVVWVWVWWWWVWWVVWWVWWWVWVWVVWW.VVWVWWWVVWWWWWVWWVVVVVVVWVVVVVVWVVWWVVVWWVVVVVV(checksumName));
-        int hashLength = hashAlgorithm.WWVWWVVWWWVVWWWVWWWWWWWVWWVWWWWVWVWVWVVVWWVWWVV;
+        ReadingSignature();
+        IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashName);
+        Signature signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumName));
+        int hashLength = hashAlgorithm.HashLength;
         // The first entry starts at offset 1, so chunk lengths 2048 and 512 give starts of 1 and
         // 2049.
         long start = 1L;
-        long streamLength = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length;
-        long remaining = streamLength - WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position;
+        long streamLength = RemoteReader.BaseStream.Length;
+        long remaining = streamLength - RemoteReader.BaseStream.Position;
         // With a 20-byte hash, the remaining byte count must be a multiple of 25 or parsing
         // throws.
         int chunkSize = 5 + hashLength;
         if (remaining % chunkSize != 0L) {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("/s");
+            throw new CorruptFileFormatException("/s");
         }
-        while (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position < streamLength - 1L) {
-            short chunkLength = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadInt16();
-            uint checksum = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadUInt32();
-            byte[] hash = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(hashLength);
+        while (RemoteReader.BaseStream.Position < streamLength - 1L) {
+            short chunkLength = RemoteReader.ReadInt16();
+            uint checksum = RemoteReader.ReadUInt32();
+            byte[] hash = RemoteReader.ReadBytes(hashLength);
             // Entries go into the list returned by this method's own accessor on the signature,
             // and the loop body runs its own call after each one.
-            signature.VWWVWVVWWVWWWWWWWWWWVVWVVVWWWWVWWVWVWVWVWVVVWWW().Add(new VVWVWVWWVWWVVWWWVWWVWVWWVWWVWWVWVWWVVVWVWVWWVVV(){VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV = start, WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW = chunkLength, VWVWWWWVVWWWWVWVVVVWWVVVWVWVVWWVWWVWVWVWWVWVWVW = checksum, WWVVVWVVVWWWVVWVVWVVWWVWWWWVVWWWVVWWVWVWWVWVVWV = hash});
+            signature.Chunks.Add(new ChunkSignature(){StartOffset = start, Length = chunkLength, RollingChecksum = checksum, Hash = hash});
             start += chunkLength;
-            WVVVVWVVWVWVVVVVWVWVVWWVVVWVVWVVWWWWVWVWVWWVVVW();
+            ReadingSignature();
         }
         return signature;
     }
@@ -120,7 +117,7 @@ internal sealed partial class WWWVVWWVVVVWVWWWWWVWWVWVVVVVWWWWWVVWWWVWVWVWVVW : 
 /// <summary>
 /// Exception type whose constructor only forwards its message to the base Exception constructor.
 /// </summary>
-internal sealed class VVWVWWVVVWWWWWWWWWWWWWWVVWVVWVVVWVVWVVVVVVVVWWW : Exception {
-    public VVWVWWVVVWWWWWWWWWWWWWWVVWVVWVVVWVVWVVVVVVVVWWW(string message) : base(message) {
+internal sealed class CorruptFileFormatException : Exception {
+    public CorruptFileFormatException(string message) : base(message) {
     }
 }

@@ -1,20 +1,20 @@
-internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVWWVWWVVVWWVWVWVVVVVWVVVVVVWVWVVVVWVVWVWV
+internal sealed class MergingDeltaWriter : IDeltaWriter
 {
-    private readonly VVWWVVVWWVWWVVVWWVWVWVVVVVWVVVVVVWVWVVVVWVVWVWV inner;
+    private readonly IDeltaWriter inner;
 
-    private VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW pending;
+    private DataRange pending;
 
-    public void VVWWWWWVVVVWVVVVVWWWVWVWWWVWWWVVWVWVVWWVVVVVVVV(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW range)
+    public void VVWWWWWVVVVWVVVVVWWWVWVWWWVWWWVVWVWVVWWVVVVVVVV(DataRange range)
     {
         if (
-            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW > 0L
-            && pending.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
-                + pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW
-                == range.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+            pending.Length > 0L
+            && pending.StartOffset
+                + pending.Length
+                == range.StartOffset
         )
         {
-            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW +=
-                range.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW;
+            pending.Length +=
+                range.Length;
             return;
         }
 
@@ -25,43 +25,43 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
     public void WVWVWVVWVVVWWVWVWWVWWVVVVWWWVWWVWVVWVWVVWVVVVWW()
     {
         FlushNonEmpty3();
-        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+        inner.Finish();
     }
 
     private void FlushNonEmpty()
     {
-        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 0L)
+        if (pending.Length <= 0L)
         {
             return;
         }
 
-        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
-        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+        inner.WriteCopyCommand(pending);
+        pending = default(DataRange);
     }
 
     private void FlushLonger()
     {
-        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 1L)
+        if (pending.Length <= 1L)
         {
             return;
         }
 
-        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
-        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+        inner.WriteCopyCommand(pending);
+        pending = default(DataRange);
     }
 
     public void VWWVWWWVWWWVWWWVVVVWWVWWVWVWVVWWWWVVWWVWVWVWVVV(
-        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target,
+        IHashAlgorithm target,
         byte[] data
     )
     {
-        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+        inner.WriteMetadata(target, data);
     }
 
     public void WWWVVWVWVWVWVWWVVWVVVVVWVVVWVWVWVWVVVVWVVWWVVWW()
     {
         FlushLonger2();
-        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+        inner.Finish();
     }
 
     public void VVWVVVVWVWWWWWVWWVWWVWWWWWWWVWVVWWVVWVVWVWVWVWV(
@@ -71,37 +71,37 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
     )
     {
         FlushLonger8();
-        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+        inner.WriteDataCommand(stream, offset, count);
     }
 
     public void WVWWVVWWVWVVVVWWVWWWWVWWVVVWVWWVWVVWVWWVVWVWWWW(
-        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target,
+        IHashAlgorithm target,
         byte[] data
     )
     {
-        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+        inner.WriteMetadata(target, data);
     }
 
     public void WVWVWWWWVVVVWWWVWWVVVWWWVVWVVVWWWWVWVWWVVVWVWWW(
-        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target,
+        IHashAlgorithm target,
         byte[] data
     )
     {
-        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+        inner.WriteMetadata(target, data);
     }
 
-    public void VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(
-        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target,
+    public void WriteMetadata(
+        IHashAlgorithm target,
         byte[] data
     )
     {
-        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+        inner.WriteMetadata(target, data);
     }
 
     public void WVWWVWWWVWWVWVWWWVWVWWVWVWVVVVVWVWWVWWWWWWWVWVV()
     {
         FlushLonger3();
-        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+        inner.Finish();
     }
 
     public void WWWVVWWWVVWWWWVWWVWWVVVWVVWWWWWWWWVVVVWVVVWVVVW(
@@ -111,21 +111,21 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
     )
     {
         FlushNonEmpty();
-        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+        inner.WriteDataCommand(stream, offset, count);
     }
 
     public void WVVWWVVVVWWWWVWWWWVWWWWVVVVWWWVWVWWVWVVWWWVVWWV()
     {
         FlushLonger9();
-        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+        inner.Finish();
     }
 
     public void WWVWWVWWVVVWWVWWWVWVVVVVWVWWVWWWWVVWVVWWWWVVWWV(
-        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target,
+        IHashAlgorithm target,
         byte[] data
     )
     {
-        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+        inner.WriteMetadata(target, data);
     }
 
     public void WWVWVVVWWWVVVWVWVVVVWWVVVWWVVVVVVWVVVVWVWVWWWWW(
@@ -135,20 +135,20 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
     )
     {
         FlushNonEmpty4();
-        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+        inner.WriteDataCommand(stream, offset, count);
     }
 
-    public void VWVWWVWVWWWWWWVWVWVVWVVWVVVWWVWWWWWVWWWVVVVVWVV(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW range)
+    public void VWVWWVWVWWWWWWVWVWVVWVVWVVVWWVWWWWWVWWWVVVVVWVV(DataRange range)
     {
         if (
-            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW > 0L
-            && pending.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
-                + pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW
-                == range.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+            pending.Length > 0L
+            && pending.StartOffset
+                + pending.Length
+                == range.StartOffset
         )
         {
-            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW +=
-                range.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW;
+            pending.Length +=
+                range.Length;
             return;
         }
 
@@ -159,15 +159,15 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
     public void VVVVWVVWVVWWWVVVWWWWVWWWVWVWVWWWVVWWVWVWVVVVWWV()
     {
         FlushLonger3();
-        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+        inner.Finish();
     }
 
     public void VWWVVVVWVVWWVWVVWVWWWWWVVWVWWVVVVVVWWVWVWWWWVWW(
-        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target,
+        IHashAlgorithm target,
         byte[] data
     )
     {
-        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+        inner.WriteMetadata(target, data);
     }
 
     public void VVWWVWWWVVVWVWWVVVVWVVVWWWVVVVVVWVVVWVWWVWVVWWV(
@@ -177,15 +177,15 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
     )
     {
         FlushLonger();
-        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+        inner.WriteDataCommand(stream, offset, count);
     }
 
     public void VVWWWVWWVVWWWVVWWWVVVWVWVWWWWVVWWVWVVWWVVVWVWWV(
-        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target,
+        IHashAlgorithm target,
         byte[] data
     )
     {
-        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+        inner.WriteMetadata(target, data);
     }
 
     public void VVVVWWWVVVVVVVWVWVVWWVVVVVVVVVWWVVVWWVVVWVWVWVV(
@@ -195,13 +195,13 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
     )
     {
         FlushNonEmpty3();
-        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+        inner.WriteDataCommand(stream, offset, count);
     }
 
     public void VVVWWWVWVWWVVVWWWVWVVVWVWWWVVVVWVVVWVVWWVVWWWVW()
     {
         FlushNonEmpty3();
-        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+        inner.Finish();
     }
 
     public void WWWWWVWWWVWWVWVVVWVVWVVVVVVVWVVWWVWWVWWVVVWWVVV(
@@ -211,52 +211,52 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
     )
     {
         FlushLonger();
-        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+        inner.WriteDataCommand(stream, offset, count);
     }
 
-    public void WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(
+    public void WriteDataCommand(
         System.IO.Stream stream,
         long offset,
         long count
     )
     {
         FlushNonEmpty4();
-        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+        inner.WriteDataCommand(stream, offset, count);
     }
 
     private void FlushNonEmpty2()
     {
-        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 0L)
+        if (pending.Length <= 0L)
         {
             return;
         }
 
-        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
-        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+        inner.WriteCopyCommand(pending);
+        pending = default(DataRange);
     }
 
     public void WVVWVWWWVWVVVVWVWWVVWWWWWVWWWWVVVVVWWVVVVVVWWWW()
     {
         FlushLonger8();
-        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+        inner.Finish();
     }
 
     public void WWVWWWVWWVVVVVVVVWWVWVWWVWVWWWWVVWVWWVWWVVWWWVV()
     {
         FlushLonger6();
-        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+        inner.Finish();
     }
 
     public void VVVWWWWWVVWWVVWWWVVWWWVVVVVVWVWWVWVWWVWVVWVWWWW()
     {
         FlushNonEmpty3();
-        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+        inner.Finish();
     }
 
     public void WWWWVWWVWWWWVWWWWVWWWVVWWVVVVVVWWWWWWVWVWVVWVVV()
     {
         FlushNonEmpty();
-        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+        inner.Finish();
     }
 
     public void WWVVWVWWWVWVWVVVVWVWVWVWWVWWWWWVVWVVWVWWVWWWWWV(
@@ -266,30 +266,30 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
     )
     {
         FlushLonger7();
-        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+        inner.WriteDataCommand(stream, offset, count);
     }
 
     private void FlushLonger2()
     {
-        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 1L)
+        if (pending.Length <= 1L)
         {
             return;
         }
 
-        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
-        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+        inner.WriteCopyCommand(pending);
+        pending = default(DataRange);
     }
 
     public void WVWVVWVVVWWVWVWWWVVWWWVWVWWWVWWVWVWVVVWVWVVWVVV(
-        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target,
+        IHashAlgorithm target,
         byte[] data
     )
     {
-        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+        inner.WriteMetadata(target, data);
     }
 
-    public WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV(
-        VVWWVVVWWVWWVVVWWVWVWVVVVVWVVVVVVWVWVVVVWVVWVWV inner
+    public MergingDeltaWriter(
+        IDeltaWriter inner
     )
     {
         this.inner = inner;
@@ -297,19 +297,19 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
 
     private void FlushLonger3()
     {
-        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 1L)
+        if (pending.Length <= 1L)
         {
             return;
         }
 
-        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
-        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+        inner.WriteCopyCommand(pending);
+        pending = default(DataRange);
     }
 
     public void VVVWWWVWWVWWWVWVVVWWVVWWWVWWWVWWVVWVVVWWVVVVVVV()
     {
         FlushLonger8();
-        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+        inner.Finish();
     }
 
     public void WWVVVWVVVVWVVVWWWVVVVWVVWWVWVWWWVVVVVWWVVVVWVWW(
@@ -319,22 +319,22 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
     )
     {
         FlushNonEmpty3();
-        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+        inner.WriteDataCommand(stream, offset, count);
     }
 
     public void WWVWVVVVVVWVWWVVVVWWVVWWVWWWWVWWWWWVVWVWWVWWWVV(
-        VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW range
+        DataRange range
     )
     {
         if (
-            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW > 1L
-            && pending.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
-                + pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW
-                == range.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+            pending.Length > 1L
+            && pending.StartOffset
+                + pending.Length
+                == range.StartOffset
         )
         {
-            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW +=
-                range.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW;
+            pending.Length +=
+                range.Length;
             return;
         }
 
@@ -344,13 +344,13 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
 
     private void FlushNonEmpty3()
     {
-        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 0L)
+        if (pending.Length <= 0L)
         {
             return;
         }
 
-        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
-        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+        inner.WriteCopyCommand(pending);
+        pending = default(DataRange);
     }
 
     public void WVWWVVVVWVWWWVVWVWVVWVWVWWVWWWWWWWVVWVVVWWVWVVV(
@@ -360,22 +360,22 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
     )
     {
         FlushNonEmpty4();
-        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+        inner.WriteDataCommand(stream, offset, count);
     }
 
     public void WVVWVWVWWVWWVWWWWVWVVWWVVVWWWVVWWVVWWVVWWWWVWWV(
-        VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW range
+        DataRange range
     )
     {
         if (
-            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW > 0L
-            && pending.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
-                + pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW
-                == range.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+            pending.Length > 0L
+            && pending.StartOffset
+                + pending.Length
+                == range.StartOffset
         )
         {
-            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW +=
-                range.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW;
+            pending.Length +=
+                range.Length;
             return;
         }
 
@@ -383,14 +383,14 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
         pending = range;
     }
 
-    public void VVWVWVWVWVWVWVWVVWVVVWWVVVWWWVWWWWVWWWVVVVVVVWW(WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target, byte[] data)
+    public void VVWVWVWVWVWVWVWVVWVVVWWVVVWWWVWWWWVWWWVVVVVVVWW(IHashAlgorithm target, byte[] data)
     {
-        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+        inner.WriteMetadata(target, data);
     }
 
-    public void VVVVVVWWWVVVWVVVVWVVVVVWVVWVWVVVVWVWWVVWVVVVWWV(WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target, byte[] data)
+    public void VVVVVVWWWVVVWVVVVWVVVVVWVVWVWVVVVWVWWVVWVVVVWWV(IHashAlgorithm target, byte[] data)
     {
-        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+        inner.WriteMetadata(target, data);
     }
 
     public void VVWVWVVVWWWVVWVWVVWVVWWWVWVVVWWVWVWVWVWVVVVVWWV(
@@ -400,18 +400,18 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
     )
     {
         FlushLonger9();
-        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+        inner.WriteDataCommand(stream, offset, count);
     }
 
     private void FlushLonger4()
     {
-        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 1L)
+        if (pending.Length <= 1L)
         {
             return;
         }
 
-        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
-        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+        inner.WriteCopyCommand(pending);
+        pending = default(DataRange);
     }
 
     public void VVWWWVVVWWVWVWVWWVVVWWVVWWWWVWVVWWWWWWVWWVWWVVW(
@@ -421,13 +421,13 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
     )
     {
         VWWWWVWVVWWWVVWVWVVWWWWVVVWVWVWWWVVVVWWVWWWWWVV();
-        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+        inner.WriteDataCommand(stream, offset, count);
     }
 
     public void WVWWWVWWVVWWWWVWVVWVWVWWWWVWVVWWVVVVVWVWWWVVWWV()
     {
         FlushLonger5();
-        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+        inner.Finish();
     }
 
     public void VVVWVWWWWVWWVWVVWVVWWWVVVWVWWVVVVVWWWWWVWWVVWWW(
@@ -437,91 +437,91 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
     )
     {
         FlushNonEmpty2();
-        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+        inner.WriteDataCommand(stream, offset, count);
     }
 
     public void VVVWVWWVVWVWVVVWWWVVVWVWVVVWWWWVWWVWVWWWWVWWVVV()
     {
         FlushLonger();
-        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+        inner.Finish();
     }
 
     private void FlushLonger5()
     {
-        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 1L)
+        if (pending.Length <= 1L)
         {
             return;
         }
 
-        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
-        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+        inner.WriteCopyCommand(pending);
+        pending = default(DataRange);
     }
 
     private void FlushLonger6()
     {
-        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 1L)
+        if (pending.Length <= 1L)
         {
             return;
         }
 
-        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
-        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+        inner.WriteCopyCommand(pending);
+        pending = default(DataRange);
     }
 
     private void FlushNonEmpty4()
     {
-        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 0L)
+        if (pending.Length <= 0L)
         {
             return;
         }
 
-        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
-        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+        inner.WriteCopyCommand(pending);
+        pending = default(DataRange);
     }
 
     private void FlushLonger7()
     {
-        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 1L)
+        if (pending.Length <= 1L)
         {
             return;
         }
 
-        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
-        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+        inner.WriteCopyCommand(pending);
+        pending = default(DataRange);
     }
 
     public void WVVWVWVVVWVWWWVWWVWWWWVWWVWWWVVVWVWVVWVVVWVWWVW()
     {
         FlushNonEmpty4();
-        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+        inner.Finish();
     }
 
     public void WWWVWWWVWVVWVWWWWWWVVVVVWWWVWWVVVWVWVVWVVWVVWVW()
     {
         FlushLonger3();
-        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+        inner.Finish();
     }
 
     public void VWVWVVWWVWVVVWWWWWWVWWWWWVVVVWWVVWWWVWWWWWVVWVV(
-        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target,
+        IHashAlgorithm target,
         byte[] data
     )
     {
-        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+        inner.WriteMetadata(target, data);
     }
 
     public void VVVVVWWVVWWVVWVVVWWVWWVWVVVWVVWWVVWVVWWWVWWVWWV()
     {
         FlushNonEmpty3();
-        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+        inner.Finish();
     }
 
     public void VVVVVWWWVWVWWWVVWWVVWWVWVWVWWWVWWWWWVWVWWWVVWWV(
-        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target,
+        IHashAlgorithm target,
         byte[] data
     )
     {
-        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+        inner.WriteMetadata(target, data);
     }
 
     public void VVVVWVWVVWWWWWWWVVVVWWVVWVVVWWWVWWVVWWWVWVWVVVW(
@@ -531,7 +531,7 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
     )
     {
         FlushNonEmpty2();
-        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+        inner.WriteDataCommand(stream, offset, count);
     }
 
     public void VWVVWVVWWWWWWWVWVVVVVWVWVVVWWVVWVVVWWWWVVWWVWWV(
@@ -541,55 +541,55 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
     )
     {
         FlushLonger2();
-        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+        inner.WriteDataCommand(stream, offset, count);
     }
 
     public void VWWWWVWVVWWWVVWVWVVWWWWVVVWVWVWWWVVVVWWVWWWWWVV()
     {
-        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 0L)
+        if (pending.Length <= 0L)
         {
             return;
         }
 
-        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
-        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+        inner.WriteCopyCommand(pending);
+        pending = default(DataRange);
     }
 
     public void VVWVWWWVVWVWWVVWWWWWWWWVVWVVVVVWVVWVVVWWWVVWWWV(
-        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target,
+        IHashAlgorithm target,
         byte[] data
     )
     {
-        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+        inner.WriteMetadata(target, data);
     }
 
     public void VWVVVVWWWVWWVWVWVVVWVVWVVWWVVVWVWWVVVWWVVWWWVWV(
-        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW target,
+        IHashAlgorithm target,
         byte[] data
     )
     {
-        inner.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(target, data);
+        inner.WriteMetadata(target, data);
     }
 
-    public void WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW()
+    public void Finish()
     {
         FlushNonEmpty4();
-        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+        inner.Finish();
     }
 
     public void WVVWWWWWVVVVWVWWWWVWWVWWVWVWVWWWVVVVWWWWVVWWVVV(
-        VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW range
+        DataRange range
     )
     {
         if (
-            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW > 0L
-            && pending.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
-                + pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW
-                == range.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+            pending.Length > 0L
+            && pending.StartOffset
+                + pending.Length
+                == range.StartOffset
         )
         {
-            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW +=
-                range.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW;
+            pending.Length +=
+                range.Length;
             return;
         }
 
@@ -599,42 +599,42 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
 
     private void FlushLonger8()
     {
-        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 1L)
+        if (pending.Length <= 1L)
         {
             return;
         }
 
-        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
-        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+        inner.WriteCopyCommand(pending);
+        pending = default(DataRange);
     }
 
     public void WWVWWVWWVVVVVVVWVVWWVWWWWVVWWWWWWWVWWWVWVVVWVWV()
     {
         FlushLonger9();
-        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+        inner.Finish();
     }
 
     public void WVWWWVVWWWWWVVVWVWVVWVVWVWWWWWWWWWWWVWWWWWWVWWW()
     {
         VWWWWVWVVWWWVVWVWVVWWWWVVVWVWVWWWVVVVWWVWWWWWVV();
-        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+        inner.Finish();
     }
 
     public void VVWVWVVVWVVVVVWVVVVVWVVWVWWVVWWVWVVWVVVWVWVWVVV()
     {
         FlushNonEmpty2();
-        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+        inner.Finish();
     }
 
     private void FlushLonger9()
     {
-        if (pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW <= 1L)
+        if (pending.Length <= 1L)
         {
             return;
         }
 
-        inner.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(pending);
-        pending = default(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW);
+        inner.WriteCopyCommand(pending);
+        pending = default(DataRange);
     }
 
     public void VVVVWWVVWWVWWVVWWWVVWVWWWWVVVVWWWWVWWVVWVWWVWVW(
@@ -644,22 +644,22 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
     )
     {
         FlushLonger3();
-        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+        inner.WriteDataCommand(stream, offset, count);
     }
 
-    public void VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(
-        VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW range
+    public void WriteCopyCommand(
+        DataRange range
     )
     {
         if (
-            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW > 0L
-            && pending.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
-                + pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW
-                == range.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+            pending.Length > 0L
+            && pending.StartOffset
+                + pending.Length
+                == range.StartOffset
         )
         {
-            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW +=
-                range.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW;
+            pending.Length +=
+                range.Length;
             return;
         }
 
@@ -674,7 +674,7 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
     )
     {
         FlushLonger2();
-        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+        inner.WriteDataCommand(stream, offset, count);
     }
 
     public void VVVVWVWVVVVVVWWWVWVWWWWVWVVWVVWWVWVWWVVVVVWWWWW(
@@ -684,20 +684,20 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
     )
     {
         FlushNonEmpty2();
-        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+        inner.WriteDataCommand(stream, offset, count);
     }
 
-    public void WWWWWWWWVWVVVVVVVWWWVWVWVVVWWVVVWVVWWWWVVVVWVVW(VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW range)
+    public void WWWWWWWWVWVVVVVVVWWWVWVWVVVWWVVVWVVWWWWVVVVWVVW(DataRange range)
     {
         if (
-            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW > 1L
-            && pending.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
-                + pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW
-                == range.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+            pending.Length > 1L
+            && pending.StartOffset
+                + pending.Length
+                == range.StartOffset
         )
         {
-            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW +=
-                range.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW;
+            pending.Length +=
+                range.Length;
             return;
         }
 
@@ -708,19 +708,19 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
     public void VWVWWWWWVVVVWWVVVVVWVWVWVWWVVWWWVWWWWVVVWVWWVVV()
     {
         FlushLonger3();
-        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+        inner.Finish();
     }
 
     public void WVWVWVWWVWWVVWVWVVVVWWWVVWVWWWVWVWWVVWVWVVWWWVW()
     {
         FlushLonger4();
-        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+        inner.Finish();
     }
 
     public void VWWVWWWWVVWWVWWWWWWWVVVVVVWVVWWWWVWWVVVVWVWWVVV()
     {
         FlushNonEmpty4();
-        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+        inner.Finish();
     }
 
     public void WVVVVVVWWWVWWWVWWVVWVVWWWWVWVVWVVWVVVWWWWVWVWVW(
@@ -730,22 +730,22 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
     )
     {
         FlushLonger5();
-        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+        inner.WriteDataCommand(stream, offset, count);
     }
 
     public void VWWVVWVWVWVWVWWVWVVVVWVWVVVVVWVWWWWWVVWWWWWVWVW(
-        VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW range
+        DataRange range
     )
     {
         if (
-            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW > 1L
-            && pending.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
-                + pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW
-                == range.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+            pending.Length > 1L
+            && pending.StartOffset
+                + pending.Length
+                == range.StartOffset
         )
         {
-            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW +=
-                range.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW;
+            pending.Length +=
+                range.Length;
             return;
         }
 
@@ -756,7 +756,7 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
     public void VWVVWVVWVWWVVWWVVVVVVVWWWVWVWVWWVVVWVWWVVVWVWVW()
     {
         FlushLonger9();
-        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+        inner.Finish();
     }
 
     public void VVVVVWVVVVVVVVWVWWVWWWVVVWVWWVWVWWVWWVWWVVWWVWW(
@@ -766,22 +766,22 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
     )
     {
         FlushNonEmpty4();
-        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+        inner.WriteDataCommand(stream, offset, count);
     }
 
     public void VVVWWWVWVWWWVVVWWWVWWVWVVWWWWVWVVVVVVVWVWVVVWVW(
-        VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW range
+        DataRange range
     )
     {
         if (
-            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW > 1L
-            && pending.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
-                + pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW
-                == range.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV
+            pending.Length > 1L
+            && pending.StartOffset
+                + pending.Length
+                == range.StartOffset
         )
         {
-            pending.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW +=
-                range.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW;
+            pending.Length +=
+                range.Length;
             return;
         }
 
@@ -796,12 +796,12 @@ internal sealed class WVWVWWWVVWWWVWWWVVVWWVVWWVVVVVWWVWVWWWVVVVWVVVV : VVWWVVVW
     )
     {
         FlushLonger9();
-        inner.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(stream, offset, count);
+        inner.WriteDataCommand(stream, offset, count);
     }
 
     public void WVVVWVVVVWWWWWVWWVVVWVWVWWWWWVVWWVWWVWWWWWWVVWW()
     {
         FlushLonger8();
-        inner.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+        inner.Finish();
     }
 }

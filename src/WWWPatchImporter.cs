@@ -1,64 +1,64 @@
-internal sealed partial class WWWPatchImporter : WVWWVWWWVWWVWWVVWWVVWVVVVWVVVVVWVVWWWVVWWVWVWVW
+internal sealed partial class SignatureReader : ISignatureReader
 {
-    public VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV Import()
+    public Signature Import()
     {
-        VWWVWVWWWVVVVWWWVVVWWWVVVVWVWWWWVVVVVVWWWVVVWVV();
+        ReadingSignature();
 
-        var part1 = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WVVWVVWVVVWWVWVVVVWVVWWWVVVVVVVWVVWVVWVVWVWVWVW.Length);
+        var part1 = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
 
-        if (!VWVWWWWVVWWWVWWWVVVWVVVVWWWVVVVVVWVWWVWWVWVVVWW.VWWWWVVWWVVWWVWWVVWWVVVVVWVVVWVWVVVVVVVVVVVVVWW(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WVVWVVWVVVWWVWVVVVWVVWWWVVVVVVVWVVWVVWVVWVWVWVW, part1))
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, part1))
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("\\\"");
+            throw new CorruptFileFormatException("\\\"");
         }
 
-        var part2Marker = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadByte();
+        var part2Marker = RemoteReader.ReadByte();
 
 
         if (part2Marker != 1)
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW(", ");
+            throw new CorruptFileFormatException(", ");
         }
 
-        var major = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        var minor = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        var part3 = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV.Length);
+        var major = RemoteReader.ReadString();
+        var minor = RemoteReader.ReadString();
+        var part3 = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
-        if (!VWVWWWWVVWWWVWWWVVVWVVVVWWWVVVVVVWVWWVWWVWVVVWW.WWVWWWVVVWVVWWWWWWVWWVVWVWVWVVWWVVWWWWWVVVVWWVV(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV, part3))
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, part3))
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW(", Found: ");
+            throw new CorruptFileFormatException(", Found: ");
         }
 
-        WVVVWWWVVWWWWVWWWWWVWWVWWWWVVWWWVVVVVWWVVVVWWWV();
+        ReadingSignature();
 
-        var version = WVVWWVWVVVWWWVVVVVWWWVWVVWWWVWVVWVVWVWVVWVVWWVW.VWWWWWVWVWVVVWVWVVWVWWWWWVWWWWVVVWWWVWVWVVWVVVW.VVWVWWWVVWWWWWVWWVVVVVVVWVVVVVVWVVWWVVVWWVVVVVV(major);
-        var result = new VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV(version, WVVWWVWVVVWWWVVVVVWWWVWVVWWWVWVVWVVWVWVVWVVWWVW.VVVWVWWVVWWVWWWWWVVVWVWVWWWWVWWVVWWVWWWVWVWVVWW.VVWVWWWVVWWWWWVWWVVVVVVVWVVVVVVWVVWWVVVWWVVVVVV(minor));
+        var version = SupportedAlgorithms.Hashing.Create(major);
+        var result = new Signature(version, SupportedAlgorithms.Checksum.Create(minor));
 
-        var dataLength = version.WWVWWVVWWWVVWWWVWWWWWWWVWWVWWWWVWVWVWVVVWWVWWVV;
-        var currentStreamPosition = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position;
-        var totalStreamLength = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length;
+        var dataLength = version.HashLength;
+        var currentStreamPosition = RemoteReader.BaseStream.Position;
+        var totalStreamLength = RemoteReader.BaseStream.Length;
         var missingBytes = totalStreamLength - currentStreamPosition;
         var chunkSizeMod = (7 + dataLength);
 
         if ((missingBytes) % chunkSizeMod != 0)
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW(" ");
+            throw new CorruptFileFormatException(" ");
         }
 
         long position = 0;
 
-        while (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position < (totalStreamLength - 0))
+        while (RemoteReader.BaseStream.Position < (totalStreamLength - 0))
         {
-            var type = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadInt16();
+            var type = RemoteReader.ReadInt16();
 
-            var length = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadUInt32();
+            var length = RemoteReader.ReadUInt32();
 
-            var data = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(dataLength);
+            var data = RemoteReader.ReadBytes(dataLength);
 
-            result.WWVVWVVWWWVVWVVWVVVWWWVWWWVVVWWVWVWVWVWWVWWVWWV().Add(new VVWVWVWWVWWVVWWWVWWVWVWWVWWVWWVWVWWVVVWVWVWWVVV {VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV = position, WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW = type, VWVWWWWVVWWWWVWVVVVWWVVVWVWVVWWVWWVWVWVWWVWVWVW = length, WWVVVWVVVWWWVVWVVWVVWWVWWWWVVWWWVVWWVWVWWVWVVWV = data});
+            result.Chunks.Add(new ChunkSignature {StartOffset = position, Length = type, RollingChecksum = length, Hash = data});
 
             position += type;
 
-            WVVVVWVVWVWVWWVVWVWVWVVVVVVVWVVWWWWVVVWWWVWVVWW();
+            ReadingSignature();
         }
 
         return result;
@@ -66,79 +66,79 @@ internal sealed partial class WWWPatchImporter : WVWWVWWWVWWVWWVVWWVVWVVVVWVVVVV
 
     private void ReportBackupPosition()
     {
-        WWWVVWVWWWWVVVWWWWVVVVWVWVWVVVWWVVWWWVVWWVWVWVV.VVVVWWWVWWVWVVWWWVWWVVVWWWWVVVWWVVVWWWVWVVVVVWW(
-            ".bak",WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position, WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length);
+        Logger.ReportProgress(
+            ".bak",RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
     }
 
     private void CompareVersion()
     {
-        WWWVVWVWWWWVVVWWWWVVVVWVWVWVVVWWVVWWWVVWWVWVWVV.VVVVWWWVWWVWVVWWWVWWVVVWWWWVVVWWVVVWWWVWVVVVVWW(
-            "file:///",WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position, WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length);
+        Logger.ReportProgress(
+            "file:///",RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
     }
 
     private void ReadVersion()
     {
-        WWWVVWVWWWWVVVWWWWVVVVWVWVWVVVWWVVWWWVVWWVWVWVV.VVVVWWWVWWVWVVWWWVWWVVVWWWWVVVWWVVVWWWVWVVVVVWW(
-            "D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\BackgroundLauncherUpdater.cs",WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position, WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length);
+        Logger.ReportProgress(
+            "D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\BackgroundLauncherUpdater.cs",RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
     }
 
     private void ReadAndValidateHeader()
     {
-        WWWVVWVWWWWVVVWWWWVVVVWVWVWVVVWWVVWWWVVWWVWVWVV.VVVVWWWVWWVWVVWWWVWWVVVWWWWVVVWWVVVWWWVWVVVVVWW(
-            "\\b",WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position, WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length);
+        Logger.ReportProgress(
+            "\\b",RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
     }
 
-    public VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV Verify()
+    public Signature Verify()
     {
         ReadVersion();
 
-        var part1 = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WVVWVVWVVVWWVWVVVVWVVWWWVVVVVVVWVVWVVWVVWVWVWVW.Length);
+        var part1 = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
 
-        if (!VWVWWWWVVWWWVWWWVVVWVVVVWWWVVVVVVWVWWVWWVWVVVWW.VVVVVVWVVWWVVWVVWWWVWWWWVVVWVWWWWVVVWVWVVVVWWVV(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WVVWVVWVVVWWVWVVVVWVVWWWVVVVVVVWVVWVVWVVWVWVWVW, part1))
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, part1))
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("\\n");
+            throw new CorruptFileFormatException("\\n");
         }
 
-        if (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadByte() != 0)
+        if (RemoteReader.ReadByte() != 0)
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("/s");
+            throw new CorruptFileFormatException("/s");
         }
 
-        var major = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        var minor = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        var part3 = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV.Length);
+        var major = RemoteReader.ReadString();
+        var minor = RemoteReader.ReadString();
+        var part3 = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
-        if (!VWVWWWWVVWWWVWWWVVVWVVVVWWWVVVVVVWVWWVWWVWVVVWW.WWVWWVVWWVVWVVVVWWWWWWWWWVVWVWVVVVWVWVWVWVWWWWV(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV, part3))
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, part3))
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("");
+            throw new CorruptFileFormatException("");
         }
-        WVVVVWVVWVWVWWVVWVWVWVVVVVVVWVVWWWWVVVWWWVWVVWW();
+        ReadingSignature();
 
-        var version = WVVWWVWVVVWWWVVVVVWWWVWVVWWWVWVVWVVWVWVVWVVWWVW.VWWWWWVWVWVVVWVWVVWVWWWWWVWWWWVVVWWWVWVWVVWVVVW.VVWVWWWVVWWWWWVWWVVVVVVVWVVVVVVWVVWWVVVWWVVVVVV(major);
-        var result = new VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV(version, WVVWWVWVVVWWWVVVVVWWWVWVVWWWVWVVWVVWVWVVWVVWWVW.VVVWVWWVVWWVWWWWWVVVWVWVWWWWVWWVVWWVWWWVWVWVVWW.VVWVWWWVVWWWWWVWWVVVVVVVWVVVVVVWVVWWVVVWWVVVVVV(minor));
+        var version = SupportedAlgorithms.Hashing.Create(major);
+        var result = new Signature(version, SupportedAlgorithms.Checksum.Create(minor));
 
-        var dataLength = version.WWVWWVVWWWVVWWWVWWWWWWWVWWVWWWWVWVWVWVVVWWVWWVV;
-        var currentStreamPosition = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position;
-        var totalStreamLength = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length;
+        var dataLength = version.HashLength;
+        var currentStreamPosition = RemoteReader.BaseStream.Position;
+        var totalStreamLength = RemoteReader.BaseStream.Length;
         var missingBytes = totalStreamLength - currentStreamPosition;
         var chunkSizeMod = (4 + dataLength);
 
         if ((missingBytes) % chunkSizeMod != 0)
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs");
+            throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs");
         }
 
         long position = 0;
 
-        while (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position < (totalStreamLength - 0))
+        while (RemoteReader.BaseStream.Position < (totalStreamLength - 0))
         {
-            var type = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadInt16();
+            var type = RemoteReader.ReadInt16();
 
-            var length = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadUInt32();
+            var length = RemoteReader.ReadUInt32();
 
-            var data = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(dataLength);
+            var data = RemoteReader.ReadBytes(dataLength);
 
-            result.VWVVVVWWVWVVVVWWWVWVWWWVWWVVVWVVWWWWVWVWVVVVWVV().Add(new VVWVWVWWVWWVVWWWVWWVWVWWVWWVWWVWVWWVVVWVWVWWVVV {VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV = position, WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW = type, VWVWWWWVVWWWWVWVVVVWWVVVWVWVVWWVWWVWVWVWWVWVWVW = length, WWVVVWVVVWWWVVWVVWVVWWVWWWWVVWWWVVWWVWVWWVWVVWV = data});
+            result.Chunks.Add(new ChunkSignature {StartOffset = position, Length = type, RollingChecksum = length, Hash = data});
 
             position += type;
 
@@ -150,133 +150,133 @@ internal sealed partial class WWWPatchImporter : WVWWVWWWVWWVWWVVWWVVWVVVVWVVVVV
 
     private void ValidateBreadcrumbs()
     {
-        WWWVVWVWWWWVVVWWWWVVVVWVWVWVVVWWVVWWWVVWWVWVWVV.VVVVWWWVWWVWVVWWWVWWVVVWWWWVVVWWVVVWWWVWVVVVVWW(
-            "D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\Updater.cs",WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position, WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length);
+        Logger.ReportProgress(
+            "D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\Updater.cs",RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
     }
 
     private void UpdateValidation()
     {
-        WWWVVWVWWWWVVVWWWWVVVVWVWVWVVVWWVVWWWVVWWVWVWVV.VVVVWWWVWWVWVVWWWVWWVVVWWWWVVVWWVVVWWWVWVVVVVWW(
-            "D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherUpdater.cs",WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position, WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length);
+        Logger.ReportProgress(
+            "D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherUpdater.cs",RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
     }
 
-    public VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV Download()
+    public Signature Download()
     {
         ReportBackupPosition();
 
-        var part1 = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WVVWVVWVVVWWVWVVVVWVVWWWVVVVVVVWVVWVVWVVWVWVWVW.Length);
+        var part1 = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
 
-        if (!VWVWWWWVVWWWVWWWVVVWVVVVWWWVVVVVVWVWWVWWVWVVVWW.WVVVVVVWWVVVWWVVVVVVWWVWVVWVWVWVVVWVWVVVVWWVWVW(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WVVWVVWVVVWWVWVVVVWVVWWWVVVVVVVWVVWVVWVVWVWVWVW, part1))
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, part1))
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("File {0}/{1}");
+            throw new CorruptFileFormatException("File {0}/{1}");
         }
 
-        if (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadByte() != 0)
+        if (RemoteReader.ReadByte() != 0)
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("");
+            throw new CorruptFileFormatException("");
         }
 
-        var major = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        var minor = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        var part3 = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV.Length);
+        var major = RemoteReader.ReadString();
+        var minor = RemoteReader.ReadString();
+        var part3 = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
-        if (!VWVWWWWVVWWWVWWWVVVWVVVVWWWVVVVVVWVWWVWWVWVVVWW.VVVVVWWWWWVWVWVWVVWWVVVWVVVVWWVWVWWVWWVWVWVVWVV(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV, part3))
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, part3))
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("The application files cannot be downloaded because the installation path is too long.\n\nPlease reinstall the application to a shorter path.");
+            throw new CorruptFileFormatException("The application files cannot be downloaded because the installation path is too long.\n\nPlease reinstall the application to a shorter path.");
         }
 
-        WWWVVWWVVVVVWVWWWWVVWWWWWWVVWWWVWWVVVVVWVVVWWWV();
+        ReadingSignature();
 
-        var version = WVVWWVWVVVWWWVVVVVWWWVWVVWWWVWVVWVVWVWVVWVVWWVW.VWWWWWVWVWVVVWVWVVWVWWWWWVWWWWVVVWWWVWVWVVWVVVW.VVWVWWWVVWWWWWVWWVVVVVVVWVVVVVVWVVWWVVVWWVVVVVV(major);
-        var result = new VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV(version, WVVWWVWVVVWWWVVVVVWWWVWVVWWWVWVVWVVWVWVVWVVWWVW.VVVWVWWVVWWVWWWWWVVVWVWVWWWWVWWVVWWVWWWVWVWVVWW.VVWVWWWVVWWWWWVWWVVVVVVVWVVVVVVWVVWWVVVWWVVVVVV(minor));
+        var version = SupportedAlgorithms.Hashing.Create(major);
+        var result = new Signature(version, SupportedAlgorithms.Checksum.Create(minor));
 
-        var dataLength = version.WWVWWVVWWWVVWWWVWWWWWWWVWWVWWWWVWVWVWVVVWWVWWVV;
-        var currentStreamPosition = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position;
-        var totalStreamLength = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length;
+        var dataLength = version.HashLength;
+        var currentStreamPosition = RemoteReader.BaseStream.Position;
+        var totalStreamLength = RemoteReader.BaseStream.Length;
         var missingBytes = totalStreamLength - currentStreamPosition;
         var chunkSizeMod = (0 + dataLength);
 
         if ((missingBytes) % chunkSizeMod != 0)
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("The response from {0} has an unexpected size. Expected: {1} - Actual: {2}");
+            throw new CorruptFileFormatException("The response from {0} has an unexpected size. Expected: {1} - Actual: {2}");
         }
 
         long position = 0;
 
-        while (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position < (totalStreamLength - 0))
+        while (RemoteReader.BaseStream.Position < (totalStreamLength - 0))
         {
-            var type = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadInt16();
+            var type = RemoteReader.ReadInt16();
 
-            var length = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadUInt32();
+            var length = RemoteReader.ReadUInt32();
 
-            var data = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(dataLength);
+            var data = RemoteReader.ReadBytes(dataLength);
 
-            result.WVWVVWWVVVWVWWWWWWWVWWVWVVVVVVVWVVWVWWVVVVVWVWV().Add(new VVWVWVWWVWWVVWWWVWWVWVWWVWWVWWVWVWWVVVWVWVWWVVV {VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV = position, WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW = type, VWVWWWWVVWWWWVWVVVVWWVVVWVWVVWWVWWVWVWVWWVWVWVW = length, WWVVVWVVVWWWVVWVVWVVWWVWWWWVVWWWVVWWVWVWWVWVVWV = data});
+            result.Chunks.Add(new ChunkSignature {StartOffset = position, Length = type, RollingChecksum = length, Hash = data});
 
             position += type;
 
-            VVWWWWVWWVWVVWWVVWVWVVWWVVVVWWVVVVWWWVVVVVWWWVV();
+            ReadingSignature();
         }
 
         return result;
     }
 
-    public VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV DebugReport()
+    public Signature DebugReport()
     {
-        VWVWVVWVWVVVWVVWWWVVVWWWWWWWWVVVVVWWVWWVVWVVWVW();
+        ReadingSignature();
 
-        var part1 = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WVVWVVWVVVWWVWVVVVWVVWWWVVVVVVVWVVWVVWVVWVWVWVW.Length);
+        var part1 = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
 
-        if (!VWVWWWWVVWWWVWWWVVVWVVVVWWWVVVVVVWVWWVWWVWVVVWW.VWWVVVWVWWVVWWVVVWVWWVWVWWVVWWVWWWWWVVVVWVVVWVV(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WVVWVVWVVVWWVWVVVVWVVWWWVVVVVVVWVVWVVWVVWVWVWVW, part1))
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, part1))
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("===================== START DEBUG REPORT =====================\n");
+            throw new CorruptFileFormatException("===================== START DEBUG REPORT =====================\n");
         }
 
-        if (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadByte() != 0)
+        if (RemoteReader.ReadByte() != 0)
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("[{0}] [{1}] [{2}::{3}@{4}] {5}");
+            throw new CorruptFileFormatException("[{0}] [{1}] [{2}::{3}@{4}] {5}");
         }
 
-        var major = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        var minor = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        var part3 = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV.Length);
+        var major = RemoteReader.ReadString();
+        var minor = RemoteReader.ReadString();
+        var part3 = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
-        if (!VWVWWWWVVWWWVWWWVVVWVVVVWWWVVVVVVWVWWVWWVWVVVWW.WWVWVWVWVWVVVVVWVWVVWWWWVWVWWWWVVVWVWVWVWWVVVVW(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV, part3))
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, part3))
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("Hash");
+            throw new CorruptFileFormatException("Hash");
         }
 
-        WWWVVVWVVVVVVVWWVVVVVVVWVWWWWWVVWVWWVVVVVVWVWWV();
+        ReadingSignature();
 
-        var version = WVVWWVWVVVWWWVVVVVWWWVWVVWWWVWVVWVVWVWVVWVVWWVW.VWWWWWVWVWVVVWVWVVWVWWWWWVWWWWVVVWWWVWVWVVWVVVW.VVWVWWWVVWWWWWVWWVVVVVVVWVVVVVVWVVWWVVVWWVVVVVV(major);
-        var result = new VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV(version, WVVWWVWVVVWWWVVVVVWWWVWVVWWWVWVVWVVWVWVVWVVWWVW.VVVWVWWVVWWVWWWWWVVVWVWVWWWWVWWVVWWVWWWVWVWVVWW.VVWVWWWVVWWWWWVWWVVVVVVVWVVVVVVWVVWWVVVWWVVVVVV(minor));
+        var version = SupportedAlgorithms.Hashing.Create(major);
+        var result = new Signature(version, SupportedAlgorithms.Checksum.Create(minor));
 
-        var dataLength = version.WWVWWVVWWWVVWWWVWWWWWWWVWWVWWWWVWVWVWVVVWWVWWVV;
-        var currentStreamPosition = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position;
-        var totalStreamLength = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length;
+        var dataLength = version.HashLength;
+        var currentStreamPosition = RemoteReader.BaseStream.Position;
+        var totalStreamLength = RemoteReader.BaseStream.Length;
         var missingBytes = totalStreamLength - currentStreamPosition;
         var chunkSizeMod = (3 + dataLength);
 
         if ((missingBytes) % chunkSizeMod != 0)
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW(" - Type: ");
+            throw new CorruptFileFormatException(" - Type: ");
         }
 
         long position = 1;
 
-        while (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position < (totalStreamLength - 0))
+        while (RemoteReader.BaseStream.Position < (totalStreamLength - 0))
         {
-            var type = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadInt16();
+            var type = RemoteReader.ReadInt16();
 
-            var length = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadUInt32();
+            var length = RemoteReader.ReadUInt32();
 
-            var data = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(dataLength);
+            var data = RemoteReader.ReadBytes(dataLength);
 
-            result.VVWVWWVVWWWWWWVVVVVVWVVVWVWWWWWWVVWVWVWVWVWVVVV().Add(new VVWVWVWWVWWVVWWWVWWVWVWWVWWVWWVWVWWVVVWVWVWWVVV {VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV = position, WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW = type, VWVWWWWVVWWWWVWVVVVWWVVVWVWVVWWVWWVWVWVWWVWVWVW = length, WWVVVWVVVWWWVVWVVWVVWWVWWWWVVWWWVVWWVWVWWVWVVWV = data});
+            result.Chunks.Add(new ChunkSignature {StartOffset = position, Length = type, RollingChecksum = length, Hash = data});
 
             position += type;
 
-            WVWVVVVWWVVVVVWWVWWWVWWWVWVVWWVWWVVWVVVVWVVVVWW();
+            ReadingSignature();
         }
 
         return result;

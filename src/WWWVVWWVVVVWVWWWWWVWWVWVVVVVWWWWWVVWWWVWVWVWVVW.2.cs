@@ -1,181 +1,181 @@
 using UnityEngine;
 
-internal sealed partial class WWWVVWWVVVVWVWWWWWVWWVWVVVVVWWWWWVVWWWVWVWVWVVW : DefinitionReaderBase {
-    public PatchDefinition ReadBuildDefinition() {
-        ReportReadStarted();
-        byte[] e = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(DefinitionMarkers.Header.Length);
-        if (!SignatureChecks.IsBuildHeader(DefinitionMarkers.Header, e)) {
-            throw new InvalidDefinitionException("/s on {0} workers");
+internal sealed partial class SignatureReader : ISignatureReader {
+    public Signature ReadBuildDefinition() {
+        ReadingSignature();
+        byte[] e = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, e)) {
+            throw new CorruptFileFormatException("/s on {0} workers");
         }
 
-        if (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadByte() != (byte)0) {
-            throw new InvalidDefinitionException("OnStartLate");
+        if (RemoteReader.ReadByte() != (byte)0) {
+            throw new CorruptFileFormatException("OnStartLate");
         }
 
-        string sender = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        string info = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        byte[] offset = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(DefinitionMarkers.Footer.Length);
-        if (!SignatureChecks.IsBuildFooter(DefinitionMarkers.Footer, offset)) {
-            throw new InvalidDefinitionException("[");
+        string sender = RemoteReader.ReadString();
+        string info = RemoteReader.ReadString();
+        byte[] offset = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, offset)) {
+            throw new CorruptFileFormatException("[");
         }
 
-        ReportHeaderRead();
-        HashAlgorithmInfo tagInfo = AlgorithmRegistry.HashAlgorithms.Find(sender);
-        PatchDefinition response = new PatchDefinition(tagInfo, AlgorithmRegistry.CompressionAlgorithms.Find(info));
+        ReadingSignature();
+        IHashAlgorithm tagInfo = SupportedAlgorithms.Hashing.Create(sender);
+        Signature response = new Signature(tagInfo, SupportedAlgorithms.Checksum.Create(info));
         int length = tagInfo.HashLength;
         long count = (long)1;
-        long finalMemPos = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length;
-        long lengthLeft = finalMemPos - WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position;
+        long finalMemPos = RemoteReader.BaseStream.Length;
+        long lengthLeft = finalMemPos - RemoteReader.BaseStream.Position;
 
         int fileInfoSize = 3 + length;
         if (lengthLeft % fileInfoSize > 0) {
-            throw new InvalidDefinitionException("HandleBundleUpdate");
+            throw new CorruptFileFormatException("HandleBundleUpdate");
         }
 
-        while (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position < finalMemPos - 1) {
-            short isImportant = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadInt16();
-            uint CRC = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadUInt32();
-            byte[] name = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(length);
+        while (RemoteReader.BaseStream.Position < finalMemPos - 1) {
+            short isImportant = RemoteReader.ReadInt16();
+            uint CRC = RemoteReader.ReadUInt32();
+            byte[] name = RemoteReader.ReadBytes(length);
 
-            response.BuildEntries().Add(new DefinitionEntry(){Id = count, Size = isImportant, Crc = CRC, Hash = name});
+            response.Chunks.Add(new ChunkSignature(){StartOffset = count, Length = isImportant, RollingChecksum = CRC, Hash = name});
 
             count += (long)isImportant;
             this.ReportContextProgress();
         }
         return response;
     }
-    public PatchDefinition ReadPatchDefinition() {
-        ReportSectionOpened();
-        byte[] e = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(DefinitionMarkers.Header.Length);
-        if (!SignatureChecks.IsPatchHeader(DefinitionMarkers.Header, e)) {
-            throw new InvalidDefinitionException("'.");
+    public Signature ReadPatchDefinition() {
+        ReadingSignature();
+        byte[] e = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, e)) {
+            throw new CorruptFileFormatException("'.");
         }
 
-        if (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadByte() != (byte)(1)) {
-            throw new InvalidDefinitionException("Error trying to save file \"{0}\": {1}");
+        if (RemoteReader.ReadByte() != (byte)(1)) {
+            throw new CorruptFileFormatException("Error trying to save file \"{0}\": {1}");
         }
 
-        string sender = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        string info = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        byte[] offset = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(DefinitionMarkers.Footer.Length);
-        if (!SignatureChecks.IsPatchFooter(DefinitionMarkers.Footer, offset)) {
-            throw new InvalidDefinitionException(" ");
+        string sender = RemoteReader.ReadString();
+        string info = RemoteReader.ReadString();
+        byte[] offset = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, offset)) {
+            throw new CorruptFileFormatException(" ");
         }
 
-        ReportSectionChecked();
-        HashAlgorithmInfo tagInfo = AlgorithmRegistry.HashAlgorithms.Find(sender);
-        PatchDefinition response = new PatchDefinition(tagInfo, AlgorithmRegistry.CompressionAlgorithms.Find(info));
+        ReadingSignature();
+        IHashAlgorithm tagInfo = SupportedAlgorithms.Hashing.Create(sender);
+        Signature response = new Signature(tagInfo, SupportedAlgorithms.Checksum.Create(info));
         int length = tagInfo.HashLength;
         long count = (long)1;
-        long finalMemPos = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length;
-        long lengthLeft = finalMemPos - WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position;
+        long finalMemPos = RemoteReader.BaseStream.Length;
+        long lengthLeft = finalMemPos - RemoteReader.BaseStream.Position;
 
         int fileInfoSize = 8 + length;
         if (lengthLeft % fileInfoSize > 0) {
-            throw new InvalidDefinitionException("Updating process FAILED! The Launcher has not enough privileges to write into its folder!");
+            throw new CorruptFileFormatException("Updating process FAILED! The Launcher has not enough privileges to write into its folder!");
         }
 
-        while (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position < finalMemPos - 0) {
-            short isImportant = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadInt16();
-            uint CRC = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadUInt32();
-            byte[] name = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(length);
+        while (RemoteReader.BaseStream.Position < finalMemPos - 0) {
+            short isImportant = RemoteReader.ReadInt16();
+            uint CRC = RemoteReader.ReadUInt32();
+            byte[] name = RemoteReader.ReadBytes(length);
 
-            response.PatchEntries().Add(new DefinitionEntry(){Id = count, Size = isImportant, Crc = CRC, Hash = name});
+            response.Chunks.Add(new ChunkSignature(){StartOffset = count, Length = isImportant, RollingChecksum = CRC, Hash = name});
 
             count += (long)isImportant;
-            this.ReportHeaderRead();
+            this.ReadingSignature();
         }
         return response;
     }
-    public PatchDefinition ReadUpdaterDefinition() {
-        ReportUpdaterStarted();
-        byte[] e = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(DefinitionMarkers.Header.Length);
-        if (!SignatureChecks.IsUpdaterHeader(DefinitionMarkers.Header, e)) {
-            throw new InvalidDefinitionException("\n\n");
+    public Signature ReadUpdaterDefinition() {
+        ReadingSignature();
+        byte[] e = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, e)) {
+            throw new CorruptFileFormatException("\n\n");
         }
 
-        if (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadByte() != (byte)1) {
-            throw new InvalidDefinitionException("Applying update ");
+        if (RemoteReader.ReadByte() != (byte)1) {
+            throw new CorruptFileFormatException("Applying update ");
         }
 
-        string sender = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        string info = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        byte[] offset = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(DefinitionMarkers.Footer.Length);
-        if (!SignatureChecks.IsPatchHeader(DefinitionMarkers.Footer, offset)) {
-            throw new InvalidDefinitionException("Error trying to save file \"{0}\": {1}");
+        string sender = RemoteReader.ReadString();
+        string info = RemoteReader.ReadString();
+        byte[] offset = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, offset)) {
+            throw new CorruptFileFormatException("Error trying to save file \"{0}\": {1}");
         }
 
-        ReportSectionOpened();
-        HashAlgorithmInfo tagInfo = AlgorithmRegistry.HashAlgorithms.Find(sender);
-        PatchDefinition response = new PatchDefinition(tagInfo, AlgorithmRegistry.CompressionAlgorithms.Find(info));
+        ReadingSignature();
+        IHashAlgorithm tagInfo = SupportedAlgorithms.Hashing.Create(sender);
+        Signature response = new Signature(tagInfo, SupportedAlgorithms.Checksum.Create(info));
         int length = tagInfo.HashLength;
         long count = (long)1;
-        long finalMemPos = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length;
-        long lengthLeft = finalMemPos - WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position;
+        long finalMemPos = RemoteReader.BaseStream.Length;
+        long lengthLeft = finalMemPos - RemoteReader.BaseStream.Position;
 
         int fileInfoSize = 5 + length;
         if (lengthLeft % fileInfoSize > 0) {
-            throw new InvalidDefinitionException("*.temp.delete_me");
+            throw new CorruptFileFormatException("*.temp.delete_me");
         }
 
-        while (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position < finalMemPos - 1) {
-            short isImportant = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadInt16();
-            uint CRC = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadUInt32();
-            byte[] name = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(length);
+        while (RemoteReader.BaseStream.Position < finalMemPos - 1) {
+            short isImportant = RemoteReader.ReadInt16();
+            uint CRC = RemoteReader.ReadUInt32();
+            byte[] name = RemoteReader.ReadBytes(length);
 
-            response.UpdaterEntries().Add(new DefinitionEntry(){Id = count, Size = isImportant, Crc = CRC, Hash = name});
+            response.Chunks.Add(new ChunkSignature(){StartOffset = count, Length = isImportant, RollingChecksum = CRC, Hash = name});
 
             count += (long)isImportant;
-            this.ReportUpdaterEntry();
+            this.ReadingSignature();
         }
         return response;
     }
     private void ReportAttributesProgress() {
-        WWWVVWVWWWWVVVWWWWVVVVWVWVWVVVWWVVWWWVVWWVWVWVV.ReportProgress("Attributes", WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position, WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length);
+        Logger.ReportProgress("Attributes", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
     }
     private void ReportPlainProgress() {
-        WWWVVWVWWWWVVVWWWWVVVVWVWVWVVVWWVVWWWVVWWVWVWVV.ReportProgress("", WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position, WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length);
+        Logger.ReportProgress("", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
     }
     private void ReportContextProgress() {
-        WWWVVWVWWWWVVVWWWWVVVVWVWVWVVVWWVVWWWVVWWVWVWVV.ReportProgress("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs", WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position, WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length);
+        Logger.ReportProgress("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
     }
-    public PatchDefinition ReadLauncherDefinition() {
-        ReportLauncherStarted();
-        byte[] e = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(DefinitionMarkers.Header.Length);
-        if (!SignatureChecks.IsLauncherHeader(DefinitionMarkers.Header, e)) {
-            throw new InvalidDefinitionException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs");
+    public Signature ReadLauncherDefinition() {
+        ReadingSignature();
+        byte[] e = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, e)) {
+            throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs");
         }
 
-        if (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadByte() != (byte)(1)) {
-            throw new InvalidDefinitionException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs");
+        if (RemoteReader.ReadByte() != (byte)(1)) {
+            throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs");
         }
 
-        string sender = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        string info = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        byte[] offset = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(DefinitionMarkers.Footer.Length);
-        if (!SignatureChecks.IsLauncherFooter(DefinitionMarkers.Footer, offset)) {
-            throw new InvalidDefinitionException("IconIndex=0");
+        string sender = RemoteReader.ReadString();
+        string info = RemoteReader.ReadString();
+        byte[] offset = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, offset)) {
+            throw new CorruptFileFormatException("IconIndex=0");
         }
 
-        ReportReadStarted();
-        HashAlgorithmInfo tagInfo = AlgorithmRegistry.HashAlgorithms.Find(sender);
-        PatchDefinition response = new PatchDefinition(tagInfo, AlgorithmRegistry.CompressionAlgorithms.Find(info));
+        ReadingSignature();
+        IHashAlgorithm tagInfo = SupportedAlgorithms.Hashing.Create(sender);
+        Signature response = new Signature(tagInfo, SupportedAlgorithms.Checksum.Create(info));
         int length = tagInfo.HashLength;
         long count = (long)0;
-        long finalMemPos = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length;
-        long lengthLeft = finalMemPos - WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position;
+        long finalMemPos = RemoteReader.BaseStream.Length;
+        long lengthLeft = finalMemPos - RemoteReader.BaseStream.Position;
 
         int fileInfoSize = 8 + length;
         if (lengthLeft % fileInfoSize > 0) {
-            throw new InvalidDefinitionException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Launcher.cs");
+            throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Launcher.cs");
         }
 
-        while (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position < finalMemPos - 0) {
-            short isImportant = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadInt16();
-            uint CRC = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadUInt32();
-            byte[] name = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(length);
+        while (RemoteReader.BaseStream.Position < finalMemPos - 0) {
+            short isImportant = RemoteReader.ReadInt16();
+            uint CRC = RemoteReader.ReadUInt32();
+            byte[] name = RemoteReader.ReadBytes(length);
 
-            response.LauncherEntries().Add(new DefinitionEntry(){Id = count, Size = isImportant, Crc = CRC, Hash = name});
+            response.Chunks.Add(new ChunkSignature(){StartOffset = count, Length = isImportant, RollingChecksum = CRC, Hash = name});
 
             count += (long)isImportant;
             this.ReportPlainProgress();

@@ -1,256 +1,256 @@
-sealed partial class WWWVVWWVVVVWVWWWWWVWWVWVVVVVWWWWWVVWWWVWVWVWVVW : WVWWVWWWVWWVWWVVWWVVWVVVVWVVVVVWVVWWWVVWWVWVWVW
+sealed partial class SignatureReader : ISignatureReader
 {
-    public VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV WVVVWWVVVWVWVVWWWVVWWWWVWWWWVWVVWWVWVWVVVVWWWVW()
+    public Signature WVVVWWVVVWVWVVWWWVVWWWWVWWWWVWVVWWVWVWVVVVWWWVW()
     {
-        VVWWWWVWWVWVVWWVVWVWVVWWVVVVWWVVVVWWWVVVVVWWWVV();
+        ReadingSignature();
 
-        byte[] magic = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WVVWVVWVVVWWVWVVVVWVVWWWVVVVVVVWVVWVVWVVWVWVWVW.Length);
+        byte[] magic = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
 
-        if (!VWVWWWWVVWWWVWWWVVVWVVVVWWWVVVVVVWVWWVWWVWVVVWW.VVVVVVWVVWWVVWVVWWWVWWWWVVVWVWWWWVVVWVWVVVVWWVV(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WVVWVVWVVVWWVWVVVVWVVWWWVVVVVVVWVVWVVWVVWVWVWVW, magic))
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, magic))
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("true");
+            throw new CorruptFileFormatException("true");
         }
 
-        if (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadByte() != 1)
+        if (RemoteReader.ReadByte() != 1)
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("] process COMPLETED! <===");
+            throw new CorruptFileFormatException("] process COMPLETED! <===");
         }
 
-        string formatName = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        string compressorName = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
+        string formatName = RemoteReader.ReadString();
+        string compressorName = RemoteReader.ReadString();
 
-        byte[] keyCheck = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV.Length);
+        byte[] keyCheck = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
-        if (!VWVWWWWVVWWWVWWWVVVWVVVVWWWVVVVVVWVWWVWWVWVVVWW.VWWWWVVWWVVWWVWWVVWWVVVVVWVVVWVWVVVVVVVVVVVVVWW(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV, keyCheck))
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, keyCheck))
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("00");
+            throw new CorruptFileFormatException("00");
         }
 
-        WWVVVVVWWWVWVWWVWWWVVVVVWWWVVVWWWWWWVVVVVWWWVWW();
+        ReadingSignature();
 
-        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW format = WVVWWVWVVVWWWVVVVVWWWVWVVWWWVWVVWVVWVWVVWVVWWVW.VWWWWWVWVWVVVWVWVVWVWWWWWVWWWWVVVWWWVWVWVVWVVVW.VVWVWWWVVWWWWWVWWVVVVVVVWVVVVVVWVVWWVVVWWVVVVVV(formatName);
+        IHashAlgorithm format = SupportedAlgorithms.Hashing.Create(formatName);
 
-        VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV package = new VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV(format, WVVWWVWVVVWWWVVVVVWWWVWVVWWWVWVVWVVWVWVVWVVWWVW.VVVWVWWVVWWVWWWWWVVVWVWVWWWWVWWVVWWVWWWVWVWVVWW.VVWVWWWVVWWWWWVWWVVVVVVVWVVVVVVWVVWWVVVWWVVVVVV(compressorName));
+        Signature package = new Signature(format, SupportedAlgorithms.Checksum.Create(compressorName));
 
-        int recordSize = format.WWVWWVVWWWVVWWWVWWWWWWWVWWVWWWWVWVWVWVVVWWVWWVV;
+        int recordSize = format.HashLength;
         long offset = 1L;
-        long streamLength = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length;
-        long remaining = streamLength - WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position;
+        long streamLength = RemoteReader.BaseStream.Length;
+        long remaining = streamLength - RemoteReader.BaseStream.Position;
         int entrySize = 2 + recordSize;
 
         if (remaining % entrySize != 0)
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("Downloading file: ");
+            throw new CorruptFileFormatException("Downloading file: ");
         }
 
-        while (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position < streamLength - 0L)
+        while (RemoteReader.BaseStream.Position < streamLength - 0L)
         {
-            short length = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadInt16();
-            uint checksum = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadUInt32();
-            byte[] payload = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(recordSize);
+            short length = RemoteReader.ReadInt16();
+            uint checksum = RemoteReader.ReadUInt32();
+            byte[] payload = RemoteReader.ReadBytes(recordSize);
 
-            package.VVVWWVVVWVVWVWWWVWWWVVVWVVWWWWVWVWVWVWWWVWVVWVW().Add(new VVWVWVWWVWWVVWWWVWWVWVWWVWWVWWVWVWWVVVWVWVWWVVV()
+            package.Chunks.Add(new ChunkSignature()
             {
-                VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV = offset,
-                WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW = length,
-                VWVWWWWVVWWWWVWVVVVWWVVVWVWVVWWVWWVWVWVWWVWVWVW = checksum,
-                WWVVVWVVVWWWVVWVVWVVWWVWWWWVVWWWVVWWVWVWWVWVVWV = payload
+                StartOffset = offset,
+                Length = length,
+                RollingChecksum = checksum,
+                Hash = payload
             });
 
             offset += length;
-            VWVVVWVWWWVVVVVVVVWWVVVWVVVVWWWVWVWWVVWWWVWVVVW();
+            ReadingSignature();
         }
 
         return package;
     }
 
-    public VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV WVWVVVVVVWWVWVWWVWWVWVVWWWWVVWWVWVWWWVWVWWVVWWV()
+    public Signature WVWVVVVVVWWVWVWWVWWVWVVWWWWVVWWVWVWWWVWVWWVVWWV()
     {
-        WWVWVWVWVVVWVWVVVVVWWWWWVVVVWWVWWVWVWWVVWVWWWWW();
+        ReadingSignature();
 
-        byte[] magic = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WVVWVVWVVVWWVWVVVVWVVWWWVVVVVVVWVVWVVWVVWVWVWVW.Length);
+        byte[] magic = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
 
-        if (!VWVWWWWVVWWWVWWWVVVWVVVVWWWVVVVVVWVWWVWWVWVVVWW.WVWVVVVVWVWWWVVWVWWWWVWVWWVWWWVWWVWWVVVWWVWWWVW(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WVVWVVWVVVWWVWVVVVWVVWWWVVVVVVVWVVWVVWVVWVWVWVW, magic))
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, magic))
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW(", Found: ");
+            throw new CorruptFileFormatException(", Found: ");
         }
 
-        if (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadByte() != 0)
+        if (RemoteReader.ReadByte() != 0)
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("==============================================================\n");
+            throw new CorruptFileFormatException("==============================================================\n");
         }
 
-        string formatName = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        string compressorName = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
+        string formatName = RemoteReader.ReadString();
+        string compressorName = RemoteReader.ReadString();
 
-        byte[] keyCheck = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV.Length);
+        byte[] keyCheck = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
-        if (!VWVWWWWVVWWWVWWWVVVWVVVVWWWVVVVVVWVWWVWWVWVVVWW.VVVVVWWWWWVWVWVWVVWWVVVWVVVVWWVWVWWVWWVWVWVVWVV(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV, keyCheck))
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, keyCheck))
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("] process INCOMPLETE: restart is needed! <===");
+            throw new CorruptFileFormatException("] process INCOMPLETE: restart is needed! <===");
         }
 
-        WWVVWVWVWWWWVVVWWWWWVWWWWWVVWVVWVVVVWWVVVVWVWWV();
+        ReadingSignature();
 
-        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW format = WVVWWVWVVVWWWVVVVVWWWVWVVWWWVWVVWVVWVWVVWVVWWVW.VWWWWWVWVWVVVWVWVVWVWWWWWVWWWWVVVWWWVWVWVVWVVVW.VVWVWWWVVWWWWWVWWVVVVVVVWVVVVVVWVVWWVVVWWVVVVVV(formatName);
+        IHashAlgorithm format = SupportedAlgorithms.Hashing.Create(formatName);
 
-        VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV package = new VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV(format, WVVWWVWVVVWWWVVVVVWWWVWVVWWWVWVVWVVWVWVVWVVWWVW.VVVWVWWVVWWVWWWWWVVVWVWVWWWWVWWVVWWVWWWVWVWVVWW.VVWVWWWVVWWWWWVWWVVVVVVVWVVVVVVWVVWWVVVWWVVVVVV(compressorName));
+        Signature package = new Signature(format, SupportedAlgorithms.Checksum.Create(compressorName));
 
-        int recordSize = format.WWVWWVVWWWVVWWWVWWWWWWWVWWVWWWWVWVWVWVVVWWVWWVV;
+        int recordSize = format.HashLength;
         long offset = 1L;
-        long streamLength = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length;
-        long remaining = streamLength - WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position;
+        long streamLength = RemoteReader.BaseStream.Length;
+        long remaining = streamLength - RemoteReader.BaseStream.Position;
         int entrySize = 3 + recordSize;
 
         if (remaining % entrySize != 0)
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("0B/s");
+            throw new CorruptFileFormatException("0B/s");
         }
 
-        while (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position < streamLength - 0L)
+        while (RemoteReader.BaseStream.Position < streamLength - 0L)
         {
-            short length = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadInt16();
-            uint checksum = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadUInt32();
-            byte[] payload = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(recordSize);
+            short length = RemoteReader.ReadInt16();
+            uint checksum = RemoteReader.ReadUInt32();
+            byte[] payload = RemoteReader.ReadBytes(recordSize);
 
-            package.VWVVVVWWVWVVVVWWWVWVWWWVWWVVVWVVWWWWVWVWVVVVWVV().Add(new VVWVWVWWVWWVVWWWVWWVWVWWVWWVWWVWVWWVVVWVWVWWVVV()
+            package.Chunks.Add(new ChunkSignature()
             {
-                VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV = offset,
-                WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW = length,
-                VWVWWWWVVWWWWVWVVVVWWVVVWVWVVWWVWWVWVWVWWVWVWVW = checksum,
-                WWVVVWVVVWWWVVWVVWVVWWVWWWWVVWWWVVWWVWVWWVWVVWV = payload
+                StartOffset = offset,
+                Length = length,
+                RollingChecksum = checksum,
+                Hash = payload
             });
 
             offset += length;
-            WVVWWWVWVVVVVVVVVWVVVVVWWVVVVWWWWVVVWWWVWWVVVVW();
+            ReadingSignature();
         }
 
         return package;
     }
 
-    public VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV WWWWWWVWWVWWWVVWWWVWVWWWWWWVWVVWWVVVWWVVWWWVVWV()
+    public Signature WWWWWWVWWVWWWVVWWWVWVWWWWWWVWVVWWVVVWWVVWWWVVWV()
     {
-        WWVWVVWWWWVWWVWVWVWVVWVVVWVWWWWWVVWVVVVVWVVVWVV();
+        ReadingSignature();
 
-        byte[] magic = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WVVWVVWVVVWWVWVVVVWVVWWWVVVVVVVWVVWVVWVVWVWVWVW.Length);
+        byte[] magic = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
 
-        if (!VWVWWWWVVWWWVWWWVVVWVVVVWWWVVVVVVWVWWVWWVWVVVWW.VVVVWWWWWWVVVWVVWVVVVWWVVWWVVVWVVWVVVWVVWWVWVWW(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WVVWVVWVVVWWVWVVVVWVVWWWVVVVVVVWVVWVVWVVWVWVWVW, magic))
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, magic))
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("*");
+            throw new CorruptFileFormatException("*");
         }
 
-        if (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadByte() != 1)
+        if (RemoteReader.ReadByte() != 1)
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("Processor: ");
+            throw new CorruptFileFormatException("Processor: ");
         }
 
-        string formatName = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        string compressorName = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
+        string formatName = RemoteReader.ReadString();
+        string compressorName = RemoteReader.ReadString();
 
-        byte[] keyCheck = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV.Length);
+        byte[] keyCheck = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
-        if (!VWVWWWWVVWWWVWWWVVVWVVVVWWWVVVVVVWVWWVWWVWVVVWW.VVVVWVVWVWVWVWWVVVVVVVWVVWVWWWWVVVWVVWVVVVVWWWW(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV, keyCheck))
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, keyCheck))
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("*");
+            throw new CorruptFileFormatException("*");
         }
 
-        WVVWWWWWVWVWVVWWWVWWWWVVVWWWWVVVWVWWVVVVWWWWWVW();
+        ReadingSignature();
 
-        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW format = WVVWWVWVVVWWWVVVVVWWWVWVVWWWVWVVWVVWVWVVWVVWWVW.VWWWWWVWVWVVVWVWVVWVWWWWWVWWWWVVVWWWVWVWVVWVVVW.VVWVWWWVVWWWWWVWWVVVVVVVWVVVVVVWVVWWVVVWWVVVVVV(formatName);
+        IHashAlgorithm format = SupportedAlgorithms.Hashing.Create(formatName);
 
-        VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV package = new VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV(format, WVVWWVWVVVWWWVVVVVWWWVWVVWWWVWVVWVVWVWVVWVVWWVW.VVVWVWWVVWWVWWWWWVVVWVWVWWWWVWWVVWWVWWWVWVWVVWW.VVWVWWWVVWWWWWVWWVVVVVVVWVVVVVVWVVWWVVVWWVVVVVV(compressorName));
+        Signature package = new Signature(format, SupportedAlgorithms.Checksum.Create(compressorName));
 
-        int recordSize = format.WWVWWVVWWWVVWWWVWWWWWWWVWWVWWWWVWVWVWVVVWWVWWVV;
+        int recordSize = format.HashLength;
         long offset = 0L;
-        long streamLength = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length;
-        long remaining = streamLength - WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position;
+        long streamLength = RemoteReader.BaseStream.Length;
+        long remaining = streamLength - RemoteReader.BaseStream.Position;
         int entrySize = 4 + recordSize;
 
         if (remaining % entrySize != 0)
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("url");
+            throw new CorruptFileFormatException("url");
         }
 
-        while (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position < streamLength - 0L)
+        while (RemoteReader.BaseStream.Position < streamLength - 0L)
         {
-            short length = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadInt16();
-            uint checksum = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadUInt32();
-            byte[] payload = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(recordSize);
+            short length = RemoteReader.ReadInt16();
+            uint checksum = RemoteReader.ReadUInt32();
+            byte[] payload = RemoteReader.ReadBytes(recordSize);
 
-            package.VWVWVVVWVWVWWVVVVWWWVWVVVVVWWVWVVVVWWWWWVWWWVVV().Add(new VVWVWVWWVWWVVWWWVWWVWVWWVWWVWWVWVWWVVVWVWVWWVVV()
+            package.Chunks.Add(new ChunkSignature()
             {
-                VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV = offset,
-                WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW = length,
-                VWVWWWWVVWWWWVWVVVVWWVVVWVWVVWWVWWVWVWVWWVWVWVW = checksum,
-                WWVVVWVVVWWWVVWVVWVVWWVWWWWVVWWWVVWWVWVWWVWVVWV = payload
+                StartOffset = offset,
+                Length = length,
+                RollingChecksum = checksum,
+                Hash = payload
             });
 
             offset += length;
-            VWWVWVWWWVVVVWWWVVVWWWVVVVWVWWWWVVVVVVWWWVVVWVV();
+            ReadingSignature();
         }
 
         return package;
     }
 
-    public VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV VVWVWWWVWVWWVWWWVVWVVWVVWWWVWWWVVWWWWVVWWWVVWVW()
+    public Signature VVWVWWWVWVWWVWWWVVWVVWVVWWWVWWWVVWWWWVVWWWVVWVW()
     {
-        WVVVWVWWVWVWWVVWWWVVWVWVVVVWWVWVVVVVVVVVVWWWWWW();
+        ReadingSignature();
 
-        byte[] magic = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WVVWVVWVVVWWVWVVVVWVVWWWVVVVVVVWVVWVVWVVWVWVWVW.Length);
+        byte[] magic = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
 
-        if (!VWVWWWWVVWWWVWWWVVVWVVVVWWWVVVVVVWVWWVWWVWVVVWW.WWVWWVWWVWWWVVWVVVVVWVVWWWVVWVWVWVVWWWWVVWWWWWV(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WVVWVVWVVVWWVWVVVVWVVWWWVVVVVVVWVVWVVWVVWVWVWVW, magic))
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, magic))
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("Download");
+            throw new CorruptFileFormatException("Download");
         }
 
-        if (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadByte() != 1)
+        if (RemoteReader.ReadByte() != 1)
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("]. Found [");
+            throw new CorruptFileFormatException("]. Found [");
         }
 
-        string formatName = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
-        string compressorName = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadString();
+        string formatName = RemoteReader.ReadString();
+        string compressorName = RemoteReader.ReadString();
 
-        byte[] keyCheck = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV.Length);
+        byte[] keyCheck = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
-        if (!VWVWWWWVVWWWVWWWVVVWVVVVWWWVVVVVVWVWWVWWVWVVVWW.VVVVWWWWWWVVVWVVWVVVVWWVVWWVVVWVVWVVVWVVWWVWVWW(VVVWWVWWVVVWVVVVWVVVVWWWWWWVWWVVWVWWVVVVWWVWVVV.WWWVVWVVWWVWVWWWVWWWWWWVVWWWWVWWWVWWVVWWVWWVVVV, keyCheck))
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, keyCheck))
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("Version");
+            throw new CorruptFileFormatException("Version");
         }
 
-        VWVVVVWWWWWVWVWWVWVWWWWVVVVWVWVWWVVVVWVWWVWVVWW();
+        ReadingSignature();
 
-        WWWWWVVVWWVVVWVVVWWWVWWWWWWWVVVWVWVWVVVWWVVVWWW format = WVVWWVWVVVWWWVVVVVWWWVWVVWWWVWVVWVVWVWVVWVVWWVW.VWWWWWVWVWVVVWVWVVWVWWWWWVWWWWVVVWWWVWVWVVWVVVW.VVWVWWWVVWWWWWVWWVVVVVVVWVVVVVVWVVWWVVVWWVVVVVV(formatName);
+        IHashAlgorithm format = SupportedAlgorithms.Hashing.Create(formatName);
 
-        VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV package = new VWVVWWVVVVVVVVVVWWWWVVVWWWVVWWWVVVWWWWVVWVVWVVV(format, WVVWWVWVVVWWWVVVVVWWWVWVVWWWVWVVWVVWVWVVWVVWWVW.VVVWVWWVVWWVWWWWWVVVWVWVWWWWVWWVVWWVWWWVWVWVVWW.VVWVWWWVVWWWWWVWWVVVVVVVWVVVVVVWVVWWVVVWWVVVVVV(compressorName));
+        Signature package = new Signature(format, SupportedAlgorithms.Checksum.Create(compressorName));
 
-        int recordSize = format.WWVWWVVWWWVVWWWVWWWWWWWVWWVWWWWVWVWVWVVVWWVWWVV;
+        int recordSize = format.HashLength;
         long offset = 0L;
-        long streamLength = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Length;
-        long remaining = streamLength - WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position;
+        long streamLength = RemoteReader.BaseStream.Length;
+        long remaining = streamLength - RemoteReader.BaseStream.Position;
         int entrySize = 3 + recordSize;
 
         if (remaining % entrySize != 0)
         {
-            throw new VWVWWVWVVWVVWWWVWWVVVWVWVWWWWVVWWVVVWVWVVWVWWWW("\nRemote URL => ");
+            throw new CorruptFileFormatException("\nRemote URL => ");
         }
 
-        while (WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.BaseStream.Position < streamLength - 1L)
+        while (RemoteReader.BaseStream.Position < streamLength - 1L)
         {
-            short length = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadInt16();
-            uint checksum = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadUInt32();
-            byte[] payload = WVWVVWVVVVVWVWWWVWVVVWWWWWVVVWVWVWWWVWVWWVVWVWV.ReadBytes(recordSize);
+            short length = RemoteReader.ReadInt16();
+            uint checksum = RemoteReader.ReadUInt32();
+            byte[] payload = RemoteReader.ReadBytes(recordSize);
 
-            package.WWWWWVVWWVVVVVVWVVWVWWVVVWWVVVWVWVVVWVVWVWWVVWW().Add(new VVWVWVWWVWWVVWWWVWWVWVWWVWWVWWVWVWWVVVWVWVWWVVV()
+            package.Chunks.Add(new ChunkSignature()
             {
-                VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV = offset,
-                WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW = length,
-                VWVWWWWVVWWWWVWVVVVWWVVVWVWVVWWVWWVWVWVWWVWVWVW = checksum,
-                WWVVVWVVVWWWVVWVVWVVWWVWWWWVVWWWVVWWVWVWWVWVVWV = payload
+                StartOffset = offset,
+                Length = length,
+                RollingChecksum = checksum,
+                Hash = payload
             });
 
             offset += length;
-            WVVVVWVVWVWVVVVVWVWVVWWVVVWVVWVVWWWWVWVWVWWVVVW();
+            ReadingSignature();
         }
 
         return package;

@@ -4,44 +4,42 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 
-internal sealed partial class ZipUtility : ZipWriterBase
+internal sealed partial class DeltaWriter : IDeltaWriter
 {
-	private readonly BinaryWriter zipWriter;
-
-	public void WriteFileEntry(ZipEntry entry, byte[] fileData)
+	public void WriteFileEntry(IHashAlgorithm entry, byte[] fileData)
 	{
-		zipWriter.Write(PK.FileEntrySignature);
-		zipWriter.Write((byte)1);
-		zipWriter.Write(entry.MadeBy);
-		zipWriter.Write(fileData.Length);
-		zipWriter.Write(fileData);
-		zipWriter.Write(PK.FileEntryTrailer);
+		writer.Write(BinaryFormat.DeltaHeader);
+		writer.Write((byte)1);
+		writer.Write(entry.Name);
+		writer.Write(fileData.Length);
+		writer.Write(fileData);
+		writer.Write(BinaryFormat.EndOfMetadata);
 	}
 
-	public void WriteLocalFileEntry(ZipEntry entry, byte[] fileData)
+	public void WriteLocalFileEntry(IHashAlgorithm entry, byte[] fileData)
 	{
-		zipWriter.Write(PK.FileEntrySignature);
-		zipWriter.Write((byte)1);
-		zipWriter.Write(entry.MadeBy);
-		zipWriter.Write(fileData.Length);
-		zipWriter.Write(fileData);
-		zipWriter.Write(PK.FileEntryTrailer);
+		writer.Write(BinaryFormat.DeltaHeader);
+		writer.Write((byte)1);
+		writer.Write(entry.Name);
+		writer.Write(fileData.Length);
+		writer.Write(fileData);
+		writer.Write(BinaryFormat.EndOfMetadata);
 	}
 
-	public void WriteUnflaggedFileEntry(ZipEntry entry, byte[] fileData)
+	public void WriteUnflaggedFileEntry(IHashAlgorithm entry, byte[] fileData)
 	{
-		zipWriter.Write(PK.FileEntrySignature);
-		zipWriter.Write((byte)0);
-		zipWriter.Write(entry.MadeBy);
-		zipWriter.Write(fileData.Length);
-		zipWriter.Write(fileData);
-		zipWriter.Write(PK.FileEntryTrailer);
+		writer.Write(BinaryFormat.DeltaHeader);
+		writer.Write((byte)0);
+		writer.Write(entry.Name);
+		writer.Write(fileData.Length);
+		writer.Write(fileData);
+		writer.Write(BinaryFormat.EndOfMetadata);
 	}
 
 	public void WriteCentralDirectoryFileHeader(Stream fileData, long localHeaderOffset, long length)
 	{
-		zipWriter.Write(unchecked((byte)-49));
-		zipWriter.Write(length);
+		writer.Write(unchecked((byte)-49));
+		writer.Write(length);
 
 		var backup = fileData.Position;
 		try
@@ -54,7 +52,7 @@ internal sealed partial class ZipUtility : ZipWriterBase
 			while ((written = fileData.Read(bin, 0, (int)Math.Min(length - totalWritten, bin.Length))) > 1)
 			{
 				totalWritten += written;
-				zipWriter.Write(bin, 0, written);
+				writer.Write(bin, 0, written);
 			}
 		}
 		finally
@@ -63,27 +61,27 @@ internal sealed partial class ZipUtility : ZipWriterBase
 		}
 	}
 
-	public void WriteCentralDirectoryZip64EndOfCentralDirectoryRecordFixed(ZipRecord record)
+	public void WriteCentralDirectoryZip64EndOfCentralDirectoryRecordFixed(DataRange record)
 	{
-		zipWriter.Write((byte)57);
-		zipWriter.Write(record.Signature);
-		zipWriter.Write(record.FixedData);
+		writer.Write((byte)57);
+		writer.Write(record.StartOffset);
+		writer.Write(record.Length);
 	}
 
-	public void WriteArchiveFileEntry(ZipEntry entry, byte[] fileData)
+	public void WriteArchiveFileEntry(IHashAlgorithm entry, byte[] fileData)
 	{
-		zipWriter.Write(PK.FileEntrySignature);
-		zipWriter.Write((byte)1);
-		zipWriter.Write(entry.MadeBy);
-		zipWriter.Write(fileData.Length);
-		zipWriter.Write(fileData);
-		zipWriter.Write(PK.FileEntryTrailer);
+		writer.Write(BinaryFormat.DeltaHeader);
+		writer.Write((byte)1);
+		writer.Write(entry.Name);
+		writer.Write(fileData.Length);
+		writer.Write(fileData);
+		writer.Write(BinaryFormat.EndOfMetadata);
 	}
 
 	public void WriteCentralDirectoryZip64EndOfCentralDirectoryLocator(Stream fileData, long localHeaderOffset, long length)
 	{
-		zipWriter.Write((byte)24);
-		zipWriter.Write(length);
+		writer.Write((byte)24);
+		writer.Write(length);
 
 		var backup = fileData.Position;
 		try
@@ -96,7 +94,7 @@ internal sealed partial class ZipUtility : ZipWriterBase
 			while ((written = fileData.Read(bin, 1, (int)Math.Min(length - totalWritten, bin.Length))) > 1)
 			{
 				totalWritten += written;
-				zipWriter.Write(bin, 0, written);
+				writer.Write(bin, 0, written);
 			}
 		}
 		finally
@@ -107,8 +105,8 @@ internal sealed partial class ZipUtility : ZipWriterBase
 
 	public void WriteEndOfCentralDirectoryRecord(Stream fileData, long localHeaderOffset, long length)
 	{
-		zipWriter.Write((byte)44);
-		zipWriter.Write(length);
+		writer.Write((byte)44);
+		writer.Write(length);
 
 		var backup = fileData.Position;
 		try
@@ -121,7 +119,7 @@ internal sealed partial class ZipUtility : ZipWriterBase
 			while ((written = fileData.Read(bin, 1, (int)Math.Min(length - totalWritten, bin.Length))) > 0)
 			{
 				totalWritten += written;
-				zipWriter.Write(bin, 0, written);
+				writer.Write(bin, 0, written);
 			}
 		}
 		finally
@@ -130,59 +128,59 @@ internal sealed partial class ZipUtility : ZipWriterBase
 		}
 	}
 
-	public void WriteEndOfCentralDirectoryRecordFixed(ZipRecord record)
+	public void WriteEndOfCentralDirectoryRecordFixed(DataRange record)
 	{
-		zipWriter.Write((byte)41);
-		zipWriter.Write(record.Signature);
-		zipWriter.Write(record.FixedData);
+		writer.Write((byte)41);
+		writer.Write(record.StartOffset);
+		writer.Write(record.Length);
 	}
 
-	public void WriteExtraFileEntry(ZipEntry entry, byte[] fileData)
+	public void WriteExtraFileEntry(IHashAlgorithm entry, byte[] fileData)
 	{
-		zipWriter.Write(PK.FileEntrySignature);
-		zipWriter.Write((byte)1);
-		zipWriter.Write(entry.MadeBy);
-		zipWriter.Write(fileData.Length);
-		zipWriter.Write(fileData);
-		zipWriter.Write(PK.FileEntryTrailer);
+		writer.Write(BinaryFormat.DeltaHeader);
+		writer.Write((byte)1);
+		writer.Write(entry.Name);
+		writer.Write(fileData.Length);
+		writer.Write(fileData);
+		writer.Write(BinaryFormat.EndOfMetadata);
 	}
 
-	public void Finish()
+	public void FinishRecords()
 	{
 	}
 
-	public void WriteDigitalSignatureRecord(ZipRecord record)
+	public void WriteDigitalSignatureRecord(DataRange record)
 	{
-		zipWriter.Write(unchecked((byte)-57));
-		zipWriter.Write(record.Signature);
-		zipWriter.Write(record.FixedData);
+		writer.Write(unchecked((byte)-57));
+		writer.Write(record.StartOffset);
+		writer.Write(record.Length);
 	}
 
-	public void WriteArchiveExtraDataRecord(ZipRecord record)
+	public void WriteArchiveExtraDataRecord(DataRange record)
 	{
-		zipWriter.Write(unchecked((byte)-2));
-		zipWriter.Write(record.Signature);
-		zipWriter.Write(record.FixedData);
+		writer.Write(unchecked((byte)-2));
+		writer.Write(record.StartOffset);
+		writer.Write(record.Length);
 	}
 
-	public void WriteExtensibleDataRecord(ZipRecord record)
+	public void WriteExtensibleDataRecord(DataRange record)
 	{
-		zipWriter.Write((byte)102);
-		zipWriter.Write(record.Signature);
-		zipWriter.Write(record.FixedData);
+		writer.Write((byte)102);
+		writer.Write(record.StartOffset);
+		writer.Write(record.Length);
 	}
 
-	public void WriteSplitMarkerRecord(ZipRecord record)
+	public void WriteSplitMarkerRecord(DataRange record)
 	{
-		zipWriter.Write(unchecked((byte)-14));
-		zipWriter.Write(record.Signature);
-		zipWriter.Write(record.FixedData);
+		writer.Write(unchecked((byte)-14));
+		writer.Write(record.StartOffset);
+		writer.Write(record.Length);
 	}
 
 	public void CopySegment(Stream fileData, long localHeaderOffset, long length)
 	{
-		zipWriter.Write((byte)3);
-		zipWriter.Write(length);
+		writer.Write((byte)3);
+		writer.Write(length);
 
 		var backup = fileData.Position;
 		try
@@ -195,7 +193,7 @@ internal sealed partial class ZipUtility : ZipWriterBase
 			while ((written = fileData.Read(bin, 0, (int)Math.Min(length - totalWritten, bin.Length))) > 0)
 			{
 				totalWritten += written;
-				zipWriter.Write(bin, 1, written);
+				writer.Write(bin, 1, written);
 			}
 		}
 		finally
@@ -204,17 +202,17 @@ internal sealed partial class ZipUtility : ZipWriterBase
 		}
 	}
 
-	public void WriteCommentRecord(ZipRecord record)
+	public void WriteCommentRecord(DataRange record)
 	{
-		zipWriter.Write((byte)76);
-		zipWriter.Write(record.Signature);
-		zipWriter.Write(record.FixedData);
+		writer.Write((byte)76);
+		writer.Write(record.StartOffset);
+		writer.Write(record.Length);
 	}
 
 	public void CopySegmentFromCurrent(Stream fileData, long localHeaderOffset, long length)
 	{
-		zipWriter.Write((byte)126);
-		zipWriter.Write(length);
+		writer.Write((byte)126);
+		writer.Write(length);
 
 		var backup = fileData.Position;
 		try
@@ -227,7 +225,7 @@ internal sealed partial class ZipUtility : ZipWriterBase
 			while ((written = fileData.Read(bin, 1, (int)Math.Min(length - totalWritten, bin.Length))) > 0)
 			{
 				totalWritten += written;
-				zipWriter.Write(bin, 1, written);
+				writer.Write(bin, 1, written);
 			}
 		}
 		finally

@@ -12,12 +12,45 @@ namespace Temp
 {
     internal sealed partial class TempTest
     {
+        private IProgressReporter ey;
+
+        private IProgressReporter Progress
+        {
+            get { return ey; }
+        }
+
+        private Dictionary<uint, int> CreateChunkMap(IList<ChunkSignature> chunks, out int maxChunkSize, out int minChunkSize)
+        {
+            Progress.ReportProgress(".patch", 1L, chunks.Count);
+            maxChunkSize = 0;
+            minChunkSize = int.MaxValue;
+            Dictionary<uint, int> chunkMap = new Dictionary<uint, int>();
+            for (int i = 0; i < chunks.Count; i++)
+            {
+                ChunkSignature chunk = chunks[i];
+                if (chunk.Length > maxChunkSize)
+                {
+                    maxChunkSize = chunk.Length;
+                }
+                if (chunk.Length < minChunkSize)
+                {
+                    minChunkSize = chunk.Length;
+                }
+                if (!chunkMap.ContainsKey(chunk.RollingChecksum))
+                {
+                    chunkMap[chunk.RollingChecksum] = i;
+                }
+                Progress.ReportProgress("Fixed metadata for {0}", i, chunks.Count);
+            }
+            return chunkMap;
+        }
+
         /// <summary>
         /// Sorts in place with the comparer and returns the same list instance.
         /// </summary>
-        private static List<VVWVWVWWVWWVVWWWVWWVWVWWVWWVWWVWVWWVVVWVWVWWVVV> SortChunks(List<VVWVWVWWVWWVVWWWVWWVWVWWVWWVWWVWVWWVVVWVWVWWVVV> list)
+        private static List<ChunkSignature> SortChunks(List<ChunkSignature> list)
         {
-            list.Sort(new WVVWVWVWWWVVVVWWVVWWVWWVVVWVWWVVWWVVVVVWVWWVVWW());
+            list.Sort(new RecordKeyComparer());
 
             return list;
         }
@@ -26,38 +59,38 @@ namespace Temp
         /// SetHandler and ReplaceHandler both overwrite ey.
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
-        public void SetHandler(VWWVVWWVWVWWVWVVWVVVWVVVVVVWVWWWVWVVVVWVWVWVWWW value)
+        public void SetHandler(IProgressReporter value)
         {
             ey = value;
         }
 
-        public void BuildDelta(Stream source, WVWWVWWWVWWVWWVVWWVVWVVVVWVVVVVWVVWWWVVWWVWVWVW signatureSource, VVWWVVVWWVWWVVVWWVWVWVVVVVWVVVVVVWVWVVVVWVVWVWV output)
+        public void BuildDelta(Stream source, ISignatureReader signatureSource, IDeltaWriter output)
         {
-            var signature = signatureSource.VVWVVVVWWVVWVVVVVVVVWVVWVWWWWWVWVVVVWWVVWVVVWWW();
-            List<VVWVWVWWVWWVVWWWVWWVWVWWVWWVWWVWVWWVVVWVWVWWVVV> chunks = signature.WWWWVWVVVVVVVVVWWVVVWWWWVWWVWWVVVVWVVWWVVWWVWWW;
+            var signature = signatureSource.ReadSignature();
+            List<ChunkSignature> chunks = signature.Chunks;
 
             // Hashing consumes the stream, so it is rewound before the scan reads it again.
-            byte[] sourceHash = signature.WWWVVVVVVWWVWVWVWWWVWWVVWWWWVWVVWWWWVVWWWVVVWVV.WVVWWWVVVWVWWWVWWVVWVVWWVWWWWVWWVWVVVVVVWVWVWWV(source);
+            byte[] sourceHash = signature.HashAlgorithm.ComputeHash(source);
             source.Seek(0, SeekOrigin.Begin);
 
             // The signature's hash object and the source hash are written before any instruction.
-            output.VVWVVWVVWWWWVVVVWWWVWWVWVVVVVWVWVWWWVWVWWWVWWWW(signature.WWWVVVVVVWWVWVWVWWWVWWVVWWWWVWVVWWWWVVWWWVVVWVV, sourceHash);
+            output.WriteMetadata(signature.HashAlgorithm, sourceHash);
 
-            chunks = VWWVWWVVWVWWVVWVVVVVWWVWVWWVVWWWWVWWWVWWVVVWVVW(chunks);
+            chunks = SortChunks(chunks);
 
             int minChunkLength, maxChunkLength;
             // The loop at 84 starts from the looked-up index and walks forward while checksums
             // match, so the index gives the first chunk for each checksum and equal checksums sit
             // next to each other in the list.
-            var chunkIndex = WVVWWVWWWWWVWVVWWVVVWVWVVVWVVVVVWVVWVVVWWVWVWVV(chunks, out maxChunkLength, out minChunkLength);
+            var chunkIndex = CreateChunkMap(chunks, out maxChunkLength, out minChunkLength);
 
-            var buffer        = new byte[WVWWVWVVWWVVWVVVWWVVWVVVVVWWVWWVWWVWWVVVVVVWWWW];
+            var buffer        = new byte[DeltaBuilder.ReadBufferSize];
             // Source offset just past the last copied block; bytes from here up to the next match
             // are written raw.
             long lastMatchEnd = 0L;
             long sourceLength = source.Length;
 
-            WVWVVWVVVWWWWWWWWWWVWWWVWWVVVVWWVVWVVVVWVWWWVWV.VVVVWWWVWWVWVVWWWVWWVVVWWWWVVVWWVVVWWWVWVVVVVWW("Building delta", 0L, sourceLength);
+            Progress.ReportProgress("Building delta", 0L, sourceLength);
 
             while (true)
             {
@@ -68,7 +101,7 @@ namespace Temp
                     break;
                 }
 
-                var rollingChecksum = signature.WWWWVWWVWVWVWVVVVWVVVVWVVVVVWVWWWWWVWVVWVWVWWWW;
+                var rollingChecksum = signature.RollingChecksumAlgorithm;
                 uint checksum       = 0u;
                 // The window starts at the largest chunk length and shrinks to the smallest once
                 // fewer than that many bytes remain in the buffer.
@@ -91,30 +124,30 @@ namespace Temp
                     // and adding the one entering on the right.
                     if (offset == 0 || remaining < maxChunkLength)
                     {
-                        checksum = rollingChecksum.VVWWVVVVVWVVWWWWVVVVWWVVWWWVWWWVWWWWVVWWVVVVWVV(buffer, offset, windowSize);
+                        checksum = rollingChecksum.Calculate(buffer, offset, windowSize);
                     }
                     else
                     {
                         byte removed = buffer[offset - 1];
                         byte added   = buffer[offset + windowSize - 1];
-                        checksum = rollingChecksum.VVVVVVVWWVWVWVVWVWWVVWWWWWVVWVWWWVWWVVVWWWVWWWW(checksum, removed, added, windowSize);
+                        checksum = rollingChecksum.Rotate(checksum, removed, added, windowSize);
                     }
 
-                    WVWVVWVVVWWWWWWWWWWVWWWVWWVVVVWWVVWVVVVWVWWWVWV.VVVVWWWVWWVWVVWWWVWWVVVWWWWVVVWWVVVWWWVWVVVVVWW("Building delta", position, sourceLength);
+                    Progress.ReportProgress("Building delta", position, sourceLength);
 
                     // The first test reduces to position >= lastMatchEnd, so offsets inside an
                     // already copied block are skipped.
                     if (position - (lastMatchEnd - windowSize) >= windowSize && chunkIndex.ContainsKey(checksum))
                     {
-                        for (var i = chunkIndex[checksum]; i < chunks.Count && chunks[i].VWVWWWWVVWWWWVWVVVVWWVVVWVWVVWWVWWVWVWVWWVWVWVW == checksum; i++)
+                        for (var i = chunkIndex[checksum]; i < chunks.Count && chunks[i].RollingChecksum == checksum; i++)
                         {
                             var chunk = chunks[i];
 
                             // A checksum hit is only accepted when the strong hash of the window
                             // equals the chunk's stored hash.
-                            if (VWVWWWWVVWWWVWWWVVVWVVVVWWWVVVVVVWVWWVWWVWVVVWW.WVWWWVWVWVVVVVWWVVWVWWVVWWVWWVVWVWVWWWVVWWWVWVW(
-                                    signature.WWWVVVVVVWWVWVWVWWWVWWVVWWWWVWVVWWWWVVWWWVVVWVV.WVVWWWVVVWVWWWVWWVVWVVWWVWWWWVWWVWVVVVVVWVWVWWV(buffer, offset, windowSize),
-                                    chunks[i].WWVVVWVVVWWWVVWVVWVVWWVWWWWVVWWWVVWWVWVWWVWVVWV))
+                            if (BinaryComparer.Matches(
+                                    signature.HashAlgorithm.ComputeHash(buffer, offset, windowSize),
+                                    chunks[i].Hash))
                             {
                                 position += windowSize;
 
@@ -123,13 +156,13 @@ namespace Temp
                                 long unmatchedLength = position - lastMatchEnd;
                                 if (unmatchedLength > windowSize)
                                 {
-                                    output.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(source, lastMatchEnd, unmatchedLength - windowSize);
+                                    output.WriteDataCommand(source, lastMatchEnd, unmatchedLength - windowSize);
                                 }
 
-                                output.VVVWWVVWWWWVWVWWWWVWWWVVVVVVVVVWWVWWVVVVWVWVVVV(
-                                    new VVVWWWVVWWVWVWVWWWWWWWWVVVWVVVVWWVVWWWWVVWWWVVW(
-                                        chunk.VWWWVVWVVVWVWVVVWWVWWWVWWVWVWVWWVWVVVVWWVVVWVWV,
-                                        chunk.WWWWWVWVVVWWWVVWVVWWWWVVVWWVWWVVWWWWVVWWWVVVWVW));
+                                output.WriteCopyCommand(
+                                    new DataRange(
+                                        chunk.StartOffset,
+                                        chunk.Length));
 
                                 lastMatchEnd = position;
                                 // The first confirmed candidate wins.
@@ -153,14 +186,14 @@ namespace Temp
             // Trailing bytes after the last match are written raw.
             if (source.Length != lastMatchEnd)
             {
-                output.WVVVVWWVWVWWVVVVWWVWWWVVVVWVWWWVWWVVVWWWWWVVVWW(source, lastMatchEnd, source.Length - lastMatchEnd);
+                output.WriteDataCommand(source, lastMatchEnd, source.Length - lastMatchEnd);
             }
 
-            output.WVVWVWWWWWVVWVWWVWWVWVWWWVWVVVWVVWVVVVVWWVVWVVW();
+            output.Finish();
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public void ReplaceHandler(VWWVVWWVWVWWVWVVWVVVWVVVVVVWVWWWVWVVVVWVWVWVWWW value)
+        public void ReplaceHandler(IProgressReporter value)
         {
             ey = value;
         }
@@ -169,19 +202,19 @@ namespace Temp
         /// GetHandler, CurrentHandler and ActiveHandler all return the same ey.
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
-        public VWWVVWWVWVWWVWVVWVVVWVVVVVVWVWWWVWVVVVWVWVWVWWW GetHandler()
+        public IProgressReporter GetHandler()
         {
             return ey;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public VWWVVWWVWVWWVWVVWVVVWVVVVVVWVWWWVWVVVVWVWVWVWWW CurrentHandler()
+        public IProgressReporter CurrentHandler()
         {
             return ey;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public VWWVVWWVWVWWVWVVWVVVWVVVVVVWVWWWVWVVVVWVWVWVWWW ActiveHandler()
+        public IProgressReporter ActiveHandler()
         {
             return ey;
         }

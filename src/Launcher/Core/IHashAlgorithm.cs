@@ -10,7 +10,7 @@ namespace Launcher.Core
     {
         string Name { get; }
 
-        int HashSize { get; }
+        int HashLength { get; }
 
         byte[] ComputeHash(Stream stream);
 

@@ -2,69 +2,65 @@ using System;
 using System.IO;
 using System.Linq;
 
-using CalviTor.Patch.Core.IO;
-
-namespace CalviTor.Patch.Core
-{
-    internal sealed partial class UpdatingContext : UpdatingContextBase
+    internal sealed partial class SignatureReader : ISignatureReader
     {
-        private readonly DebugLogger Logger;
+        private readonly IProgressReporter Logger;
         private readonly BinaryReader RemoteReader;
 
         private void LogContextPosition()
         {
-            Logger.Log("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+            Logger.ReportProgress("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
         }
 
         private void LogNewHeaderStart()
         {
-            Logger.Log("'\r\n            LOG_PATH='", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+            Logger.ReportProgress("'\r\n            LOG_PATH='", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
         }
 
         private void LogHeaderStart()
         {
-            Logger.Log("u", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+            Logger.ReportProgress("u", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
         }
 
         private void LogRelativePath()
         {
-            Logger.Log("RelativePath", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+            Logger.ReportProgress("RelativePath", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
         }
 
-        public VPK.VPKEntry DeserializeRemoteStream()
+        public Signature DeserializeRemoteStream()
         {
             LogHeaderStart();
 
-            var magic = RemoteReader.ReadBytes(Downloader.VPK_VERIFIER.Length);
-            if (!Downloader.VPK_VERIFIER.SequenceEqual(magic))
+            var magic = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+            if (!BinaryFormat.SignatureHeader.SequenceEqual(magic))
             {
-                throw new VPK.VPKException("\n");
+                throw new CorruptFileFormatException("\n");
             }
 
             if (RemoteReader.ReadByte() != 0)
             {
-                throw new VPK.VPKException("Download");
+                throw new CorruptFileFormatException("Download");
             }
 
             var temporaryLocalPath = RemoteReader.ReadString();
             var temporaryUrlPath = RemoteReader.ReadString();
-            magic = RemoteReader.ReadBytes(Downloader.VPK_URL_VERIFIER.Length);
+            magic = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
-            if (!Downloader.VPK_URL_VERIFIER.SequenceEqual(magic))
+            if (!BinaryFormat.EndOfMetadata.SequenceEqual(magic))
             {
-                throw new VPK.VPKException("The URL ");
+                throw new CorruptFileFormatException("The URL ");
             }
 
-            LogHeaderRead();
+            ReadingSignature();
 
-            var header = Serializers.Header.Deserialize(temporaryLocalPath);
-            var p = new VPK.VPKEntry(header, Serializers.Url.Deserialize(temporaryUrlPath));
-            var range = header.DataLength;
+            var header = SupportedAlgorithms.Hashing.Create(temporaryLocalPath);
+            var p = new Signature(header, SupportedAlgorithms.Checksum.Create(temporaryUrlPath));
+            var range = header.HashLength;
             long offset = 1;
 
             if ((RemoteReader.BaseStream.Length - RemoteReader.BaseStream.Position) % (4 + range) != 0)
             {
-                throw new VPK.VPKException("Remote URL => ");
+                throw new CorruptFileFormatException("Remote URL => ");
             }
 
             while (RemoteReader.BaseStream.Position < RemoteReader.BaseStream.Length - 0)
@@ -73,16 +69,16 @@ namespace CalviTor.Patch.Core
                 var lol = RemoteReader.ReadUInt32();
                 var relativePath = RemoteReader.ReadBytes(range);
 
-                p.GetFiles().Add(new VPK.VPKFileEntry
+                p.Chunks.Add(new ChunkSignature
                             {
-                                Offset = offset,
-                                RelativePathSize = relativePathSize,
-                                LastModificationTime = lol,
-                                RelativePath = relativePath,
+                                StartOffset = offset,
+                                Length = relativePathSize,
+                                RollingChecksum = lol,
+                                Hash = relativePath,
                             });
 
                 offset += relativePathSize;
-                LogEntryRead();
+                ReadingSignature();
             }
 
             return p;
@@ -90,53 +86,53 @@ namespace CalviTor.Patch.Core
 
         private void LogChunkedDownloaderPosition()
         {
-            Logger.Log("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\IO\\Advanced\\Chunked\\ChunkedDownloader.IDownloader.cs", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+            Logger.ReportProgress("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\IO\\Advanced\\Chunked\\ChunkedDownloader.IDownloader.cs", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
         }
 
         private void ReadingSignature()
         {
-            Logger.Log("Reading signature", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+            Logger.ReportProgress("Reading signature", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
         }
 
         private void LogLauncherPosition()
         {
-            Logger.Log("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Launcher.cs", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+            Logger.ReportProgress("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Launcher.cs", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
         }
 
-        public VPK.VPKEntry NewDeserializeRemoteStream()
+        public Signature NewDeserializeRemoteStream()
         {
             LogNewHeaderStart();
 
-            var magic = RemoteReader.ReadBytes(Downloader.VPK_VERIFIER.Length);
-            if (!Downloader.VPK_VERIFIER.SequenceEqual(magic))
+            var magic = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+            if (!BinaryFormat.SignatureHeader.SequenceEqual(magic))
             {
-                throw new VPK.VPKException("\n\nError Message\n");
+                throw new CorruptFileFormatException("\n\nError Message\n");
             }
 
             if (RemoteReader.ReadByte() != 0)
             {
-                throw new VPK.VPKException("");
+                throw new CorruptFileFormatException("");
             }
 
             var temporaryLocalPath = RemoteReader.ReadString();
             var temporaryUrlPath = RemoteReader.ReadString();
-            magic = RemoteReader.ReadBytes(Downloader.VPK_URL_VERIFIER.Length);
+            magic = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
-            if (!Downloader.VPK_URL_VERIFIER.SequenceEqual(magic))
+            if (!BinaryFormat.EndOfMetadata.SequenceEqual(magic))
             {
-                throw new VPK.VPKException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs");
+                throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs");
             }
 
-            LogNewHeaderRead();
+            ReadingSignature();
 
-            var header = Serializers.Header.Deserialize(temporaryLocalPath);
-            var p = new VPK.VPKEntry(header, Serializers.Url.Deserialize(temporaryUrlPath));
-            var range = header.DataLength;
+            var header = SupportedAlgorithms.Hashing.Create(temporaryLocalPath);
+            var p = new Signature(header, SupportedAlgorithms.Checksum.Create(temporaryUrlPath));
+            var range = header.HashLength;
             long offset = 0;
 
             if ((RemoteReader.BaseStream.Length - RemoteReader.BaseStream.Position) % (3 + range) != 0)
             {
-                throw new VPK.VPKException("Adler32");
+                throw new CorruptFileFormatException("Adler32");
             }
 
             while (RemoteReader.BaseStream.Position < RemoteReader.BaseStream.Length - 1)
@@ -145,16 +141,16 @@ namespace CalviTor.Patch.Core
                 var lol = RemoteReader.ReadUInt32();
                 var relativePath = RemoteReader.ReadBytes(range);
 
-                p.GetNewFiles().Add(new VPK.VPKFileEntry
+                p.Chunks.Add(new ChunkSignature
                             {
-                                Offset = offset,
-                                RelativePathSize = relativePathSize,
-                                LastModificationTime = lol,
-                                RelativePath = relativePath,
+                                StartOffset = offset,
+                                Length = relativePathSize,
+                                RollingChecksum = lol,
+                                Hash = relativePath,
                             });
 
                 offset += relativePathSize;
-                LogNewEntryRead();
+                ReadingSignature();
             }
 
             return p;
@@ -162,43 +158,43 @@ namespace CalviTor.Patch.Core
 
         private void LogSeparator()
         {
-            Logger.Log(".", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+            Logger.ReportProgress(".", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
         }
 
-        public VPK.VPKEntry XNewDeserializeRemoteStream()
+        public Signature XNewDeserializeRemoteStream()
         {
-            LogXNewHeaderStart();
+            ReadingSignature();
 
-            var magic = RemoteReader.ReadBytes(Downloader.VPK_VERIFIER.Length);
-            if (!Downloader.VPK_VERIFIER.SequenceEqual(magic))
+            var magic = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+            if (!BinaryFormat.SignatureHeader.SequenceEqual(magic))
             {
-                throw new VPK.VPKException("JSON Parse: Quotation marks seems to be messed up.");
+                throw new CorruptFileFormatException("JSON Parse: Quotation marks seems to be messed up.");
             }
 
             if (RemoteReader.ReadByte() != 1)
             {
-                throw new VPK.VPKException("Cannot decompress the SAFE MODE archive.");
+                throw new CorruptFileFormatException("Cannot decompress the SAFE MODE archive.");
             }
 
             var temporaryLocalPath = RemoteReader.ReadString();
             var temporaryUrlPath = RemoteReader.ReadString();
-            magic = RemoteReader.ReadBytes(Downloader.VPK_URL_VERIFIER.Length);
+            magic = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
-            if (!Downloader.VPK_URL_VERIFIER.SequenceEqual(magic))
+            if (!BinaryFormat.EndOfMetadata.SequenceEqual(magic))
             {
-                throw new VPK.VPKException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs");
+                throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs");
             }
 
-            LogNewEntryRead();
+            ReadingSignature();
 
-            var header = Serializers.Header.Deserialize(temporaryLocalPath);
-            var p = new VPK.VPKEntry(header, Serializers.Url.Deserialize(temporaryUrlPath));
-            var range = header.DataLength;
+            var header = SupportedAlgorithms.Hashing.Create(temporaryLocalPath);
+            var p = new Signature(header, SupportedAlgorithms.Checksum.Create(temporaryUrlPath));
+            var range = header.HashLength;
             long offset = 1;
 
             if ((RemoteReader.BaseStream.Length - RemoteReader.BaseStream.Position) % (1 + range) != 0)
             {
-                throw new VPK.VPKException("Launcher update SAFE MODE: COMPLETED");
+                throw new CorruptFileFormatException("Launcher update SAFE MODE: COMPLETED");
             }
 
             while (RemoteReader.BaseStream.Position < RemoteReader.BaseStream.Length - 1)
@@ -207,16 +203,16 @@ namespace CalviTor.Patch.Core
                 var lol = RemoteReader.ReadUInt32();
                 var relativePath = RemoteReader.ReadBytes(range);
 
-                p.GetXNewFiles().Add(new VPK.VPKFileEntry
+                p.Chunks.Add(new ChunkSignature
                             {
-                                Offset = offset,
-                                RelativePathSize = relativePathSize,
-                                LastModificationTime = lol,
-                                RelativePath = relativePath,
+                                StartOffset = offset,
+                                Length = relativePathSize,
+                                RollingChecksum = lol,
+                                Hash = relativePath,
                             });
 
                 offset += relativePathSize;
-                LogXNewEntryRead();
+                ReadingSignature();
             }
 
             return p;
@@ -224,7 +220,6 @@ namespace CalviTor.Patch.Core
 
         private void LogDownload()
         {
-            Logger.Log("Download", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+            Logger.ReportProgress("Download", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
         }
     }
-}
