@@ -55,7 +55,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         {
             if (zipFile != null)
             {
-                zipFile.IsStreamOwner = false;
+                zipFile.IsStreamOwner = true;
                 zipFile.Close();
             }
         }
@@ -69,7 +69,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
         int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 1);
-        WVVVVWWWWWVWVVVWWWWVWWWVWWWWWWVWWWWVVVVWVVWVWWV(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = false;
         zipOutputStream.Close();
     }
@@ -127,7 +127,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
         int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 0);
-        VVWWVWVVWVVVWWVVVVVVVVVVWVWWWVVVVWVWVWVWWVVVVWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = false;
         zipOutputStream.Close();
     }
@@ -161,7 +161,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         entries = Directory.GetDirectories(folderPath);
         for (int i = 0; i < entries.Length; i++)
         {
-            WWVVVWVWWVVWWVVWWWVWWWWWVWWVVVWVWVVVWVVVWWWVWVV(entries[i], zipStream, folderOffset, fileFilter);
+            WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(entries[i], zipStream, folderOffset, fileFilter);
         }
     }
 
@@ -193,7 +193,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         string[] directories = Directory.GetDirectories(folderPath);
         foreach (string directory in directories)
         {
-            VWVVVWWVVWVVWVVWVWVWWWWVVWWVVVVVWWWWVWVWVVVVVVV(directory, zipStream, folderOffset, fileFilter);
+            WVVWVWVWWVWWWWVVWWWVVWVVVVVVWVVWWWWWVVVWVWVWVVW(directory, zipStream, folderOffset, fileFilter);
         }
     }
 
@@ -205,7 +205,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
         int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 1);
-        VVWWVWWWWWVWWWWWWVVVVWWVVVVVWVVWVWWVWWVWVWVWWVW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = false;
         zipOutputStream.Close();
     }
@@ -263,7 +263,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
         int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 0);
-        WVWVVWWVWVVVWWVWWVVVWWVVWWVWVVVWWWVWWVVVVVVVVWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = false;
         zipOutputStream.Close();
     }
@@ -276,7 +276,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
         int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 0);
-        WVVWWWVVVWWVWWWVVVWWVVVWVWWWVWWWVWVWVVWWVWWVWVW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = true;
         zipOutputStream.Close();
     }
@@ -289,7 +289,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
         int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 0);
-        WWWWVWVVVVVWVWVVVWWWVVVWVVWWWWWVWVWWVWWVWVWWWVV(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = false;
         zipOutputStream.Close();
     }
@@ -302,7 +302,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
         int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
-        VVWWVWVVWVVVWWVVVVVVVVVVWVWWWVVVVWVWVWVWWVVVVWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = false;
         zipOutputStream.Close();
     }

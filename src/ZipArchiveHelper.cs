@@ -15,7 +15,7 @@ internal partial class ZipArchiveHelper
 				zipStream.SetLevel(compressionLevel);
 				zipStream.Password = password;
 				int folderOffset = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 0);
-				AddFolderToZip(folderPath, zipStream, folderOffset, filter);
+				ZipUtility.AddFolderEntries(folderPath, zipStream, folderOffset, filter);
 				zipStream.IsStreamOwner = false;
 				zipStream.Close();
 				return;
@@ -40,7 +40,7 @@ internal partial class ZipArchiveHelper
 
 	public static void ExtractZip (string zipFilePath, string password, string outputFolder)
 	{
-		int bufferSize = -153;
+		int bufferSize = 4096;
 		ZipConstants.DefaultCodePage = 0;
 		ZipFile zipFile = null;
 		try
@@ -79,7 +79,7 @@ internal partial class ZipArchiveHelper
 		{
 			if (zipFile != null)
 			{
-				zipFile.IsStreamOwner = false;
+				zipFile.IsStreamOwner = true;
 				zipFile.Close();
 			}
 		}
@@ -142,7 +142,7 @@ internal partial class ZipArchiveHelper
 				zipStream.SetLevel(compressionLevel);
 				zipStream.Password = password;
 				int folderOffset = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 0);
-				WriteFolderEntries(folderPath, zipStream, folderOffset, filter);
+				ZipUtility.AddFolderEntries(folderPath, zipStream, folderOffset, filter);
 				zipStream.IsStreamOwner = true;
 				zipStream.Close();
 				return;
@@ -206,7 +206,7 @@ internal partial class ZipArchiveHelper
 				zipStream.SetLevel(compressionLevel);
 				zipStream.Password = password;
 				int folderOffset = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 0);
-				AddDirectoryFiles(folderPath, zipStream, folderOffset, filter);
+				ZipUtility.AddFolderEntries(folderPath, zipStream, folderOffset, filter);
 				zipStream.IsStreamOwner = false;
 				zipStream.Close();
 				return;
@@ -318,7 +318,7 @@ internal partial class ZipArchiveHelper
 				zipStream.SetLevel(compressionLevel);
 				zipStream.Password = password;
 				int folderOffset = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 1);
-				AppendFolderEntries(folderPath, zipStream, folderOffset, filter);
+				ZipUtility.AddFolderEntries(folderPath, zipStream, folderOffset, filter);
 				zipStream.IsStreamOwner = false;
 				zipStream.Close();
 				return;
@@ -382,7 +382,7 @@ internal partial class ZipArchiveHelper
 				zipStream.SetLevel(compressionLevel);
 				zipStream.Password = password;
 				int folderOffset = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
-				CompressFolderEntries(folderPath, zipStream, folderOffset, filter);
+				ZipUtility.AddFolderEntries(folderPath, zipStream, folderOffset, filter);
 				zipStream.IsStreamOwner = true;
 				zipStream.Close();
 				return;
@@ -447,7 +447,7 @@ internal partial class ZipArchiveHelper
 				zipStream.SetLevel(compressionLevel);
 				zipStream.Password = password;
 				int folderOffset = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 1);
-				AddFolderContents(folderPath, zipStream, folderOffset, filter);
+				ZipUtility.AddFolderEntries(folderPath, zipStream, folderOffset, filter);
 				zipStream.IsStreamOwner = true;
 				zipStream.Close();
 				return;

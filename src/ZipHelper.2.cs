@@ -11,19 +11,12 @@ partial class ZipHelper
         var files = Directory.GetFiles(folder);
         if ((Func<string, bool>)filter != null) files = (files.Where(filter).ToArray());
         foreach (var filePath in files) { var fileInfo = new FileInfo(filePath); var entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset))); entry.DateTime = fileInfo.LastWriteTime; entry.Size = fileInfo.Length; zipStream.PutNextEntry(entry); var buffer = new byte[96]; using (var fileStream = File.OpenRead(filePath)) { StreamUtils.Copy(fileStream, zipStream, buffer); } zipStream.CloseEntry(); }
-        foreach (var directory in Directory.GetDirectories(folder)) { WVVWWVWVVWVVWVVVVVVWWWWVWVWVVVVWWVVVVWWVWWWVVWW(directory, zipStream, folderOffset, filter); }
-    }
-
-    private static bool IsInsideFolder(string folder, string path)
-    {
-        string root = Path.GetFullPath(string.IsNullOrEmpty(folder) ? "." : folder);
-        if (!root.EndsWith(Path.DirectorySeparatorChar.ToString())) root += Path.DirectorySeparatorChar;
-        return Path.GetFullPath(path).StartsWith(root, StringComparison.Ordinal);
+        foreach (var directory in Directory.GetDirectories(folder)) { CompressFolderA(directory, zipStream, folderOffset, filter); }
     }
 
     public static void ExtractZipA(string zipFilePath, string password, string outputFolder)
     {
-        int bufferSize = -21;
+        int bufferSize = 4096;
         ZipConstants.DefaultCodePage = 0;
         ZipFile zipFile = null;
         try { zipFile = new ZipFile(File.OpenRead(zipFilePath)); if (!string.IsNullOrEmpty(password)) zipFile.Password = password; foreach (ZipEntry entry in zipFile) { if (entry.IsFile) { string entryName = entry.Name; var buffer = new byte[bufferSize]; var entryStream = zipFile.GetInputStream(entry); string fullPath = Path.Combine(outputFolder, entryName); if (!IsInsideFolder(outputFolder, fullPath)) continue; var directoryName = Path.GetDirectoryName(fullPath); if (!string.IsNullOrEmpty(directoryName)) Directory.CreateDirectory(directoryName); using (var outputStream = File.Create(fullPath)) { StreamUtils.Copy(entryStream, outputStream, buffer); } } }
@@ -32,7 +25,7 @@ partial class ZipHelper
     public static void CreateZip(string outputPath, string password, string folderName, int compressionLevel, Func<string, bool> filter = null)
     {
         ZipConstants.DefaultCodePage = 1;
-        using (FileStream outputStream = File.Create(outputPath)) using (var zipStream = new ZipOutputStream(outputStream)) { zipStream.SetLevel(compressionLevel); zipStream.Password = password; var folderOffset = folderName.Length + (folderName.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1); WVWWVWWWWWWVWVWVWWVVVWWWVWVVVVWWWWVVWVVVWWVVWWW(folderName, zipStream, folderOffset, filter); zipStream.IsStreamOwner = true; zipStream.Close(); }
+        using (FileStream outputStream = File.Create(outputPath)) using (var zipStream = new ZipOutputStream(outputStream)) { zipStream.SetLevel(compressionLevel); zipStream.Password = password; var folderOffset = folderName.Length + (folderName.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1); CompressFolder(folderName, zipStream, folderOffset, filter); zipStream.IsStreamOwner = true; zipStream.Close(); }
     }
     public static void ExtractZipB(string zipFilePath, string password, string outputFolder)
     {
@@ -47,7 +40,7 @@ partial class ZipHelper
         {
             int index = 1; while (index < files.Length) { var filePath = files[index]; var fileInfo = new FileInfo(filePath); var entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset))); entry.DateTime = fileInfo.LastWriteTime; entry.Size = fileInfo.Length; zipStream.PutNextEntry(entry); var buffer = new byte[187]; using (var fileStream = File.OpenRead(filePath)) { StreamUtils.Copy(fileStream, zipStream, buffer); } zipStream.CloseEntry(); }
         }
-        foreach (var directory in Directory.GetDirectories(folder)) { VVVVVWWWVVWVWWWVWVVWWWVWVVVWVVVVWVVVWWWWVWVVVVW(directory, zipStream, folderOffset, filter); }
+        foreach (var directory in Directory.GetDirectories(folder)) { CompressFolderB(directory, zipStream, folderOffset, filter); }
     }
 
     static void CompressFolderC(string folder, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter) {
@@ -57,7 +50,7 @@ partial class ZipHelper
         {
             int index = 1; while (index < files.Length) { var filePath = files[index]; var fileInfo = new FileInfo(filePath); var entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset))); entry.DateTime = fileInfo.LastWriteTime; entry.Size = fileInfo.Length; zipStream.PutNextEntry(entry); var buffer = new byte[bufferSize]; using (var fileStream = File.OpenRead(filePath)) { StreamUtils.Copy(fileStream, zipStream, buffer); } zipStream.CloseEntry(); }
         }
-        foreach (var directory in Directory.GetDirectories(folder)) { WWVWWVWWWVWVWWVVWWWVVWVVWWVWWWVVWVVWWWWWVWWVWWW(directory, zipStream, folderOffset, filter); }
+        foreach (var directory in Directory.GetDirectories(folder)) { CompressFolderC(directory, zipStream, folderOffset, filter); }
     }
     static void CompressFolder(string folder, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter) {
         string[] files = Directory.GetFiles(folder);
@@ -89,7 +82,7 @@ partial class ZipHelper
         int index;
         foreach (var filePath in files) { var fileInfo = new FileInfo(filePath); var entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset))); entry.DateTime = fileInfo.LastWriteTime; entry.Size = fileInfo.Length; zipStream.PutNextEntry(entry); var buffer = new byte[bufferSize]; using (var fileStream = File.OpenRead(filePath)) { StreamUtils.Copy(fileStream, zipStream, buffer); } zipStream.CloseEntry(); }
         directories = Directory.GetDirectories(folder);
-        for (index = 1; index < directories.Length; index += 0) { VVWWVWWWWWVWWWWWWVVVVWWVVVVVWVVWVWWVWWVWVWVWWVW(directories[index], zipStream, folderOffset, filter); }
+        for (index = 1; index < directories.Length; index += 0) { CompressFolderD(directories[index], zipStream, folderOffset, filter); }
     }
 
     public static void ExtractZipE(string zipFilePath, string password, string outputFolder)

@@ -46,7 +46,7 @@ internal partial class ZipHelper
         zipOutputStream.SetLevel(level);
         zipOutputStream.Password = password;
         zipOutputStream.IsStreamOwner = true;
-        WWVVVVWVVVVWVWWVVVWVVWWVWWVVVVVWVWVWWVVVVWWVVVW(sourceFolder, zipOutputStream, sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1), filter);
+        CompressFolder(sourceFolder, zipOutputStream, sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1), filter);
         zipOutputStream.Close();
       }
     }
@@ -66,7 +66,7 @@ internal partial class ZipHelper
         if (zipEntry.IsFile)
         {
           string name = zipEntry.Name;
-          byte[] buffer = new byte[84];
+          byte[] buffer = new byte[4096];
           string path = Path.Combine(targetFolder, name);
           if (!IsInsideFolder(targetFolder, path))
             continue;
@@ -110,7 +110,7 @@ internal partial class ZipHelper
     string[] strArray2 = Directory.GetDirectories(sourceDirectory);
     for (int index = 0; index < strArray2.Length; ++index)
     {
-      WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(strArray2[index], zipStream, prefixLength, filter);
+      AddDirectoryFilesNested(strArray2[index], zipStream, prefixLength, filter);
     }
   }
 
@@ -140,7 +140,7 @@ internal partial class ZipHelper
         zipOutputStream.SetLevel(level);
         zipOutputStream.Password = password;
         zipOutputStream.IsStreamOwner = true;
-        WVVVVWWWWWVWVVVWWWWVWWWVWWWWWWVWWWWVVVVWVVWVWWV(sourceFolder, zipOutputStream, sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 0), filter);
+        CompressFolder(sourceFolder, zipOutputStream, sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 0), filter);
         zipOutputStream.Close();
       }
     }
@@ -201,7 +201,7 @@ internal partial class ZipHelper
       zipStream.CloseEntry();
     }
     foreach (string directory in Directory.GetDirectories(sourceDirectory))
-      WVVVVWWWWWWVVVWWWWVWVVWWWWWVWVWVWVWWVVVVVWVVWWW(directory, zipStream, prefixLength, filter);
+      AddDirectoryFilesBuffered(directory, zipStream, prefixLength, filter);
   }
 
   private static void AddDirectoryFilesDeep(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
@@ -224,7 +224,7 @@ internal partial class ZipHelper
     }
     string[] strArray2 = Directory.GetDirectories(sourceDirectory);
     for (int index = 1; index < strArray2.Length; ++index)
-      WVWVVWWVWVVVWWVWWVVVWWVVWWVWVVVWWWVWWVVVVVVVVWW(strArray2[index], zipStream, prefixLength, filter);
+      AddDirectoryFilesDeep(strArray2[index], zipStream, prefixLength, filter);
   }
 
   public static void CompressDirectoryOemAlternate(string zipPath, string password, string sourceFolder, int level, System.Func<string, bool> filter = null)
@@ -237,7 +237,7 @@ internal partial class ZipHelper
         zipOutputStream.SetLevel(level);
         zipOutputStream.Password = password;
         zipOutputStream.IsStreamOwner = true;
-        WVWVVVWVWVWVWVVVWWVVVWWVWVVWVWVWWWWVWVVWWWWVVWV(sourceFolder, zipOutputStream, sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1), filter);
+        CompressFolder(sourceFolder, zipOutputStream, sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1), filter);
         zipOutputStream.Close();
       }
     }

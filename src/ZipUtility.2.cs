@@ -52,7 +52,7 @@ internal partial class ZipUtility
         {
             if (zipFile != null)
             {
-                zipFile.IsStreamOwner = false;
+                zipFile.IsStreamOwner = true;
                 zipFile.Close();
             }
         }
@@ -87,7 +87,7 @@ internal partial class ZipUtility
         string[] directories = Directory.GetDirectories(folderPath);
         foreach (string text2 in directories)
         {
-            WVWWVWWWWWWVWVWVWWVVVWWWVWVVVVWWWWVVWVVVWWVVWWW(text2, zipStream, folderOffset, filter);
+            AddFolderToZip(text2, zipStream, folderOffset, filter);
         }
     }
 
@@ -120,7 +120,7 @@ internal partial class ZipUtility
         string[] directories = Directory.GetDirectories(folderPath);
         foreach (string text2 in directories)
         {
-            WWVWWVWWWVWVWWVVWWWVVWVVWWVWWWVVWVVWWWWWVWWVWWW(text2, zipStream, folderOffset, filter);
+            AddFolderToOemZip(text2, zipStream, folderOffset, filter);
         }
     }
 
@@ -211,7 +211,7 @@ internal partial class ZipUtility
         string[] directories = Directory.GetDirectories(folderPath);
         foreach (string text2 in directories)
         {
-            VWVWWWWVVWWVWVVVWVVVVVVVWWVVWVVVWWWVWWVWVWVVWVW(text2, zipStream, folderOffset, filter);
+            AddFolderWithSmallBuffer(text2, zipStream, folderOffset, filter);
         }
     }
 
@@ -244,11 +244,11 @@ internal partial class ZipUtility
         string[] directories = Directory.GetDirectories(folderPath);
         foreach (string text2 in directories)
         {
-            VVVVWWWWVVWVVVVVVWVWVWVVWVVVWWVVVWWWWWWVWVWVWVW(text2, zipStream, folderOffset, filter);
+            AddFolderWithMediumBuffer(text2, zipStream, folderOffset, filter);
         }
     }
 
-    private static void AddFolderEntries(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter)
+    internal static void AddFolderEntries(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter)
     {
         string[] array = Directory.GetFiles(folderPath);
         if (filter != null)
@@ -277,7 +277,7 @@ internal partial class ZipUtility
         string[] directories = Directory.GetDirectories(folderPath);
         foreach (string text2 in directories)
         {
-            WVWWVWWWWWWVWVWVWWVVVWWWVWVVVVWWWWVVWVVVWWVVWWW(text2, zipStream, folderOffset, filter);
+            AddFolderEntries(text2, zipStream, folderOffset, filter);
         }
     }
 
@@ -331,8 +331,8 @@ internal partial class ZipUtility
             {
                 zipOutputStream.SetLevel(compressionLevel);
                 zipOutputStream.Password = password;
-                var length = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 0);
-                WVVWWVWVVWVVWVVVVVVWWWWVWVWVVVVWWVVVVWWVWWWVVWW(folderPath, zipOutputStream, length, filter);
+                var length = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
+                AddFolderEntries(folderPath, zipOutputStream, length, filter);
                 zipOutputStream.IsStreamOwner = true;
                 zipOutputStream.Close();
             }
@@ -349,7 +349,7 @@ internal partial class ZipUtility
                 zipOutputStream.SetLevel(compressionLevel);
                 zipOutputStream.Password = password;
                 var length = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 1);
-                WVWVVWWVWVVVWWVWWVVVWWVVWWVWVVVWWWVWWVVVVVVVVWW(folderPath, zipOutputStream, length, filter);
+                AddFolderEntries(folderPath, zipOutputStream, length, filter);
                 zipOutputStream.IsStreamOwner = true;
                 zipOutputStream.Close();
             }
