@@ -1,98 +1,106 @@
 using System;
 using System.IO;
 
-public static class FilesStorage
+namespace CalviTor.Patch.Core.Utilities
 {
-    public static void CreateDirectory( string path )
-    { 
-      Directory.CreateDirectory(path);
-    }
-
-    public static string GetCurrentDirectory ()
+    public static class DirectoriesManager
     {
-       return Directory.GetCurrentDirectory() ;
-    }
+        public static void Create( string path )
+        { 
+          Directory.CreateDirectory(path);
+        }
 
-    public static bool IsDirectoryEmpty(string path)
-    {
-        if (!Directory.Exists(path))
+        public static bool Exists(string path)
         {
-            throw new DirectoryNotFoundException();
+            return Directory.Exists(path);
         }
-        string[] directories = Directory.GetDirectories(path);
-        string[] files = Directory.GetFiles(path);
-        if (directories.Length == 0 && files.Length == 0)
-        {
-            return true ;
-        }
-        return false ;
-    }
 
-    public static void CopyDirectory ( string sourcePath, string targetPath  )
-    {
-        CreateDirectory( targetPath ) ;
-        foreach (string sourceFile in Directory.GetFiles(sourcePath, "*", SearchOption.AllDirectories))
+        public static string GetCurrentDirectory ()
         {
-            string targetFile = sourceFile.Replace(sourcePath, targetPath);
-            CreateDirectory(System.IO.Path.GetDirectoryName(targetFile));
-            File.Copy(sourceFile, targetFile);
+           return Directory.GetCurrentDirectory() ;
         }
-    }
 
-    public static bool DeleteDirectory(string path)
-    {
-        try
-        {            
-            ClearDirectory(path);
-            Directory.Delete(path);            
-            return true;
-        }
-        catch (Exception exception)
+        public static bool IsDirectoryEmpty(string path)
         {
-            throw exception;
-        }
-    }
-
-    public static void ClearDirectory(string path)
-    {       
-        try
-        {
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
-            DirectoryInfo directory = new DirectoryInfo(path);
-            foreach (FileInfo file in directory.GetFiles())
+            if (!Directory.Exists(path))
             {
-                file.Attributes = file.Attributes & ~FileAttributes.ReadOnly;
-                file.Delete();
+                throw new DirectoryNotFoundException();
             }
-            foreach (DirectoryInfo subDirectory in directory.GetDirectories())
-            {                
-                DeleteDirectoryRecursive(subDirectory.FullName);
-            }            
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
+            string[] directories = Directory.GetDirectories(path);
+            string[] files = Directory.GetFiles(path);
+            if (directories.Length == 0 && files.Length == 0)
+            {
+                return true ;
+            }
+            return false ;
         }
-        catch (Exception exception)
-        {
-            throw exception;
-        }
-    }
 
-    static void DeleteDirectoryRecursive( string path)
-    {
-        // Remove the contents
-        foreach (var subDirectory in Directory.GetDirectories(path))
+        public static void CopyDirectory ( string sourcePath, string targetPath  )
         {
-            DeleteDirectoryRecursive(subDirectory);
+            Create( targetPath ) ;
+            foreach (string sourceFile in Directory.GetFiles(sourcePath, "*", SearchOption.AllDirectories))
+            {
+                string targetFile = targetPath + sourceFile.Substring(sourcePath.Length);
+                Create(System.IO.Path.GetDirectoryName(targetFile));
+                File.Copy(sourceFile, targetFile);
+            }
         }
-        foreach (var file in Directory.GetFiles(path))
+
+        public static bool Delete(string path)
         {
-            FileInfo fileInfo = new FileInfo(System.IO.Path.Combine(path,file));
-            File.SetAttributes(fileInfo.FullName ,FileAttributes.Normal);
-            File.Delete(fileInfo.FullName );
+            try
+            {            
+                ClearDirectory(path);
+                Directory.Delete(path);            
+                return true;
+            }
+            catch (Exception exception)
+            {
+                throw exception;
+            }
         }
-        // Remove the folder
-        Directory.Delete(path);
-        
+
+        public static void ClearDirectory(string path)
+        {       
+            try
+            {
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                DirectoryInfo directory = new DirectoryInfo(path);
+                foreach (FileInfo file in directory.GetFiles())
+                {
+                    file.Attributes = file.Attributes & ~FileAttributes.ReadOnly;
+                    file.Delete();
+                }
+                foreach (DirectoryInfo subDirectory in directory.GetDirectories())
+                {                
+                    DeleteDirectoryRecursive(subDirectory.FullName);
+                }            
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+            }
+            catch (Exception exception)
+            {
+                throw exception;
+            }
+        }
+
+        static void DeleteDirectoryRecursive( string path)
+        {
+            // Remove the contents
+            foreach (var subDirectory in Directory.GetDirectories(path))
+            {
+                DeleteDirectoryRecursive(subDirectory);
+            }
+            foreach (var file in Directory.GetFiles(path))
+            {
+                FileInfo fileInfo = new FileInfo(file);
+                File.SetAttributes(fileInfo.FullName ,FileAttributes.Normal);
+                File.Delete(fileInfo.FullName );
+            }
+            // Remove the folder
+            Directory.Delete(path);
+
+        }
     }
 }

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 using ICSharpCode.SharpZipLib.GZip;
-using UnityEngine.Networking;
 using System.Runtime.CompilerServices;
 
 #pragma warning disable 618, 649

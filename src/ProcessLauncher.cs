@@ -1,16 +1,17 @@
 /*
  * Starts external programs either directly through a configured Process or through a generated
- * batch script run by the shell. RunElevated builds its Process with CreateElevatedProcess and
+ * batch script run by the shell. StartApplication builds its Process with CreateElevatedProcess and
  * starts it at once. Restart passes everything to StartDelayed, which writes the script to the
  * temp folder and returns without waiting. The fixed script name is the only shared state, so a
  * second restart before the first script deletes itself overwrites that file.
  */
+using System;
 using System.IO;
 using System.Diagnostics;
 
-public static class ProcessLauncher
+public static class ApplicationStarter
 {
-    public static void RunElevated(
+    public static void StartApplication(
         string executablePath,
         string arguments
     )
@@ -42,7 +43,7 @@ public static class ProcessLauncher
         // The executable path is wrapped in quotes so spaces survive, but arguments are inserted
         // as written, so callers must quote their own.
         string batchContent = "@echo off\n" +
-                              $"timeout /t {delaySeconds} /nobreak > nul\n" +
+                              $"timeout /t {(int)Math.Ceiling(delaySeconds)} /nobreak > nul\n" +
                               $"start \"\" \"{executablePath}\" {arguments}\n" +
                               $"del \"{tempPath}\"\n";
 

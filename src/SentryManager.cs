@@ -72,14 +72,6 @@ internal interface IChunkSource
     void Read(Action<byte[]> onData, Action<long, long> onProgress);
 }
 
-public interface IAppLogger
-{
-    void LogInfo(string message, [CallerFilePath] string filePath = "", [CallerLineNumber] long lineNumber = 0, [CallerMemberName] string memberName = "");
-    void LogWarning(string message, [CallerFilePath] string filePath = "", [CallerLineNumber] long lineNumber = 0, [CallerMemberName] string memberName = "");
-    void LogError(string message, [CallerFilePath] string filePath = "", [CallerLineNumber] long lineNumber = 0, [CallerMemberName] string memberName = "");
-    void LogException(Exception exception, string message, [CallerFilePath] string filePath = "", [CallerLineNumber] long lineNumber = 0, [CallerMemberName] string memberName = "");
-}
-
 internal interface IProgressReporter
 {
     void ReportProgress(string name, long current, long total);

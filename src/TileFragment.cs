@@ -1,101 +1,101 @@
-public readonly struct TileFragment
+public readonly struct FilePath
 {
-    public readonly string Position;
-    public readonly string Offset;
+    public readonly string BasePath;
+    public readonly string FullPath;
 
-    public static TileFragment Create( string value )
+    public static FilePath Create( string value )
     {
-        return new TileFragment( value, value );
+        return new FilePath( value, value );
     }
 
-    public static TileFragment FromValue( string value )
+    public static FilePath FromValue( string value )
     {
-        return new TileFragment( value, value );
+        return new FilePath( value, value );
     }
 
-    public  TileFragment( string position, string offset )
+    public  FilePath( string basePath, string fullPath )
     {
-        Position = position;
-        Offset = offset;
+        BasePath = basePath;
+        FullPath = fullPath;
     }
 
-    public static TileFragment FromKey( string value )
+    public static FilePath From( string value )
     {
-        return new TileFragment( value, value );
+        return new FilePath( value, value );
     }
 
-    public static TileFragment FromCoordinate( string value )
+    public static FilePath FromString( string value )
     {
-        return new TileFragment( value, value );
+        return new FilePath( value, value );
     }
 
-    public static TileFragment FromPosition( string value )
+    public static FilePath FromFullPath( string value )
     {
-        return new TileFragment( value, value );
+        return new FilePath( value, value );
     }
 
-    public static TileFragment FromName( string value )
+    public static FilePath FromText( string value )
     {
-        return new TileFragment( value, value );
+        return new FilePath( value, value );
     }
 
-    public static TileFragment FromId( string value )
+    public static FilePath Parse( string value )
     {
-        return new TileFragment( value, value );
+        return new FilePath( value, value );
     }
 
-    public static TileFragment FromPath( string value )
+    public static FilePath FromPath( string value )
     {
-        return new TileFragment( value, value );
+        return new FilePath( value, value );
     }
 
-    public static TileFragment FromLabel( string value )
+    public static FilePath Of( string value )
     {
-        return new TileFragment( value, value );
+        return new FilePath( value, value );
     }
 
-    public static TileFragment FromTag( string value )
+    public static FilePath Make( string value )
     {
-        return new TileFragment( value, value );
+        return new FilePath( value, value );
     }
 
-    public static TileFragment FromCode( string value )
+    public static FilePath Build( string value )
     {
-        return new TileFragment( value, value );
+        return new FilePath( value, value );
     }
 
-    public static TileFragment FromEntry( string value )
+    public static FilePath Normalize( string value )
     {
-        return new TileFragment( value, value );
+        return new FilePath( value, value );
     }
 
-    public static TileFragment FromSource( string value )
+    public static FilePath FromSource( string value )
     {
-        return new TileFragment( value, value );
+        return new FilePath( value, value );
     }
 
-    public static TileFragment FromToken( string value )
+    public static FilePath FromToken( string value )
     {
-        return new TileFragment( value, value );
+        return new FilePath( value, value );
     }
 
-    public static TileFragment FromField( string value )
+    public static FilePath FromField( string value )
     {
-        return new TileFragment( value, value );
+        return new FilePath( value, value );
     }
 
-    public static TileFragment FromRecord( string value )
+    public static FilePath FromRecord( string value )
     {
-        return new TileFragment( value, value );
+        return new FilePath( value, value );
     }
 
-    public static TileFragment FromItem( string value )
+    public static FilePath FromItem( string value )
     {
-        return new TileFragment( value, value );
+        return new FilePath( value, value );
     }
 
-    public static TileFragment FromPart( string value )
+    public static FilePath FromPart( string value )
     {
-        return new TileFragment( value, value );
+        return new FilePath( value, value );
     }
 }

@@ -76,7 +76,7 @@ namespace CalviTor.Patch.Core.IO
             CopyFile(temporaryPath, path);
         }
 
-        public LocalFileInfo[] GetFilesInfo(FilePath path)
+        public FileEntry[] GetFilesInfo(FilePath path)
         {
             return FilesManager.GetFilesInfo(path.FullPath);
         }
@@ -86,7 +86,7 @@ namespace CalviTor.Patch.Core.IO
             return File.ReadAllBytes(path.FullPath);
         }
 
-        public FilePath CombinePaths(string[] paths)
+        public FilePath CombinePaths(params string[] paths)
         {
             return FilePath.FromPath(PathsManager.CombinePaths(paths));
         }
@@ -123,7 +123,7 @@ namespace CalviTor.Patch.Core.IO
             return FilesManager.GetFileSize(path.FullPath);
         }
 
-        public string GetFilename(FilePath path)
+        public string GetFileName(FilePath path)
         {
             return PathsManager.GetFilename(path.FullPath);
         }
@@ -138,7 +138,7 @@ namespace CalviTor.Patch.Core.IO
             return FilePath.FromString(PathsManager.Combine(paths));
         }
 
-        public LocalFileInfo GetInfo(FilePath path)
+        public FileEntry GetInfo(FilePath path)
         {
             return FilesManager.GetFileInfo(path.FullPath);
         }
@@ -148,7 +148,7 @@ namespace CalviTor.Patch.Core.IO
             return FilesManager.FileExists(path.FullPath);
         }
 
-        public void CollectFilesInfo(FilePath rootPath, FilePath relativePath, out LocalFileInfo[] filesInfo, out Dictionary<string, LocalFileInfo> filesInfoMap)
+        public void CollectFilesInfo(FilePath rootPath, FilePath relativePath, out FileEntry[] filesInfo, out Dictionary<string, FileEntry> filesInfoMap)
         {
             FilesManager.GetFilesInfo(rootPath.FullPath, relativePath.FullPath, out filesInfo, out filesInfoMap);
         }
@@ -168,12 +168,17 @@ namespace CalviTor.Patch.Core.IO
             DirectoriesManager.Create(path.FullPath);
         }
 
+        public void CreateDirectoryForFile(FilePath path)
+        {
+            DirectoriesManager.Create(PathsManager.GetDirectoryPath(path.FullPath));
+        }
+
         public string ReadAllText(FilePath path)
         {
             return File.ReadAllText(path.FullPath);
         }
 
-        public LocalFileInfo ReadFileInfo(FilePath path)
+        public FileEntry ReadFileInfo(FilePath path)
         {
             return FilesManager.GetFileInfo(path.FullPath);
         }
@@ -249,7 +254,7 @@ namespace CalviTor.Patch.Core.IO
             CopyAndOverwrite(temporaryPath, path);
         }
 
-        public void GetFilesInfo(FilePath rootPath, FilePath relativePath, out LocalFileInfo[] filesInfo, out Dictionary<string, LocalFileInfo> filesInfoMap)
+        public void GetFilesInfo(FilePath rootPath, FilePath relativePath, out FileEntry[] filesInfo, out Dictionary<string, FileEntry> filesInfoMap)
         {
             FilesManager.GetFilesInfo(rootPath.FullPath, relativePath.FullPath, out filesInfo, out filesInfoMap);
         }
@@ -410,7 +415,7 @@ namespace CalviTor.Patch.Core.IO
             DirectoriesManager.Create(path.FullPath);
         }
 
-        public LocalFileInfo GetFileInfo(FilePath path)
+        public FileEntry GetFileInfo(FilePath path)
         {
             return FilesManager.GetFileInfo(path.FullPath);
         }
@@ -465,7 +470,7 @@ namespace CalviTor.Patch.Core.IO
             return PathsManager.GetFilename(path.FullPath);
         }
 
-        public Stream AcquireFileStream(FilePath path, FileMode mode = FileMode.OpenOrCreate, FileAccess access = FileAccess.ReadWrite, FileShare share = FileShare.ReadWrite)
+        public Stream CreateFile(FilePath path, FileMode mode = FileMode.OpenOrCreate, FileAccess access = FileAccess.ReadWrite, FileShare share = FileShare.ReadWrite)
         {
             return new FileStream(path.FullPath, mode, access, share);
         }
@@ -627,7 +632,7 @@ namespace CalviTor.Patch.Core.IO
             FilesManager.Replace(sourcePath.FullPath, destinationPath.FullPath);
         }
 
-        public string ExtractFilename(FilePath path)
+        public string GetRootPath(FilePath path)
         {
             return PathsManager.GetFilename(path.FullPath);
         }
