@@ -40,7 +40,7 @@ namespace CalviTor.Patch.Core.Utilities
             Create( targetPath ) ;
             foreach (string sourceFile in Directory.GetFiles(sourcePath, "*", SearchOption.AllDirectories))
             {
-                string targetFile = targetPath + sourceFile.Substring(sourcePath.Length);
+                string targetFile = System.IO.Path.Combine(targetPath, System.IO.Path.GetRelativePath(sourcePath, sourceFile));
                 Create(System.IO.Path.GetDirectoryName(targetFile));
                 File.Copy(sourceFile, targetFile);
             }
