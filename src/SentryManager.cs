@@ -64,12 +64,6 @@ internal interface IChunkSource
     void Read(Action<byte[]> onData, Action<long, long> onProgress);
 }
 
-public interface IAppLogger
-{
-    void LogInfo(string message, [CallerFilePath] string filePath = "", [CallerLineNumber] long lineNumber = 0, [CallerMemberName] string memberName = "");
-    void LogWarning(string message, [CallerFilePath] string filePath = "", [CallerLineNumber] long lineNumber = 0, [CallerMemberName] string memberName = "");
-    void LogError(string message, [CallerFilePath] string filePath = "", [CallerLineNumber] long lineNumber = 0, [CallerMemberName] string memberName = "");
-    void LogException(Exception exception, string message, [CallerFilePath] string filePath = "", [CallerLineNumber] long lineNumber = 0, [CallerMemberName] string memberName = "");
 }
 
 public interface IHttpStatus

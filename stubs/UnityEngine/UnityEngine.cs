@@ -149,6 +149,10 @@ namespace UnityEngine.SceneManagement
 
 namespace UnityEngine.Networking
 {
+    // The project's files only import this namespace; one type makes it exist.
+    public class UnityWebRequest
+    {
+    }
 }
 
 namespace TMPro
