@@ -77,6 +77,15 @@ namespace CalviTor.Patch.Core.Utilities
             return new FileInfo(path).Length;
         }
 
+        // The file's hash as lowercase hex, by the default hash algorithm of the delta engine.
+        public static string GetFileHash(string path)
+        {
+            using (FileStream stream = File.OpenRead(path))
+            {
+                return Convert.ToHexStringLower(SupportedAlgorithms.Hashing.Default().ComputeHash(stream));
+            }
+        }
+
         public static FileEntry GetFileInfo(string path)
         {
             var info = new FileInfo(path);

@@ -5,7 +5,7 @@ using System.Globalization;
 using System.Reflection;
 
 /// <summary>
-/// Writes an object's public fields as JSON and overwrites them from JSON text: strings, bools,
+/// Writes an object's public fields as JSON and overwrites them (and its public properties) from JSON text: strings, bools,
 /// dates, numbers, enums (as numbers), arrays, lists and nested objects. A field whose key is missing
 /// keeps its value.
 /// </summary>
@@ -60,6 +60,14 @@ public static class JsonHelper
             if (node.HasKey(field.Name))
             {
                 field.SetValue(target, FromNode(node[field.Name], field.FieldType, field.GetValue(target)));
+            }
+        }
+        // Models such as SettingsOverride keep their values behind public properties.
+        foreach (PropertyInfo property in target.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+        {
+            if (property.CanRead && property.CanWrite && property.GetIndexParameters().Length == 0 && node.HasKey(property.Name))
+            {
+                property.SetValue(target, FromNode(node[property.Name], property.PropertyType, property.GetValue(target)));
             }
         }
     }

@@ -83,7 +83,7 @@ namespace UnityEngine
         // Set by the host: the folder that Unity would call the player's data folder.
         public static string dataPath { get; set; } = AppContext.BaseDirectory;
 
-        public static bool QuitRequested { get; private set; }
+        public static bool QuitRequested { get; set; }
 
         public static void Quit()
         {
@@ -138,7 +138,7 @@ namespace UnityEngine.SceneManagement
     public static class SceneManager
     {
         // The build index of the last scene asked for, -1 when none was.
-        public static int LoadedScene { get; private set; } = -1;
+        public static int LoadedScene { get; set; } = -1;
 
         public static void LoadScene(int sceneBuildIndex)
         {

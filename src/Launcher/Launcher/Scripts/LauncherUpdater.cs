@@ -10,6 +10,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using CalviTor.Patch.Core.Utilities;
 using Launcher.Core;
 using Launcher.Core.Client;
 using UnityEngine;
@@ -144,9 +145,6 @@ namespace Launcher.Launcher.Scripts {
             Data.Log(Context.LocalizedMessages.UpdateRestartNeeded);
             Context.Logger.Info("===> [" + UpdaterName + "] process INCOMPLETE: restart is needed! <===");
 
-            // The launcher executable is given execute rights before it is started.
-            EnsureExecutePrivileges(PathsManager.Combine(Context.Settings.RootPath, Data.LauncherExecutableName));
-
             string executableName;
             // An empty or whitespace updaterFilePath falls back to the launcher executable under
             // RootPath.
@@ -156,8 +154,11 @@ namespace Launcher.Launcher.Scripts {
                 executableName = PathsManager.Combine(Context.Settings.RootPath, Data.LauncherExecutableName);
             }
 
+            // The executable is given execute rights before it is started.
+            EnsureExecutePrivileges(executableName);
+
             try {
-                ApplicationStarter.StartApplication(Path.Combine(Context.Settings.RootPath, Data.LauncherExecutableName), "");
+                ApplicationStarter.StartApplication(executableName, "");
                 // This instance quits only after the new process has been started.
                 Data.Dispatcher.Invoke(new Action(UnityEngine.Application.Quit));
             } catch (Exception ex) {
