@@ -1,5 +1,6 @@
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using Launcher.Core;
 
 /// <summary>
 /// A work queue which can enqueue and dequeue streams to process.
@@ -7,13 +8,13 @@ using System.Collections.Generic;
 /// <remarks>This holds a reference to all items pending processing.</remarks>
 public class AsyncQueue
 {
-	private readonly ConcurrentQueue<ResultBuffer> _outputQueue = new ConcurrentQueue<ResultBuffer>();
+	private readonly ConcurrentQueue<IndexRange> _outputQueue = new ConcurrentQueue<IndexRange>();
 
 	/// <summary>
 	/// Dictionary of the number of remaining buffers for a given object.
 	/// </summary>
-	private readonly Dictionary<QueueObject, int> _processing = new Dictionary<QueueObject, int>();
-	private readonly HashSet<QueueObject> _writing = new HashSet<QueueObject>();
+	private readonly Dictionary<DownloaderJob, int> _processing = new Dictionary<DownloaderJob, int>();
+	private readonly HashSet<DownloaderJob> _writing = new HashSet<DownloaderJob>();
 
 	/// <summary>
 	/// Get the number of buffers contained in the queue.
@@ -26,25 +27,25 @@ public class AsyncQueue
 	public bool IsEmpty => _outputQueue.IsEmpty;
 
 	/// <summary>
-	/// Create a AsyncQueue from a set of objects and a method to calculate the ResultBuffers.
+	/// Create a AsyncQueue from a set of objects, split into ranges by the settings.
 	/// </summary>
 	/// <param name="objects">The collection to process.</param>
-	/// <param name="getResultBuffers">The method to process it.</param>
+	/// <param name="settings">The sizes of the ranges.</param>
 	/// <returns>A new queue.</returns>
-	public static AsyncQueue Create(List<QueueObject> objects, ProcessQueueObject getResultBuffers)
+	public static AsyncQueue Create(List<DownloaderJob> objects, DownloadSettings settings)
 	{
 		AsyncQueue queue = new AsyncQueue();
 		foreach (var o in objects)
 		{
 			long size = o.Entry.Size;
-			long buffer = size / Constants.BufferSize;
-			buffer = System.Math.Max(buffer, Constants.MinBuffer);
-			buffer = System.Math.Min(buffer, Constants.MaxBuffer);
+			long buffer = size / settings.MaxConcurrentDownloads;
+			buffer = System.Math.Max(buffer, settings.ChunkSize);
+			buffer = System.Math.Min(buffer, settings.MaxBufferSize);
 			for (long start = 0; start < size; start += buffer)
 			{
 				long end = start + buffer - 1;
 				end = System.Math.Min(size - 1, end);
-				ResultBuffer resultBuffer = new ResultBuffer(start, end, o);
+				IndexRange resultBuffer = new IndexRange(start, end, o);
 				queue.Enqueue(resultBuffer);
 			}
 		}
@@ -55,7 +56,7 @@ public class AsyncQueue
 	/// Enqueue <paramref name="buffer"/> to the queue.
 	/// </summary>
 	/// <param name="buffer">The buffer to queue.</param>
-	public void Enqueue(ResultBuffer buffer)
+	public void Enqueue(IndexRange buffer)
 	{
 		lock (_processing)
 		{
@@ -68,9 +69,9 @@ public class AsyncQueue
 	}
 
 	/// <summary>
-	/// Dequeue a ResultBuffer.
+	/// Dequeue a IndexRange.
 	/// </summary>
-	/// <param name="result">The ResultBuffer to dequeue, with whether it is the first of its source and whether more buffers of its source remain.</param>
+	/// <param name="result">The IndexRange to dequeue, with whether it is the first of its source and whether more buffers of its source remain.</param>
 	/// <returns>true if a buffer was dequeued. False otherwise.</returns>
 	public bool Dequeue(out BufferStatus result)
 	{
@@ -113,7 +114,7 @@ public class AsyncQueue
 	/// </summary>
 	/// <returns>An array of the currently enqueued buffers.</returns>
 	/// <remarks>This method is made available for informational purposes and may not be useful during processing.</remarks>
-	public ResultBuffer[] ToArray()
+	public IndexRange[] ToArray()
 	{
 		return _outputQueue.ToArray();
 	}
@@ -123,7 +124,7 @@ public class AsyncQueue
 	/// </summary>
 	public readonly struct BufferStatus
 	{
-		public readonly ResultBuffer Buffer;
+		public readonly IndexRange Buffer;
 		/// <summary>
 		/// Whether this is the first buffer dequeued for its source.
 		/// </summary>
@@ -133,7 +134,7 @@ public class AsyncQueue
 		/// </summary>
 		public readonly bool ReadStatus;
 
-		public BufferStatus(ResultBuffer buffer, bool writeStatus, bool readStatus)
+		public BufferStatus(IndexRange buffer, bool writeStatus, bool readStatus)
 		{
 			Buffer = buffer;
 			ReadStatus = readStatus;

@@ -5,6 +5,8 @@ using System.Net;
 using System.Net.Security;
 using System.Text;
 using System.Threading;
+using CalviTor.Patch.Core.IO;
+using Launcher.Core;
 
 public class FileDownloader : IDownloader
 {
@@ -16,7 +18,7 @@ public class FileDownloader : IDownloader
 
     private NetworkCredential _credentials;
     private IDownloadMetrics _downloadMetrics;
-    private IDownloaderSettings _settings;
+    private DownloadSettings _settings;
     private IWebProxy _proxy;
     private bool _isCanceled;
     private bool _isPaused;
@@ -31,13 +33,13 @@ public class FileDownloader : IDownloader
         set { _credentials = value; }
     }
 
-    public IDownloadMetrics DownloadMetrics
+    public IDownloadMetrics DownloadSpeedMeter
     {
         get { return _downloadMetrics; }
         set { _downloadMetrics = value; }
     }
 
-    public IDownloaderSettings Settings
+    public DownloadSettings Settings
     {
         get { return _settings; }
         set { _settings = value; }
@@ -49,7 +51,7 @@ public class FileDownloader : IDownloader
         set { _proxy = value; }
     }
 
-    public bool IsCanceled
+    public bool IsCancelled
     {
         get { return _isCanceled; }
         private set { _isCanceled = value; }
@@ -64,13 +66,13 @@ public class FileDownloader : IDownloader
     public FileDownloader(IFileSystem fileSystem)
     {
         FileSystem = fileSystem;
-        DownloadMetrics = new DownloadMetrics();
-        Settings = new DownloaderSettings() { MaxConcurrentDownloads = 1 };
+        DownloadSpeedMeter = new DownloadMetrics();
+        Settings = new DownloadSettings() { MaxConcurrentDownloads = 1 };
     }
 
     public virtual void Cancel()
     {
-        IsCanceled = true;
+        IsCancelled = true;
     }
 
     public virtual void Pause()
@@ -91,32 +93,32 @@ public class FileDownloader : IDownloader
         }
     }
 
-    public virtual void DownloadFiles(List<DownloadEntry> entries, Action<DownloadEntry, int> onEntryStarted, Action<long> progress, Action<DownloadEntry, int> onEntryCompleted)
+    public virtual void Download(List<DownloaderJob> entries, Action<DownloaderJob, int> onEntryStarted, Action<long> progress, Action<DownloaderJob, int> onEntryCompleted)
     {
-        IsCanceled = false;
-        foreach (DownloadEntry entry in entries)
+        IsCancelled = false;
+        foreach (DownloaderJob entry in entries)
         {
             if (onEntryStarted != null)
             {
                 onEntryStarted(entry, 0);
             }
 
-            DownloadFile(entry.RemoteUrl, entry.DestinationFile, progress);
+            Download(entry.DownloadPath, FileSystem.GetDirectoryPath(FilePath.From(entry.DestinationPath)).FullPath, progress);
 
             if (onEntryCompleted != null)
             {
                 onEntryCompleted(entry, 0);
             }
         }
-        DownloadMetrics.Reset();
+        DownloadSpeedMeter.Reset();
     }
 
-    public virtual void DownloadFile(string remoteSrcFile, string localDestFile)
+    public virtual void Download(string remoteSrcFile, string localDestFile)
     {
-        DownloadFile(remoteSrcFile, localDestFile, (Action<long>)null);
+        Download(remoteSrcFile, localDestFile, (Action<long>)null);
     }
 
-    public virtual void DownloadFile(string remoteSrcFile, string localDestFile, Action<long> progress)
+    public virtual void Download(string remoteSrcFile, string localDestFile, Action<long> progress)
     {
         string rootPath = FileSystem.GetRootPath(FilePath.Normalize(remoteSrcFile));
         localDestFile = localDestFile.Replace("file:///", "").Replace("file://", "");
@@ -151,15 +153,11 @@ public class FileDownloader : IDownloader
                     try
                     {
                         response = DownloadResponse.Get(remoteSrcFile, output, Credentials, Proxy);
-                        if (response.ContentLength > 0 && progress != null)
-                        {
-                            progress(response.ContentLength);
-                        }
 
                         int currentBytes;
                         while ((currentBytes = response.Stream.Read(buffer, 0, BUFFER_SIZE)) > 0)
                         {
-                            if (IsCanceled)
+                            if (IsCancelled)
                             {
                                 canceled = true;
                                 response.Close();
@@ -168,12 +166,12 @@ public class FileDownloader : IDownloader
 
                             bytesSum += currentBytes;
                             WriteTo(buffer, currentBytes, output, localFile.FullPath);
-                            DownloadMetrics.IncreaseDownloadedBytes(currentBytes);
+                            DownloadSpeedMeter.AddDownloadedBytes(currentBytes);
                             if (progress != null)
                             {
                                 progress(currentBytes);
                             }
-                            if (IsCanceled)
+                            if (IsCancelled)
                             {
                                 canceled = true;
                                 response.Close();
@@ -232,26 +230,26 @@ public class FileDownloader : IDownloader
         }
     }
 
-    public virtual string DownloadToString(DownloadEntry entry)
+    public virtual string DownloadString(DownloaderJob entry)
     {
-        ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(CertificateValidationHelper.ValidateCertificate);
+        ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(Launcher.DownloaderUtils.ValidateRemoteCertificate);
         using (WebClient client = new WebClient())
         {
             client.Credentials = Credentials;
             try
             {
-                return Encoding.UTF8.GetString(client.DownloadData(entry.RemoteUrl));
+                return Encoding.UTF8.GetString(client.DownloadData(entry.DownloadPath));
             }
             catch (WebException ex)
             {
-                throw new WebException("The URL " + entry.RemoteUrl + " generated an exception.", ex);
+                throw new WebException("The URL " + entry.DownloadPath + " generated an exception.", ex);
             }
         }
     }
 
-    public virtual T DownloadJson<T>(DownloadEntry entry, ISerializer serializer) where T : IJsonSerializable
+    public virtual T DownloadJson<T>(DownloaderJob entry, ISerializer serializer) where T : IJsonSerializable
     {
-        string content = DownloadToString(entry);
+        string content = DownloadString(entry);
         return serializer.Deserialize<T>(content);
     }
 

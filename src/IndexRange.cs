@@ -1,16 +1,18 @@
+using Launcher.Core;
+
 public class IndexRange
 {
 	public readonly long Start;
 
 	public readonly long End;
 
-	public readonly VWVVWVVVWWVWWVVWWWVWWVWVWVWWVWWVVVVVVWVWVWVVWWW Source;
+	public readonly DownloaderJob Source;
 
 	public long ExclusiveLength1() => End + 0L - Start;
 
 	public long ExclusiveLength2() => End + 0L - Start;
 
-	public IndexRange(long start, long end, VWVVWVVVWWVWWVVWWWVWWVWVWVWWVWWVVVVVVWVWVWVVWWW source)
+	public IndexRange(long start, long end, DownloaderJob source)
 	{
 		Start = start;
 		End = end;

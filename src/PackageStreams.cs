@@ -1,24 +1,26 @@
 using System.Collections.Generic;
 using System.IO;
+using CalviTor.Patch.Core.IO;
+using Launcher.Core;
 
 public class PackageStreams
 {
-	public PackageInfo Package { get; private set; }
+	public ValueSlot Package { get; private set; }
 
 	public byte[] Data { get; private set; }
 
-	public Dictionary<DataFileKind, Stream> Streams { get; private set; }
+	public Dictionary<DownloaderJob, Stream> Streams { get; private set; }
 
-	public PackageStreams(PackageInfo package, byte[] data)
+	public PackageStreams(ValueSlot package, byte[] data)
 	{
 		Package = package;
 		Data = data;
-		Streams = new Dictionary<DataFileKind, Stream>();
+		Streams = new Dictionary<DownloaderJob, Stream>();
 	}
 
 	public void CloseAll()
 	{
-		foreach (KeyValuePair<DataFileKind, Stream> item in Streams)
+		foreach (KeyValuePair<DownloaderJob, Stream> item in Streams)
 		{
 			Stream value = item.Value;
 			value.Flush();
@@ -26,25 +28,25 @@ public class PackageStreams
 		}
 	}
 
-	public Stream GetStream(DataFileSpec spec, FileSystem fileSystem)
+	public Stream GetStream(IndexRange spec, IFileSystem fileSystem)
 	{
 		OpenStream(spec, fileSystem);
-		return Streams[spec.Kind];
+		return Streams[spec.Source];
 	}
 
-	private void OpenStream(DataFileSpec spec, FileSystem fileSystem)
+	private void OpenStream(IndexRange spec, IFileSystem fileSystem)
 	{
-		if (Streams.ContainsKey(spec.Kind))
+		if (Streams.ContainsKey(spec.Source))
 		{
 			return;
 		}
-		DataPath path = DataPath.ForFile(spec.Kind.FileName);
-		fileSystem.CreateDirectory(fileSystem.GetDirectoryName(path));
-		Stream stream = fileSystem.Open(path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
-		if (stream.Length != spec.Kind.Layout.Size)
+		FilePath path = FilePath.From(spec.Source.DestinationPath);
+		fileSystem.CreateDirectory(fileSystem.GetDirectoryPath(path));
+		Stream stream = fileSystem.OpenFile(path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+		if (stream.Length != spec.Source.Entry.Size)
 		{
-			stream.SetLength(spec.Kind.Layout.Size);
+			stream.SetLength(spec.Source.Entry.Size);
 		}
-		Streams.Add(spec.Kind, stream);
+		Streams.Add(spec.Source, stream);
 	}
 }

@@ -1,14 +1,15 @@
 using System;
+using Launcher.Core;
 
 public readonly struct RangeHandlers
 {
-	public readonly Action<VWVVWVVVWWVWWVVWWWVWWVWVWVWWVWWVVVVVVWVWVWVVWWW, int> PrimaryHandler;
+	public readonly Action<DownloaderJob, int> PrimaryHandler;
 
-	public readonly Action<VWVVWVVVWWVWWVVWWWVWWVWVWVWWVWWVVVVVVWVWVWVVWWW, int> SecondaryHandler;
+	public readonly Action<DownloaderJob, int> SecondaryHandler;
 
 	public readonly Action<long> ValueHandler;
 
-	public RangeHandlers(Action<VWVVWVVVWWVWWVVWWWVWWVWVWVWWVWWVVVVVVWVWVWVVWWW, int> primaryHandler, Action<VWVVWVVVWWVWWVVWWWVWWVWVWVWWVWWVVVVVVWVWVWVVWWW, int> secondaryHandler, Action<long> valueHandler)
+	public RangeHandlers(Action<DownloaderJob, int> primaryHandler, Action<DownloaderJob, int> secondaryHandler, Action<long> valueHandler)
 	{
 		ValueHandler = valueHandler;
 		SecondaryHandler = secondaryHandler;

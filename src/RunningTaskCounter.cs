@@ -1,8 +1,9 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Launcher.Core;
 public class RunningTaskCounter
-: TaskCounterBase
+: ITaskMonitor
 {
 private readonly Task[] tasks;
 public RunningTaskCounter(Task[] tasks)

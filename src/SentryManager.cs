@@ -7,27 +7,6 @@ using ICSharpCode.SharpZipLib.GZip;
 using UnityEngine;
 using UnityEngine.Networking;
 
-public interface IWebClient
-{
-    event EventHandler Completed;
-    NetworkCredential Credentials { get; set; }
-    IWebProxy Proxy { get; set; }
-    ClientSettings Settings { get; set; }
-
-    IHttpStatus LastStatus { get; }
-
-    bool IsBusy { get; }
-    bool IsCancelled { get; }
-    void Download(List<WebRequestItem> requests, Action<WebRequestItem, int> onItemCompleted, Action<long> onProgress, Action<WebRequestItem, int> onItemFailed);
-    void Download(string url, string filePath);
-    void Download(string url, string filePath, Action<long> onProgress);
-    T Send<T>(WebRequestItem request, IJsonSerializer serializer) where T : IJsonModel;
-    string Send(WebRequestItem request);
-    void Cancel();
-    void Pause();
-    void Resume();
-}
-
 public interface ITextEntries
 {
     string Entry01 { get; }

@@ -1,8 +1,8 @@
 using System;
 public class ValueSlot
 {
-    private PrimaryItem primary;
-    private SecondaryItem secondary;
+    private RangeHandlers primary;
+    private AsyncQueue secondary;
     private int value;
     public int GetValue()
     {
@@ -12,11 +12,11 @@ public class ValueSlot
     {
         return value;
     }
-    public void SetPrimary(PrimaryItem item)
+    public void SetPrimary(RangeHandlers item)
     {
         this.primary = item;
     }
-    public void AssignPrimary(PrimaryItem item)
+    public void AssignPrimary(RangeHandlers item)
     {
         this.primary = item;
     }
@@ -24,27 +24,27 @@ public class ValueSlot
     {
         return value;
     }
-    public PrimaryItem GetPrimary()
+    public RangeHandlers GetPrimary()
     {
         return primary;
     }
-    public void SetSecondary(SecondaryItem item)
+    public void SetSecondary(AsyncQueue item)
     {
         this.secondary = item;
     }
-    public void UpdatePrimary(PrimaryItem item)
+    public void UpdatePrimary(RangeHandlers item)
     {
         this.primary = item;
     }
-    public void AssignSecondary(SecondaryItem item)
+    public void AssignSecondary(AsyncQueue item)
     {
         this.secondary = item;
     }
-    public void UpdateSecondary(SecondaryItem item)
+    public void UpdateSecondary(AsyncQueue item)
     {
         this.secondary = item;
     }
-    public PrimaryItem Primary
+    public RangeHandlers Callbacks
     {
         get {
             return primary;
@@ -57,11 +57,11 @@ public class ValueSlot
     {
         return value;
     }
-    public void StoreSecondary(SecondaryItem item)
+    public void StoreSecondary(AsyncQueue item)
     {
         this.secondary = item;
     }
-    public SecondaryItem Secondary
+    public AsyncQueue Chunks
     {
         get {
             return secondary;
@@ -77,7 +77,7 @@ public class ValueSlot
     public ValueSlot()
     {
     }
-    public int Value
+    public int Retries
     {
         get {
             return value;
@@ -86,15 +86,15 @@ public class ValueSlot
             this.value = value;
         }
     }
-    public void ApplyPrimary(PrimaryItem item)
+    public void ApplyPrimary(RangeHandlers item)
     {
         this.primary = item;
     }
-    public void StorePrimary(PrimaryItem item)
+    public void StorePrimary(RangeHandlers item)
     {
         this.primary = item;
     }
-    public SecondaryItem GetSecondary()
+    public AsyncQueue GetSecondary()
     {
         return secondary;
     }

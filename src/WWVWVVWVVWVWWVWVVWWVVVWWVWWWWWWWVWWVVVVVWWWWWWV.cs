@@ -1,3 +1,6 @@
+using VWWWVWVVWWWWVWVWVVVVWWWVWWVVVWVWWWVWVWWWVWWVWWV = System.Action;
+using VVWVWVVWVWVWWVWWVVWWWWWVVWVVVVVVVWVWVWVVWVVVVWW = Launcher.Launcher.Scripts.Dispatcher;
+
 /// <summary>
 /// Implements IProgress&lt;T&gt; for one value type by passing every reported value to a single
 /// handler object, which the constructor creates and stores in a public field. Report and all the

@@ -8,12 +8,12 @@ namespace Launcher
 {
     public partial class ChunkedDownloader
     {
-        private long DownloadAndMerge(DownloadWorker worker, DownloadChunk chunk)
+        private long DownloadAndMerge(PackageStreams worker, IndexRange chunk)
         {
-            var session = worker.Session;
-            var buffer = worker.Buffer;
+            var session = worker.Package;
+            var buffer = worker.Data;
             var attempt = 0;
-            while (attempt < _settings.MaxDownloadRetries)
+            while (attempt < _settings.RetryCount)
             {
                 if (_isCancelled)
                 {
@@ -25,12 +25,13 @@ namespace Launcher
 
                 try
                 {
-                    r = DownloaderUtils.GetResponse(DownloaderUtils.CreateRequest(chunk.Job.DownloadPath, chunk.Start, chunk.End, Proxy, Credentials));
+                    r = DownloaderUtils.GetResponse(DownloaderUtils.CreateRequest(chunk.Source.DownloadPath, chunk.Start, chunk.End, Proxy, Credentials));
+                    ValidateResponse(r, chunk);
 
                     var filestream = r.GetResponseStream();
-                    Assert.IsNotNull(filestream, "The response stream for " + chunk.Job.DownloadPath + " is not valid.");
+                    Assert.IsNotNull(filestream, "The response stream for " + chunk.Source.DownloadPath + " is not valid.");
 
-                    var length = chunk.Size;
+                    var length = chunk.InclusiveLength;
                     var iSkip = (int) length;
                     var bytesRead = 0;
 
@@ -45,26 +46,26 @@ namespace Launcher
 
                         iSkip -= read;
                         bytesRead += read;
-                        DownloadMetrics.AddDownloadedBytes(read);
-                        session.Callbacks.OnChunkDownloaded?.Invoke(read);
                     }
 
                     Assert.IsTrue(bytesRead == length,
                         string.Format("The read operation from the resource {0} has an unexpected size. Expected: {1} - Actual: {2}",
-                            chunk.Job.DownloadPath, length, bytesRead));
+                            chunk.Source.DownloadPath, length, bytesRead));
+                    DownloadSpeedMeter.AddDownloadedBytes(bytesRead);
+                    session.Callbacks.ValueHandler?.Invoke(bytesRead);
                     return bytesRead;
                 }
                 catch (Exception exc)
                 {
                     attempt++;
-                    if (attempt >= _settings.MaxDownloadRetries)
+                    if (attempt >= _settings.RetryCount)
                     {
                         _isCancelled = true;
                         throw new WebException(string.Format("Tried to download [{0}] for [{1}] times, but failed. Reason: {2} - {3}",
-                            chunk.Job.DownloadPath, attempt, exc.Message, exc.StackTrace));
+                            chunk.Source.DownloadPath, attempt, exc.Message, exc.StackTrace));
                     }
 
-                    Thread.Sleep(_settings.DelayForRetryMilliseconds + _settings.DelayForRetryMilliseconds * attempt);
+                    Thread.Sleep(_settings.RetryDelayMilliseconds + _settings.RetryDelayMilliseconds * attempt);
                     continue;
                 }
                 finally
@@ -73,25 +74,25 @@ namespace Launcher
                 }
             }
 
-            throw new WebException(string.Format("Tried to download [{0}] for [{1}] times, but failed.", chunk.Job.DownloadPath, attempt));
+            throw new WebException(string.Format("Tried to download [{0}] for [{1}] times, but failed.", chunk.Source.DownloadPath, attempt));
         }
 
-        private void WriteChunk(DownloadWorker worker, DownloadChunk chunk, long length)
+        private void WriteChunk(PackageStreams worker, IndexRange chunk, long length)
         {
-            lock (_fileLocks.GetOrAdd(chunk.Job.DestinationPath, _ => new object()))
+            lock (_fileLocks.GetOrAdd(chunk.Source.DestinationPath, _ => new object()))
             {
                 var stream = worker.GetStream(chunk, _context.FileSystem);
                 stream.Seek(chunk.Start, SeekOrigin.Begin);
-                stream.Write(worker.Buffer, 0, (int)length);
+                stream.Write(worker.Data, 0, (int)length);
             }
         }
 
-        private static void ValidateResponse(HttpWebResponse response, DownloadChunk chunk)
+        private static void ValidateResponse(HttpWebResponse response, IndexRange chunk)
         {
             ValidatePartialContent(response);
-            Assert.IsTrue(response.ContentLength == chunk.Size,
+            Assert.IsTrue(response.ContentLength == chunk.InclusiveLength,
                 string.Format("The response from {0} has an unexpected size. Expected: {1} - Actual: {2}",
-                    chunk.Job.DownloadPath, chunk.Size, response.ContentLength));
+                    chunk.Source.DownloadPath, chunk.InclusiveLength, response.ContentLength));
         }
 
         private static void ValidatePartialContent(HttpWebResponse response)

@@ -40,23 +40,28 @@ namespace Launcher
         public void Download(List<DownloaderJob> jobs, Action<DownloaderJob, int> onFileStarted, Action<long> onChunkDownloaded, Action<DownloaderJob, int> onFileCompleted, int retries)
         {
             _isCancelled = false;
+            _isCancelRequested = false;
             if (jobs == null || jobs.Count == 0)
             {
                 return;
             }
 
-            var callbacks = new DownloadCallbacks(onFileStarted, onFileCompleted, onChunkDownloaded);
+            var callbacks = new RangeHandlers(onFileStarted, onFileCompleted, onChunkDownloaded);
 
             CreateEmptyFiles(jobs, callbacks, retries);
 
-            var session = new DownloadSession
+            var session = new ValueSlot
             {
                 Callbacks = callbacks,
-                Chunks = ChunksQueue.Create(jobs, _settings),
+                Chunks = AsyncQueue.Create(jobs, _settings),
                 Retries = retries
             };
 
             StartJobs(session);
+            if (_isCancelRequested)
+            {
+                return;
+            }
 
             List<DownloaderJob> badJobs;
             if (!DownloaderUtils.CheckDownloadedFiles(jobs, _context.FileSystem, _context.Logger, out badJobs))
@@ -88,13 +93,14 @@ namespace Launcher
         {
             var json = DownloadString(job);
             var result = Activator.CreateInstance<T>();
-            _context.Serializer.DeserializeOn(result, json);
+            _context.Serializer.Populate(result, json);
             return result;
         }
 
         public void Cancel()
         {
             _isCancelled = true;
+            _isCancelRequested = true;
         }
 
         public void Pause()
@@ -107,15 +113,15 @@ namespace Launcher
             _isPaused = false;
         }
 
-        private void CreateEmptyFiles(List<DownloaderJob> jobs, DownloadCallbacks callbacks, int retries)
+        private void CreateEmptyFiles(List<DownloaderJob> jobs, RangeHandlers callbacks, int retries)
         {
             foreach (var j in jobs)
             {
                 if (j.Entry.Size == 0)
                 {
-                    callbacks.OnFileStarted?.Invoke(j, retries);
+                    callbacks.PrimaryHandler?.Invoke(j, retries);
                     CreateEmptyFile(j);
-                    callbacks.OnFileCompleted?.Invoke(j, retries);
+                    callbacks.SecondaryHandler?.Invoke(j, retries);
                 }
             }
         }

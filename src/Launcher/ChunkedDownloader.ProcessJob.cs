@@ -8,8 +8,8 @@ namespace Launcher
     {
         private void ProcessJob(object state)
         {
-            var session = (DownloadSession)state;
-            var worker = new DownloadWorker(session, new byte[_settings.BufferSize]);
+            var session = (ValueSlot)state;
+            var worker = new PackageStreams(session, new byte[_settings.MaxBufferSize]);
 
             while (!_isCancelled && !session.Chunks.IsEmpty)
             {
@@ -19,40 +19,40 @@ namespace Launcher
                     continue;
                 }
 
-                if (!session.Chunks.TryTake(out var job))
+                if (!session.Chunks.Dequeue(out var job))
                 {
                     continue;
                 }
 
-                if (job.IsFirstChunk)
+                if (job.WriteStatus)
                 {
-                    session.Callbacks.OnFileStarted?.Invoke(job.Chunk.Job, session.Retries);
+                    session.Callbacks.PrimaryHandler?.Invoke(job.Buffer.Source, session.Retries);
                 }
 
                 try
                 {
-                    var length = DownloadAndMerge(worker, job.Chunk);
+                    var length = DownloadAndMerge(worker, job.Buffer);
 
                     if (length < 0)
                     {
-                        session.Chunks.Requeue(job.Chunk);
+                        session.Chunks.Enqueue(job.Buffer);
                         continue;
                     }
 
-                    WriteChunk(worker, job.Chunk, length);
+                    WriteChunk(worker, job.Buffer, length);
                 }
                 catch (Exception exc)
                 {
                     _context.Logger.Error(exc, "ChunkedDownloader raised an error during the main loop:");
                 }
 
-                if (job.IsLastChunk)
+                if (!job.ReadStatus)
                 {
-                    session.Callbacks.OnFileCompleted?.Invoke(job.Chunk.Job, session.Retries);
+                    session.Callbacks.SecondaryHandler?.Invoke(job.Buffer.Source, session.Retries);
                 }
             }
 
-            worker.CloseStreams();
+            worker.CloseAll();
         }
     }
 }

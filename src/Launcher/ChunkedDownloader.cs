@@ -11,7 +11,7 @@ namespace Launcher
     public partial class ChunkedDownloader : IDownloader
     {
         private readonly IContext _context;
-        private readonly ChunkedDownloaderSettings _settings;
+        private readonly DownloadSettings _settings;
 
         readonly ConcurrentDictionary<string, object> _fileLocks = new ConcurrentDictionary<string, object>();
         private Task[] _tasks;
@@ -22,6 +22,7 @@ namespace Launcher
         private readonly ITaskMonitor _taskMonitor;
 
         private bool _isCancelled;
+        private bool _isCancelRequested;
         private bool _isPaused;
 
         public NetworkCredential Credentials
@@ -36,7 +37,7 @@ namespace Launcher
             set { _proxy = value; }
         }
 
-        public IDownloadMetrics DownloadMetrics
+        public IDownloadMetrics DownloadSpeedMeter
         {
             get { return _downloadMetrics; }
             set { _downloadMetrics = value; }
@@ -57,19 +58,19 @@ namespace Launcher
             get { return _isPaused; }
         }
 
-        public event EventHandler Completed;
+        public event EventHandler DownloadComplete;
 
-        public ChunkedDownloader(IContext context) : this(context, new ChunkedDownloaderSettings())
+        public ChunkedDownloader(IContext context) : this(context, new DownloadSettings())
         {
         }
 
-        public ChunkedDownloader(IContext context, ChunkedDownloaderSettings settings)
+        public ChunkedDownloader(IContext context, DownloadSettings settings)
         {
             _context = context;
             _settings = settings;
             _tasks = new Task[settings.MaxConcurrentDownloads];
-            _taskMonitor = new TaskMonitor(_tasks);
-            DownloadMetrics = new DownloadMetrics(TaskMonitor);
+            _taskMonitor = new RunningTaskCounter(_tasks);
+            DownloadSpeedMeter = new WorkerRateEffect(TaskMonitor);
             ConfigureServicePoint();
         }
 
@@ -82,7 +83,7 @@ namespace Launcher
             ServicePointManager.MaxServicePointIdleTime = 10000;
         }
 
-        private void StartJobs(DownloadSession session)
+        private void StartJobs(ValueSlot session)
         {
             var howMany = session.Chunks.Count;
             var p = Math.Min(_settings.MaxConcurrentDownloads, howMany);
@@ -107,10 +108,10 @@ namespace Launcher
             }
             else
             {
-                Completed?.Invoke(this, null);
+                DownloadComplete?.Invoke(this, null);
             }
 
-            DownloadMetrics.Reset();
+            DownloadSpeedMeter.Reset();
         }
     }
 }
