@@ -6,27 +6,10 @@ using System.Runtime.CompilerServices;
 using ICSharpCode.SharpZipLib.GZip;
 using UnityEngine;
 using UnityEngine.Networking;
-
-public interface IWebClient
-{
-    event EventHandler Completed;
-    NetworkCredential Credentials { get; set; }
-    IWebProxy Proxy { get; set; }
-    ClientSettings Settings { get; set; }
-
-    IHttpStatus LastStatus { get; }
-
-    bool IsBusy { get; }
-    bool IsCancelled { get; }
-    void Download(List<WebRequestItem> requests, Action<WebRequestItem, int> onItemCompleted, Action<long> onProgress, Action<WebRequestItem, int> onItemFailed);
-    void Download(string url, string filePath);
-    void Download(string url, string filePath, Action<long> onProgress);
-    T Send<T>(WebRequestItem request, IJsonSerializer serializer) where T : IJsonModel;
-    string Send(WebRequestItem request);
-    void Cancel();
-    void Pause();
-    void Resume();
-}
+// The chunk's metadata is its hash algorithm (as in IDeltaWriter.WriteMetadata); a result is a version
+// (as VersionFactory makes them).
+using ChunkInfo = Launcher.Core.IHashAlgorithm;
+using ResultInfo = Launcher.Core.IVersion;
 
 public interface ITextEntries
 {
@@ -62,8 +45,6 @@ internal interface IChunkSource
     byte[] Data { get; }
     ChunkInfo Chunk { get; }
     void Read(Action<byte[]> onData, Action<long, long> onProgress);
-}
-
 }
 
 public interface IHttpStatus
@@ -104,8 +85,6 @@ public interface IRecord
     string BuildKey();
     bool IsEnabled { get; set; }
     string BuildSummary();
-}
-
 }
 
 public interface IConnectionChecker
@@ -160,4 +139,9 @@ public interface IJsonModel
     string ToJson();
     JsonNode ToJsonNode();
     void FromJsonNode(JsonNode node);
+}
+
+// What ITextSettingsProvider hands out; nothing reads a member of it.
+internal sealed class TextLayoutSettings
+{
 }
