@@ -46,7 +46,6 @@ namespace Launcher.Core
         public void Initialize()
         {
             Logger = new FileLogger(FileSystem, Settings.GetLogsFilePath(), Settings.DebugMode);
-            LogService.Logger = Logger;
         }
 
         // Reads the settings override file in RootPath, when there is one, and hands it with the
