@@ -82,8 +82,13 @@ namespace CalviTor.Patch.Core.Utilities
         {
             using (FileStream stream = File.OpenRead(path))
             {
-                return Convert.ToHexStringLower(SupportedAlgorithms.Hashing.Default().ComputeHash(stream));
+                return GetFileHash(stream);
             }
+        }
+
+        public static string GetFileHash(Stream stream)
+        {
+            return Convert.ToHexStringLower(SupportedAlgorithms.Hashing.Default().ComputeHash(stream));
         }
 
         public static FileEntry GetFileInfo(string path)

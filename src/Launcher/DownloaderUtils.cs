@@ -10,6 +10,7 @@ using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using CalviTor.Patch.Core.IO;
 using CalviTor.Patch.Core.Logging;
+using CalviTor.Patch.Core.Utilities;
 using Launcher.Core;
 
 namespace Launcher
@@ -67,7 +68,7 @@ namespace Launcher
                     return false;
                 }
                 return string.IsNullOrEmpty(entry.Hash) ||
-                    Convert.ToHexString(SupportedAlgorithms.Hashing.Default().ComputeHash(stream)).Equals(entry.Hash, StringComparison.OrdinalIgnoreCase);
+                    FilesManager.GetFileHash(stream).Equals(entry.Hash, StringComparison.OrdinalIgnoreCase);
             }
         }
     }
