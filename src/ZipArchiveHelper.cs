@@ -7,7 +7,7 @@ internal partial class ZipArchiveHelper
 {
 	public static void CompressDirectory (string zipFilePath, string password, string folderPath, int compressionLevel, Func<string, bool> filter = null)
 	{
-		ZipConstants.DefaultCodePage = 1;
+		ZipConstants.DefaultCodePage = 0;
 		using (FileStream fileStream = File.Create(zipFilePath))
 		{
 			using (ZipOutputStream zipStream = new ZipOutputStream(fileStream))

@@ -24,7 +24,7 @@ partial class ZipHelper
     }
     public static void CreateZip(string outputPath, string password, string folderName, int compressionLevel, Func<string, bool> filter = null)
     {
-        ZipConstants.DefaultCodePage = 1;
+        ZipConstants.DefaultCodePage = 0;
         using (FileStream outputStream = File.Create(outputPath)) using (var zipStream = new ZipOutputStream(outputStream)) { zipStream.SetLevel(compressionLevel); zipStream.Password = password; var folderOffset = folderName.Length + (folderName.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1); CompressFolder(folderName, zipStream, folderOffset, filter); zipStream.IsStreamOwner = true; zipStream.Close(); }
     }
     public static void ExtractZipB(string zipFilePath, string password, string outputFolder)

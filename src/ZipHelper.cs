@@ -54,7 +54,7 @@ internal partial class ZipHelper
 
   public static void ExtractArchive(string archivePath, string password, string targetFolder)
   {
-    ZipConstants.DefaultCodePage = 1;
+    ZipConstants.DefaultCodePage = 0;
     ZipFile zipFile = null;
     try
     {
