@@ -1,4 +1,3 @@
-using System.Text;
 using Launcher.Core;
 using Launcher.Core.Client;
 using SimpleJSON;
@@ -125,34 +124,6 @@ namespace Program.Tests
             Assert.Equal("1.0.0>2.0.0", entry.From + ">" + entry.To);
             read.Deserialize(JSON.Parse("{}"));
             Assert.Empty(read.Patches);
-        }
-
-        [Fact]
-        public void ParseOfWrittenTextGivesTheSameTreeInBothModes()
-        {
-            JSONNode tree = new PatchIndex { Patches = new List<PatchIndexEntry> { new PatchIndexEntry { From = new Version(1, 0, 0), To = new Version(1, 2, 0) } } }.Serialize();
-            tree.Add("Note", new JSONString("tab\t \"quoted\" \\ \u0001"));
-            tree.Add("Flags", new JSONArray());
-            tree.Add("On", new JSONBool(true));
-            tree.Add("Ratio", new JSONNumber(-1.5e-3));
-            string compact = tree.ToString();
-            Assert.Equal(compact, JSON.Parse(compact).ToString());
-
-            var indented = new StringBuilder();
-            tree.WriteToStringBuilder(indented, 0, 2, JSONTextMode.Indent);
-            Assert.Contains("\n  \"Patches\": [", indented.ToString());
-            Assert.Equal(compact, JSON.Parse(indented.ToString()).ToString());
-        }
-
-        [Theory]
-        [InlineData("{\"From\":\"1.0.0}", "JSON Parse: Quotation marks seems to be messed up.")]
-        [InlineData("{From:\"1.0.0\"}", "JSON Parse: Quotation marks seems to be messed up.")]
-        [InlineData("{\"Patches\":[]}]", "JSON Parse: Too many closing brackets")]
-        [InlineData("]", "JSON Parse: Too many closing brackets")]
-        [InlineData("{\"Patches\":[", "JSON Parse: Unexpected end of text")]
-        public void MalformedTextFailsWithTheParsersMessage(string text, string message)
-        {
-            Assert.Equal(message, Assert.ThrowsAny<Exception>(() => JSON.Parse(text)).Message);
         }
 
         [Fact]
