@@ -104,6 +104,10 @@ public class FileDownloader : IDownloader
             }
 
             Download(entry.DownloadPath, FileSystem.GetDirectoryPath(FilePath.From(entry.DestinationPath)).FullPath, progress);
+            if (IsCancelled)
+            {
+                break;
+            }
 
             if (onEntryCompleted != null)
             {

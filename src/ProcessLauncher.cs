@@ -65,7 +65,9 @@ public static class ApplicationStarter
             {
                 FileName = executablePath,
                 Arguments = arguments,
-                UseShellExecute = false,
+                // The runas verb (elevation) needs the Windows shell; elsewhere a shell start
+                // takes no verb but open.
+                UseShellExecute = OperatingSystem.IsWindows(),
                 Verb = "runas",
                 WorkingDirectory = Path.GetDirectoryName(executablePath)
             }

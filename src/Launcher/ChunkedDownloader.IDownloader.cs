@@ -39,8 +39,9 @@ namespace Launcher
 
         public void Download(List<DownloaderJob> jobs, Action<DownloaderJob, int> onFileStarted, Action<long> onChunkDownloaded, Action<DownloaderJob, int> onFileCompleted, int retries)
         {
-            _isCancelled = false;
-            _isCancelRequested = false;
+            // A re-download round keeps a cancel asked for; only a new download clears it.
+            _isCancelRequested = _isCancelRequested && retries > 0;
+            _isCancelled = _isCancelRequested;
             if (jobs == null || jobs.Count == 0)
             {
                 return;

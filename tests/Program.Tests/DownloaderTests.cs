@@ -17,9 +17,19 @@ namespace Program.Tests
         private sealed class TestContext : IContext
         {
             public TestContext(string dir) { Logger = new FileLogger(FileSystem, Path.Combine(dir, "log.txt"), true); }
-            public ILogger Logger { get; }
+            public ILogger Logger { get; set; }
             public IFileSystem FileSystem { get; } = new LocalFileSystem();
             public ISerializer Serializer { get; } = new JsonObjectSerializer();
+        }
+
+        // Cancels the downloader on the first warning: the one of a file that fails its check.
+        private sealed class CancellingLogger : ILogger
+        {
+            public ChunkedDownloader Downloader;
+            public void Info(string m, string f = "", long l = 0, string n = "") { }
+            public void Warning(string m, string f = "", long l = 0, string n = "") => Downloader.Cancel();
+            public void Debug(string m, string f = "", long l = 0, string n = "") { }
+            public void Error(Exception e, string m, string f = "", long l = 0, string n = "") { }
         }
 
         private readonly string _dir = Directory.CreateTempSubdirectory("downloader-tests-").FullName;
@@ -131,6 +141,19 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void CancelWhileTheFilesAreCheckedStartsNoOtherRound()
+        {
+            var context = new TestContext(_dir);
+            var downloader = new ChunkedDownloader(context);
+            context.Logger = new CancellingLogger { Downloader = downloader };
+            var rounds = new List<int>();
+
+            downloader.Download(new List<DownloaderJob> { Job("small.txt", "00") }, (j, r) => rounds.Add(r), null, null);
+
+            Assert.Equal(new[] { 0 }, rounds);
+        }
+
+        [Fact]
         public void ChunkedDownloaderReadsAServedJsonModel()
         {
             var model = new BuildDefinition { Entries = new[] { new BuildDefinitionEntry { RelativePath = "Game.exe", Size = 1024, Hash = "ab12" } } };
@@ -158,6 +181,18 @@ namespace Program.Tests
             Assert.Equal(_names.Sum(n => new FileInfo(Path.Combine(_served, n)).Length), bytes);
             Assert.Equal(3, downloader.DownloadJson<BuildDefinition>(Job("build.json"), new JsonObjectSerializer()).Entries[0].Size);
             Assert.StartsWith("{\"Entries\"", downloader.DownloadString(Job("build.json")));
+        }
+
+        [Fact]
+        public void CancelStopsAFileDownloaderBatch()
+        {
+            var downloader = new FileDownloader(new LocalFileSystem());
+            var completed = new List<DownloaderJob>();
+
+            downloader.Download(_names.Select(n => Job(n)).ToList(), null, b => downloader.Cancel(), (j, r) => completed.Add(j));
+
+            Assert.Empty(completed);
+            Assert.False(File.Exists(Path.Combine(_dir, "out", "small.txt")));
         }
 
         [Fact]
