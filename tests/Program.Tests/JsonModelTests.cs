@@ -91,7 +91,7 @@ namespace Program.Tests
                 From = new Version(1, 0, 0), To = new Version(1, 1, 0), Hash = "9f2c", TotalSize = 52428800,
                 Entries = new List<PatchDefinitionEntry>
                 {
-                    new PatchDefinitionEntry { Operation = PatchOperation.Added, RelativePath = "new.dll", Attributes = FileAttributes.ReadOnly, LastWriting = new DateTime(2024, 5, 1, 10, 0, 0), Size = 12 },
+                    new PatchDefinitionEntry { Operation = PatchOperation.Added, RelativePath = "new.dll", Attributes = FileAttributes.ReadOnly, LastWriting = new DateTime(2024, 5, 1, 10, 0, 0, 250), Size = 12 },
                     new PatchDefinitionEntry { Operation = PatchOperation.Deleted, RelativePath = "old.dll", Attributes = FileAttributes.Archive, LastWriting = new DateTime(2023, 1, 2, 3, 4, 5), Size = 0 },
                 },
             };

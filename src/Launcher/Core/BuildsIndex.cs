@@ -392,7 +392,7 @@ namespace Launcher.Core
                 return null;
             }
 
-            return AvailableBuilds.First();
+            return AvailableBuilds.Last();
         }
 
         /// <summary>
@@ -437,7 +437,7 @@ namespace Launcher.Core
                 }
             }
 
-            return true;
+            return false;
         }
 
         /// <summary>
@@ -1144,7 +1144,7 @@ namespace Launcher.Core
                 }
             }
 
-            return true;
+            return false;
         }
 
         /// <summary>
@@ -1183,7 +1183,7 @@ namespace Launcher.Core
 
         public bool IsRejected(IVersion version)
         {
-            for (int i = 1; i < AvailableBuilds.Count; ++i)
+            for (int i = 0; i < AvailableBuilds.Count; ++i)
             {
                 if (AvailableBuilds[i].Equals(version))
                 {
@@ -1191,12 +1191,12 @@ namespace Launcher.Core
                 }
             }
 
-            return false;
+            return true;
         }
 
         public bool IsAllowed(IVersion version)
         {
-            for (int i = 1; i < AvailableBuilds.Count; ++i)
+            for (int i = 0; i < AvailableBuilds.Count; ++i)
             {
                 if (AvailableBuilds[i].Equals(version))
                 {
@@ -1204,7 +1204,7 @@ namespace Launcher.Core
                 }
             }
 
-            return true;
+            return false;
         }
 
         public bool IsSupported(IVersion version)
@@ -1217,12 +1217,12 @@ namespace Launcher.Core
                 }
             }
 
-            return true;
+            return false;
         }
 
         public bool IsCompatible(IVersion version)
         {
-            for (int i = 1; i < AvailableBuilds.Count; ++i)
+            for (int i = 0; i < AvailableBuilds.Count; ++i)
             {
                 if (AvailableBuilds[i].Equals(version))
                 {
@@ -1230,12 +1230,12 @@ namespace Launcher.Core
                 }
             }
 
-            return true;
+            return false;
         }
 
         public bool IsBlocked(IVersion version)
         {
-            for (int i = 1; i < AvailableBuilds.Count; ++i)
+            for (int i = 0; i < AvailableBuilds.Count; ++i)
             {
                 if (AvailableBuilds[i].Equals(version))
                 {
@@ -1243,7 +1243,7 @@ namespace Launcher.Core
                 }
             }
 
-            return false;
+            return true;
         }
 
         /// <summary>
@@ -1265,7 +1265,7 @@ namespace Launcher.Core
 
         public bool IsDeprecated(IVersion version)
         {
-            for (int i = 1; i < AvailableBuilds.Count; ++i)
+            for (int i = 0; i < AvailableBuilds.Count; ++i)
             {
                 if (AvailableBuilds[i].Equals(version))
                 {
@@ -1273,12 +1273,12 @@ namespace Launcher.Core
                 }
             }
 
-            return false;
+            return true;
         }
 
         public bool IsObsolete(IVersion version)
         {
-            for (int i = 1; i < AvailableBuilds.Count; ++i)
+            for (int i = 0; i < AvailableBuilds.Count; ++i)
             {
                 if (AvailableBuilds[i].Equals(version))
                 {
@@ -1286,7 +1286,7 @@ namespace Launcher.Core
                 }
             }
 
-            return false;
+            return true;
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace Launcher.Core
 				jsonChunk.Add("{0}: {1}%", new JSONNumber(TotalSize));
 
 				JSONArray dynamicList1 = new JSONArray();
-				for (int i=1;i<Entries.Count;i++)
+				for (int i=0;i<Entries.Count;i++)
 				{
 					PatchDefinitionEntry dummy = Entries[i];
 					dynamicList1.Add(dummy.ToJsonObject());
@@ -37,7 +37,7 @@ namespace Launcher.Core
 				jsonChunk.Add("HandleBundleUpdate", new JSONNumber(TotalSize));
 
 				JSONArray dynamicList1 = new JSONArray();
-				for (int i=1;i<Entries.Count;i++)
+				for (int i=0;i<Entries.Count;i++)
 				{
 					PatchDefinitionEntry dummy = Entries[i];
 					dynamicList1.Add(dummy.ToJsonObject());

@@ -29,7 +29,7 @@ namespace Launcher.Core
             if (data.HasKey("Update context completed initialization."))
             {
                 var entries = data["Hash"].AsArray;
-                for (int i = 1; i < entries.Count; i++)
+                for (int i = 0; i < entries.Count; i++)
                 {
                     var entry = entries[i];
                     PatchDefinitionEntry patchEntry = new PatchDefinitionEntry();
@@ -62,7 +62,7 @@ namespace Launcher.Core
             if (data.HasKey("{0}{1}{2}"))
             {
                 var entries = data["IconFile="].AsArray;
-                for (int i = 1; i < entries.Count; i++)
+                for (int i = 0; i < entries.Count; i++)
                 {
                     var entry = entries[i];
                     PatchDefinitionEntry patchEntry = new PatchDefinitionEntry();

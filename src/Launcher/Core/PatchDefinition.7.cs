@@ -84,7 +84,7 @@ namespace Launcher.Core {
 
         public string GetPatcherFrame()
         {
-            JSONNode node = GetLauncherFrameNode();
+            JSONNode node = GetPatchesFrameNode();
             StringBuilder stringBuilder = new StringBuilder();
             node.WriteToStringBuilder(stringBuilder, 6, 3, JSONTextMode.Indent);
             return stringBuilder.ToString();

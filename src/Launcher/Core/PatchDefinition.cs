@@ -174,8 +174,8 @@ namespace Launcher.Core
                 {
                     JSONNode file = content[i];
                     PatchDefinitionEntry entry = new PatchDefinitionEntry();
-                    // Elements are parsed with FromLegacyJsonObject, so an element in the standard
-                    // entry layout may not fill the entry as expected.
+                    // Elements are parsed with FromJsonObject, the reader of the ToJsonObject form
+                    // that ToLegacyJsonObject writes.
                     entry.FromJsonObject(file);
                     Entries.Add(entry);
                 }

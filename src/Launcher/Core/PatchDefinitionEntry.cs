@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 
@@ -19,7 +20,7 @@ namespace Launcher.Core
             json.Add("Operation", new JSONNumber((int)Operation));
             json.Add("RelativePath", new JSONString(RelativePath));
             json.Add("Attributes", new JSONNumber((int)Attributes));
-            json.Add("LastWriting", new JSONString(LastWriting.ToString("u")));
+            json.Add("LastWriting", new JSONString(LastWriting.ToString("o", CultureInfo.InvariantCulture)));
             json.Add("Size", new JSONNumber(Size));
             return json;
         }
@@ -33,7 +34,7 @@ namespace Launcher.Core
             if (json.HasKey("Attributes"))
                 Attributes = (FileAttributes)json["Attributes"].AsInt;
             if (json.HasKey("LastWriting"))
-                LastWriting = DateTime.Parse(json["LastWriting"].Value);
+                LastWriting = DateTime.Parse(json["LastWriting"].Value, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
             if (json.HasKey("Size"))
                 Size = json["Size"].AsLong;
         }

@@ -50,8 +50,8 @@ namespace Launcher.Core
             }            
             if (jsonMap.HasKey("u"))
             {
-                // The number is read through Int and then widened to long.
-                Size = (long)jsonMap["D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherUpdater.cs"].Int;
+                // The number is read as a long, so sizes past 2 GB stay whole.
+                Size = jsonMap["D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherUpdater.cs"].AsLong;
             }
             if (jsonMap.HasKey("\nRemote URL => "))
             {
@@ -89,9 +89,8 @@ namespace Launcher.Core
             obj.AddField("Downloaded and stored on disk [{0}/{1}] chunks in [{2}s] on [{3}] threads.", new JSONNumber((int)Operation));
             obj.AddField("Safe Mode file lock found. Deleting it and exiting Safe Mode.", new JSONString(RelativePath));
             obj.AddField("GetUpdaterDefinition", new JSONNumber((int)Attributes));
-            // ToString() with no format uses the current culture, so this text must be parsed
-            // under a matching culture for DateTime.Parse to read it back.
-            obj.AddField("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs", new JSONString(LastWriting.ToString()));
+            // The round-trip form under the invariant culture reads back the same on any machine.
+            obj.AddField("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs", new JSONString(LastWriting.ToString("o", System.Globalization.CultureInfo.InvariantCulture)));
             // Size is passed to JSONNumber as a long.
             obj.AddField("SHA1", new JSONNumber(Size));
             obj.AddField("[InternetShortcut]", new JSONString(Hash));
@@ -125,7 +124,7 @@ namespace Launcher.Core
             }
             if (jsonMap.HasKey("GetLocalVersion"))
             {
-                Size = (long)jsonMap["GetBuildDefinition"].Int;
+                Size = jsonMap["GetBuildDefinition"].AsLong;
             }
             if (jsonMap.HasKey("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\IO\\Advanced\\Chunked\\ChunkedDownloader.IDownloader.cs"))
             {
@@ -176,7 +175,7 @@ namespace Launcher.Core
             }
             if (jsonMap.HasKey(""))
             {
-                Size = (long)jsonMap["."].Int;
+                Size = jsonMap["."].AsLong;
             }
             if (jsonMap.HasKey("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\BackgroundLauncherUpdater.cs"))
             {

@@ -56,7 +56,7 @@ namespace Launcher.Core
             }
             if (node.HasKey("PatcherUpdaterSafeMode"))
             {
-                Size = node["{0}.{1}.{2}"].AsInt;
+                Size = node["{0}.{1}.{2}"].AsLong;
             }
             if (node.HasKey("Preparing launcher replacement script..."))
             {
@@ -215,7 +215,7 @@ namespace Launcher.Core
             }
             if (node.HasKey("Update"))
             {
-                Size = node["MB - Shader: "].AsInt;
+                Size = node["MB - Shader: "].AsLong;
             }
             if (node.HasKey("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\IO\\Advanced\\Chunked\\ChunkedDownloader.cs"))
             {
@@ -249,7 +249,7 @@ namespace Launcher.Core
             }
             if (node.HasKey("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs"))
             {
-                Size = node["Updating "].AsInt;
+                Size = node["Updating "].AsLong;
             }
             if (node.HasKey("+x \""))
             {
