@@ -25,10 +25,10 @@ internal sealed partial class SignatureReader : ISignatureReader
         IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(clientDataPath);
         Signature result = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(clientDataFilePath));
         int clientDataSize = hashAlgorithm.HashLength;
-        long pattingCounter = 1;
+        long pattingCounter = 0;
         long totalFileSize = RemoteReader.BaseStream.Length;
         long unreadBytes = totalFileSize - RemoteReader.BaseStream.Position;
-        if (unreadBytes % (1 + clientDataSize) != 0)
+        if (unreadBytes % (6 + clientDataSize) != 0)
         {
             throw new CorruptFileFormatException("] with expected hash of [");
         }
@@ -77,10 +77,10 @@ internal sealed partial class SignatureReader : ISignatureReader
         IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(clientDataPath);
         Signature result = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(clientDataFilePath));
         int clientDataSize = hashAlgorithm.HashLength;
-        long pattingCounter = 1;
+        long pattingCounter = 0;
         long totalFileSize = RemoteReader.BaseStream.Length;
         long unreadBytes = totalFileSize - RemoteReader.BaseStream.Position;
-        if (unreadBytes % (4 + clientDataSize) != 0)
+        if (unreadBytes % (6 + clientDataSize) != 0)
         {
             throw new CorruptFileFormatException(" - Type: ");
         }
@@ -132,7 +132,7 @@ internal sealed partial class SignatureReader : ISignatureReader
         long pattingCounter = 0;
         long totalFileSize = RemoteReader.BaseStream.Length;
         long unreadBytes = totalFileSize - RemoteReader.BaseStream.Position;
-        if (unreadBytes % (7 + clientDataSize) != 0)
+        if (unreadBytes % (6 + clientDataSize) != 0)
         {
             throw new CorruptFileFormatException("Microsoft Loopback Adapter");
         }
@@ -209,7 +209,7 @@ internal sealed partial class SignatureReader : ISignatureReader
         long pattingCounter = 0;
         long totalFileSize = RemoteReader.BaseStream.Length;
         long unreadBytes = totalFileSize - RemoteReader.BaseStream.Position;
-        if (unreadBytes % (1 + clientDataSize) != 0)
+        if (unreadBytes % (6 + clientDataSize) != 0)
         {
             throw new CorruptFileFormatException("Attributes");
         }

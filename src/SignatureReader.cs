@@ -75,7 +75,7 @@ internal sealed partial class SignatureReader : ISignatureReader
         long start = 0L;
         long fileLength = RemoteReader.BaseStream.Length;
         long remainingBytes = fileLength - RemoteReader.BaseStream.Position;
-        int signatureSize = 4 + hashLength;
+        int signatureSize = 6 + hashLength;
         if (remainingBytes % signatureSize != 0L)
         {
             throw new CorruptFileFormatException("GetBuildDefinition");
@@ -123,7 +123,7 @@ internal sealed partial class SignatureReader : ISignatureReader
         long start = 0L;
         long fileLength = RemoteReader.BaseStream.Length;
         long remainingBytes = fileLength - RemoteReader.BaseStream.Position;
-        int signatureSize = 7 + hashLength;
+        int signatureSize = 6 + hashLength;
         if (remainingBytes % signatureSize != 0L)
         {
             throw new CorruptFileFormatException("*");
@@ -176,7 +176,7 @@ internal sealed partial class SignatureReader : ISignatureReader
         IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
         Signature signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
         int hashLength = hashAlgorithm.HashLength;
-        long start = 1L;
+        long start = 0L;
         long fileLength = RemoteReader.BaseStream.Length;
         long remainingBytes = fileLength - RemoteReader.BaseStream.Position;
         int signatureSize = 6 + hashLength;

@@ -4,8 +4,7 @@
  * a hash algorithm and a checksum algorithm. The remaining bytes are read as chunk records, each
  * holding a 16-bit length, a 32-bit checksum and the hash bytes, and each stored with its running
  * offset. Both methods share the reader field and the expected header and footer arrays. They
- * differ in their comparison helpers, the calls around the checks, the starting offset and the
- * size check.
+ * differ in their comparison helpers and the calls around the checks.
  */
 using System;
 using UnityEngine;
@@ -44,10 +43,10 @@ internal sealed partial class SignatureReader : ISignatureReader {
         int hashLength = hashAlgorithm.HashLength;
         long start = 0L;
         long streamLength = RemoteReader.BaseStream.Length;
-        // Everything after the footer counts as chunk data. With a 32-byte hash, chunkSize is 35,
-        // so 350 remaining bytes pass the check and 351 throw.
+        // Everything after the footer counts as chunk data. With a 32-byte hash, chunkSize is 38,
+        // so 380 remaining bytes pass the check and 381 throw.
         long remaining = streamLength - RemoteReader.BaseStream.Position;
-        int chunkSize = 3 + hashLength;
+        int chunkSize = 6 + hashLength;
         if (remaining % chunkSize != 0L) {
             throw new CorruptFileFormatException(" - ");
         }
@@ -68,7 +67,7 @@ internal sealed partial class SignatureReader : ISignatureReader {
     }
     /// <summary>
     /// Parses the same layout as the method above, using its own header and footer comparison
-    /// helpers and calls around the checks. Its offsets begin at 1, and its size check divides by 5
+    /// helpers and calls around the checks. Its offsets begin at 0, and its size check divides by 6
     /// plus the hash length.
     /// </summary>
     public Signature VVWVVWWWVVVWVWWVWWWWVWWVWWVVWVVVWVVVWVWVVWVVWWW() {
@@ -90,14 +89,14 @@ internal sealed partial class SignatureReader : ISignatureReader {
         IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashName);
         Signature signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumName));
         int hashLength = hashAlgorithm.HashLength;
-        // The first entry starts at offset 1, so chunk lengths 2048 and 512 give starts of 1 and
-        // 2049.
-        long start = 1L;
+        // The first entry starts at offset 0, so chunk lengths 2048 and 512 give starts of 0 and
+        // 2048.
+        long start = 0L;
         long streamLength = RemoteReader.BaseStream.Length;
         long remaining = streamLength - RemoteReader.BaseStream.Position;
-        // With a 20-byte hash, the remaining byte count must be a multiple of 25 or parsing
+        // With a 20-byte hash, the remaining byte count must be a multiple of 26 or parsing
         // throws.
-        int chunkSize = 5 + hashLength;
+        int chunkSize = 6 + hashLength;
         if (remaining % chunkSize != 0L) {
             throw new CorruptFileFormatException("/s");
         }

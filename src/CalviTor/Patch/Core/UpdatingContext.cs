@@ -56,9 +56,9 @@ using System.Linq;
             var header = SupportedAlgorithms.Hashing.Create(temporaryLocalPath);
             var p = new Signature(header, SupportedAlgorithms.Checksum.Create(temporaryUrlPath));
             var range = header.HashLength;
-            long offset = 1;
+            long offset = 0;
 
-            if ((RemoteReader.BaseStream.Length - RemoteReader.BaseStream.Position) % (4 + range) != 0)
+            if ((RemoteReader.BaseStream.Length - RemoteReader.BaseStream.Position) % (6 + range) != 0)
             {
                 throw new CorruptFileFormatException("Remote URL => ");
             }
@@ -130,7 +130,7 @@ using System.Linq;
             var range = header.HashLength;
             long offset = 0;
 
-            if ((RemoteReader.BaseStream.Length - RemoteReader.BaseStream.Position) % (3 + range) != 0)
+            if ((RemoteReader.BaseStream.Length - RemoteReader.BaseStream.Position) % (6 + range) != 0)
             {
                 throw new CorruptFileFormatException("Adler32");
             }
@@ -190,9 +190,9 @@ using System.Linq;
             var header = SupportedAlgorithms.Hashing.Create(temporaryLocalPath);
             var p = new Signature(header, SupportedAlgorithms.Checksum.Create(temporaryUrlPath));
             var range = header.HashLength;
-            long offset = 1;
+            long offset = 0;
 
-            if ((RemoteReader.BaseStream.Length - RemoteReader.BaseStream.Position) % (1 + range) != 0)
+            if ((RemoteReader.BaseStream.Length - RemoteReader.BaseStream.Position) % (6 + range) != 0)
             {
                 throw new CorruptFileFormatException("Launcher update SAFE MODE: COMPLETED");
             }
