@@ -37,7 +37,7 @@ internal sealed partial class SignatureReader : ISignatureReader
         var currentStreamPosition = RemoteReader.BaseStream.Position;
         var totalStreamLength = RemoteReader.BaseStream.Length;
         var missingBytes = totalStreamLength - currentStreamPosition;
-        var chunkSizeMod = (7 + dataLength);
+        var chunkSizeMod = (6 + dataLength);
 
         if ((missingBytes) % chunkSizeMod != 0)
         {
@@ -121,7 +121,7 @@ internal sealed partial class SignatureReader : ISignatureReader
         var currentStreamPosition = RemoteReader.BaseStream.Position;
         var totalStreamLength = RemoteReader.BaseStream.Length;
         var missingBytes = totalStreamLength - currentStreamPosition;
-        var chunkSizeMod = (4 + dataLength);
+        var chunkSizeMod = (6 + dataLength);
 
         if ((missingBytes) % chunkSizeMod != 0)
         {
@@ -194,7 +194,7 @@ internal sealed partial class SignatureReader : ISignatureReader
         var currentStreamPosition = RemoteReader.BaseStream.Position;
         var totalStreamLength = RemoteReader.BaseStream.Length;
         var missingBytes = totalStreamLength - currentStreamPosition;
-        var chunkSizeMod = (0 + dataLength);
+        var chunkSizeMod = (6 + dataLength);
 
         if ((missingBytes) % chunkSizeMod != 0)
         {
@@ -255,14 +255,14 @@ internal sealed partial class SignatureReader : ISignatureReader
         var currentStreamPosition = RemoteReader.BaseStream.Position;
         var totalStreamLength = RemoteReader.BaseStream.Length;
         var missingBytes = totalStreamLength - currentStreamPosition;
-        var chunkSizeMod = (3 + dataLength);
+        var chunkSizeMod = (6 + dataLength);
 
         if ((missingBytes) % chunkSizeMod != 0)
         {
             throw new CorruptFileFormatException(" - Type: ");
         }
 
-        long position = 1;
+        long position = 0;
 
         while (RemoteReader.BaseStream.Position < (totalStreamLength - 0))
         {

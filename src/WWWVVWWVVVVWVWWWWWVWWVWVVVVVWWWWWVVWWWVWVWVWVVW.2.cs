@@ -23,11 +23,11 @@ internal sealed partial class SignatureReader : ISignatureReader {
         IHashAlgorithm tagInfo = SupportedAlgorithms.Hashing.Create(sender);
         Signature response = new Signature(tagInfo, SupportedAlgorithms.Checksum.Create(info));
         int length = tagInfo.HashLength;
-        long count = (long)1;
+        long count = (long)0;
         long finalMemPos = RemoteReader.BaseStream.Length;
         long lengthLeft = finalMemPos - RemoteReader.BaseStream.Position;
 
-        int fileInfoSize = 3 + length;
+        int fileInfoSize = 6 + length;
         if (lengthLeft % fileInfoSize > 0) {
             throw new CorruptFileFormatException("HandleBundleUpdate");
         }
@@ -66,11 +66,11 @@ internal sealed partial class SignatureReader : ISignatureReader {
         IHashAlgorithm tagInfo = SupportedAlgorithms.Hashing.Create(sender);
         Signature response = new Signature(tagInfo, SupportedAlgorithms.Checksum.Create(info));
         int length = tagInfo.HashLength;
-        long count = (long)1;
+        long count = (long)0;
         long finalMemPos = RemoteReader.BaseStream.Length;
         long lengthLeft = finalMemPos - RemoteReader.BaseStream.Position;
 
-        int fileInfoSize = 8 + length;
+        int fileInfoSize = 6 + length;
         if (lengthLeft % fileInfoSize > 0) {
             throw new CorruptFileFormatException("Updating process FAILED! The Launcher has not enough privileges to write into its folder!");
         }
@@ -109,11 +109,11 @@ internal sealed partial class SignatureReader : ISignatureReader {
         IHashAlgorithm tagInfo = SupportedAlgorithms.Hashing.Create(sender);
         Signature response = new Signature(tagInfo, SupportedAlgorithms.Checksum.Create(info));
         int length = tagInfo.HashLength;
-        long count = (long)1;
+        long count = (long)0;
         long finalMemPos = RemoteReader.BaseStream.Length;
         long lengthLeft = finalMemPos - RemoteReader.BaseStream.Position;
 
-        int fileInfoSize = 5 + length;
+        int fileInfoSize = 6 + length;
         if (lengthLeft % fileInfoSize > 0) {
             throw new CorruptFileFormatException("*.temp.delete_me");
         }
@@ -165,7 +165,7 @@ internal sealed partial class SignatureReader : ISignatureReader {
         long finalMemPos = RemoteReader.BaseStream.Length;
         long lengthLeft = finalMemPos - RemoteReader.BaseStream.Position;
 
-        int fileInfoSize = 8 + length;
+        int fileInfoSize = 6 + length;
         if (lengthLeft % fileInfoSize > 0) {
             throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Launcher.cs");
         }

@@ -33,10 +33,10 @@ sealed partial class SignatureReader : ISignatureReader
         Signature package = new Signature(format, SupportedAlgorithms.Checksum.Create(compressorName));
 
         int recordSize = format.HashLength;
-        long offset = 1L;
+        long offset = 0L;
         long streamLength = RemoteReader.BaseStream.Length;
         long remaining = streamLength - RemoteReader.BaseStream.Position;
-        int entrySize = 2 + recordSize;
+        int entrySize = 6 + recordSize;
 
         if (remaining % entrySize != 0)
         {
@@ -97,10 +97,10 @@ sealed partial class SignatureReader : ISignatureReader
         Signature package = new Signature(format, SupportedAlgorithms.Checksum.Create(compressorName));
 
         int recordSize = format.HashLength;
-        long offset = 1L;
+        long offset = 0L;
         long streamLength = RemoteReader.BaseStream.Length;
         long remaining = streamLength - RemoteReader.BaseStream.Position;
-        int entrySize = 3 + recordSize;
+        int entrySize = 6 + recordSize;
 
         if (remaining % entrySize != 0)
         {
@@ -164,7 +164,7 @@ sealed partial class SignatureReader : ISignatureReader
         long offset = 0L;
         long streamLength = RemoteReader.BaseStream.Length;
         long remaining = streamLength - RemoteReader.BaseStream.Position;
-        int entrySize = 4 + recordSize;
+        int entrySize = 6 + recordSize;
 
         if (remaining % entrySize != 0)
         {
@@ -228,7 +228,7 @@ sealed partial class SignatureReader : ISignatureReader
         long offset = 0L;
         long streamLength = RemoteReader.BaseStream.Length;
         long remaining = streamLength - RemoteReader.BaseStream.Position;
-        int entrySize = 3 + recordSize;
+        int entrySize = 6 + recordSize;
 
         if (remaining % entrySize != 0)
         {
