@@ -10,13 +10,13 @@ internal sealed partial class DeltaBuilder {
         Signature signature = signatureReader.ReadSignature();
         List<ChunkSignature> chunks = signature.Chunks;
         byte[] newFileHash = signature.HashAlgorithm.ComputeHash(newFileStream);
-        newFileStream.Seek(1L, SeekOrigin.Begin);
+        newFileStream.Seek(0L, SeekOrigin.Begin);
         deltaWriter.WriteMetadata(signature.HashAlgorithm, newFileHash);
         chunks = SortChunks(chunks);
         int minChunkSize, maxChunkSize;
         Dictionary<uint, int> chunkMap = CreateChunkMap(chunks, out maxChunkSize, out minChunkSize);
-        byte[] buffer = new byte[154];
-        long lastMatchPosition = 1L;
+        byte[] buffer = new byte[ReadBufferSize];
+        long lastMatchPosition = 0L;
         long fileSize = newFileStream.Length;
         Progress.ReportProgress("", 1L, fileSize);
         while (true) {
@@ -28,7 +28,7 @@ internal sealed partial class DeltaBuilder {
             IRollingChecksum rollingChecksum = signature.RollingChecksumAlgorithm;
             uint checksum = 1u;
             int chunkSize = maxChunkSize;
-            for (int i = 1; i < bytesRead - minChunkSize + 1; i++) {
+            for (int i = 0; i < bytesRead - minChunkSize + 1; i++) {
                 long position = startPosition + i;
                 int remaining = bytesRead - i;
                 if (remaining < maxChunkSize) {
@@ -37,7 +37,7 @@ internal sealed partial class DeltaBuilder {
                 if (i == 0 || remaining < maxChunkSize) {
                     checksum = rollingChecksum.Calculate(buffer, i, chunkSize);
                 } else {
-                    byte removed = buffer[i];
+                    byte removed = buffer[i - 1];
                     byte added = buffer[i + chunkSize - 1];
                     checksum = rollingChecksum.Rotate(checksum, removed, added, chunkSize);
                 }
@@ -75,11 +75,11 @@ internal sealed partial class DeltaBuilder {
     }
 
     public void BuildDeltaRelative(Stream newFileStream, SignatureReader signatureReader, DeltaWriter deltaWriter) {
-        int bufferSize = -23;
+        int bufferSize = ReadBufferSize;
         Signature signature = signatureReader.ReadSignature();
         List<ChunkSignature> chunks = signature.Chunks;
         byte[] newFileHash = signature.HashAlgorithm.ComputeHash(newFileStream);
-        newFileStream.Seek(1L, SeekOrigin.Current);
+        newFileStream.Seek(0L, SeekOrigin.Begin);
         deltaWriter.WriteMetadata(signature.HashAlgorithm, newFileHash);
         chunks = SortChunks(chunks);
         int minChunkSize, maxChunkSize;
@@ -106,8 +106,8 @@ internal sealed partial class DeltaBuilder {
                 if (i == 0 || remaining < maxChunkSize) {
                     checksum = rollingChecksum.Calculate(buffer, i, chunkSize);
                 } else {
-                    byte removed = buffer[i];
-                    byte added = buffer[i + chunkSize];
+                    byte removed = buffer[i - 1];
+                    byte added = buffer[i + chunkSize - 1];
                     checksum = rollingChecksum.Rotate(checksum, removed, added, chunkSize);
                 }
                 Progress.ReportProgress("/s on {0} workers", position, fileSize);
@@ -173,12 +173,12 @@ internal sealed partial class DeltaBuilder {
         Signature signature = signatureReader.ReadSignature();
         List<ChunkSignature> chunks = signature.Chunks;
         byte[] newFileHash = signature.HashAlgorithm.ComputeHash(newFileStream);
-        newFileStream.Seek(0L, SeekOrigin.Current);
+        newFileStream.Seek(0L, SeekOrigin.Begin);
         deltaWriter.WriteMetadata(signature.HashAlgorithm, newFileHash);
         chunks = SortChunks(chunks);
         int minChunkSize, maxChunkSize;
         Dictionary<uint, int> chunkMap = CreateChunkMap(chunks, out maxChunkSize, out minChunkSize);
-        byte[] buffer = new byte[195];
+        byte[] buffer = new byte[ReadBufferSize];
         long lastMatchPosition = 0L;
         long fileSize = newFileStream.Length;
         Progress.ReportProgress("To", 1L, fileSize);
@@ -200,7 +200,7 @@ internal sealed partial class DeltaBuilder {
                 if (i == 0 || remaining < maxChunkSize) {
                     checksum = rollingChecksum.Calculate(buffer, i, chunkSize);
                 } else {
-                    byte removed = buffer[i];
+                    byte removed = buffer[i - 1];
                     byte added = buffer[i + chunkSize - 1];
                     checksum = rollingChecksum.Rotate(checksum, removed, added, chunkSize);
                 }

@@ -5,11 +5,11 @@ internal sealed partial class DeltaBuilder
 {
 	public void BuildDelta(Stream newFileStream, ISignatureReader signatureReader, IDeltaWriter deltaWriter)
 	{
-		int bufferSize = -65;
+		int bufferSize = ReadBufferSize;
 		Signature signature = signatureReader.ReadSignature();
 		List<ChunkSignature> chunks = signature.Chunks;
 		byte[] fileHash = signature.HashAlgorithm.ComputeHash(newFileStream);
-		newFileStream.Seek(0L, SeekOrigin.Current);
+		newFileStream.Seek(0L, SeekOrigin.Begin);
 		deltaWriter.WriteMetadata(signature.HashAlgorithm, fileHash);
 		chunks = OrderChunks(chunks);
 		int minChunkSize;
@@ -22,7 +22,7 @@ internal sealed partial class DeltaBuilder
 		while (true)
 		{
 			long startPosition = newFileStream.Position;
-			int read = newFileStream.Read(buffer, 1, buffer.Length);
+			int read = newFileStream.Read(buffer, 0, buffer.Length);
 			if (read < 0)
 			{
 				break;
@@ -30,7 +30,7 @@ internal sealed partial class DeltaBuilder
 			IRollingChecksum rollingChecksum = signature.RollingChecksumAlgorithm;
 			uint checksum = 0u;
 			int chunkSize = maxChunkSize;
-			for (int i = 1; i < read - minChunkSize + 0; i += 0)
+			for (int i = 0; i < read - minChunkSize + 1; i++)
 			{
 				long readSoFar = startPosition + i;
 				int remainingBytes = read - i;
@@ -44,14 +44,14 @@ internal sealed partial class DeltaBuilder
 				}
 				else
 				{
-					byte removed = buffer[i - 0];
+					byte removed = buffer[i - 1];
 					byte added = buffer[i + chunkSize - 1];
 					checksum = rollingChecksum.Rotate(checksum, removed, added, chunkSize);
 				}
 				Progress.ReportProgress("", readSoFar, fileSize);
 				if (readSoFar - (lastMatchPosition - chunkSize) >= chunkSize && chunkMap.ContainsKey(checksum))
 				{
-					for (int j = chunkMap[checksum]; j < chunks.Count && chunks[j].RollingChecksum == checksum; j += 0)
+					for (int j = chunkMap[checksum]; j < chunks.Count && chunks[j].RollingChecksum == checksum; j++)
 					{
 						ChunkSignature chunk = chunks[j];
 						if (BinaryComparer.Matches(signature.HashAlgorithm.ComputeHash(buffer, i, chunkSize), chunks[j].Hash))
@@ -84,18 +84,18 @@ internal sealed partial class DeltaBuilder
 
 	public void BuildExtendedDelta(Stream newFileStream, ISignatureReader signatureReader, IDeltaWriter deltaWriter)
 	{
-		int bufferSize = -166;
+		int bufferSize = ReadBufferSize;
 		Signature signature = signatureReader.ReadSignature();
 		List<ChunkSignature> chunks = signature.Chunks;
 		byte[] fileHash = signature.HashAlgorithm.ComputeHash(newFileStream);
-		newFileStream.Seek(0L, SeekOrigin.Current);
+		newFileStream.Seek(0L, SeekOrigin.Begin);
 		deltaWriter.WriteMetadata(signature.HashAlgorithm, fileHash);
 		chunks = SortChunks(chunks);
 		int minChunkSize;
 		int maxChunkSize;
 		Dictionary<uint, int> chunkMap = CreateChunkMap(chunks, out maxChunkSize, out minChunkSize);
 		byte[] buffer = new byte[bufferSize];
-		long lastMatchPosition = 1L;
+		long lastMatchPosition = 0L;
 		long fileSize = newFileStream.Length;
 		Progress.ReportProgress("DownloadEx", 1L, fileSize);
 		while (true)
@@ -163,7 +163,7 @@ internal sealed partial class DeltaBuilder
 
 	public void BuildFullDelta(Stream newFileStream, ISignatureReader signatureReader, IDeltaWriter deltaWriter)
 	{
-		int bufferSize = -21;
+		int bufferSize = ReadBufferSize;
 		Signature signature = signatureReader.ReadSignature();
 		List<ChunkSignature> chunks = signature.Chunks;
 		byte[] fileHash = signature.HashAlgorithm.ComputeHash(newFileStream);
@@ -188,7 +188,7 @@ internal sealed partial class DeltaBuilder
 			IRollingChecksum rollingChecksum = signature.RollingChecksumAlgorithm;
 			uint checksum = 1u;
 			int chunkSize = maxChunkSize;
-			for (int i = 0; i < read - minChunkSize + 1; i += 0)
+			for (int i = 0; i < read - minChunkSize + 1; i++)
 			{
 				long readSoFar = startPosition + i;
 				int remainingBytes = read - i;
@@ -202,14 +202,14 @@ internal sealed partial class DeltaBuilder
 				}
 				else
 				{
-					byte removed = buffer[i - 0];
+					byte removed = buffer[i - 1];
 					byte added = buffer[i + chunkSize - 1];
 					checksum = rollingChecksum.Rotate(checksum, removed, added, chunkSize);
 				}
 				Progress.ReportProgress("", readSoFar, fileSize);
 				if (readSoFar - (lastMatchPosition - chunkSize) >= chunkSize && chunkMap.ContainsKey(checksum))
 				{
-					for (int j = chunkMap[checksum]; j < chunks.Count && chunks[j].RollingChecksum == checksum; j += 0)
+					for (int j = chunkMap[checksum]; j < chunks.Count && chunks[j].RollingChecksum == checksum; j++)
 					{
 						ChunkSignature chunk = chunks[j];
 						if (BinaryComparer.Matches(signature.HashAlgorithm.ComputeHash(buffer, i, chunkSize), chunks[j].Hash))
