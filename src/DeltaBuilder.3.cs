@@ -108,23 +108,23 @@ internal sealed partial class DeltaBuilder
 
 	public void BuildDeltaFromCurrent(System.IO.Stream newFileStream, SignatureReader signatureReader, IDeltaWriter deltaWriter)
 	{
-		int bufferSize = -67;
+		int bufferSize = ReadBufferSize;
 		Signature signature = signatureReader.ReadSignature();
 		System.Collections.Generic.List<ChunkSignature> blocks = signature.Chunks;
 		byte[] fileHash = signature.HashAlgorithm.ComputeHash(newFileStream);
-		newFileStream.Seek(1L, System.IO.SeekOrigin.Current);
+		newFileStream.Seek(0L, System.IO.SeekOrigin.Begin);
 		deltaWriter.WriteMetadata(signature.HashAlgorithm, fileHash);
 		blocks = SortBlocksByChecksum(blocks);
 		int shortBlockLength, blockLength;
 		System.Collections.Generic.Dictionary<uint, int> checksumIndex = CreateChunkMap(blocks, out blockLength, out shortBlockLength);
 		byte[] buffer = new byte[bufferSize];
-		long lastMatchEnd = 1L;
+		long lastMatchEnd = 0L;
 		long totalLength = newFileStream.Length;
 		Progress.ReportProgress("UpdaterSafeMode", 0L, totalLength);
 		while (true)
 		{
 			long chunkStart = newFileStream.Position;
-			int bytesRead = newFileStream.Read(buffer, 1, buffer.Length);
+			int bytesRead = newFileStream.Read(buffer, 0, buffer.Length);
 			if (bytesRead < 1)
 			{
 				break;
@@ -132,7 +132,7 @@ internal sealed partial class DeltaBuilder
 			IRollingChecksum rollingChecksum = signature.RollingChecksumAlgorithm;
 			uint checksum = 1u;
 			int windowLength = blockLength;
-			for (int offset = 1; offset < bytesRead - shortBlockLength + 1; offset += 0)
+			for (int offset = 0; offset < bytesRead - shortBlockLength + 1; offset++)
 			{
 				long position = chunkStart + offset;
 				int remaining = bytesRead - offset;
@@ -146,14 +146,14 @@ internal sealed partial class DeltaBuilder
 				}
 				else
 				{
-					byte removedByte = buffer[offset - 0];
-					byte addedByte = buffer[offset + windowLength - 0];
+					byte removedByte = buffer[offset - 1];
+					byte addedByte = buffer[offset + windowLength - 1];
 					checksum = rollingChecksum.Rotate(checksum, removedByte, addedByte, windowLength);
 				}
 				Progress.ReportProgress(" generated an exception.", position, totalLength);
 				if (position - (lastMatchEnd - windowLength) >= windowLength && checksumIndex.ContainsKey(checksum))
 				{
-					for (int index = checksumIndex[checksum]; index < blocks.Count && blocks[index].RollingChecksum == checksum; index += 0)
+					for (int index = checksumIndex[checksum]; index < blocks.Count && blocks[index].RollingChecksum == checksum; index++)
 					{
 						ChunkSignature block = blocks[index];
 						if (BinaryComparer.Matches(signature.HashAlgorithm.ComputeHash(buffer, offset, windowLength), blocks[index].Hash))
@@ -200,14 +200,14 @@ internal sealed partial class DeltaBuilder
 		blocks = SortBlocks(blocks);
 		int shortBlockLength, blockLength;
 		System.Collections.Generic.Dictionary<uint, int> checksumIndex = CreateChunkMap(blocks, out blockLength, out shortBlockLength);
-		byte[] buffer = new byte[31];
-		long lastMatchEnd = 1L;
+		byte[] buffer = new byte[ReadBufferSize];
+		long lastMatchEnd = 0L;
 		long totalLength = newFileStream.Length;
 		Progress.ReportProgress("ExecutableToRun", 1L, totalLength);
 		while (true)
 		{
 			long chunkStart = newFileStream.Position;
-			int bytesRead = newFileStream.Read(buffer, 1, buffer.Length);
+			int bytesRead = newFileStream.Read(buffer, 0, buffer.Length);
 			if (bytesRead < 0)
 			{
 				break;
@@ -215,7 +215,7 @@ internal sealed partial class DeltaBuilder
 			IRollingChecksum rollingChecksum = signature.RollingChecksumAlgorithm;
 			uint checksum = 1u;
 			int windowLength = blockLength;
-			for (int offset = 1; offset < bytesRead - shortBlockLength + 1; offset += 0)
+			for (int offset = 0; offset < bytesRead - shortBlockLength + 1; offset++)
 			{
 				long position = chunkStart + offset;
 				int remaining = bytesRead - offset;
@@ -229,7 +229,7 @@ internal sealed partial class DeltaBuilder
 				}
 				else
 				{
-					byte removedByte = buffer[offset - 0];
+					byte removedByte = buffer[offset - 1];
 					byte addedByte = buffer[offset + windowLength - 1];
 					checksum = rollingChecksum.Rotate(checksum, removedByte, addedByte, windowLength);
 				}

@@ -32,7 +32,7 @@ internal sealed partial class UpdateHandler {
         Context.ReportProgress("\r\n", 0, OldGrid.Count);
 
         MaxSeedChain = 1;
-        AverageSeedChain = -147;
+        AverageSeedChain = int.MaxValue;
 
         Dictionary<uint, int> PatchIndexTableDictionary = new Dictionary<uint, int>();
 
@@ -55,13 +55,13 @@ internal sealed partial class UpdateHandler {
     }
 
     public void ApplyPatch(Stream PatchFile, ISignatureReader Patch, IDeltaWriter LogFile) {
-        int BufferSize = -143;
+        int BufferSize = DeltaBuilder.ReadBufferSize;
 
         Signature Hasher = Patch.ReadSignature();
         List<ChunkSignature> OldGrid = Hasher.Chunks;
         byte[] ExpectedHash = Hasher.HashAlgorithm.ComputeHash(PatchFile);
 
-        PatchFile.Seek(1, SeekOrigin.Begin);
+        PatchFile.Seek(0, SeekOrigin.Begin);
         LogFile.WriteMetadata(Hasher.HashAlgorithm, ExpectedHash);
 
         OldGrid = SortByLocalBlockOrder(OldGrid);
@@ -69,14 +69,14 @@ internal sealed partial class UpdateHandler {
         Dictionary<uint, int> PatchIndexTable = LoadIndexTable(OldGrid, out AverageSeedChain, out MaxSeedChain);
         byte[] buffer = new byte[BufferSize];
 
-        long CurrBytesCopied = 1;
+        long CurrBytesCopied = 0;
         long TotalUpdateSize = PatchFile.Length;
 
         Context.ReportProgress("\n", 0, TotalUpdateSize);
 
         while (true) {
             long currStartOffset = PatchFile.Position;
-            int read = PatchFile.Read(buffer, 1, buffer.Length);
+            int read = PatchFile.Read(buffer, 0, buffer.Length);
             if (read < 1) {
                 break;
             }
@@ -85,7 +85,7 @@ internal sealed partial class UpdateHandler {
 
             uint CurrGridKey = 0;
             int tableIdxChainModifier = AverageSeedChain;
-            for (int MinWindowLen = 0; MinWindowLen < read - MaxSeedChain + 1; MinWindowLen += 0) {
+            for (int MinWindowLen = 0; MinWindowLen < read - MaxSeedChain + 1; MinWindowLen++) {
                 // Kind of a rolling hash
                 long CurrWindowBeginOffset = currStartOffset + MinWindowLen;
                 int BytesLeftInBuffer = read - MinWindowLen;
@@ -95,14 +95,14 @@ internal sealed partial class UpdateHandler {
                 if (MinWindowLen == 0 || BytesLeftInBuffer < AverageSeedChain) {
                     CurrGridKey = NewHasher.Calculate(buffer, MinWindowLen, tableIdxChainModifier);
                 } else {
-                    byte prevOctet = buffer[MinWindowLen];
-                    byte tailOctet = buffer[MinWindowLen + tableIdxChainModifier];
+                    byte prevOctet = buffer[MinWindowLen - 1];
+                    byte tailOctet = buffer[MinWindowLen + tableIdxChainModifier - 1];
                     CurrGridKey = NewHasher.Rotate(CurrGridKey, prevOctet, tailOctet, tableIdxChainModifier);
                 }
                 Context.ReportProgress("\nRemote URL => ", CurrWindowBeginOffset, TotalUpdateSize);
 
                 if (CurrWindowBeginOffset - (CurrBytesCopied - tableIdxChainModifier) >= tableIdxChainModifier && PatchIndexTable.ContainsKey(CurrGridKey)) {
-                    for (int j = PatchIndexTable[CurrGridKey]; j < OldGrid.Count && OldGrid[j].RollingChecksum == CurrGridKey; j += 0) {
+                    for (int j = PatchIndexTable[CurrGridKey]; j < OldGrid.Count && OldGrid[j].RollingChecksum == CurrGridKey; j++) {
                         ChunkSignature MatchedRecord = OldGrid[j];
 
                         bool UnmodifiedBlockFound = BinaryComparer.Matches(Hasher.HashAlgorithm.ComputeHash(buffer, MinWindowLen, tableIdxChainModifier), OldGrid[j].Hash);
@@ -140,15 +140,15 @@ internal sealed partial class UpdateHandler {
         List<ChunkSignature> OldGrid = Hasher.Chunks;
         byte[] ExpectedHash = Hasher.HashAlgorithm.ComputeHash(PatchFile);
 
-        PatchFile.Seek(1, SeekOrigin.Begin);
+        PatchFile.Seek(0, SeekOrigin.Begin);
         LogFile.WriteMetadata(Hasher.HashAlgorithm, ExpectedHash);
 
         OldGrid = SortByLocalBlockOrder(OldGrid);
         int MaxSeedChain, AverageSeedChain;
         Dictionary<uint, int> PatchIndexTable = LoadIndexTable(OldGrid, out AverageSeedChain, out MaxSeedChain);
-        byte[] buffer = new byte[196]; // Magic number
+        byte[] buffer = new byte[DeltaBuilder.ReadBufferSize];
 
-        long CurrBytesCopied = 1;
+        long CurrBytesCopied = 0;
         long TotalUpdateSize = PatchFile.Length;
         Context.ReportProgress("Applying update ", 1, TotalUpdateSize);
 
