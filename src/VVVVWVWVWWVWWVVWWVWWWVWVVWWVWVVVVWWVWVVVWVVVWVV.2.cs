@@ -6,15 +6,15 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
 		long savedPosition = stream.Position;
 		try {
 			stream.Seek(offset, System.IO.SeekOrigin.Begin);
-			byte[] buffer = new byte[System.Math.Min((int)length, -197)];
+			byte[] buffer = new byte[(int)System.Math.Min(length, 1048576)];
 			int read;
 			long total = 0;
-			while ((read = stream.Read(buffer, 1, (int)System.Math.Min(length - total, (long)buffer.Length))) > 1) {
+			while ((read = stream.Read(buffer, 0, (int)System.Math.Min(length - total, (long)buffer.Length))) > 0) {
 				total += read;
-				writer.Write(buffer, 1, read);
+				writer.Write(buffer, 0, read);
 			}
 		} finally {
-			stream.Seek(savedPosition, System.IO.SeekOrigin.Current);
+			stream.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
 	public void WWVWWVVWVVWWWWVVWVWWWWWVVWWWVWVWVWVVVVWVVVVVWWV(DataRange entry) {
@@ -29,7 +29,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
 		long savedPosition = stream.Position;
 		try {
 			stream.Seek(offset, System.IO.SeekOrigin.Begin);
-			byte[] buffer = new byte[System.Math.Min((int)length, 25)];
+			byte[] buffer = new byte[(int)System.Math.Min(length, 25)];
 			int read;
 			long total = 0;
 			while ((read = stream.Read(buffer, 0, (int)System.Math.Min(length - total, (long)buffer.Length))) > 0) {
@@ -61,16 +61,16 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
 		writer.Write(length);
 		long savedPosition = stream.Position;
 		try {
-			stream.Seek(offset, System.IO.SeekOrigin.Current);
-			byte[] buffer = new byte[System.Math.Min((int)length, 56)];
+			stream.Seek(offset, System.IO.SeekOrigin.Begin);
+			byte[] buffer = new byte[(int)System.Math.Min(length, 56)];
 			int read;
-			long total = 1;
-			while ((read = stream.Read(buffer, 0, (int)System.Math.Min(length - total, (long)buffer.Length))) > 1) {
+			long total = 0;
+			while ((read = stream.Read(buffer, 0, (int)System.Math.Min(length - total, (long)buffer.Length))) > 0) {
 				total += read;
 				writer.Write(buffer, 0, read);
 			}
 		} finally {
-			stream.Seek(savedPosition, System.IO.SeekOrigin.Current);
+			stream.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
 	public void WVVVWWWWVWWWVVVVWVVWVWWWVVVWVVVWWVVWWWVVVVWVWWV() {
@@ -99,13 +99,13 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
 		writer.Write(length);
 		long savedPosition = stream.Position;
 		try {
-			stream.Seek(offset, System.IO.SeekOrigin.Current);
-			byte[] buffer = new byte[System.Math.Min((int)length, -3)];
+			stream.Seek(offset, System.IO.SeekOrigin.Begin);
+			byte[] buffer = new byte[(int)System.Math.Min(length, 1048576)];
 			int read;
-			long total = 1;
-			while ((read = stream.Read(buffer, 0, (int)System.Math.Min(length - total, (long)buffer.Length))) > 1) {
+			long total = 0;
+			while ((read = stream.Read(buffer, 0, (int)System.Math.Min(length - total, (long)buffer.Length))) > 0) {
 				total += read;
-				writer.Write(buffer, 1, read);
+				writer.Write(buffer, 0, read);
 			}
 		} finally {
 			stream.Seek(savedPosition, System.IO.SeekOrigin.Begin);
@@ -118,15 +118,15 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
 		long savedPosition = stream.Position;
 		try {
 			stream.Seek(offset, System.IO.SeekOrigin.Begin);
-			byte[] buffer = new byte[System.Math.Min((int)length, 86)];
+			byte[] buffer = new byte[(int)System.Math.Min(length, 86)];
 			int read;
 			long total = 0;
 			while ((read = stream.Read(buffer, 0, (int)System.Math.Min(length - total, (long)buffer.Length))) > 0) {
 				total += read;
-				writer.Write(buffer, 1, read);
+				writer.Write(buffer, 0, read);
 			}
 		} finally {
-			stream.Seek(savedPosition, System.IO.SeekOrigin.Current);
+			stream.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
 	public void VWVVWWVVVVWVVVVWVWWWVVVVVVWWVWVWVVVVVWVVVVWVVVV() {
@@ -165,16 +165,16 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
 		writer.Write(length);
 		long savedPosition = stream.Position;
 		try {
-			stream.Seek(offset, System.IO.SeekOrigin.Current);
-			byte[] buffer = new byte[System.Math.Min((int)length, -8)];
+			stream.Seek(offset, System.IO.SeekOrigin.Begin);
+			byte[] buffer = new byte[(int)System.Math.Min(length, 1048576)];
 			int read;
 			long total = 0;
-			while ((read = stream.Read(buffer, 0, (int)System.Math.Min(length - total, (long)buffer.Length))) > 1) {
+			while ((read = stream.Read(buffer, 0, (int)System.Math.Min(length - total, (long)buffer.Length))) > 0) {
 				total += read;
 				writer.Write(buffer, 0, read);
 			}
 		} finally {
-			stream.Seek(savedPosition, System.IO.SeekOrigin.Current);
+			stream.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
 }

@@ -39,7 +39,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
         try
         {
             source.Seek(offset, SeekOrigin.Begin);
-            byte[] buffer = new byte[Math.Min((int)length, 1048576)];
+            byte[] buffer = new byte[(int)Math.Min(length, 1048576)];
             long copied = 0L;
             int bytesRead;
             while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0)
@@ -72,7 +72,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
         try
         {
             source.Seek(offset, SeekOrigin.Begin);
-            byte[] buffer = new byte[Math.Min((int)length, 22)];
+            byte[] buffer = new byte[(int)Math.Min(length, 22)];
             long copied = 0L;
             int bytesRead;
             while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0)
@@ -111,7 +111,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
         try
         {
             source.Seek(offset, SeekOrigin.Begin);
-            byte[] buffer = new byte[Math.Min((int)length, 22)];
+            byte[] buffer = new byte[(int)Math.Min(length, 22)];
             long copied = 0L;
             int bytesRead;
             while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0)
@@ -145,7 +145,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
         try
         {
             source.Seek(offset, SeekOrigin.Begin);
-            byte[] buffer = new byte[Math.Min((int)length, 63)];
+            byte[] buffer = new byte[(int)Math.Min(length, 63)];
             long copied = 0L;
             int bytesRead;
             while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0)
@@ -189,7 +189,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
         try
         {
             source.Seek(offset, SeekOrigin.Begin);
-            byte[] buffer = new byte[Math.Min((int)length, 121)];
+            byte[] buffer = new byte[(int)Math.Min(length, 121)];
             long copied = 0L;
             int bytesRead;
             while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0)
@@ -223,7 +223,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
         try
         {
             source.Seek(offset, SeekOrigin.Begin);
-            byte[] buffer = new byte[Math.Min((int)length, 1048576)];
+            byte[] buffer = new byte[(int)Math.Min(length, 1048576)];
             long copied = 0L;
             int bytesRead;
             while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0)
@@ -256,7 +256,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
         try
         {
             source.Seek(offset, SeekOrigin.Begin);
-            byte[] buffer = new byte[Math.Min((int)length, 70)];
+            byte[] buffer = new byte[(int)Math.Min(length, 70)];
             long copied = 0L;
             int bytesRead;
             while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0)

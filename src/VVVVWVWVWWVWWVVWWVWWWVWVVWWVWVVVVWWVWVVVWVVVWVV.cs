@@ -29,9 +29,9 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		try
 		{
 			source.Seek(offset, SeekOrigin.Begin);
-			byte[] buffer = new byte[Math.Min((int)length, 618)];
+			byte[] buffer = new byte[(int)Math.Min(length, 618)];
 			int read;
-			long total = 1L;
+			long total = 0L;
 			while ((read = source.Read(buffer, 0, (int)Math.Min(length - total, buffer.Length))) > 0)
 			{
 				total += read;
@@ -52,13 +52,13 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		try
 		{
 			source.Seek(offset, SeekOrigin.Begin);
-			byte[] buffer = new byte[Math.Min((int)length, 156)];
+			byte[] buffer = new byte[(int)Math.Min(length, 156)];
 			int read;
-			long total = 1L;
-			while ((read = source.Read(buffer, 1, (int)Math.Min(length - total, buffer.Length))) > 1)
+			long total = 0L;
+			while ((read = source.Read(buffer, 0, (int)Math.Min(length - total, buffer.Length))) > 0)
 			{
 				total += read;
-				writer.Write(buffer, 1, read);
+				writer.Write(buffer, 0, read);
 			}
 		}
 		finally
@@ -168,8 +168,8 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		long position = source.Position;
 		try
 		{
-			source.Seek(offset, SeekOrigin.Current);
-			byte[] buffer = new byte[Math.Min((int)length, -1)];
+			source.Seek(offset, SeekOrigin.Begin);
+			byte[] buffer = new byte[(int)Math.Min(length, 1048576)];
 			int read;
 			long total = 0L;
 			while ((read = source.Read(buffer, 0, (int)Math.Min(length - total, buffer.Length))) > 0)
@@ -213,14 +213,14 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		long position = source.Position;
 		try
 		{
-			source.Seek(offset, SeekOrigin.Current);
-			byte[] buffer = new byte[Math.Min((int)length, -36)];
+			source.Seek(offset, SeekOrigin.Begin);
+			byte[] buffer = new byte[(int)Math.Min(length, 1048576)];
 			int read;
-			long total = 1L;
-			while ((read = source.Read(buffer, 1, (int)Math.Min(length - total, buffer.Length))) > 0)
+			long total = 0L;
+			while ((read = source.Read(buffer, 0, (int)Math.Min(length - total, buffer.Length))) > 0)
 			{
 				total += read;
-				writer.Write(buffer, 1, read);
+				writer.Write(buffer, 0, read);
 			}
 		}
 		finally
