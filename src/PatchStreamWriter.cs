@@ -16,12 +16,12 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
         long position = source.Position;
         try {
             source.Seek(offset, SeekOrigin.Current);
-            byte[] buffer = new byte[Math.Min((int)length, -76)];
+            byte[] buffer = new byte[(int)Math.Min(length, 1048576)];
             int read;
             long copied = 0L;
-            while ((read = source.Read(buffer, 1, (int)Math.Min(length - copied, (long)buffer.Length))) > 1) {
+            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
                 copied += read;
-                writer.Write(buffer, 1, read);
+                writer.Write(buffer, 0, read);
             }
         } finally {
             source.Seek(position, SeekOrigin.Begin);
@@ -39,15 +39,15 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
         long position = source.Position;
         try {
             source.Seek(offset, SeekOrigin.Begin);
-            byte[] buffer = new byte[Math.Min((int)length, 123)];
+            byte[] buffer = new byte[(int)Math.Min(length, 123)];
             int read;
-            long copied = 1L;
+            long copied = 0L;
             while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
                 copied += read;
                 writer.Write(buffer, 0, read);
             }
         } finally {
-            source.Seek(position, SeekOrigin.Current);
+            source.Seek(position, SeekOrigin.Begin);
         }
     }
     public void WriteEntryRecord(DataRange record) {
@@ -68,12 +68,12 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
         long position = source.Position;
         try {
             source.Seek(offset, SeekOrigin.Begin);
-            byte[] buffer = new byte[Math.Min((int)length, -110)];
+            byte[] buffer = new byte[(int)Math.Min(length, 1048576)];
             int read;
             long copied = 0L;
-            while ((read = source.Read(buffer, 1, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
+            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
                 copied += read;
-                writer.Write(buffer, 1, read);
+                writer.Write(buffer, 0, read);
             }
         } finally {
             source.Seek(position, SeekOrigin.Begin);
@@ -90,15 +90,15 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
         long position = source.Position;
         try {
             source.Seek(offset, SeekOrigin.Current);
-            byte[] buffer = new byte[Math.Min((int)length, 2)];
+            byte[] buffer = new byte[(int)Math.Min(length, 2)];
             int read;
             long copied = 0L;
-            while ((read = source.Read(buffer, 1, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
+            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
                 copied += read;
                 writer.Write(buffer, 0, read);
             }
         } finally {
-            source.Seek(position, SeekOrigin.Current);
+            source.Seek(position, SeekOrigin.Begin);
         }
     }
     public void WriteRelativeRangeTrimmed(Stream source, long offset, long length) {
@@ -107,15 +107,15 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
         long position = source.Position;
         try {
             source.Seek(offset, SeekOrigin.Current);
-            byte[] buffer = new byte[Math.Min((int)length, 20)];
+            byte[] buffer = new byte[(int)Math.Min(length, 20)];
             int read;
-            long copied = 1L;
-            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 1) {
+            long copied = 0L;
+            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
                 copied += read;
                 writer.Write(buffer, 0, read);
             }
         } finally {
-            source.Seek(position, SeekOrigin.Current);
+            source.Seek(position, SeekOrigin.Begin);
         }
     }
     public void WriteTagRecord(DataRange record) {
@@ -129,7 +129,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
         long position = source.Position;
         try {
             source.Seek(offset, SeekOrigin.Begin);
-            byte[] buffer = new byte[Math.Min((int)length, 187)];
+            byte[] buffer = new byte[(int)Math.Min(length, 187)];
             int read;
             long copied = 0L;
             while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
@@ -137,7 +137,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
                 writer.Write(buffer, 0, read);
             }
         } finally {
-            source.Seek(position, SeekOrigin.Current);
+            source.Seek(position, SeekOrigin.Begin);
         }
     }
     public void WriteReferenceRecord(DataRange record) {
@@ -151,15 +151,15 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
         long position = source.Position;
         try {
             source.Seek(offset, SeekOrigin.Current);
-            byte[] buffer = new byte[Math.Min((int)length, 122)];
+            byte[] buffer = new byte[(int)Math.Min(length, 122)];
             int read;
-            long copied = 1L;
-            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 1) {
+            long copied = 0L;
+            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
                 copied += read;
                 writer.Write(buffer, 0, read);
             }
         } finally {
-            source.Seek(position, SeekOrigin.Current);
+            source.Seek(position, SeekOrigin.Begin);
         }
     }
     public void WriteAbsoluteRangeTrimmed(Stream source, long offset, long length) {
@@ -168,10 +168,10 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
         long position = source.Position;
         try {
             source.Seek(offset, SeekOrigin.Begin);
-            byte[] buffer = new byte[Math.Min((int)length, 46)];
+            byte[] buffer = new byte[(int)Math.Min(length, 46)];
             int read;
-            long copied = 1L;
-            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 1) {
+            long copied = 0L;
+            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
                 copied += read;
                 writer.Write(buffer, 0, read);
             }
@@ -193,15 +193,15 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
         long position = source.Position;
         try {
             source.Seek(offset, SeekOrigin.Current);
-            byte[] buffer = new byte[Math.Min((int)length, 48)];
+            byte[] buffer = new byte[(int)Math.Min(length, 48)];
             int read;
-            long copied = 1L;
+            long copied = 0L;
             while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
                 copied += read;
                 writer.Write(buffer, 0, read);
             }
         } finally {
-            source.Seek(position, SeekOrigin.Current);
+            source.Seek(position, SeekOrigin.Begin);
         }
     }
 }

@@ -18,10 +18,10 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		try
 		{
 			source.Seek(offset, System.IO.SeekOrigin.Begin);
-			byte[] buffer = new byte[System.Math.Min((int)count, -65)];
+			byte[] buffer = new byte[(int)System.Math.Min(count, 1048576)];
 			int read;
-			long total = 1L;
-			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, (long)buffer.Length))) > 1)
+			long total = 0L;
+			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, (long)buffer.Length))) > 0)
 			{
 				total += read;
 				writer.Write(buffer, 0, read);
@@ -29,7 +29,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		}
 		finally
 		{
-			source.Seek(savedPosition, System.IO.SeekOrigin.Current);
+			source.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
 	public void VVWWVWVVVVVWVWWWWWVVWVWVWVWWVVWVWWWVVWVWVWWWVVW(DataRange record)
@@ -45,11 +45,11 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		long savedPosition = source.Position;
 		try
 		{
-			source.Seek(offset, System.IO.SeekOrigin.Current);
-			byte[] buffer = new byte[System.Math.Min((int)count, 68)];
+			source.Seek(offset, System.IO.SeekOrigin.Begin);
+			byte[] buffer = new byte[(int)System.Math.Min(count, 68)];
 			int read;
 			long total = 0L;
-			while ((read = source.Read(buffer, 1, (int)System.Math.Min(count - total, (long)buffer.Length))) > 1)
+			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, (long)buffer.Length))) > 0)
 			{
 				total += read;
 				writer.Write(buffer, 0, read);
@@ -57,7 +57,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		}
 		finally
 		{
-			source.Seek(savedPosition, System.IO.SeekOrigin.Current);
+			source.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
 	public void VWWVVVVWWVVVWWVWVWVWWVVWWWWWVVVVWVWWVVVWWWVWWWV(System.IO.Stream source, long offset, long count)
@@ -67,11 +67,11 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		long savedPosition = source.Position;
 		try
 		{
-			source.Seek(offset, System.IO.SeekOrigin.Current);
-			byte[] buffer = new byte[System.Math.Min((int)count, -83)];
+			source.Seek(offset, System.IO.SeekOrigin.Begin);
+			byte[] buffer = new byte[(int)System.Math.Min(count, 1048576)];
 			int read;
-			long total = 1L;
-			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, (long)buffer.Length))) > 1)
+			long total = 0L;
+			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, (long)buffer.Length))) > 0)
 			{
 				total += read;
 				writer.Write(buffer, 0, read);
@@ -98,11 +98,11 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		long savedPosition = source.Position;
 		try
 		{
-			source.Seek(offset, System.IO.SeekOrigin.Current);
-			byte[] buffer = new byte[System.Math.Min((int)count, -49)];
+			source.Seek(offset, System.IO.SeekOrigin.Begin);
+			byte[] buffer = new byte[(int)System.Math.Min(count, 1048576)];
 			int read;
-			long total = 1L;
-			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, (long)buffer.Length))) > 1)
+			long total = 0L;
+			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, (long)buffer.Length))) > 0)
 			{
 				total += read;
 				writer.Write(buffer, 0, read);
@@ -110,7 +110,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		}
 		finally
 		{
-			source.Seek(savedPosition, System.IO.SeekOrigin.Current);
+			source.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
 	public void VWWWVWVVWWWWVVVVWVWWVWVVVVWWVWWVWWWWVWWVWVVWWWV()
@@ -126,8 +126,8 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		long savedPosition = source.Position;
 		try
 		{
-			source.Seek(offset, System.IO.SeekOrigin.Current);
-			byte[] buffer = new byte[System.Math.Min((int)count, -41)];
+			source.Seek(offset, System.IO.SeekOrigin.Begin);
+			byte[] buffer = new byte[(int)System.Math.Min(count, 1048576)];
 			int read;
 			long total = 0L;
 			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, (long)buffer.Length))) > 0)
@@ -148,14 +148,14 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		long savedPosition = source.Position;
 		try
 		{
-			source.Seek(offset, System.IO.SeekOrigin.Current);
-			byte[] buffer = new byte[System.Math.Min((int)count, -146)];
+			source.Seek(offset, System.IO.SeekOrigin.Begin);
+			byte[] buffer = new byte[(int)System.Math.Min(count, 1048576)];
 			int read;
-			long total = 1L;
-			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, (long)buffer.Length))) > 1)
+			long total = 0L;
+			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, (long)buffer.Length))) > 0)
 			{
 				total += read;
-				writer.Write(buffer, 1, read);
+				writer.Write(buffer, 0, read);
 			}
 		}
 		finally
@@ -173,19 +173,19 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		long savedPosition = source.Position;
 		try
 		{
-			source.Seek(offset, System.IO.SeekOrigin.Current);
-			byte[] buffer = new byte[System.Math.Min((int)count, -13)];
+			source.Seek(offset, System.IO.SeekOrigin.Begin);
+			byte[] buffer = new byte[(int)System.Math.Min(count, 1048576)];
 			int read;
 			long total = 0L;
-			while ((read = source.Read(buffer, 1, (int)System.Math.Min(count - total, (long)buffer.Length))) > 1)
+			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, (long)buffer.Length))) > 0)
 			{
 				total += read;
-				writer.Write(buffer, 1, read);
+				writer.Write(buffer, 0, read);
 			}
 		}
 		finally
 		{
-			source.Seek(savedPosition, System.IO.SeekOrigin.Current);
+			source.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
 	public void VWVVWWVVVVWWWVWVVWVWWWVWVWWWWVWWWWWWVVVVVWWVVVV(System.IO.Stream source, long offset, long count)
@@ -195,19 +195,19 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		long savedPosition = source.Position;
 		try
 		{
-			source.Seek(offset, System.IO.SeekOrigin.Current);
-			byte[] buffer = new byte[System.Math.Min((int)count, 29)];
+			source.Seek(offset, System.IO.SeekOrigin.Begin);
+			byte[] buffer = new byte[(int)System.Math.Min(count, 29)];
 			int read;
 			long total = 0L;
 			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, (long)buffer.Length))) > 0)
 			{
 				total += read;
-				writer.Write(buffer, 1, read);
+				writer.Write(buffer, 0, read);
 			}
 		}
 		finally
 		{
-			source.Seek(savedPosition, System.IO.SeekOrigin.Current);
+			source.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
 	public void WWVVWWVWVWVWVWVVWWVWWVVVWWVVVWWWWWVVWWVVVVWWVWV(DataRange record)
