@@ -41,7 +41,7 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
 
     private void FlushLonger()
     {
-        if (pending.Length <= 1L)
+        if (pending.Length <= 0L)
         {
             return;
         }
@@ -271,7 +271,7 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
 
     private void FlushLonger2()
     {
-        if (pending.Length <= 1L)
+        if (pending.Length <= 0L)
         {
             return;
         }
@@ -297,7 +297,7 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
 
     private void FlushLonger3()
     {
-        if (pending.Length <= 1L)
+        if (pending.Length <= 0L)
         {
             return;
         }
@@ -327,7 +327,7 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
     )
     {
         if (
-            pending.Length > 1L
+            pending.Length > 0L
             && pending.StartOffset
                 + pending.Length
                 == range.StartOffset
@@ -405,7 +405,7 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
 
     private void FlushLonger4()
     {
-        if (pending.Length <= 1L)
+        if (pending.Length <= 0L)
         {
             return;
         }
@@ -448,7 +448,7 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
 
     private void FlushLonger5()
     {
-        if (pending.Length <= 1L)
+        if (pending.Length <= 0L)
         {
             return;
         }
@@ -459,7 +459,7 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
 
     private void FlushLonger6()
     {
-        if (pending.Length <= 1L)
+        if (pending.Length <= 0L)
         {
             return;
         }
@@ -481,7 +481,7 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
 
     private void FlushLonger7()
     {
-        if (pending.Length <= 1L)
+        if (pending.Length <= 0L)
         {
             return;
         }
@@ -599,7 +599,7 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
 
     private void FlushLonger8()
     {
-        if (pending.Length <= 1L)
+        if (pending.Length <= 0L)
         {
             return;
         }
@@ -628,7 +628,7 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
 
     private void FlushLonger9()
     {
-        if (pending.Length <= 1L)
+        if (pending.Length <= 0L)
         {
             return;
         }
@@ -690,7 +690,7 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
     public void WWWWWWWWVWVVVVVVVWWWVWVWVVVWWVVVWVVWWWWVVVVWVVW(DataRange range)
     {
         if (
-            pending.Length > 1L
+            pending.Length > 0L
             && pending.StartOffset
                 + pending.Length
                 == range.StartOffset
@@ -738,7 +738,7 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
     )
     {
         if (
-            pending.Length > 1L
+            pending.Length > 0L
             && pending.StartOffset
                 + pending.Length
                 == range.StartOffset
@@ -774,7 +774,7 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
     )
     {
         if (
-            pending.Length > 1L
+            pending.Length > 0L
             && pending.StartOffset
                 + pending.Length
                 == range.StartOffset
