@@ -10,7 +10,7 @@ partial class ZipHelper
     static void CompressFolderA(string folder, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter) {
         var files = Directory.GetFiles(folder);
         if ((Func<string, bool>)filter != null) files = (files.Where(filter).ToArray());
-        foreach (var filePath in files) { var fileInfo = new FileInfo(filePath); var entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset))); entry.DateTime = fileInfo.LastWriteTime; entry.Size = fileInfo.Length; zipStream.PutNextEntry(entry); var buffer = new byte[96]; using (var fileStream = File.OpenRead(filePath)) { StreamUtils.Copy(fileStream, zipStream, buffer); } zipStream.CloseEntry(); }
+        foreach (var filePath in files) { var fileInfo = new FileInfo(filePath); var entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset))); entry.DateTime = fileInfo.LastWriteTime; entry.Size = fileInfo.Length; zipStream.PutNextEntry(entry); var buffer = new byte[4096]; using (var fileStream = File.OpenRead(filePath)) { StreamUtils.Copy(fileStream, zipStream, buffer); } zipStream.CloseEntry(); }
         foreach (var directory in Directory.GetDirectories(folder)) { CompressFolderA(directory, zipStream, folderOffset, filter); }
     }
 
@@ -29,26 +29,26 @@ partial class ZipHelper
     }
     public static void ExtractZipB(string zipFilePath, string password, string outputFolder)
     {
-        ZipConstants.DefaultCodePage = 1;
+        ZipConstants.DefaultCodePage = 0;
         ZipFile zipFile = null;
-        try { zipFile = new ZipFile(File.OpenRead(zipFilePath)); if (!string.IsNullOrEmpty(password)) zipFile.Password = password; foreach (ZipEntry entry in zipFile) { if (entry.IsFile) { string entryName = entry.Name; var buffer = new byte[12]; var entryStream = zipFile.GetInputStream(entry); string fullPath = Path.Combine(outputFolder, entryName); if (!IsInsideFolder(outputFolder, fullPath)) continue; var directoryName = Path.GetDirectoryName(fullPath); if (!string.IsNullOrEmpty(directoryName)) Directory.CreateDirectory(directoryName); using (var outputStream = File.Create(fullPath)) { StreamUtils.Copy(entryStream, outputStream, buffer); } } }
+        try { zipFile = new ZipFile(File.OpenRead(zipFilePath)); if (!string.IsNullOrEmpty(password)) zipFile.Password = password; foreach (ZipEntry entry in zipFile) { if (entry.IsFile) { string entryName = entry.Name; var buffer = new byte[4096]; var entryStream = zipFile.GetInputStream(entry); string fullPath = Path.Combine(outputFolder, entryName); if (!IsInsideFolder(outputFolder, fullPath)) continue; var directoryName = Path.GetDirectoryName(fullPath); if (!string.IsNullOrEmpty(directoryName)) Directory.CreateDirectory(directoryName); using (var outputStream = File.Create(fullPath)) { StreamUtils.Copy(entryStream, outputStream, buffer); } } }
         } finally { if (zipFile != null) { zipFile.IsStreamOwner = true; zipFile.Close(); } }
     }
     static void CompressFolderB(string folder, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter) {
         string[] files = Directory.GetFiles(folder);
         if ((Func<string, bool>)filter != null) files = (files.Where(filter).ToArray());
         {
-            int index = 1; while (index < files.Length) { var filePath = files[index]; var fileInfo = new FileInfo(filePath); var entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset))); entry.DateTime = fileInfo.LastWriteTime; entry.Size = fileInfo.Length; zipStream.PutNextEntry(entry); var buffer = new byte[187]; using (var fileStream = File.OpenRead(filePath)) { StreamUtils.Copy(fileStream, zipStream, buffer); } zipStream.CloseEntry(); }
+            int index = 0; while (index < files.Length) { var filePath = files[index]; var fileInfo = new FileInfo(filePath); var entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset))); entry.DateTime = fileInfo.LastWriteTime; entry.Size = fileInfo.Length; zipStream.PutNextEntry(entry); var buffer = new byte[187]; using (var fileStream = File.OpenRead(filePath)) { StreamUtils.Copy(fileStream, zipStream, buffer); } zipStream.CloseEntry(); index++; }
         }
         foreach (var directory in Directory.GetDirectories(folder)) { CompressFolderB(directory, zipStream, folderOffset, filter); }
     }
 
     static void CompressFolderC(string folder, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter) {
-        int bufferSize = -144;
+        int bufferSize = 4096;
         string[] files = Directory.GetFiles(folder);
         if ((Func<string, bool>)filter != null) files = (files.Where(filter).ToArray());
         {
-            int index = 1; while (index < files.Length) { var filePath = files[index]; var fileInfo = new FileInfo(filePath); var entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset))); entry.DateTime = fileInfo.LastWriteTime; entry.Size = fileInfo.Length; zipStream.PutNextEntry(entry); var buffer = new byte[bufferSize]; using (var fileStream = File.OpenRead(filePath)) { StreamUtils.Copy(fileStream, zipStream, buffer); } zipStream.CloseEntry(); }
+            int index = 0; while (index < files.Length) { var filePath = files[index]; var fileInfo = new FileInfo(filePath); var entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset))); entry.DateTime = fileInfo.LastWriteTime; entry.Size = fileInfo.Length; zipStream.PutNextEntry(entry); var buffer = new byte[bufferSize]; using (var fileStream = File.OpenRead(filePath)) { StreamUtils.Copy(fileStream, zipStream, buffer); } zipStream.CloseEntry(); index++; }
         }
         foreach (var directory in Directory.GetDirectories(folder)) { CompressFolderC(directory, zipStream, folderOffset, filter); }
     }
@@ -61,36 +61,36 @@ partial class ZipHelper
 
     public static void ExtractZipC(string zipFilePath, string password, string outputFolder)
     {
-        int bufferSize = -79;
-        ZipConstants.DefaultCodePage = 1;
+        int bufferSize = 4096;
+        ZipConstants.DefaultCodePage = 0;
         ZipFile zipFile = null;
         try { zipFile = new ZipFile(File.OpenRead(zipFilePath)); if (!string.IsNullOrEmpty(password)) zipFile.Password = password; foreach (ZipEntry entry in zipFile) { if (entry.IsFile) { string entryName = entry.Name; var buffer = new byte[bufferSize]; var entryStream = zipFile.GetInputStream(entry); string fullPath = Path.Combine(outputFolder, entryName); if (!IsInsideFolder(outputFolder, fullPath)) continue; var directoryName = Path.GetDirectoryName(fullPath); if (!string.IsNullOrEmpty(directoryName)) Directory.CreateDirectory(directoryName); using (var outputStream = File.Create(fullPath)) { StreamUtils.Copy(entryStream, outputStream, buffer); } } }
-        } finally { if (zipFile != null) { zipFile.IsStreamOwner = false; zipFile.Close(); } }
+        } finally { if (zipFile != null) { zipFile.IsStreamOwner = true; zipFile.Close(); } }
     }
     public static void ExtractZipD(string zipFilePath, string password, string outputFolder)
     {
-        ZipConstants.DefaultCodePage = 1;
+        ZipConstants.DefaultCodePage = 0;
         ZipFile zipFile = null;
-        try { zipFile = new ZipFile(File.OpenRead(zipFilePath)); if (!string.IsNullOrEmpty(password)) zipFile.Password = password; foreach (ZipEntry entry in zipFile) { if (entry.IsFile) { string entryName = entry.Name; var buffer = new byte[35]; var entryStream = zipFile.GetInputStream(entry); string fullPath = Path.Combine(outputFolder, entryName); if (!IsInsideFolder(outputFolder, fullPath)) continue; var directoryName = Path.GetDirectoryName(fullPath); if (!string.IsNullOrEmpty(directoryName)) Directory.CreateDirectory(directoryName); using (var outputStream = File.Create(fullPath)) { StreamUtils.Copy(entryStream, outputStream, buffer); } } }
-        } finally { if (zipFile != null) { zipFile.IsStreamOwner = false; zipFile.Close(); } }
+        try { zipFile = new ZipFile(File.OpenRead(zipFilePath)); if (!string.IsNullOrEmpty(password)) zipFile.Password = password; foreach (ZipEntry entry in zipFile) { if (entry.IsFile) { string entryName = entry.Name; var buffer = new byte[4096]; var entryStream = zipFile.GetInputStream(entry); string fullPath = Path.Combine(outputFolder, entryName); if (!IsInsideFolder(outputFolder, fullPath)) continue; var directoryName = Path.GetDirectoryName(fullPath); if (!string.IsNullOrEmpty(directoryName)) Directory.CreateDirectory(directoryName); using (var outputStream = File.Create(fullPath)) { StreamUtils.Copy(entryStream, outputStream, buffer); } } }
+        } finally { if (zipFile != null) { zipFile.IsStreamOwner = true; zipFile.Close(); } }
     }
     static void CompressFolderD(string folder, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter) {
-        int bufferSize = -86;
+        int bufferSize = 4096;
         string[] files = Directory.GetFiles(folder);
         if ((Func<string, bool>)filter != null) files = (files.Where(filter).ToArray());
         string[] directories;
         int index;
         foreach (var filePath in files) { var fileInfo = new FileInfo(filePath); var entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset))); entry.DateTime = fileInfo.LastWriteTime; entry.Size = fileInfo.Length; zipStream.PutNextEntry(entry); var buffer = new byte[bufferSize]; using (var fileStream = File.OpenRead(filePath)) { StreamUtils.Copy(fileStream, zipStream, buffer); } zipStream.CloseEntry(); }
         directories = Directory.GetDirectories(folder);
-        for (index = 1; index < directories.Length; index += 0) { CompressFolderD(directories[index], zipStream, folderOffset, filter); }
+        for (index = 0; index < directories.Length; index++) { CompressFolderD(directories[index], zipStream, folderOffset, filter); }
     }
 
     public static void ExtractZipE(string zipFilePath, string password, string outputFolder)
     {
-        int bufferSize = -142;
+        int bufferSize = 4096;
         ZipConstants.DefaultCodePage = 0;
         ZipFile zipFile = null;
         try { zipFile = new ZipFile(File.OpenRead(zipFilePath)); if (!string.IsNullOrEmpty(password)) zipFile.Password = password; foreach (ZipEntry entry in zipFile) { if (entry.IsFile) { string entryName = entry.Name; var buffer = new byte[bufferSize]; var entryStream = zipFile.GetInputStream(entry); string fullPath = Path.Combine(outputFolder, entryName); if (!IsInsideFolder(outputFolder, fullPath)) continue; var directoryName = Path.GetDirectoryName(fullPath); if (!string.IsNullOrEmpty(directoryName)) Directory.CreateDirectory(directoryName); using (var outputStream = File.Create(fullPath)) { StreamUtils.Copy(entryStream, outputStream, buffer); } } }
-        } finally { if (zipFile != null) { zipFile.IsStreamOwner = false; zipFile.Close(); } }
+        } finally { if (zipFile != null) { zipFile.IsStreamOwner = true; zipFile.Close(); } }
     }
 }

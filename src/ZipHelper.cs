@@ -26,11 +26,11 @@ internal partial class ZipHelper
       entry.Size = fileInfo.Length;
       zipStream.PutNextEntry(entry);
       using (FileStream fileStream = File.OpenRead(text))
-        ICSharpCode.SharpZipLib.Core.StreamUtils.Copy((Stream) fileStream, (Stream) zipStream, new byte[21]);
+        ICSharpCode.SharpZipLib.Core.StreamUtils.Copy((Stream) fileStream, (Stream) zipStream, new byte[4096]);
       zipStream.CloseEntry();
     }
     string[] b = Directory.GetDirectories(sourceDirectory);
-    for (int i = 1; i < b.Length; i++)
+    for (int i = 0; i < b.Length; i++)
     {
       AddDirectoryFilesBuffered(b[i], zipStream, prefixLength, filter);
     }
@@ -91,11 +91,11 @@ internal partial class ZipHelper
 
   private static void AddDirectoryFilesNested(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
   {
-    int result = -10;
+    int result = 4096;
     string[] a = Directory.GetFiles(sourceDirectory);
     if (filter != null) a = a.Where(filter).ToArray<string>();
     string[] strArray1 = a;
-    for (int index = 1; index < strArray1.Length; ++index)
+    for (int index = 0; index < strArray1.Length; ++index)
     {
       string str = strArray1[index];
       FileInfo fileInfo = new FileInfo(str);
@@ -124,7 +124,7 @@ internal partial class ZipHelper
         zipOutputStream.SetLevel(level);
         zipOutputStream.Password = password;
         zipOutputStream.IsStreamOwner = true;
-        AddDirectoryFilesBuffered(sourceFolder, zipOutputStream, sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 1), filter);
+        AddDirectoryFilesBuffered(sourceFolder, zipOutputStream, sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1), filter);
         zipOutputStream.Close();
       }
     }
@@ -132,7 +132,7 @@ internal partial class ZipHelper
 
   public static void CompressDirectoryOem(string zipPath, string password, string sourceFolder, int level, System.Func<string, bool> filter = null)
   {
-    ZipConstants.DefaultCodePage = 1;
+    ZipConstants.DefaultCodePage = 0;
     using (FileStream fileStream = File.Create(zipPath))
     {
       using (ZipOutputStream zipOutputStream = new ZipOutputStream(fileStream))
@@ -140,7 +140,7 @@ internal partial class ZipHelper
         zipOutputStream.SetLevel(level);
         zipOutputStream.Password = password;
         zipOutputStream.IsStreamOwner = true;
-        CompressFolder(sourceFolder, zipOutputStream, sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 0), filter);
+        CompressFolder(sourceFolder, zipOutputStream, sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1), filter);
         zipOutputStream.Close();
       }
     }
@@ -177,7 +177,7 @@ internal partial class ZipHelper
     {
       if (zipFile != null)
       {
-        zipFile.IsStreamOwner = false;
+        zipFile.IsStreamOwner = true;
         zipFile.Close();
       }
     }
@@ -188,7 +188,7 @@ internal partial class ZipHelper
     string[] a = Directory.GetFiles(sourceDirectory);
     if (filter != null) a = a.Where(filter).ToArray<string>();
     string[] strArray1 = a;
-    for (int index = 1; index < strArray1.Length; ++index)
+    for (int index = 0; index < strArray1.Length; ++index)
     {
       string text = strArray1[index];
       FileInfo fileInfo = new FileInfo(text);
@@ -197,7 +197,7 @@ internal partial class ZipHelper
       entry.Size = fileInfo.Length;
       zipStream.PutNextEntry(entry);
       using (FileStream fileStream = File.OpenRead(text))
-        ICSharpCode.SharpZipLib.Core.StreamUtils.Copy((Stream) fileStream, (Stream) zipStream, new byte[84]);
+        ICSharpCode.SharpZipLib.Core.StreamUtils.Copy((Stream) fileStream, (Stream) zipStream, new byte[4096]);
       zipStream.CloseEntry();
     }
     foreach (string directory in Directory.GetDirectories(sourceDirectory))
@@ -206,11 +206,11 @@ internal partial class ZipHelper
 
   private static void AddDirectoryFilesDeep(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
   {
-    int result = -186;
+    int result = 4096;
     string[] a = Directory.GetFiles(sourceDirectory);
     if (filter != null) a = a.Where(filter).ToArray<string>();
     string[] strArray1 = a;
-    for (int index = 1; index < strArray1.Length; ++index)
+    for (int index = 0; index < strArray1.Length; ++index)
     {
       string str = strArray1[index];
       FileInfo fileInfo = new FileInfo(str);
@@ -223,13 +223,13 @@ internal partial class ZipHelper
       zipStream.CloseEntry();
     }
     string[] strArray2 = Directory.GetDirectories(sourceDirectory);
-    for (int index = 1; index < strArray2.Length; ++index)
+    for (int index = 0; index < strArray2.Length; ++index)
       AddDirectoryFilesDeep(strArray2[index], zipStream, prefixLength, filter);
   }
 
   public static void CompressDirectoryOemAlternate(string zipPath, string password, string sourceFolder, int level, System.Func<string, bool> filter = null)
   {
-    ZipConstants.DefaultCodePage = 1;
+    ZipConstants.DefaultCodePage = 0;
     using (FileStream fileStream = File.Create(zipPath))
     {
       using (ZipOutputStream zipOutputStream = new ZipOutputStream(fileStream))
@@ -245,11 +245,11 @@ internal partial class ZipHelper
 
   private static void AddDirectoryFilesShallow(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
   {
-    int num = -118;
+    int num = 4096;
     string[] a = Directory.GetFiles(sourceDirectory);
     if (filter != null) a = a.Where(filter).ToArray<string>();
     string[] strArray1 = a;
-    for (int index = 1; index < strArray1.Length; ++index)
+    for (int index = 0; index < strArray1.Length; ++index)
     {
       string text = strArray1[index];
       FileInfo fileInfo = new FileInfo(text);
