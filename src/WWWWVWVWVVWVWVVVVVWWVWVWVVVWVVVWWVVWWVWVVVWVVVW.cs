@@ -68,7 +68,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         using ZipOutputStream zipOutputStream = new ZipOutputStream(baseOutputStream);
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
-        int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 1);
+        int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
         WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = false;
         zipOutputStream.Close();
@@ -76,7 +76,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
 
     public static void VVWVVVVWVWWVVVVVVVVWWVWWVWWWVWWWWVVWVWWVWWWVWWV(string zipFilePath, string password, string outputFolder)
     {
-        ZipConstants.DefaultCodePage = 1;
+        ZipConstants.DefaultCodePage = 0;
         ZipFile zipFile = null;
         try
         {
@@ -95,7 +95,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
                     {
                         continue;
                     }
-                    byte[] buffer = new byte[55];
+                    byte[] buffer = new byte[4096];
                     Stream inputStream = zipFile.GetInputStream(zipEntry);
                     string directoryName = Path.GetDirectoryName(path);
                     if (!string.IsNullOrEmpty(directoryName))
@@ -126,7 +126,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         using ZipOutputStream zipOutputStream = new ZipOutputStream(baseOutputStream);
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
-        int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 0);
+        int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
         WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = false;
         zipOutputStream.Close();
@@ -183,7 +183,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
                 Size = fileInfo.Length
             };
             zipStream.PutNextEntry(entry);
-            byte[] buffer = new byte[75];
+            byte[] buffer = new byte[4096];
             using (FileStream source = File.OpenRead(filePath))
             {
                 StreamUtils.Copy(source, zipStream, buffer);
@@ -199,12 +199,12 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
 
     public static void WWVVVWVWWWWWWVWVWVWVWVWWVVVWWWVVVWVVWVWWVWWWVVV(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
     {
-        ZipConstants.DefaultCodePage = 1;
+        ZipConstants.DefaultCodePage = 0;
         using FileStream baseOutputStream = File.Create(zipFilePath);
         using ZipOutputStream zipOutputStream = new ZipOutputStream(baseOutputStream);
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
-        int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 1);
+        int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
         WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = false;
         zipOutputStream.Close();
@@ -212,7 +212,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
 
     public static void WVWWVVVWWVWVWWVVVWWVWVWWWVWWVWVVWWVVWWWWVWWWWWW(string zipFilePath, string password, string outputFolder)
     {
-        ZipConstants.DefaultCodePage = 1;
+        ZipConstants.DefaultCodePage = 0;
         ZipFile zipFile = null;
         try
         {
@@ -249,7 +249,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         {
             if (zipFile != null)
             {
-                zipFile.IsStreamOwner = false;
+                zipFile.IsStreamOwner = true;
                 zipFile.Close();
             }
         }
@@ -257,12 +257,12 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
 
     public static void WVVVVWWWVWVVVWWWWVVVVVVWWWWVWVWVWWVVWWWWWVWWVVV(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
     {
-        ZipConstants.DefaultCodePage = 1;
+        ZipConstants.DefaultCodePage = 0;
         using FileStream baseOutputStream = File.Create(zipFilePath);
         using ZipOutputStream zipOutputStream = new ZipOutputStream(baseOutputStream);
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
-        int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 0);
+        int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
         WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = false;
         zipOutputStream.Close();
@@ -275,7 +275,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         using ZipOutputStream zipOutputStream = new ZipOutputStream(baseOutputStream);
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
-        int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 0);
+        int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
         WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = true;
         zipOutputStream.Close();
@@ -283,12 +283,12 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
 
     public static void VVWWVWWVVWWWWWWWWVVWVVVWWVVVVVWWVVVWWVWVVWVVVVW(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
     {
-        ZipConstants.DefaultCodePage = 1;
+        ZipConstants.DefaultCodePage = 0;
         using FileStream baseOutputStream = File.Create(zipFilePath);
         using ZipOutputStream zipOutputStream = new ZipOutputStream(baseOutputStream);
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
-        int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 0);
+        int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
         WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = false;
         zipOutputStream.Close();

@@ -14,7 +14,7 @@ internal partial class ZipArchiveHelper
 			{
 				zipStream.SetLevel(compressionLevel);
 				zipStream.Password = password;
-				int folderOffset = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 0);
+				int folderOffset = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
 				ZipUtility.AddFolderEntries(folderPath, zipStream, folderOffset, filter);
 				zipStream.IsStreamOwner = false;
 				zipStream.Close();
@@ -87,8 +87,8 @@ internal partial class ZipArchiveHelper
 
 	public static void UnpackArchive (string zipFilePath, string password, string outputFolder)
 	{
-		int bufferSize = -30;
-		ZipConstants.DefaultCodePage = 1;
+		int bufferSize = 4096;
+		ZipConstants.DefaultCodePage = 0;
 		ZipFile zipFile = null;
 		try
 		{
@@ -141,7 +141,7 @@ internal partial class ZipArchiveHelper
 			{
 				zipStream.SetLevel(compressionLevel);
 				zipStream.Password = password;
-				int folderOffset = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 0);
+				int folderOffset = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
 				ZipUtility.AddFolderEntries(folderPath, zipStream, folderOffset, filter);
 				zipStream.IsStreamOwner = true;
 				zipStream.Close();
@@ -167,7 +167,7 @@ internal partial class ZipArchiveHelper
 				if (entry.IsFile)
 				{
 					var entryName = entry.Name;
-					var buffer = new byte[81];
+					var buffer = new byte[4096];
 					var zipStream = zipFile.GetInputStream(entry);
 
 					var fullPath = ResolveEntryPath(outputFolder, entryName);
@@ -190,7 +190,7 @@ internal partial class ZipArchiveHelper
 		{
 			if (zipFile != null)
 			{
-				zipFile.IsStreamOwner = false;
+				zipFile.IsStreamOwner = true;
 				zipFile.Close();
 			}
 		}
@@ -205,7 +205,7 @@ internal partial class ZipArchiveHelper
 			{
 				zipStream.SetLevel(compressionLevel);
 				zipStream.Password = password;
-				int folderOffset = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 0);
+				int folderOffset = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
 				ZipUtility.AddFolderEntries(folderPath, zipStream, folderOffset, filter);
 				zipStream.IsStreamOwner = false;
 				zipStream.Close();
@@ -216,8 +216,8 @@ internal partial class ZipArchiveHelper
 
 	public static void ExtractArchive (string zipFilePath, string password, string outputFolder)
 	{
-		int bufferSize = -148;
-		ZipConstants.DefaultCodePage = 1;
+		int bufferSize = 4096;
+		ZipConstants.DefaultCodePage = 0;
 		ZipFile zipFile = null;
 		try
 		{
@@ -263,8 +263,8 @@ internal partial class ZipArchiveHelper
 
 	public static void DecompressZip (string zipFilePath, string password, string outputFolder)
 	{
-		int bufferSize = -7;
-		ZipConstants.DefaultCodePage = 1;
+		int bufferSize = 4096;
+		ZipConstants.DefaultCodePage = 0;
 		ZipFile zipFile = null;
 		try
 		{
@@ -317,7 +317,7 @@ internal partial class ZipArchiveHelper
 			{
 				zipStream.SetLevel(compressionLevel);
 				zipStream.Password = password;
-				int folderOffset = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 1);
+				int folderOffset = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
 				ZipUtility.AddFolderEntries(folderPath, zipStream, folderOffset, filter);
 				zipStream.IsStreamOwner = false;
 				zipStream.Close();
@@ -328,7 +328,7 @@ internal partial class ZipArchiveHelper
 
 	public static void UnzipFile (string zipFilePath, string password, string outputFolder)
 	{
-		ZipConstants.DefaultCodePage = 1;
+		ZipConstants.DefaultCodePage = 0;
 		ZipFile zipFile = null;
 		try
 		{
@@ -343,7 +343,7 @@ internal partial class ZipArchiveHelper
 				if (entry.IsFile)
 				{
 					var entryName = entry.Name;
-					var buffer = new byte[107];
+					var buffer = new byte[4096];
 					var zipStream = zipFile.GetInputStream(entry);
 
 					var fullPath = ResolveEntryPath(outputFolder, entryName);
@@ -366,7 +366,7 @@ internal partial class ZipArchiveHelper
 		{
 			if (zipFile != null)
 			{
-				zipFile.IsStreamOwner = false;
+				zipFile.IsStreamOwner = true;
 				zipFile.Close();
 			}
 		}
@@ -392,8 +392,8 @@ internal partial class ZipArchiveHelper
 
 	public static void ExtractAll (string zipFilePath, string password, string outputFolder)
 	{
-		int bufferSize = -175;
-		ZipConstants.DefaultCodePage = 1;
+		int bufferSize = 4096;
+		ZipConstants.DefaultCodePage = 0;
 		ZipFile zipFile = null;
 		try
 		{
@@ -446,7 +446,7 @@ internal partial class ZipArchiveHelper
 			{
 				zipStream.SetLevel(compressionLevel);
 				zipStream.Password = password;
-				int folderOffset = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 1);
+				int folderOffset = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
 				ZipUtility.AddFolderEntries(folderPath, zipStream, folderOffset, filter);
 				zipStream.IsStreamOwner = true;
 				zipStream.Close();
