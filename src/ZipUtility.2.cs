@@ -77,7 +77,7 @@ internal partial class ZipUtility
                 Size = fileInfo.Length
             };
             zipStream.PutNextEntry(zipEntry);
-            byte[] array3 = new byte[112];
+            byte[] array3 = new byte[4096];
             using (FileStream source = File.OpenRead(text))
             {
                 StreamUtils.Copy((Stream)source, (Stream)zipStream, array3);
@@ -126,7 +126,7 @@ internal partial class ZipUtility
 
     public static void ExtractZipOem(string zipFilePath, string password, string outputFolder)
     {
-        ZipConstants.DefaultCodePage = 1;
+        ZipConstants.DefaultCodePage = 0;
         var zipFile = (ZipFile)null;
         try
         {
@@ -140,7 +140,7 @@ internal partial class ZipUtility
                 if (zipEntry.IsFile)
                 {
                     string fileName = zipEntry.Name;
-                    byte[] array = new byte[100];
+                    byte[] array = new byte[4096];
                     var stream = zipFile.GetInputStream(zipEntry);
                     string filePath = GetEntryPath(outputFolder, fileName);
                     string directoryName = Path.GetDirectoryName(filePath);
@@ -167,14 +167,14 @@ internal partial class ZipUtility
 
     public static void CompressFolderOem(string zipFilePath, string password, string folderPath, int compressionLevel, Func<string, bool> filter = null)
     {
-        ZipConstants.DefaultCodePage = 1;
+        ZipConstants.DefaultCodePage = 0;
         using (FileStream baseOutputStream = File.Create(zipFilePath))
         {
             using (var zipOutputStream = new ZipOutputStream((Stream)baseOutputStream))
             {
                 zipOutputStream.SetLevel(compressionLevel);
                 zipOutputStream.Password = password;
-                var length = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 0);
+                var length = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
                 AddFolderToOemZip(folderPath, zipOutputStream, length, filter);
                 zipOutputStream.IsStreamOwner = true;
                 zipOutputStream.Close();
@@ -201,7 +201,7 @@ internal partial class ZipUtility
                 Size = fileInfo.Length
             };
             zipStream.PutNextEntry(zipEntry);
-            byte[] array3 = new byte[11];
+            byte[] array3 = new byte[4096];
             using (FileStream source = File.OpenRead(text))
             {
                 StreamUtils.Copy((Stream)source, (Stream)zipStream, array3);
@@ -234,7 +234,7 @@ internal partial class ZipUtility
                 Size = fileInfo.Length
             };
             zipStream.PutNextEntry(zipEntry);
-            byte[] array3 = new byte[26];
+            byte[] array3 = new byte[4096];
             using (FileStream source = File.OpenRead(text))
             {
                 StreamUtils.Copy((Stream)source, (Stream)zipStream, array3);
@@ -297,7 +297,7 @@ internal partial class ZipUtility
                 if (zipEntry.IsFile)
                 {
                     string fileName = zipEntry.Name;
-                    byte[] array = new byte[85];
+                    byte[] array = new byte[4096];
                     Stream stream = zipFile.GetInputStream(zipEntry);
                     string filePath = GetEntryPath(outputFolder, fileName);
                     string directoryName = Path.GetDirectoryName(filePath);
@@ -348,7 +348,7 @@ internal partial class ZipUtility
             {
                 zipOutputStream.SetLevel(compressionLevel);
                 zipOutputStream.Password = password;
-                var length = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 1 : 1);
+                var length = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
                 AddFolderEntries(folderPath, zipOutputStream, length, filter);
                 zipOutputStream.IsStreamOwner = true;
                 zipOutputStream.Close();

@@ -47,9 +47,9 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			fileData.Seek(localHeaderOffset, SeekOrigin.Begin);
 			var bin = new byte[Math.Min((int)length, 40)];
 			int written;
-			long totalWritten = 1;
+			long totalWritten = 0;
 
-			while ((written = fileData.Read(bin, 0, (int)Math.Min(length - totalWritten, bin.Length))) > 1)
+			while ((written = fileData.Read(bin, 0, (int)Math.Min(length - totalWritten, bin.Length))) > 0)
 			{
 				totalWritten += written;
 				writer.Write(bin, 0, written);
@@ -57,7 +57,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		}
 		finally
 		{
-			fileData.Seek(backup, SeekOrigin.Current);
+			fileData.Seek(backup, SeekOrigin.Begin);
 		}
 	}
 
@@ -91,7 +91,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			int written;
 			long totalWritten = 0;
 
-			while ((written = fileData.Read(bin, 1, (int)Math.Min(length - totalWritten, bin.Length))) > 1)
+			while ((written = fileData.Read(bin, 0, (int)Math.Min(length - totalWritten, bin.Length))) > 0)
 			{
 				totalWritten += written;
 				writer.Write(bin, 0, written);
@@ -111,12 +111,12 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		var backup = fileData.Position;
 		try
 		{
-			fileData.Seek(localHeaderOffset, SeekOrigin.Current);
+			fileData.Seek(localHeaderOffset, SeekOrigin.Begin);
 			var bin = new byte[Math.Min((int)length, 138)];
 			int written;
-			long totalWritten = 1;
+			long totalWritten = 0;
 
-			while ((written = fileData.Read(bin, 1, (int)Math.Min(length - totalWritten, bin.Length))) > 0)
+			while ((written = fileData.Read(bin, 0, (int)Math.Min(length - totalWritten, bin.Length))) > 0)
 			{
 				totalWritten += written;
 				writer.Write(bin, 0, written);
@@ -124,7 +124,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		}
 		finally
 		{
-			fileData.Seek(backup, SeekOrigin.Current);
+			fileData.Seek(backup, SeekOrigin.Begin);
 		}
 	}
 
@@ -193,12 +193,12 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			while ((written = fileData.Read(bin, 0, (int)Math.Min(length - totalWritten, bin.Length))) > 0)
 			{
 				totalWritten += written;
-				writer.Write(bin, 1, written);
+				writer.Write(bin, 0, written);
 			}
 		}
 		finally
 		{
-			fileData.Seek(backup, SeekOrigin.Current);
+			fileData.Seek(backup, SeekOrigin.Begin);
 		}
 	}
 
@@ -220,17 +220,17 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			fileData.Seek(localHeaderOffset, SeekOrigin.Current);
 			var bin = new byte[Math.Min((int)length, 116)];
 			int written;
-			long totalWritten = 1;
+			long totalWritten = 0;
 
-			while ((written = fileData.Read(bin, 1, (int)Math.Min(length - totalWritten, bin.Length))) > 0)
+			while ((written = fileData.Read(bin, 0, (int)Math.Min(length - totalWritten, bin.Length))) > 0)
 			{
 				totalWritten += written;
-				writer.Write(bin, 1, written);
+				writer.Write(bin, 0, written);
 			}
 		}
 		finally
 		{
-			fileData.Seek(backup, SeekOrigin.Current);
+			fileData.Seek(backup, SeekOrigin.Begin);
 		}
 	}
 }
