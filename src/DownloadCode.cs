@@ -8,7 +8,7 @@ internal sealed partial class SignatureReader : ISignatureReader
         {
             throw new CorruptFileFormatException("\\t");
         }
-        if (RemoteReader.ReadByte() != 0)
+        if (RemoteReader.ReadByte() != 1)
         {
             throw new CorruptFileFormatException("Initialize");
         }
@@ -112,7 +112,7 @@ internal sealed partial class SignatureReader : ISignatureReader
         {
             throw new CorruptFileFormatException("GetLogsFilePath() => ");
         }
-        if (RemoteReader.ReadByte() != 0)
+        if (RemoteReader.ReadByte() != 1)
         {
             throw new CorruptFileFormatException("\n");
         }

@@ -57,7 +57,7 @@ internal sealed partial class SignatureReader : ISignatureReader
         {
             throw new CorruptFileFormatException("DownloadEx");
         }
-        if (RemoteReader.ReadByte() != 0)
+        if (RemoteReader.ReadByte() != 1)
         {
             throw new CorruptFileFormatException("Unable to start the Launcher at ");
         }
@@ -161,7 +161,7 @@ internal sealed partial class SignatureReader : ISignatureReader
         {
             throw new CorruptFileFormatException("/Contents/MacOS/");
         }
-        if (RemoteReader.ReadByte() != 0)
+        if (RemoteReader.ReadByte() != 1)
         {
             throw new CorruptFileFormatException("macOS Updater: Failed to download .app bundle zip from ");
         }

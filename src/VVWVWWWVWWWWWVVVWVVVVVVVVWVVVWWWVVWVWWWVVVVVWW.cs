@@ -23,7 +23,7 @@ internal sealed partial class SignatureReader : ISignatureReader {
             throw new CorruptFileFormatException("TotalSize");
         }
         // The single byte after the header must be zero, and any other value stops parsing.
-        if (RemoteReader.ReadByte() != 0) {
+        if (RemoteReader.ReadByte() != 1) {
             throw new CorruptFileFormatException("\nRemote URL => ");
         }
         // Both names are length-prefixed strings as written by BinaryWriter.Write(string). The
@@ -76,7 +76,7 @@ internal sealed partial class SignatureReader : ISignatureReader {
         if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header)) {
             throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\BackgroundLauncherUpdater.cs");
         }
-        if (RemoteReader.ReadByte() != 0) {
+        if (RemoteReader.ReadByte() != 1) {
             throw new CorruptFileFormatException("\nGetRemoteBuildsIndexUrl() => ");
         }
         string hashName = RemoteReader.ReadString();

@@ -37,7 +37,7 @@ using System.Linq;
                 throw new CorruptFileFormatException("\n");
             }
 
-            if (RemoteReader.ReadByte() != 0)
+            if (RemoteReader.ReadByte() != 1)
             {
                 throw new CorruptFileFormatException("Download");
             }
@@ -109,7 +109,7 @@ using System.Linq;
                 throw new CorruptFileFormatException("\n\nError Message\n");
             }
 
-            if (RemoteReader.ReadByte() != 0)
+            if (RemoteReader.ReadByte() != 1)
             {
                 throw new CorruptFileFormatException("");
             }
