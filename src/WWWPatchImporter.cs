@@ -99,7 +99,7 @@ internal sealed partial class SignatureReader : ISignatureReader
             throw new CorruptFileFormatException("\\n");
         }
 
-        if (RemoteReader.ReadByte() != 0)
+        if (RemoteReader.ReadByte() != 1)
         {
             throw new CorruptFileFormatException("/s");
         }
@@ -171,7 +171,7 @@ internal sealed partial class SignatureReader : ISignatureReader
             throw new CorruptFileFormatException("File {0}/{1}");
         }
 
-        if (RemoteReader.ReadByte() != 0)
+        if (RemoteReader.ReadByte() != 1)
         {
             throw new CorruptFileFormatException("");
         }
@@ -232,7 +232,7 @@ internal sealed partial class SignatureReader : ISignatureReader
             throw new CorruptFileFormatException("===================== START DEBUG REPORT =====================\n");
         }
 
-        if (RemoteReader.ReadByte() != 0)
+        if (RemoteReader.ReadByte() != 1)
         {
             throw new CorruptFileFormatException("[{0}] [{1}] [{2}::{3}@{4}] {5}");
         }

@@ -8,7 +8,7 @@ internal sealed partial class SignatureReader : ISignatureReader {
             throw new CorruptFileFormatException("/s on {0} workers");
         }
 
-        if (RemoteReader.ReadByte() != (byte)0) {
+        if (RemoteReader.ReadByte() != (byte)1) {
             throw new CorruptFileFormatException("OnStartLate");
         }
 

@@ -75,7 +75,7 @@ sealed partial class SignatureReader : ISignatureReader
             throw new CorruptFileFormatException(", Found: ");
         }
 
-        if (RemoteReader.ReadByte() != 0)
+        if (RemoteReader.ReadByte() != 1)
         {
             throw new CorruptFileFormatException("==============================================================\n");
         }
