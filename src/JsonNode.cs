@@ -4,8 +4,8 @@
  * Other kinds read from or advance a wrapped key/value enumerator. The kind field only chooses
  * which enumerator is touched; the two enumerators hold the position. The pair-returning
  * properties only read the position and the bool methods move it. The many advancing methods
- * differ only in which kind values reach the key/value enumerator and whether the remaining kinds
- * return true or false.
+ * differ only in which kind values reach the key/value enumerator; the remaining kinds return
+ * false.
  */
 using System.Collections.Generic;
 
@@ -28,7 +28,7 @@ public abstract partial class JSONNode
                 {
                     return new KeyValuePair<string, JSONNode>(string.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
                 }
-                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV)
                 {
                     return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
                 }
@@ -37,20 +37,16 @@ public abstract partial class JSONNode
         }
 
         /// <summary>
-        /// The second named kind advances the list enumerator. Kind 3 advances the key/value
-        /// enumerator and returns its result. Every other kind returns true at once and leaves both
-        /// enumerators where they are.
+        /// The list kind advances the list enumerator and the object kind the key/value enumerator;
+        /// every other kind returns false without moving.
         /// </summary>
         public bool Advance1()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
+            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
             {
                 return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
             }
-            // Worked case: kind 3 makes the != test false, so the || falls through to the
-            // key/value MoveNext. Kind 5 makes the test true, which short-circuits to true without
-            // calling MoveNext.
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != (VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW)3 || WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
         }
 
         /// <summary>
@@ -81,7 +77,7 @@ public abstract partial class JSONNode
                 {
                     return new KeyValuePair<string, JSONNode>(string.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
                 }
-                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV)
                 {
                     return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
                 }
@@ -102,17 +98,16 @@ public abstract partial class JSONNode
         }
 
         /// <summary>
-        /// The second named kind advances the list enumerator. Otherwise the key/value enumerator
-        /// advances only when the kind equals the first named member, and every other kind returns
-        /// true without moving.
+        /// The list kind advances the list enumerator and the object kind the key/value enumerator;
+        /// every other kind returns false without moving.
         /// </summary>
         public bool Advance3()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
+            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
             {
                 return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
             }
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW || WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
         }
 
         /// <summary>
@@ -149,18 +144,18 @@ public abstract partial class JSONNode
         }
 
         /// <summary>
-        /// Keyed on the second named kind rather than the first. That kind reads the list
-        /// enumerator, and every other kind falls back to an empty key with a null node.
+        /// The list kind reads the list enumerator and the object kind the key/value enumerator;
+        /// every other kind falls back to an empty key with a null node.
         /// </summary>
         public KeyValuePair<string, JSONNode> CurrentElementFromList
         {
             get
             {
-                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
+                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
                 {
                     return new KeyValuePair<string, JSONNode>(string.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
                 }
-                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
+                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV)
                 {
                     return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
                 }
@@ -169,16 +164,16 @@ public abstract partial class JSONNode
         }
 
         /// <summary>
-        /// Uses the same dispatch as Step: the list enumerator for the second named kind, the
-        /// key/value enumerator for the first named kind, and true without moving for the rest.
+        /// The list kind advances the list enumerator and the object kind the key/value enumerator;
+        /// every other kind returns false without moving.
         /// </summary>
         public bool Advance5()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
+            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
             {
                 return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
             }
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW || WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
         }
 
         /// <summary>
@@ -207,16 +202,16 @@ public abstract partial class JSONNode
         }
 
         /// <summary>
-        /// The list kind and kind 8 are the only kinds that actually move an enumerator. Any other
-        /// kind returns true with no change of position.
+        /// The list kind advances the list enumerator and the object kind the key/value enumerator;
+        /// every other kind returns false without moving.
         /// </summary>
         public bool Advance7()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
+            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
             {
                 return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
             }
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != (VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW)8 || WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
         }
 
         /// <summary>
@@ -242,29 +237,29 @@ public abstract partial class JSONNode
         }
 
         /// <summary>
-        /// The key/value enumerator is advanced only for the third named member. Other kinds not
-        /// caught by the list check report true without moving.
+        /// The list kind advances the list enumerator and the object kind the key/value enumerator;
+        /// every other kind returns false without moving.
         /// </summary>
         public bool Advance8()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
+            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
             {
                 return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
             }
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV || WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
         }
 
         /// <summary>
-        /// Kind 6 advances the key/value enumerator. Every other non-list kind returns true
-        /// immediately.
+        /// The list kind advances the list enumerator and the object kind the key/value enumerator;
+        /// every other kind returns false without moving.
         /// </summary>
         public bool Advance9()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
+            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
             {
                 return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
             }
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != (VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW)6 || WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
         }
 
         /// <summary>
@@ -312,16 +307,16 @@ public abstract partial class JSONNode
         }
 
         /// <summary>
-        /// Uses the same branches as Step and MoveForward, so these three methods can stand in for
-        /// one another.
+        /// The list kind advances the list enumerator and the object kind the key/value enumerator;
+        /// every other kind returns false without moving.
         /// </summary>
         public bool Advance11()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV)
+            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
             {
                 return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
             }
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW || WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
         }
 
         /// <summary>
