@@ -4,8 +4,8 @@
  * Other kinds read from or advance a wrapped key/value enumerator. The kind field only chooses
  * which enumerator is touched; the two enumerators hold the position. The pair-returning
  * properties only read the position and the bool methods move it. The many advancing methods
- * differ only in which kind values reach the key/value enumerator; the remaining kinds return
- * false.
+ * advance the list enumerator on the list kind and the key/value enumerator on the object kind;
+ * the remaining kinds return false.
  */
 using System.Collections.Generic;
 
@@ -50,9 +50,8 @@ public abstract partial class JSONNode
         }
 
         /// <summary>
-        /// Same shape as MoveNext, but with &amp;&amp; in place of ||. After the list-kind check,
-        /// only kind 8 reaches the key/value enumerator, and every other kind returns false without
-        /// moving.
+        /// The list kind advances the list enumerator and the object kind the key/value enumerator;
+        /// every other kind returns false without moving.
         /// </summary>
         public bool Advance2()
         {
@@ -60,9 +59,7 @@ public abstract partial class JSONNode
             {
                 return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
             }
-            // Kind 8 returns whatever the key/value enumerator's MoveNext reports. Kind 5 fails
-            // the == test, and the && stops there with false.
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == (VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW)8 && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
         }
 
         /// <summary>
@@ -111,8 +108,8 @@ public abstract partial class JSONNode
         }
 
         /// <summary>
-        /// After the list-kind check, only kind 6 advances the key/value enumerator. All other
-        /// kinds return false, so a loop driven by this method stops for them immediately.
+        /// The list kind advances the list enumerator and the object kind the key/value enumerator;
+        /// every other kind returns false without moving.
         /// </summary>
         public bool Advance4()
         {
@@ -120,12 +117,12 @@ public abstract partial class JSONNode
             {
                 return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
             }
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == (VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW)6 && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
         }
 
         /// <summary>
-        /// The first named kind gives the list item under an empty key. Kind 8 passes the key/value
-        /// enumerator's pair through unchanged. Anything else gives an empty key and a null node.
+        /// The first named kind gives the list item under an empty key. The object kind passes the
+        /// key/value enumerator's pair through. Anything else gives an empty key and a null node.
         /// </summary>
         public KeyValuePair<string, JSONNode> CurrentItemFromList
         {
@@ -135,7 +132,7 @@ public abstract partial class JSONNode
                 {
                     return new KeyValuePair<string, JSONNode>(string.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
                 }
-                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == (VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW)8)
+                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV)
                 {
                     return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
                 }
@@ -189,8 +186,8 @@ public abstract partial class JSONNode
         }
 
         /// <summary>
-        /// The first named kind advances the list enumerator. Of the remaining kinds, only 7
-        /// advances the key/value enumerator, and the others return false.
+        /// The list kind advances the list enumerator and the object kind the key/value enumerator;
+        /// every other kind returns false without moving.
         /// </summary>
         public bool Advance6()
         {
@@ -198,7 +195,7 @@ public abstract partial class JSONNode
             {
                 return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
             }
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == (VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW)7 && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
         }
 
         /// <summary>
@@ -263,8 +260,8 @@ public abstract partial class JSONNode
         }
 
         /// <summary>
-        /// The list kind pairs its item with an empty key. Kind 4 returns the key/value
-        /// enumerator's pair. Every other kind yields an empty key and a null node.
+        /// The list kind pairs its item with an empty key. The object kind returns the
+        /// key/value enumerator's pair. Every other kind yields an empty key and a null node.
         /// </summary>
         public KeyValuePair<string, JSONNode> CurrentValueFromList
         {
@@ -274,7 +271,7 @@ public abstract partial class JSONNode
                 {
                     return new KeyValuePair<string, JSONNode>(string.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
                 }
-                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == (VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW)4)
+                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV)
                 {
                     return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
                 }
@@ -294,8 +291,8 @@ public abstract partial class JSONNode
         }
 
         /// <summary>
-        /// The first named kind advances the list enumerator. Any other kind returns false without
-        /// moving either enumerator.
+        /// The list kind advances the list enumerator and the object kind the key/value enumerator;
+        /// every other kind returns false without moving.
         /// </summary>
         public bool Advance10()
         {
@@ -303,7 +300,7 @@ public abstract partial class JSONNode
             {
                 return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
             }
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
         }
 
         /// <summary>
