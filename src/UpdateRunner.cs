@@ -4,15 +4,15 @@ using Launcher.Core;
 
 public class UpdateRunner : UpdateRunnerBase
 {
-    private readonly List<IUpdater> monomoons;
+    private readonly List<IUpdater> steps;
 
-    public void EndTurn1(UpdatingContext context)
+    public void PerformSteps1(UpdatingContext context)
     {
-        foreach (IUpdater monomoon in monomoons)
+        foreach (IUpdater step in steps)
         {
-            RaiseEndingTurn5(monomoon);
-            monomoon.Update();
-            RaiseEndedTurn3(monomoon);
+            RaisePerformingStep5(step);
+            step.Update();
+            RaisePerformedStep3(step);
             if (UpdateRunnerBase.StopRequested)
             {
                 return;
@@ -21,81 +21,81 @@ public class UpdateRunner : UpdateRunnerBase
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void AddEndingTurnHandler1(EventHandler<IUpdater> handler)
+    public void AddPerformingStepHandler1(EventHandler<IUpdater> handler)
     {
-        MonomoonEndingTurn += handler;
+        PerformingStep += handler;
     }
 
-    private void RaiseEndingTurn1(IUpdater monomoon)
+    private void RaisePerformingStep1(IUpdater step)
     {
-        MonomoonEndingTurn?.Invoke(this, monomoon);
+        PerformingStep?.Invoke(this, step);
     }
 
     public UpdateRunner()
     {
-        monomoons = new List<IUpdater>();
+        steps = new List<IUpdater>();
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void RemoveEndedTurnHandler1(EventHandler<IUpdater> handler)
+    public void RemovePerformedStepHandler1(EventHandler<IUpdater> handler)
     {
         PerformedStep -= handler;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void AddEndedTurnHandler1(EventHandler<IUpdater> handler)
+    public void AddPerformedStepHandler1(EventHandler<IUpdater> handler)
     {
         PerformedStep += handler;
     }
 
-    public event EventHandler<IUpdater> MonomoonEndingTurn;
+    public event EventHandler<IUpdater> PerformingStep;
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void AddEndingTurnHandler2(EventHandler<IUpdater> handler)
+    public void AddPerformingStepHandler2(EventHandler<IUpdater> handler)
     {
-        MonomoonEndingTurn += handler;
+        PerformingStep += handler;
     }
 
-    public long SumValues1()
+    public long GetOperationsCount1()
     {
         long total = 0L;
-        foreach (IUpdater monomoon in monomoons)
+        foreach (IUpdater step in steps)
         {
-            total += monomoon.GetOperationsCount();
+            total += step.GetOperationsCount();
         }
         return total;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void RemoveEndingTurnHandler1(EventHandler<IUpdater> handler)
+    public void RemovePerformingStepHandler1(EventHandler<IUpdater> handler)
     {
-        MonomoonEndingTurn -= handler;
+        PerformingStep -= handler;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void AddEndingTurnHandler3(EventHandler<IUpdater> handler)
+    public void AddPerformingStepHandler3(EventHandler<IUpdater> handler)
     {
-        MonomoonEndingTurn += handler;
+        PerformingStep += handler;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void RemoveEndedTurnHandler2(EventHandler<IUpdater> handler)
+    public void RemovePerformedStepHandler2(EventHandler<IUpdater> handler)
     {
         PerformedStep -= handler;
     }
 
-    private void RaiseEndingTurn2(IUpdater monomoon)
+    private void RaisePerformingStep2(IUpdater step)
     {
-        MonomoonEndingTurn?.Invoke(this, monomoon);
+        PerformingStep?.Invoke(this, step);
     }
 
-    public void EndTurn2(UpdatingContext context)
+    public void PerformSteps2(UpdatingContext context)
     {
-        foreach (IUpdater monomoon in monomoons)
+        foreach (IUpdater step in steps)
         {
-            RaiseEndingTurn1(monomoon);
-            monomoon.Update();
-            RaiseEndedTurn6(monomoon);
+            RaisePerformingStep1(step);
+            step.Update();
+            RaisePerformedStep6(step);
             if (UpdateRunnerBase.StopRequested)
             {
                 return;
@@ -104,13 +104,13 @@ public class UpdateRunner : UpdateRunnerBase
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void AddEndedTurnHandler2(EventHandler<IUpdater> handler)
+    public void AddPerformedStepHandler2(EventHandler<IUpdater> handler)
     {
         PerformedStep += handler;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void RemoveEndedTurnHandler3(EventHandler<IUpdater> handler)
+    public void RemovePerformedStepHandler3(EventHandler<IUpdater> handler)
     {
         PerformedStep -= handler;
     }
@@ -118,29 +118,29 @@ public class UpdateRunner : UpdateRunnerBase
     public event EventHandler<IUpdater> PerformedStep;
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void AddEndedTurnHandler3(EventHandler<IUpdater> handler)
+    public void AddPerformedStepHandler3(EventHandler<IUpdater> handler)
     {
         PerformedStep += handler;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void RemoveEndingTurnHandler2(EventHandler<IUpdater> handler)
+    public void RemovePerformingStepHandler2(EventHandler<IUpdater> handler)
     {
-        MonomoonEndingTurn -= handler;
+        PerformingStep -= handler;
     }
 
-    private void RaiseEndedTurn1(IUpdater monomoon)
+    private void RaisePerformedStep1(IUpdater step)
     {
-        PerformedStep?.Invoke(this, monomoon);
+        PerformedStep?.Invoke(this, step);
     }
 
-    public void EndTurn3(UpdatingContext context)
+    public void PerformSteps3(UpdatingContext context)
     {
-        foreach (IUpdater monomoon in monomoons)
+        foreach (IUpdater step in steps)
         {
-            RaiseEndingTurn4(monomoon);
-            monomoon.Update();
-            RaiseEndedTurn2(monomoon);
+            RaisePerformingStep4(step);
+            step.Update();
+            RaisePerformedStep2(step);
             if (UpdateRunnerBase.StopRequested)
             {
                 return;
@@ -148,44 +148,13 @@ public class UpdateRunner : UpdateRunnerBase
         }
     }
 
-    public void EndTurn4(UpdatingContext context)
+    public void PerformSteps4(UpdatingContext context)
     {
-        foreach (IUpdater monomoon in monomoons)
+        foreach (IUpdater step in steps)
         {
-            RaiseEndingTurn8(monomoon);
-            monomoon.Update();
-            RaiseEndedTurn2(monomoon);
-            if (UpdateRunnerBase.StopRequested)
-            {
-                return;
-            }
-        }
-    }
-
-    [System.Runtime.CompilerServices.SpecialName]
-    public void RemoveEndingTurnHandler3(EventHandler<IUpdater> handler)
-    {
-        MonomoonEndingTurn -= handler;
-    }
-
-    [System.Runtime.CompilerServices.SpecialName]
-    public void AddEndedTurnHandler4(EventHandler<IUpdater> handler)
-    {
-        PerformedStep += handler;
-    }
-
-    private void RaiseEndedTurn2(IUpdater monomoon)
-    {
-        PerformedStep?.Invoke(this, monomoon);
-    }
-
-    public void EndTurn5(UpdatingContext context)
-    {
-        foreach (IUpdater monomoon in monomoons)
-        {
-            RaiseEndingTurn5(monomoon);
-            monomoon.Update();
-            RaiseEndedTurn4(monomoon);
+            RaisePerformingStep8(step);
+            step.Update();
+            RaisePerformedStep2(step);
             if (UpdateRunnerBase.StopRequested)
             {
                 return;
@@ -194,96 +163,127 @@ public class UpdateRunner : UpdateRunnerBase
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void AddEndingTurnHandler4(EventHandler<IUpdater> handler)
+    public void RemovePerformingStepHandler3(EventHandler<IUpdater> handler)
     {
-        MonomoonEndingTurn += handler;
+        PerformingStep -= handler;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void AddEndedTurnHandler5(EventHandler<IUpdater> handler)
+    public void AddPerformedStepHandler4(EventHandler<IUpdater> handler)
     {
         PerformedStep += handler;
     }
 
-    public long SumValues2()
+    private void RaisePerformedStep2(IUpdater step)
+    {
+        PerformedStep?.Invoke(this, step);
+    }
+
+    public void PerformSteps5(UpdatingContext context)
+    {
+        foreach (IUpdater step in steps)
+        {
+            RaisePerformingStep5(step);
+            step.Update();
+            RaisePerformedStep4(step);
+            if (UpdateRunnerBase.StopRequested)
+            {
+                return;
+            }
+        }
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    public void AddPerformingStepHandler4(EventHandler<IUpdater> handler)
+    {
+        PerformingStep += handler;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    public void AddPerformedStepHandler5(EventHandler<IUpdater> handler)
+    {
+        PerformedStep += handler;
+    }
+
+    public long GetOperationsCount2()
     {
         long total = 0L;
-        foreach (IUpdater monomoon in monomoons)
+        foreach (IUpdater step in steps)
         {
-            total += monomoon.GetOperationsCount();
+            total += step.GetOperationsCount();
         }
         return total;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void RemoveEndedTurnHandler4(EventHandler<IUpdater> handler)
+    public void RemovePerformedStepHandler4(EventHandler<IUpdater> handler)
     {
         PerformedStep -= handler;
     }
 
-    public long SumValues3()
+    public long GetOperationsCount3()
     {
         long total = 0L;
-        foreach (IUpdater monomoon in monomoons)
+        foreach (IUpdater step in steps)
         {
-            total += monomoon.GetOperationsCount();
+            total += step.GetOperationsCount();
         }
         return total;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void AddEndedTurnHandler6(EventHandler<IUpdater> handler)
+    public void AddPerformedStepHandler6(EventHandler<IUpdater> handler)
     {
         PerformedStep += handler;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void RemoveEndingTurnHandler4(EventHandler<IUpdater> handler)
+    public void RemovePerformingStepHandler4(EventHandler<IUpdater> handler)
     {
-        MonomoonEndingTurn -= handler;
+        PerformingStep -= handler;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void AddEndingTurnHandler5(EventHandler<IUpdater> handler)
+    public void AddPerformingStepHandler5(EventHandler<IUpdater> handler)
     {
-        MonomoonEndingTurn += handler;
+        PerformingStep += handler;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void RemoveEndedTurnHandler5(EventHandler<IUpdater> handler)
+    public void RemovePerformedStepHandler5(EventHandler<IUpdater> handler)
     {
         PerformedStep -= handler;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void AddEndedTurnHandler7(EventHandler<IUpdater> handler)
+    public void AddPerformedStepHandler7(EventHandler<IUpdater> handler)
     {
         PerformedStep += handler;
     }
 
-    private void RaiseEndingTurn3(IUpdater monomoon)
+    private void RaisePerformingStep3(IUpdater step)
     {
-        MonomoonEndingTurn?.Invoke(this, monomoon);
+        PerformingStep?.Invoke(this, step);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void RemoveEndingTurnHandler5(EventHandler<IUpdater> handler)
+    public void RemovePerformingStepHandler5(EventHandler<IUpdater> handler)
     {
-        MonomoonEndingTurn -= handler;
+        PerformingStep -= handler;
     }
 
-    private void RaiseEndingTurn4(IUpdater monomoon)
+    private void RaisePerformingStep4(IUpdater step)
     {
-        MonomoonEndingTurn?.Invoke(this, monomoon);
+        PerformingStep?.Invoke(this, step);
     }
 
-    public void EndTurn6(UpdatingContext context)
+    public void PerformSteps6(UpdatingContext context)
     {
-        foreach (IUpdater monomoon in monomoons)
+        foreach (IUpdater step in steps)
         {
-            RaiseEndingTurn1(monomoon);
-            monomoon.Update();
-            RaiseEndedTurn6(monomoon);
+            RaisePerformingStep1(step);
+            step.Update();
+            RaisePerformedStep6(step);
             if (UpdateRunnerBase.StopRequested)
             {
                 return;
@@ -291,51 +291,51 @@ public class UpdateRunner : UpdateRunnerBase
         }
     }
 
-    private void RaiseEndingTurn5(IUpdater monomoon)
+    private void RaisePerformingStep5(IUpdater step)
     {
-        MonomoonEndingTurn?.Invoke(this, monomoon);
+        PerformingStep?.Invoke(this, step);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void RemoveEndedTurnHandler6(EventHandler<IUpdater> handler)
+    public void RemovePerformedStepHandler6(EventHandler<IUpdater> handler)
     {
         PerformedStep -= handler;
     }
 
-    private void RaiseEndedTurn3(IUpdater monomoon)
+    private void RaisePerformedStep3(IUpdater step)
     {
-        PerformedStep?.Invoke(this, monomoon);
+        PerformedStep?.Invoke(this, step);
     }
 
-    private void RaiseEndedTurn4(IUpdater monomoon)
+    private void RaisePerformedStep4(IUpdater step)
     {
-        PerformedStep?.Invoke(this, monomoon);
+        PerformedStep?.Invoke(this, step);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void RemoveEndedTurnHandler7(EventHandler<IUpdater> handler)
+    public void RemovePerformedStepHandler7(EventHandler<IUpdater> handler)
     {
         PerformedStep -= handler;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void RemoveEndedTurnHandler8(EventHandler<IUpdater> handler)
+    public void RemovePerformedStepHandler8(EventHandler<IUpdater> handler)
     {
         PerformedStep -= handler;
     }
 
-    private void RaiseEndingTurn6(IUpdater monomoon)
+    private void RaisePerformingStep6(IUpdater step)
     {
-        MonomoonEndingTurn?.Invoke(this, monomoon);
+        PerformingStep?.Invoke(this, step);
     }
 
-    public void EndTurn7(UpdatingContext context)
+    public void PerformSteps7(UpdatingContext context)
     {
-        foreach (IUpdater monomoon in monomoons)
+        foreach (IUpdater step in steps)
         {
-            RaiseEndingTurn4(monomoon);
-            monomoon.Update();
-            RaiseEndedTurn4(monomoon);
+            RaisePerformingStep4(step);
+            step.Update();
+            RaisePerformedStep4(step);
             if (UpdateRunnerBase.StopRequested)
             {
                 return;
@@ -343,58 +343,58 @@ public class UpdateRunner : UpdateRunnerBase
         }
     }
 
-    public long SumValues4()
+    public long GetOperationsCount4()
     {
         long total = 0L;
-        foreach (IUpdater monomoon in monomoons)
+        foreach (IUpdater step in steps)
         {
-            total += monomoon.GetOperationsCount();
+            total += step.GetOperationsCount();
         }
         return total;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void AddEndedTurnHandler8(EventHandler<IUpdater> handler)
+    public void AddPerformedStepHandler8(EventHandler<IUpdater> handler)
     {
         PerformedStep += handler;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void AddEndingTurnHandler6(EventHandler<IUpdater> handler)
+    public void AddPerformingStepHandler6(EventHandler<IUpdater> handler)
     {
-        MonomoonEndingTurn += handler;
+        PerformingStep += handler;
     }
 
-    private void RaiseEndingTurn7(IUpdater monomoon)
+    private void RaisePerformingStep7(IUpdater step)
     {
-        MonomoonEndingTurn?.Invoke(this, monomoon);
-    }
-
-    [System.Runtime.CompilerServices.SpecialName]
-    public void RemoveEndingTurnHandler6(EventHandler<IUpdater> handler)
-    {
-        MonomoonEndingTurn -= handler;
+        PerformingStep?.Invoke(this, step);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void AddEndedTurnHandler9(EventHandler<IUpdater> handler)
+    public void RemovePerformingStepHandler6(EventHandler<IUpdater> handler)
+    {
+        PerformingStep -= handler;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    public void AddPerformedStepHandler9(EventHandler<IUpdater> handler)
     {
         PerformedStep += handler;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void AddEndingTurnHandler7(EventHandler<IUpdater> handler)
+    public void AddPerformingStepHandler7(EventHandler<IUpdater> handler)
     {
-        MonomoonEndingTurn += handler;
+        PerformingStep += handler;
     }
 
-    public void EndTurn8(UpdatingContext context)
+    public void PerformSteps8(UpdatingContext context)
     {
-        foreach (IUpdater monomoon in monomoons)
+        foreach (IUpdater step in steps)
         {
-            RaiseEndingTurn2(monomoon);
-            monomoon.Update();
-            RaiseEndedTurn6(monomoon);
+            RaisePerformingStep2(step);
+            step.Update();
+            RaisePerformedStep6(step);
             if (UpdateRunnerBase.StopRequested)
             {
                 return;
@@ -403,70 +403,70 @@ public class UpdateRunner : UpdateRunnerBase
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void RemoveEndingTurnHandler7(EventHandler<IUpdater> handler)
+    public void RemovePerformingStepHandler7(EventHandler<IUpdater> handler)
     {
-        MonomoonEndingTurn -= handler;
+        PerformingStep -= handler;
     }
 
-    private void RaiseEndedTurn5(IUpdater monomoon)
+    private void RaisePerformedStep5(IUpdater step)
     {
-        PerformedStep?.Invoke(this, monomoon);
+        PerformedStep?.Invoke(this, step);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void AddEndingTurnHandler8(EventHandler<IUpdater> handler)
+    public void AddPerformingStepHandler8(EventHandler<IUpdater> handler)
     {
-        MonomoonEndingTurn += handler;
+        PerformingStep += handler;
     }
 
-    public long SumValues5()
+    public long GetOperationsCount5()
     {
         long total = 0L;
-        foreach (IUpdater monomoon in monomoons)
+        foreach (IUpdater step in steps)
         {
-            total += monomoon.GetOperationsCount();
+            total += step.GetOperationsCount();
         }
         return total;
     }
 
-    public long SumValues6()
+    public long GetOperationsCount6()
     {
         long total = 0L;
-        foreach (IUpdater monomoon in monomoons)
+        foreach (IUpdater step in steps)
         {
-            total += monomoon.GetOperationsCount();
+            total += step.GetOperationsCount();
         }
         return total;
     }
 
-    private void RaiseEndingTurn8(IUpdater monomoon)
+    private void RaisePerformingStep8(IUpdater step)
     {
-        MonomoonEndingTurn?.Invoke(this, monomoon);
+        PerformingStep?.Invoke(this, step);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void AddEndedTurnHandler10(EventHandler<IUpdater> handler)
+    public void AddPerformedStepHandler10(EventHandler<IUpdater> handler)
     {
         PerformedStep += handler;
     }
 
-    private void RaiseEndedTurn6(IUpdater monomoon)
+    private void RaisePerformedStep6(IUpdater step)
     {
-        PerformedStep?.Invoke(this, monomoon);
+        PerformedStep?.Invoke(this, step);
     }
 
-    public void AddMonomoon<T>(T monomoon) where T : IUpdater
+    public void AddStep<T>(T step) where T : IUpdater
     {
-        monomoons.Add(monomoon);
+        steps.Add(step);
     }
 
-    public void EndTurn9(UpdatingContext context)
+    public void PerformSteps9(UpdatingContext context)
     {
-        foreach (IUpdater monomoon in monomoons)
+        foreach (IUpdater step in steps)
         {
-            RaiseEndingTurn3(monomoon);
-            monomoon.Update();
-            RaiseEndedTurn5(monomoon);
+            RaisePerformingStep3(step);
+            step.Update();
+            RaisePerformedStep5(step);
             if (UpdateRunnerBase.StopRequested)
             {
                 return;
@@ -474,45 +474,45 @@ public class UpdateRunner : UpdateRunnerBase
         }
     }
 
-    public long SumValuesPlusOne1()
+    public long GetOperationsCountPlusOne1()
     {
         long total = 1L;
-        foreach (IUpdater monomoon in monomoons)
+        foreach (IUpdater step in steps)
         {
-            total += monomoon.GetOperationsCount();
+            total += step.GetOperationsCount();
         }
         return total;
     }
 
-    public long SumValuesPlusOne2()
+    public long GetOperationsCountPlusOne2()
     {
         long total = 1L;
-        foreach (IUpdater monomoon in monomoons)
+        foreach (IUpdater step in steps)
         {
-            total += monomoon.GetOperationsCount();
+            total += step.GetOperationsCount();
         }
         return total;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void RemoveEndedTurnHandler9(EventHandler<IUpdater> handler)
+    public void RemovePerformedStepHandler9(EventHandler<IUpdater> handler)
     {
         PerformedStep -= handler;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void AddEndedTurnHandler11(EventHandler<IUpdater> handler)
+    public void AddPerformedStepHandler11(EventHandler<IUpdater> handler)
     {
         PerformedStep += handler;
     }
 
-    public void EndTurn10(UpdatingContext context)
+    public void PerformSteps10(UpdatingContext context)
     {
-        foreach (IUpdater monomoon in monomoons)
+        foreach (IUpdater step in steps)
         {
-            RaiseEndingTurn8(monomoon);
-            monomoon.Update();
-            RaiseEndedTurn2(monomoon);
+            RaisePerformingStep8(step);
+            step.Update();
+            RaisePerformedStep2(step);
             if (UpdateRunnerBase.StopRequested)
             {
                 return;
@@ -521,28 +521,28 @@ public class UpdateRunner : UpdateRunnerBase
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void RemoveEndedTurnHandler10(EventHandler<IUpdater> handler)
+    public void RemovePerformedStepHandler10(EventHandler<IUpdater> handler)
     {
         PerformedStep -= handler;
     }
 
-    private void RaiseEndedTurn7(IUpdater monomoon)
+    private void RaisePerformedStep7(IUpdater step)
     {
-        PerformedStep?.Invoke(this, monomoon);
+        PerformedStep?.Invoke(this, step);
     }
 
-    private void RaiseEndingTurn9(IUpdater monomoon)
+    private void RaisePerformingStep9(IUpdater step)
     {
-        MonomoonEndingTurn?.Invoke(this, monomoon);
+        PerformingStep?.Invoke(this, step);
     }
 
-    public void EndTurn11(UpdatingContext context)
+    public void PerformSteps11(UpdatingContext context)
     {
-        foreach (IUpdater monomoon in monomoons)
+        foreach (IUpdater step in steps)
         {
-            RaiseEndingTurn8(monomoon);
-            monomoon.Update();
-            RaiseEndedTurn3(monomoon);
+            RaisePerformingStep8(step);
+            step.Update();
+            RaisePerformedStep3(step);
             if (UpdateRunnerBase.StopRequested)
             {
                 return;
@@ -551,8 +551,8 @@ public class UpdateRunner : UpdateRunnerBase
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void RemoveEndingTurnHandler8(EventHandler<IUpdater> handler)
+    public void RemovePerformingStepHandler8(EventHandler<IUpdater> handler)
     {
-        MonomoonEndingTurn -= handler;
+        PerformingStep -= handler;
     }
 }

@@ -61,7 +61,7 @@ namespace Launcher.Core
 
         public void RegisterUpdateStep(IUpdater step)
         {
-            Runner.AddMonomoon(step);
+            Runner.AddStep(step);
         }
 
         public void SetDirtyFlag(string file, object data)

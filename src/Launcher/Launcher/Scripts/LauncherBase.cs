@@ -51,13 +51,13 @@ namespace Launcher.Launcher.Scripts
                 }
 
                 Context.Logger.Info("===> [" + UpdaterName + "] process STARTED! <===");
-                if (Context.Runner.SumValues1() == 0L)
+                if (Context.Runner.GetOperationsCount1() == 0L)
                 {
                     UpdateNotNeeded();
                     return;
                 }
 
-                Context.Runner.EndTurn1(Context);
+                Context.Runner.PerformSteps1(Context);
                 if (!Context.IsDirty(out _, out _))
                 {
                     UpdateCompleted();
