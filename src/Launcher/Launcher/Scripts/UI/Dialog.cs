@@ -14,7 +14,7 @@ namespace Launcher.Launcher.Scripts.UI
 
         public void ShowWithContinueButton(string title, string message, Action onClose)
         {
-            var localAction = new CloseHandler
+            var handler = new CloseHandler
             {
                 dialog = this,
                 onClose = onClose
@@ -23,7 +23,7 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners();
             titleText.text = title;
             messageText.text = message;
-            continueButton.onClick.AddListener(localAction.OnClose);
+            continueButton.onClick.AddListener(handler.OnClose);
             closeButton.gameObject.SetActive(false);
             continueButton.gameObject.SetActive(true);
             gameObject.SetActive(true);
@@ -36,7 +36,7 @@ namespace Launcher.Launcher.Scripts.UI
 
         public void ShowWithBothButtons(string title, string message, Action onClose)
         {
-            var localAction = new CloseHandler
+            var handler = new CloseHandler
             {
                 dialog = this,
                 onClose = onClose
@@ -45,7 +45,7 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners7();
             titleText.text = title;
             messageText.text = message;
-            closeButton.onClick.AddListener(localAction.OnClose);
+            closeButton.onClick.AddListener(handler.OnClose);
             closeButton.gameObject.SetActive(true);
             continueButton.gameObject.SetActive(true);
             gameObject.SetActive(true);
@@ -53,7 +53,7 @@ namespace Launcher.Launcher.Scripts.UI
 
         public void PrepareConfirmWithContinueButton(string title, string message, Action onClose, Action onContinue)
         {
-            var localAction = new CloseContinueHandler
+            var handler = new CloseContinueHandler
             {
                 dialog = this,
                 onClose = onClose,
@@ -63,16 +63,16 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners7();
             titleText.text = title;
             messageText.text = message;
-            closeButton.onClick.AddListener(localAction.OnClose);
+            closeButton.onClick.AddListener(handler.OnClose);
             closeButton.gameObject.SetActive(false);
-            continueButton.onClick.AddListener(localAction.OnContinue);
+            continueButton.onClick.AddListener(handler.OnContinue);
             continueButton.gameObject.SetActive(true);
             gameObject.SetActive(false);
         }
 
         public void ShowWithCloseButton(string title, string message, Action onClose)
         {
-            var localAction = new CloseHandler
+            var handler = new CloseHandler
             {
                 dialog = this,
                 onClose = onClose
@@ -81,7 +81,7 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners8();
             titleText.text = title;
             messageText.text = message;
-            closeButton.onClick.AddListener(localAction.OnClose);
+            closeButton.onClick.AddListener(handler.OnClose);
             closeButton.gameObject.SetActive(true);
             continueButton.gameObject.SetActive(false);
             gameObject.SetActive(true);
@@ -95,7 +95,7 @@ namespace Launcher.Launcher.Scripts.UI
 
         public void PrepareConfirmWithoutButtons(string title, string message, Action onClose, Action onContinue)
         {
-            var localAction = new CloseContinueHandler
+            var handler = new CloseContinueHandler
             {
                 dialog = this,
                 onClose = onClose,
@@ -105,16 +105,16 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners4();
             titleText.text = title;
             messageText.text = message;
-            closeButton.onClick.AddListener(localAction.OnClose);
+            closeButton.onClick.AddListener(handler.OnClose);
             closeButton.gameObject.SetActive(false);
-            continueButton.onClick.AddListener(localAction.OnContinue);
+            continueButton.onClick.AddListener(handler.OnContinue);
             continueButton.gameObject.SetActive(false);
             gameObject.SetActive(false);
         }
 
         public void PrepareWithContinueButton(string title, string message, Action onClose)
         {
-            var localAction = new CloseHandler
+            var handler = new CloseHandler
             {
                 dialog = this,
                 onClose = onClose
@@ -123,7 +123,7 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners7();
             titleText.text = title;
             messageText.text = message;
-            continueButton.onClick.AddListener(localAction.OnClose);
+            continueButton.onClick.AddListener(handler.OnClose);
             closeButton.gameObject.SetActive(false);
             continueButton.gameObject.SetActive(true);
             gameObject.SetActive(false);
@@ -141,7 +141,7 @@ namespace Launcher.Launcher.Scripts.UI
 
         public void ShowConfirmWithoutButtons(string title, string message, Action onClose, Action onContinue)
         {
-            var localAction = new CloseContinueHandler
+            var handler = new CloseContinueHandler
             {
                 dialog = this,
                 onClose = onClose,
@@ -151,9 +151,9 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners2();
             titleText.text = title;
             messageText.text = message;
-            closeButton.onClick.AddListener(localAction.OnClose);
+            closeButton.onClick.AddListener(handler.OnClose);
             closeButton.gameObject.SetActive(false);
-            continueButton.onClick.AddListener(localAction.OnContinue);
+            continueButton.onClick.AddListener(handler.OnContinue);
             continueButton.gameObject.SetActive(false);
             gameObject.SetActive(true);
         }
@@ -166,7 +166,7 @@ namespace Launcher.Launcher.Scripts.UI
 
         public void ShowConfirmWithoutButtons2(string title, string message, Action onClose, Action onContinue)
         {
-            var localAction = new CloseContinueHandler
+            var handler = new CloseContinueHandler
             {
                 dialog = this,
                 onClose = onClose,
@@ -176,16 +176,16 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners4();
             titleText.text = title;
             messageText.text = message;
-            closeButton.onClick.AddListener(localAction.OnClose);
+            closeButton.onClick.AddListener(handler.OnClose);
             closeButton.gameObject.SetActive(false);
-            continueButton.onClick.AddListener(localAction.OnContinue);
+            continueButton.onClick.AddListener(handler.OnContinue);
             continueButton.gameObject.SetActive(false);
             gameObject.SetActive(true);
         }
 
         public void PrepareWithBothButtons(string title, string message, Action onClose)
         {
-            var localAction = new CloseHandler
+            var handler = new CloseHandler
             {
                 dialog = this,
                 onClose = onClose
@@ -194,7 +194,7 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners();
             titleText.text = title;
             messageText.text = message;
-            closeButton.onClick.AddListener(localAction.OnClose);
+            closeButton.onClick.AddListener(handler.OnClose);
             closeButton.gameObject.SetActive(true);
             continueButton.gameObject.SetActive(true);
             gameObject.SetActive(false);
@@ -218,7 +218,7 @@ namespace Launcher.Launcher.Scripts.UI
 
         public void ShowWithoutButtons(string title, string message, Action onClose)
         {
-            var localAction = new CloseHandler
+            var handler = new CloseHandler
             {
                 dialog = this,
                 onClose = onClose
@@ -227,7 +227,7 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners4();
             titleText.text = title;
             messageText.text = message;
-            closeButton.onClick.AddListener(localAction.OnClose);
+            closeButton.onClick.AddListener(handler.OnClose);
             closeButton.gameObject.SetActive(false);
             continueButton.gameObject.SetActive(false);
             gameObject.SetActive(true);
@@ -235,7 +235,7 @@ namespace Launcher.Launcher.Scripts.UI
 
         public void ShowConfirmWithBothButtons(string title, string message, Action onClose, Action onContinue)
         {
-            var localAction = new CloseContinueHandler
+            var handler = new CloseContinueHandler
             {
                 dialog = this,
                 onClose = onClose,
@@ -245,16 +245,16 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners8();
             titleText.text = title;
             messageText.text = message;
-            closeButton.onClick.AddListener(localAction.OnClose);
+            closeButton.onClick.AddListener(handler.OnClose);
             closeButton.gameObject.SetActive(true);
-            continueButton.onClick.AddListener(localAction.OnContinue);
+            continueButton.onClick.AddListener(handler.OnContinue);
             continueButton.gameObject.SetActive(true);
             gameObject.SetActive(true);
         }
 
         public void PrepareWithoutButtons(string title, string message, Action onClose)
         {
-            var localAction = new CloseHandler
+            var handler = new CloseHandler
             {
                 dialog = this,
                 onClose = onClose
@@ -263,7 +263,7 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners();
             titleText.text = title;
             messageText.text = message;
-            closeButton.onClick.AddListener(localAction.OnClose);
+            closeButton.onClick.AddListener(handler.OnClose);
             closeButton.gameObject.SetActive(false);
             continueButton.gameObject.SetActive(false);
             gameObject.SetActive(false);
@@ -277,7 +277,7 @@ namespace Launcher.Launcher.Scripts.UI
 
         public void PrepareWithBothButtons2(string title, string message, Action onClose)
         {
-            var localAction = new CloseHandler
+            var handler = new CloseHandler
             {
                 dialog = this,
                 onClose = onClose
@@ -286,7 +286,7 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners4();
             titleText.text = title;
             messageText.text = message;
-            closeButton.onClick.AddListener(localAction.OnClose);
+            closeButton.onClick.AddListener(handler.OnClose);
             closeButton.gameObject.SetActive(true);
             continueButton.gameObject.SetActive(true);
             gameObject.SetActive(false);
@@ -294,7 +294,7 @@ namespace Launcher.Launcher.Scripts.UI
 
         public void PrepareWithContinueButton2(string title, string message, Action onClose)
         {
-            var localAction = new CloseHandler
+            var handler = new CloseHandler
             {
                 dialog = this,
                 onClose = onClose
@@ -303,7 +303,7 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners6();
             titleText.text = title;
             messageText.text = message;
-            continueButton.onClick.AddListener(localAction.OnClose);
+            continueButton.onClick.AddListener(handler.OnClose);
             closeButton.gameObject.SetActive(false);
             continueButton.gameObject.SetActive(true);
             gameObject.SetActive(false);
@@ -317,7 +317,7 @@ namespace Launcher.Launcher.Scripts.UI
 
         public void ShowWithBothButtons2(string title, string message, Action onClose)
         {
-            var localAction = new CloseHandler
+            var handler = new CloseHandler
             {
                 dialog = this,
                 onClose = onClose
@@ -326,7 +326,7 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners8();
             titleText.text = title;
             messageText.text = message;
-            closeButton.onClick.AddListener(localAction.OnClose);
+            closeButton.onClick.AddListener(handler.OnClose);
             closeButton.gameObject.SetActive(true);
             continueButton.gameObject.SetActive(true);
             gameObject.SetActive(true);
@@ -350,7 +350,7 @@ namespace Launcher.Launcher.Scripts.UI
 
         public void PrepareWithContinueButton3(string title, string message, Action onClose)
         {
-            var localAction = new CloseHandler
+            var handler = new CloseHandler
             {
                 dialog = this,
                 onClose = onClose
@@ -359,7 +359,7 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners5();
             titleText.text = title;
             messageText.text = message;
-            continueButton.onClick.AddListener(localAction.OnClose);
+            continueButton.onClick.AddListener(handler.OnClose);
             closeButton.gameObject.SetActive(false);
             continueButton.gameObject.SetActive(true);
             gameObject.SetActive(false);
@@ -367,7 +367,7 @@ namespace Launcher.Launcher.Scripts.UI
 
         public void PrepareWithoutButtons2(string title, string message, Action onClose)
         {
-            var localAction = new CloseHandler
+            var handler = new CloseHandler
             {
                 dialog = this,
                 onClose = onClose
@@ -376,7 +376,7 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners7();
             titleText.text = title;
             messageText.text = message;
-            closeButton.onClick.AddListener(localAction.OnClose);
+            closeButton.onClick.AddListener(handler.OnClose);
             closeButton.gameObject.SetActive(false);
             continueButton.gameObject.SetActive(false);
             gameObject.SetActive(false);
@@ -389,7 +389,7 @@ namespace Launcher.Launcher.Scripts.UI
 
         public void ShowConfirmWithCloseButton(string title, string message, Action onClose, Action onContinue)
         {
-            var localAction = new CloseContinueHandler
+            var handler = new CloseContinueHandler
             {
                 dialog = this,
                 onClose = onClose,
@@ -399,16 +399,16 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners8();
             titleText.text = title;
             messageText.text = message;
-            closeButton.onClick.AddListener(localAction.OnClose);
+            closeButton.onClick.AddListener(handler.OnClose);
             closeButton.gameObject.SetActive(true);
-            continueButton.onClick.AddListener(localAction.OnContinue);
+            continueButton.onClick.AddListener(handler.OnContinue);
             continueButton.gameObject.SetActive(false);
             gameObject.SetActive(true);
         }
 
         public void ShowWithContinueButton2(string title, string message, Action onClose)
         {
-            var localAction = new CloseHandler
+            var handler = new CloseHandler
             {
                 dialog = this,
                 onClose = onClose
@@ -417,7 +417,7 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners5();
             titleText.text = title;
             messageText.text = message;
-            continueButton.onClick.AddListener(localAction.OnClose);
+            continueButton.onClick.AddListener(handler.OnClose);
             closeButton.gameObject.SetActive(false);
             continueButton.gameObject.SetActive(true);
             gameObject.SetActive(true);
@@ -425,7 +425,7 @@ namespace Launcher.Launcher.Scripts.UI
 
         public void ShowConfirmWithBothButtons2(string title, string message, Action onClose, Action onContinue)
         {
-            var localAction = new CloseContinueHandler
+            var handler = new CloseContinueHandler
             {
                 dialog = this,
                 onClose = onClose,
@@ -435,9 +435,9 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners2();
             titleText.text = title;
             messageText.text = message;
-            closeButton.onClick.AddListener(localAction.OnClose);
+            closeButton.onClick.AddListener(handler.OnClose);
             closeButton.gameObject.SetActive(true);
-            continueButton.onClick.AddListener(localAction.OnContinue);
+            continueButton.onClick.AddListener(handler.OnContinue);
             continueButton.gameObject.SetActive(true);
             gameObject.SetActive(true);
         }
@@ -460,7 +460,7 @@ namespace Launcher.Launcher.Scripts.UI
 
         public void ShowConfirmWithoutButtons3(string title, string message, Action onClose, Action onContinue)
         {
-            var localAction = new CloseContinueHandler
+            var handler = new CloseContinueHandler
             {
                 dialog = this,
                 onClose = onClose,
@@ -470,16 +470,16 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners2();
             titleText.text = title;
             messageText.text = message;
-            closeButton.onClick.AddListener(localAction.OnClose);
+            closeButton.onClick.AddListener(handler.OnClose);
             closeButton.gameObject.SetActive(false);
-            continueButton.onClick.AddListener(localAction.OnContinue);
+            continueButton.onClick.AddListener(handler.OnContinue);
             continueButton.gameObject.SetActive(false);
             gameObject.SetActive(true);
         }
 
         public void PrepareConfirmWithCloseButton(string title, string message, Action onClose, Action onContinue)
         {
-            var localAction = new CloseContinueHandler
+            var handler = new CloseContinueHandler
             {
                 dialog = this,
                 onClose = onClose,
@@ -489,9 +489,9 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners3();
             titleText.text = title;
             messageText.text = message;
-            closeButton.onClick.AddListener(localAction.OnClose);
+            closeButton.onClick.AddListener(handler.OnClose);
             closeButton.gameObject.SetActive(true);
-            continueButton.onClick.AddListener(localAction.OnContinue);
+            continueButton.onClick.AddListener(handler.OnContinue);
             continueButton.gameObject.SetActive(false);
             gameObject.SetActive(false);
         }
@@ -508,7 +508,7 @@ namespace Launcher.Launcher.Scripts.UI
 
         public void ShowWithoutButtons2(string title, string message, Action onClose)
         {
-            var localAction = new CloseHandler
+            var handler = new CloseHandler
             {
                 dialog = this,
                 onClose = onClose
@@ -517,7 +517,7 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners3();
             titleText.text = title;
             messageText.text = message;
-            closeButton.onClick.AddListener(localAction.OnClose);
+            closeButton.onClick.AddListener(handler.OnClose);
             closeButton.gameObject.SetActive(false);
             continueButton.gameObject.SetActive(false);
             gameObject.SetActive(true);
@@ -525,7 +525,7 @@ namespace Launcher.Launcher.Scripts.UI
 
         public void ShowConfirmWithoutButtons4(string title, string message, Action onClose, Action onContinue)
         {
-            var localAction = new CloseContinueHandler
+            var handler = new CloseContinueHandler
             {
                 dialog = this,
                 onClose = onClose,
@@ -535,9 +535,9 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners();
             titleText.text = title;
             messageText.text = message;
-            closeButton.onClick.AddListener(localAction.OnClose);
+            closeButton.onClick.AddListener(handler.OnClose);
             closeButton.gameObject.SetActive(false);
-            continueButton.onClick.AddListener(localAction.OnContinue);
+            continueButton.onClick.AddListener(handler.OnContinue);
             continueButton.gameObject.SetActive(false);
             gameObject.SetActive(true);
         }
@@ -550,7 +550,7 @@ namespace Launcher.Launcher.Scripts.UI
 
         public void ShowWithCloseButton2(string title, string message, Action onClose)
         {
-            var localAction = new CloseHandler
+            var handler = new CloseHandler
             {
                 dialog = this,
                 onClose = onClose
@@ -559,7 +559,7 @@ namespace Launcher.Launcher.Scripts.UI
             ClearListeners6();
             titleText.text = title;
             messageText.text = message;
-            closeButton.onClick.AddListener(localAction.OnClose);
+            closeButton.onClick.AddListener(handler.OnClose);
             closeButton.gameObject.SetActive(true);
             continueButton.gameObject.SetActive(false);
             gameObject.SetActive(true);
