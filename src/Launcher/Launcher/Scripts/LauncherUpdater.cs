@@ -38,7 +38,7 @@ namespace Launcher.Launcher.Scripts {
         }
 
         private void StartGameScene() {
-            Data.Dispatcher.Invoke(new Action(LoadNextScene));
+            Data.Dispatcher.Invoke(LoadNextScene);
         }
 
         private void SetProgressCompleted() {
@@ -55,8 +55,8 @@ namespace Launcher.Launcher.Scripts {
         protected override void OverrideSettings(LauncherSettings settings) {
             // Example: a dataPath of /x/Launcher/Game_Data gives /x/Launcher and then /x, so
             // RootPath ends up two levels above the data folder.
-            string appData = Directory.GetParent(Directory.GetParent(UnityEngine.Application.dataPath).FullName).FullName;
-            settings.RootPath = FilesManager.SanitizePath(appData);
+            string rootPath = Directory.GetParent(Directory.GetParent(UnityEngine.Application.dataPath).FullName).FullName;
+            settings.RootPath = FilesManager.SanitizePath(rootPath);
         }
 
         protected override void Initialize(UpdatingContext context) {
@@ -81,20 +81,20 @@ namespace Launcher.Launcher.Scripts {
                 List<string> dirtyFiles;
                 List<object> dirtyData;
                 if (context.IsDirty(out dirtyFiles, out dirtyData)) {
-                    string executableName = "";
+                    string replacedFiles = "";
                     foreach (string dirtyFile in dirtyFiles) {
-                        executableName = executableName + dirtyFile + ", ";
+                        replacedFiles = replacedFiles + dirtyFile + ", ";
                     }
                     // Drops the trailing ", ": the files a.exe and b.dll become "a.exe, b.dll".
-                    executableName = executableName.Substring(0, executableName.Length - 2);
+                    replacedFiles = replacedFiles.Substring(0, replacedFiles.Length - 2);
 
-                    context.Logger.Warning("Context is set to dirty: updater restart required. The files " + executableName + " have been replaced.");
+                    context.Logger.Warning("Context is set to dirty: updater restart required. The files " + replacedFiles + " have been replaced.");
 
                     // When the first dirty item is a safe-mode definition, the restart goes
                     // through its ExecutableToRun instead of the default launcher executable.
                     if (dirtyData.Count > 0 && dirtyData[0] is UpdaterSafeModeDefinition) {
-                        UpdaterSafeModeDefinition backup = (UpdaterSafeModeDefinition)dirtyData[0];
-                        UpdateRestartNeeded(backup.ExecutableToRun, "");
+                        UpdaterSafeModeDefinition safeModeDefinition = (UpdaterSafeModeDefinition)dirtyData[0];
+                        UpdateRestartNeeded(safeModeDefinition.ExecutableToRun, "");
                         return;
                     }
 
@@ -104,7 +104,7 @@ namespace Launcher.Launcher.Scripts {
         }
 
         protected override void StartDownloadSpeedUpdates() {
-            Data.StartRepeating(new Action(UpdateDownloadSpeed));
+            Data.StartRepeating(UpdateDownloadSpeed);
         }
 
         protected override void UpdateDownloadSpeed() {
@@ -124,7 +124,7 @@ namespace Launcher.Launcher.Scripts {
         }
 
         protected override void UpdateCompleted() {
-            Data.Dispatcher.Invoke(new Action(SetProgressCompleted));
+            Data.Dispatcher.Invoke(SetProgressCompleted);
 
             Repairer repairer = new Repairer(Context);
             Updater updater = new Updater(Context);
@@ -145,24 +145,24 @@ namespace Launcher.Launcher.Scripts {
             Data.Log(Context.LocalizedMessages.UpdateRestartNeeded);
             Context.Logger.Info("===> [" + UpdaterName + "] process INCOMPLETE: restart is needed! <===");
 
-            string executableName;
+            string executablePath;
             // An empty or whitespace updaterFilePath falls back to the launcher executable under
             // RootPath.
             if (!string.IsNullOrWhiteSpace(updaterFilePath)) {
-                executableName = PathsManager.Combine(Context.Settings.RootPath, updaterFilePath);
+                executablePath = PathsManager.Combine(Context.Settings.RootPath, updaterFilePath);
             } else {
-                executableName = PathsManager.Combine(Context.Settings.RootPath, Data.LauncherExecutableName);
+                executablePath = PathsManager.Combine(Context.Settings.RootPath, Data.LauncherExecutableName);
             }
 
             // The executable is given execute rights before it is started.
-            EnsureExecutePrivileges(executableName);
+            EnsureExecutePrivileges(executablePath);
 
             try {
-                ApplicationStarter.StartApplication(executableName, "");
+                ApplicationStarter.StartApplication(executablePath, "");
                 // This instance quits only after the new process has been started.
-                Data.Dispatcher.Invoke(new Action(UnityEngine.Application.Quit));
+                Data.Dispatcher.Invoke(UnityEngine.Application.Quit);
             } catch (Exception ex) {
-                Context.Logger.Error(null, "Unable to start the Launcher at " + executableName + ".");
+                Context.Logger.Error(null, "Unable to start the Launcher at " + executablePath + ".");
                 // A failed launch is handed to UpdateFailed, which can still open the next scene.
                 UpdateFailed(ex);
             }
