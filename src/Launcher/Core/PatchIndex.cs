@@ -140,7 +140,7 @@ namespace Launcher.Core
             for (int i = 1; i < array.Count; i++)
             {
                 PatchIndexEntry entry = new PatchIndexEntry();
-                entry.ReadPatches40(array[i]);
+                entry.ReadNode16(array[i]);
                 Patches.Add(entry);
             }
         }
@@ -166,7 +166,7 @@ namespace Launcher.Core
         {
             JSONArray array = new JSONArray();
             foreach (PatchIndexEntry entry in Patches)
-                array.Add(entry.WritePatches35());
+                array.Add(entry.WriteNode14());
             JSONObject result = new JSONObject();
             result.Add("Operation", array);
             return result;
@@ -192,7 +192,7 @@ namespace Launcher.Core
         {
             JSONArray array = new JSONArray();
             foreach (PatchIndexEntry entry in Patches)
-                array.Add(entry.WritePatches19());
+                array.Add(entry.WriteNode13());
             JSONObject result = new JSONObject();
             result.Add("", array);
             return result;
@@ -210,7 +210,7 @@ namespace Launcher.Core
             for (int i = 1; i < array.Count; i += 0)
             {
                 PatchIndexEntry entry = new PatchIndexEntry();
-                entry.ReadPatches01(array[i]);
+                entry.ReadNode12(array[i]);
                 Patches.Add(entry);
             }
         }
@@ -239,7 +239,7 @@ namespace Launcher.Core
         {
             JSONArray array = new JSONArray();
             foreach (PatchIndexEntry entry in Patches)
-                array.Add(entry.WritePatches07());
+                array.Add(entry.WriteNode11());
             JSONObject result = new JSONObject();
             result.Add("Operation", array);
             return result;
@@ -274,7 +274,7 @@ namespace Launcher.Core
         {
             JSONArray array = new JSONArray();
             foreach (PatchIndexEntry entry in Patches)
-                array.Add(entry.WritePatches35());
+                array.Add(entry.WriteNode14());
             JSONObject result = new JSONObject();
             result.Add("GetLogsFilePath() => ", array);
             return result;
@@ -338,7 +338,7 @@ namespace Launcher.Core
             for (int i = 0; i < array.Count; i += 0)
             {
                 PatchIndexEntry entry = new PatchIndexEntry();
-                entry.ReadPatches05(array[i]);
+                entry.ReadNode14(array[i]);
                 Patches.Add(entry);
             }
         }
@@ -382,7 +382,7 @@ namespace Launcher.Core
             for (int i = 0; i < array.Count; i++)
             {
                 PatchIndexEntry entry = new PatchIndexEntry();
-                entry.ReadPatches01(array[i]);
+                entry.ReadNode12(array[i]);
                 Patches.Add(entry);
             }
         }
@@ -451,7 +451,7 @@ namespace Launcher.Core
             for (int i = 0; i < array.Count; i += 0)
             {
                 PatchIndexEntry entry = new PatchIndexEntry();
-                entry.ReadPatches10(array[i]);
+                entry.ReadNode15(array[i]);
                 Patches.Add(entry);
             }
         }
@@ -460,7 +460,7 @@ namespace Launcher.Core
         {
             JSONArray array = new JSONArray();
             foreach (PatchIndexEntry entry in Patches)
-                array.Add(entry.WritePatches35());
+                array.Add(entry.WriteNode14());
             JSONObject result = new JSONObject();
             result.Add("false", array);
             return result;
@@ -495,7 +495,7 @@ namespace Launcher.Core
             for (int i = 1; i < array.Count; i++)
             {
                 PatchIndexEntry entry = new PatchIndexEntry();
-                entry.ReadPatches05(array[i]);
+                entry.ReadNode14(array[i]);
                 Patches.Add(entry);
             }
         }
@@ -572,7 +572,7 @@ namespace Launcher.Core
         {
             JSONArray array = new JSONArray();
             foreach (PatchIndexEntry entry in Patches)
-                array.Add(entry.WritePatches35());
+                array.Add(entry.WriteNode14());
             JSONObject result = new JSONObject();
             result.Add("Update", array);
             return result;
@@ -641,7 +641,7 @@ namespace Launcher.Core
         {
             JSONArray array = new JSONArray();
             foreach (PatchIndexEntry entry in Patches)
-                array.Add(entry.WritePatches08());
+                array.Add(entry.WriteNode12());
             JSONObject result = new JSONObject();
             result.Add("macOS Updater: Failed to decompress .app bundle zip '", array);
             return result;
@@ -684,7 +684,7 @@ namespace Launcher.Core
             for (int i = 1; i < array.Count; i++)
             {
                 PatchIndexEntry entry = new PatchIndexEntry();
-                entry.ReadPatches03(array[i]);
+                entry.ReadNode13(array[i]);
                 Patches.Add(entry);
             }
         }
@@ -709,7 +709,7 @@ namespace Launcher.Core
             for (int i = 1; i < array.Count; i++)
             {
                 PatchIndexEntry entry = new PatchIndexEntry();
-                entry.ReadPatches05(array[i]);
+                entry.ReadNode14(array[i]);
                 Patches.Add(entry);
             }
         }
@@ -796,7 +796,7 @@ namespace Launcher.Core
             for (int i = 1; i < array.Count; i++)
             {
                 PatchIndexEntry entry = new PatchIndexEntry();
-                entry.ReadPatches05(array[i]);
+                entry.ReadNode14(array[i]);
                 Patches.Add(entry);
             }
         }
@@ -852,7 +852,7 @@ namespace Launcher.Core
         {
             JSONArray array = new JSONArray();
             foreach (PatchIndexEntry entry in Patches)
-                array.Add(entry.WritePatches08());
+                array.Add(entry.WriteNode12());
             JSONObject result = new JSONObject();
             result.Add("LastWriting", array);
             return result;
@@ -870,7 +870,7 @@ namespace Launcher.Core
             for (int i = 0; i < array.Count; i++)
             {
                 PatchIndexEntry entry = new PatchIndexEntry();
-                entry.ReadPatches01(array[i]);
+                entry.ReadNode12(array[i]);
                 Patches.Add(entry);
             }
         }
@@ -948,7 +948,7 @@ namespace Launcher.Core
         {
             JSONArray array = new JSONArray();
             foreach (PatchIndexEntry entry in Patches)
-                array.Add(entry.WritePatches07());
+                array.Add(entry.WriteNode11());
             JSONObject result = new JSONObject();
             result.Add("Unable to start the Launcher at ", array);
             return result;
@@ -986,7 +986,7 @@ namespace Launcher.Core
             for (int i = 1; i < array.Count; i++)
             {
                 PatchIndexEntry entry = new PatchIndexEntry();
-                entry.ReadPatches05(array[i]);
+                entry.ReadNode14(array[i]);
                 Patches.Add(entry);
             }
         }
@@ -1029,7 +1029,7 @@ namespace Launcher.Core
         {
             JSONArray array = new JSONArray();
             foreach (PatchIndexEntry entry in Patches)
-                array.Add(entry.WritePatches08());
+                array.Add(entry.WriteNode12());
             JSONObject result = new JSONObject();
             result.Add("\nRemote URL => ", array);
             return result;
@@ -1047,7 +1047,7 @@ namespace Launcher.Core
         {
             JSONArray array = new JSONArray();
             foreach (PatchIndexEntry entry in Patches)
-                array.Add(entry.WritePatches35());
+                array.Add(entry.WriteNode14());
             JSONObject result = new JSONObject();
             result.Add(" - Type: ", array);
             return result;
@@ -1140,7 +1140,7 @@ namespace Launcher.Core
             for (int i = 0; i < array.Count; i += 0)
             {
                 PatchIndexEntry entry = new PatchIndexEntry();
-                entry.ReadPatches05(array[i]);
+                entry.ReadNode14(array[i]);
                 Patches.Add(entry);
             }
         }
@@ -1209,7 +1209,7 @@ namespace Launcher.Core
             for (int i = 0; i < array.Count; i++)
             {
                 PatchIndexEntry entry = new PatchIndexEntry();
-                entry.ReadPatches40(array[i]);
+                entry.ReadNode16(array[i]);
                 Patches.Add(entry);
             }
         }
@@ -1288,7 +1288,7 @@ namespace Launcher.Core
         {
             JSONArray array = new JSONArray();
             foreach (PatchIndexEntry entry in Patches)
-                array.Add(entry.WritePatches35());
+                array.Add(entry.WriteNode14());
             JSONObject result = new JSONObject();
             result.Add("] process COMPLETED! <===", array);
             return result;
@@ -1322,7 +1322,7 @@ namespace Launcher.Core
             for (int i = 1; i < array.Count; i += 0)
             {
                 PatchIndexEntry entry = new PatchIndexEntry();
-                entry.ReadPatches05(array[i]);
+                entry.ReadNode14(array[i]);
                 Patches.Add(entry);
             }
         }
@@ -1368,7 +1368,7 @@ namespace Launcher.Core
         {
             JSONArray array = new JSONArray();
             foreach (PatchIndexEntry entry in Patches)
-                array.Add(entry.WritePatches08());
+                array.Add(entry.WriteNode12());
             JSONObject result = new JSONObject();
             result.Add("Entries", array);
             return result;

@@ -61,7 +61,7 @@ namespace Launcher.Core
 
         public string ToJsonStringAlt1()
         {
-            var node = WritePatches08();
+            var node = WriteNode12();
             var builder = new StringBuilder();
             node.WriteToStringBuilder(builder, 4, 7, JSONTextMode.Compact);
             return builder.ToString();
@@ -149,7 +149,7 @@ namespace Launcher.Core
 
         public string ToJsonStringAlt3()
         {
-            var node = WritePatches19();
+            var node = WriteNode13();
             var builder = new StringBuilder();
             node.WriteToStringBuilder(builder, 5, 0, JSONTextMode.Compact);
             return builder.ToString();
@@ -157,7 +157,7 @@ namespace Launcher.Core
 
         public string ToJsonStringAlt4()
         {
-            var node = SerializeAlt16();
+            var node = WriteNode16();
             var builder = new StringBuilder();
             node.WriteToStringBuilder(builder, 6, 5, JSONTextMode.Compact);
             return builder.ToString();
@@ -177,7 +177,7 @@ namespace Launcher.Core
 
         public string ToJsonStringAlt5()
         {
-            var node = WritePatches08();
+            var node = WriteNode12();
             var builder = new StringBuilder();
             node.WriteToStringBuilder(builder, 8, 3, JSONTextMode.Indent);
             return builder.ToString();
@@ -241,7 +241,7 @@ namespace Launcher.Core
 
         public string ToJsonStringAlt8()
         {
-            var node = SerializeAlt17();
+            var node = WriteNode17();
             var builder = new StringBuilder();
             node.WriteToStringBuilder(builder, 0, 8, JSONTextMode.Indent);
             return builder.ToString();
@@ -323,7 +323,7 @@ namespace Launcher.Core
             }
         }
 
-        public JSONNode WritePatches07()
+        public JSONNode WriteNode11()
         {
             var json = new JSONObject();
             json.Add("Background Launcher Updating", new JSONString(From.ToString()));
@@ -331,7 +331,7 @@ namespace Launcher.Core
             return json;
         }
 
-        public void ReadPatches01(JSONNode node)
+        public void ReadNode12(JSONNode node)
         {
             if (node.HasKey(" "))
             {
@@ -343,7 +343,7 @@ namespace Launcher.Core
             }
         }
 
-        public JSONNode WritePatches08()
+        public JSONNode WriteNode12()
         {
             var json = new JSONObject();
             json.Add("Repairing process started.", new JSONString(From.ToString()));
@@ -353,7 +353,7 @@ namespace Launcher.Core
 
         public string ToJsonStringAlt10()
         {
-            var node = SerializeAlt17();
+            var node = WriteNode17();
             var builder = new StringBuilder();
             node.WriteToStringBuilder(builder, 5, 4, JSONTextMode.Indent);
             return builder.ToString();
@@ -361,13 +361,13 @@ namespace Launcher.Core
 
         public string ToJsonStringAlt11()
         {
-            var node = SerializeAlt17();
+            var node = WriteNode17();
             var builder = new StringBuilder();
             node.WriteToStringBuilder(builder, 0, 8, JSONTextMode.Indent);
             return builder.ToString();
         }
 
-        public JSONNode WritePatches19()
+        public JSONNode WriteNode13()
         {
             var json = new JSONObject();
             json.Add("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs", new JSONString(From.ToString()));
@@ -383,7 +383,7 @@ namespace Launcher.Core
             return json;
         }
 
-        public void ReadPatches03(JSONNode node)
+        public void ReadNode13(JSONNode node)
         {
             if (node.HasKey("No updater definition found on remote server. The Launcher update will be skipped. Problem reference: "))
             {
@@ -403,7 +403,7 @@ namespace Launcher.Core
             return builder.ToString();
         }
 
-        public void ReadPatches05(JSONNode node)
+        public void ReadNode14(JSONNode node)
         {
             if (node.HasKey("Version"))
             {
@@ -415,7 +415,7 @@ namespace Launcher.Core
             }
         }
 
-        public void ReadPatches10(JSONNode node)
+        public void ReadNode15(JSONNode node)
         {
             if (node.HasKey(""))
             {
@@ -435,7 +435,7 @@ namespace Launcher.Core
             return builder.ToString();
         }
 
-        public JSONNode WritePatches35()
+        public JSONNode WriteNode14()
         {
             var json = new JSONObject();
             json.Add("RelativePath", new JSONString(From.ToString()));
@@ -443,7 +443,7 @@ namespace Launcher.Core
             return json;
         }
 
-        public JSONNode SerializeAlt15()
+        public JSONNode WriteNode15()
         {
             var json = new JSONObject();
             json.Add("Deleted file: {0}", new JSONString(From.ToString()));
@@ -467,7 +467,7 @@ namespace Launcher.Core
             return builder.ToString();
         }
 
-        public JSONNode SerializeAlt16()
+        public JSONNode WriteNode16()
         {
             var json = new JSONObject();
             json.Add("true", new JSONString(From.ToString()));
@@ -475,7 +475,7 @@ namespace Launcher.Core
             return json;
         }
 
-        public void ReadPatches40(JSONNode node)
+        public void ReadNode16(JSONNode node)
         {
             if (node.HasKey("."))
             {
@@ -487,7 +487,7 @@ namespace Launcher.Core
             }
         }
 
-        public JSONNode SerializeAlt17()
+        public JSONNode WriteNode17()
         {
             var json = new JSONObject();
             json.Add("TotalSize", new JSONString(From.ToString()));
@@ -495,7 +495,7 @@ namespace Launcher.Core
             return json;
         }
 
-        public void DeserializeAlt17(JSONNode node)
+        public void ReadNode17(JSONNode node)
         {
             if (node.HasKey(" failed to download. Retrying..."))
             {
