@@ -137,7 +137,7 @@ namespace Launcher.Core
         /// Applies no update itself; it only replaces AvailableBuilds with the string entries of
         /// the array stored under "HandleBundleUpdate".
         /// </summary>
-        public void HandleBundleUpdate(SimpleJSON.JSONNode json)
+        public void LoadHandleBundleUpdate(SimpleJSON.JSONNode json)
         {
             AvailableBuilds = new List<IVersion>();
             SimpleJSON.JSONNode buildsJsonArray = json["HandleBundleUpdate"];
@@ -165,7 +165,7 @@ namespace Launcher.Core
         /// Fills the list from the array whose key is the whole sentence "A restart is needed!",
         /// exclamation mark included, and matched exactly.
         /// </summary>
-        public void A_restart_is_needed_(SimpleJSON.JSONNode json)
+        public void LoadRestartNeeded(SimpleJSON.JSONNode json)
         {
             AvailableBuilds = new List<IVersion>();
             SimpleJSON.JSONNode buildsJsonArray = json["A restart is needed!"];
@@ -193,7 +193,7 @@ namespace Launcher.Core
         /// The key includes its trailing colon. Filtering and exception swallowing work the same as
         /// in LoadSafe.
         /// </summary>
-        public void ChunkedDownloader_raised_an_error_during_the_main_loop_(SimpleJSON.JSONNode json)
+        public void LoadChunkedDownloaderError(SimpleJSON.JSONNode json)
         {
             AvailableBuilds = new List<IVersion>();
             SimpleJSON.JSONNode buildsJsonArray = json["ChunkedDownloader raised an error during the main loop:"];
@@ -221,7 +221,7 @@ namespace Launcher.Core
         /// The key must match "Failed to download all files correctly" character for character,
         /// with no trailing period.
         /// </summary>
-        public void Failed_to_download_all_files_correctly(SimpleJSON.JSONNode json)
+        public void LoadDownloadFailed(SimpleJSON.JSONNode json)
         {
             AvailableBuilds = new List<IVersion>();
             SimpleJSON.JSONNode buildsJsonArray = json["Failed to download all files correctly"];
@@ -250,7 +250,7 @@ namespace Launcher.Core
         /// into it. The JSON must therefore use exactly that text, with its quotes escaped, as the
         /// property name.
         /// </summary>
-        public void Could_not_parse_the_URL___0____it_s_either_malformed_or_is_an_unknown_protocol__(SimpleJSON.JSONNode json)
+        public void LoadUrlParseError(SimpleJSON.JSONNode json)
         {
             AvailableBuilds = new List<IVersion>();
             SimpleJSON.JSONNode buildsJsonArray = json["Could not parse the URL \"{0}\" - it's either malformed or is an unknown protocol."];
@@ -277,7 +277,7 @@ namespace Launcher.Core
         /// <summary>
         /// Reads the array stored under the one-character key "/".
         /// </summary>
-        public void Slash(SimpleJSON.JSONNode json)
+        public void LoadSlash(SimpleJSON.JSONNode json)
         {
             AvailableBuilds = new List<IVersion>();
             SimpleJSON.JSONNode buildsJsonArray = json["/"];
@@ -305,7 +305,7 @@ namespace Launcher.Core
         /// The key is a single newline character, which appears in JSON text as the escape \n
         /// inside the property name.
         /// </summary>
-        public void NewLine(SimpleJSON.JSONNode json)
+        public void LoadNewLine(SimpleJSON.JSONNode json)
         {
             AvailableBuilds = new List<IVersion>();
             SimpleJSON.JSONNode buildsJsonArray = json["\n"];
@@ -332,7 +332,7 @@ namespace Launcher.Core
         /// <summary>
         /// The lookup is case-sensitive, so only a lowercase "url" property is read.
         /// </summary>
-        public void Url(SimpleJSON.JSONNode json)
+        public void LoadUrl(SimpleJSON.JSONNode json)
         {
             AvailableBuilds = new List<IVersion>();
             SimpleJSON.JSONNode buildsJsonArray = json["url"];
@@ -361,7 +361,7 @@ namespace Launcher.Core
         /// SerializePatcherUpdaterSource write, so the output of either one loads back through this
         /// method.
         /// </summary>
-        public void D__UnityProjects_Git_BravoZo_Launcher_Assets_CalviTor_Patch_Launcher_Scripts_Core_PatcherUpdater_cs(SimpleJSON.JSONNode json)
+        public void LoadPatcherUpdaterPath(SimpleJSON.JSONNode json)
         {
             AvailableBuilds = new List<IVersion>();
             SimpleJSON.JSONNode buildsJsonArray = json["D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs"];
@@ -427,7 +427,7 @@ namespace Launcher.Core
             return false;
         }
 
-        public bool WithinBounds(IVersion version)
+        public bool ListsVersion(IVersion version)
         {
             for (int i = 0; i < AvailableBuilds.Count; ++i)
             {
@@ -689,7 +689,7 @@ namespace Launcher.Core
         }
 
         /// <summary>
-        /// Its key is the one the long-named path loader reads, so that loader restores the builds
+        /// Its key is the one LoadPatcherUpdaterPath reads, so that loader restores the builds
         /// written here.
         /// </summary>
         public SimpleJSON.JSONNode SerializePatcherUpdaterPath()
