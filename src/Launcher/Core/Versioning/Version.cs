@@ -2,9 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using UnityEngine;
-using IVersionRepresentation = SimpleJSON.JSONNode;
-using VersionRepresentation = SimpleJSON.JSONString;
-using VersionFormat = SimpleJSON.JSONTextMode;
 
 namespace Launcher.Core.Versioning {
     [Serializable]
@@ -57,14 +54,14 @@ namespace Launcher.Core.Versioning {
             return CompareTo(other) > 0;
         }
 
-        public IVersionRepresentation ToRepresentation() {
-            return new VersionRepresentation($"{Major}.{Minor}.{Patch}");
+        public JSONNode ToJson() {
+            return new JSONString($"{Major}.{Minor}.{Patch}");
         }
         
         public static Version FromString(string input) {
-            var r = new Version();
-            r.ParseInto(input);
-            return r;
+            var version = new Version();
+            version.ParseInto(input);
+            return version;
         }
         
         private void ParseInto(string input) {
@@ -72,10 +69,10 @@ namespace Launcher.Core.Versioning {
                 throw new ArgumentNullException(nameof(input));
             }
 
-            var versions = input.Split('.');
-            Major = int.Parse(versions[0]);
-            Minor = int.Parse(versions[1]);
-            Patch = int.Parse(versions[2]);
+            var parts = input.Split('.');
+            Major = int.Parse(parts[0]);
+            Minor = int.Parse(parts[1]);
+            Patch = int.Parse(parts[2]);
         }
 
         public static Version Parse(string input) {
@@ -115,8 +112,8 @@ namespace Launcher.Core.Versioning {
             return Parse(input != null && (input.StartsWith("v") || input.StartsWith("V")) ? input.Substring(1) : input);
         }
 
-        public void FromRepresentation(IVersionRepresentation representation) {
-            ParseInto(representation.Value);
+        public void FromJson(JSONNode json) {
+            ParseInto(json.Value);
         }
 
         public Version(string version)
@@ -126,17 +123,17 @@ namespace Launcher.Core.Versioning {
 
         public Version(IVersion other)
         {
-            var ke = other as Version;
-            if (ke == null)
+            var version = other as Version;
+            if (version == null)
             {
                 Major = 0;
                 Minor = 1;
                 Patch = 0;
                 return;
             }
-            this.Major = ke.Major;
-            this.Minor = ke.Minor;
-            this.Patch = ke.Patch;
+            this.Major = version.Major;
+            this.Minor = version.Minor;
+            this.Patch = version.Patch;
         }
         
         public Version()
@@ -175,7 +172,7 @@ namespace Launcher.Core.Versioning {
             }
 
             return
-                ReferenceEquals(right, left) || right.Equals((IVersion)left);
+                ReferenceEquals(right, left) || right.Equals(left);
         }
         
         public static bool operator !=(Version left, Version right)
@@ -214,7 +211,7 @@ namespace Launcher.Core.Versioning {
         public override int GetHashCode()
         {
             return
-                (Major & 0x0000000F) << 20 | (Minor & 0x000000FF) << 12 | Patch & 0x00000FFF | 0;
+                (Major & 0x0000000F) << 20 | (Minor & 0x000000FF) << 12 | Patch & 0x00000FFF;
         }
 
         public override string ToString()
@@ -260,9 +257,8 @@ namespace Launcher.Core.Versioning {
 
         public string ToFormattedString()
         {
-            var format = ToRepresentation();
             StringBuilder builder = new StringBuilder();
-            format.WriteToStringBuilder(builder, 2, 2, VersionFormat.Compact);
+            ToJson().WriteToStringBuilder(builder, 2, 2, JSONTextMode.Compact);
             return builder.ToString();
         }
     }
