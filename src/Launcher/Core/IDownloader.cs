@@ -1,7 +1,6 @@
 /*
- * What the launcher and the downloaders share: the downloader itself (IWebClient, moved here from
- * SentryManager.cs and named as its callers name it), the context a downloader works in, its speed
- * meter, the worker count the meter reads, and one file to download.
+ * What the launcher and the downloaders share: the downloader itself, the context a downloader
+ * works in, its speed meter, the worker count the meter reads, and one file to download.
  */
 using System;
 using System.Collections.Generic;
