@@ -1,78 +1,78 @@
 using System;
 public class ValueSlot
 {
-    private RangeHandlers primary;
-    private AsyncQueue secondary;
-    private int value;
-    public int GetValue()
+    private RangeHandlers callbacks;
+    private AsyncQueue chunks;
+    private int retries;
+    public int GetRetries()
     {
-        return value;
+        return retries;
     }
-    public int ReadValue()
+    public int ReadRetries()
     {
-        return value;
+        return retries;
     }
-    public void SetPrimary(RangeHandlers item)
+    public void SetCallbacks(RangeHandlers item)
     {
-        this.primary = item;
+        this.callbacks = item;
     }
-    public void AssignPrimary(RangeHandlers item)
+    public void AssignCallbacks(RangeHandlers item)
     {
-        this.primary = item;
+        this.callbacks = item;
     }
-    public int FetchValue()
+    public int FetchRetries()
     {
-        return value;
+        return retries;
     }
-    public RangeHandlers GetPrimary()
+    public RangeHandlers GetCallbacks()
     {
-        return primary;
+        return callbacks;
     }
-    public void SetSecondary(AsyncQueue item)
+    public void SetChunks(AsyncQueue item)
     {
-        this.secondary = item;
+        this.chunks = item;
     }
-    public void UpdatePrimary(RangeHandlers item)
+    public void UpdateCallbacks(RangeHandlers item)
     {
-        this.primary = item;
+        this.callbacks = item;
     }
-    public void AssignSecondary(AsyncQueue item)
+    public void AssignChunks(AsyncQueue item)
     {
-        this.secondary = item;
+        this.chunks = item;
     }
-    public void UpdateSecondary(AsyncQueue item)
+    public void UpdateChunks(AsyncQueue item)
     {
-        this.secondary = item;
+        this.chunks = item;
     }
     public RangeHandlers Callbacks
     {
         get {
-            return primary;
+            return callbacks;
         }
         set {
-            primary = value;
+            callbacks = value;
         }
     }
-    public int QueryValue()
+    public int QueryRetries()
     {
-        return value;
+        return retries;
     }
-    public void StoreSecondary(AsyncQueue item)
+    public void StoreChunks(AsyncQueue item)
     {
-        this.secondary = item;
+        this.chunks = item;
     }
     public AsyncQueue Chunks
     {
         get {
-            return secondary;
+            return chunks;
         }
         set {
-            secondary = value;
+            chunks = value;
         }
     }
-    public int LookupValue()
+    public int LookupRetries()
     {
-        return value;
+        return retries;
     }
     public ValueSlot()
     {
@@ -80,23 +80,23 @@ public class ValueSlot
     public int Retries
     {
         get {
-            return value;
+            return retries;
         }
         set {
-            this.value = value;
+            this.retries = value;
         }
     }
-    public void ApplyPrimary(RangeHandlers item)
+    public void ApplyCallbacks(RangeHandlers item)
     {
-        this.primary = item;
+        this.callbacks = item;
     }
-    public void StorePrimary(RangeHandlers item)
+    public void StoreCallbacks(RangeHandlers item)
     {
-        this.primary = item;
+        this.callbacks = item;
     }
-    public AsyncQueue GetSecondary()
+    public AsyncQueue GetChunks()
     {
-        return secondary;
+        return chunks;
     }
 }
 public class OperationFailedException : System.Exception
