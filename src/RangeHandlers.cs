@@ -3,16 +3,16 @@ using Launcher.Core;
 
 public readonly struct RangeHandlers
 {
-	public readonly Action<DownloaderJob, int> PrimaryHandler;
+	public readonly Action<DownloaderJob, int> OnFileStarted;
 
-	public readonly Action<DownloaderJob, int> SecondaryHandler;
+	public readonly Action<DownloaderJob, int> OnFileCompleted;
 
-	public readonly Action<long> ValueHandler;
+	public readonly Action<long> OnChunkDownloaded;
 
-	public RangeHandlers(Action<DownloaderJob, int> primaryHandler, Action<DownloaderJob, int> secondaryHandler, Action<long> valueHandler)
+	public RangeHandlers(Action<DownloaderJob, int> onFileStarted, Action<DownloaderJob, int> onFileCompleted, Action<long> onChunkDownloaded)
 	{
-		ValueHandler = valueHandler;
-		SecondaryHandler = secondaryHandler;
-		PrimaryHandler = primaryHandler;
+		OnChunkDownloaded = onChunkDownloaded;
+		OnFileCompleted = onFileCompleted;
+		OnFileStarted = onFileStarted;
 	}
 }

@@ -52,7 +52,7 @@ namespace Launcher
                         string.Format("The read operation from the resource {0} has an unexpected size. Expected: {1} - Actual: {2}",
                             chunk.Source.DownloadPath, length, bytesRead));
                     DownloadSpeedMeter.AddDownloadedBytes(bytesRead);
-                    session.Callbacks.ValueHandler?.Invoke(bytesRead);
+                    session.Callbacks.OnChunkDownloaded?.Invoke(bytesRead);
                     return bytesRead;
                 }
                 catch (Exception exc)

@@ -120,9 +120,9 @@ namespace Launcher
             {
                 if (j.Entry.Size == 0)
                 {
-                    callbacks.PrimaryHandler?.Invoke(j, retries);
+                    callbacks.OnFileStarted?.Invoke(j, retries);
                     CreateEmptyFile(j);
-                    callbacks.SecondaryHandler?.Invoke(j, retries);
+                    callbacks.OnFileCompleted?.Invoke(j, retries);
                 }
             }
         }

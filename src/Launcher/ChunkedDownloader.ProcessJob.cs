@@ -26,7 +26,7 @@ namespace Launcher
 
                 if (job.WriteStatus)
                 {
-                    session.Callbacks.PrimaryHandler?.Invoke(job.Buffer.Source, session.Retries);
+                    session.Callbacks.OnFileStarted?.Invoke(job.Buffer.Source, session.Retries);
                 }
 
                 try
@@ -48,7 +48,7 @@ namespace Launcher
 
                 if (!job.ReadStatus)
                 {
-                    session.Callbacks.SecondaryHandler?.Invoke(job.Buffer.Source, session.Retries);
+                    session.Callbacks.OnFileCompleted?.Invoke(job.Buffer.Source, session.Retries);
                 }
             }
 
