@@ -38,15 +38,14 @@ public class AsyncQueue
 		foreach (var o in objects)
 		{
 			long size = o.Entry.Size;
-			long buffer = size / settings.MaxConcurrentDownloads;
-			buffer = System.Math.Max(buffer, settings.ChunkSize);
-			buffer = System.Math.Min(buffer, settings.MaxBufferSize);
-			for (long start = 0; start < size; start += buffer)
+			long bufferSize = size / settings.MaxConcurrentDownloads;
+			bufferSize = System.Math.Max(bufferSize, settings.ChunkSize);
+			bufferSize = System.Math.Min(bufferSize, settings.MaxBufferSize);
+			for (long start = 0; start < size; start += bufferSize)
 			{
-				long end = start + buffer - 1;
+				long end = start + bufferSize - 1;
 				end = System.Math.Min(size - 1, end);
-				IndexRange resultBuffer = new IndexRange(start, end, o);
-				queue.Enqueue(resultBuffer);
+				queue.Enqueue(new IndexRange(start, end, o));
 			}
 		}
 		return queue;
@@ -77,13 +76,13 @@ public class AsyncQueue
 	{
 		if (_outputQueue.TryDequeue(out var buffer))
 		{
-			var writeStatus = true;
-			var readStatus = true;
+			var isFirstBuffer = true;
+			var moreBuffersRemain = true;
 			lock (_writing)
 			{
 				if (_writing.Contains(buffer.Source))
 				{
-					writeStatus = false;
+					isFirstBuffer = false;
 				}
 				_writing.Add(buffer.Source);
 			}
@@ -94,14 +93,14 @@ public class AsyncQueue
 					var remainingCount = _processing[buffer.Source];
 					_processing[buffer.Source] = remainingCount - 1;
 					if (remainingCount <= 1)
-						readStatus = false;
+						moreBuffersRemain = false;
 				}
 				else
 				{
-					readStatus = false;
+					moreBuffersRemain = false;
 				}
 			}
-			result = new BufferStatus(buffer, writeStatus, readStatus);
+			result = new BufferStatus(buffer, isFirstBuffer, moreBuffersRemain);
 			return true;
 		}
 
@@ -128,17 +127,17 @@ public class AsyncQueue
 		/// <summary>
 		/// Whether this is the first buffer dequeued for its source.
 		/// </summary>
-		public readonly bool WriteStatus;
+		public readonly bool IsFirstBuffer;
 		/// <summary>
 		/// Whether more buffers of its source remain queued.
 		/// </summary>
-		public readonly bool ReadStatus;
+		public readonly bool MoreBuffersRemain;
 
-		public BufferStatus(IndexRange buffer, bool writeStatus, bool readStatus)
+		public BufferStatus(IndexRange buffer, bool isFirstBuffer, bool moreBuffersRemain)
 		{
 			Buffer = buffer;
-			ReadStatus = readStatus;
-			WriteStatus = writeStatus;
+			MoreBuffersRemain = moreBuffersRemain;
+			IsFirstBuffer = isFirstBuffer;
 		}
 	}
 }

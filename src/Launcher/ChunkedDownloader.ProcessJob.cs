@@ -24,7 +24,7 @@ namespace Launcher
                     continue;
                 }
 
-                if (job.WriteStatus)
+                if (job.IsFirstBuffer)
                 {
                     session.Callbacks.OnFileStarted?.Invoke(job.Buffer.Source, session.Retries);
                 }
@@ -46,7 +46,7 @@ namespace Launcher
                     _context.Logger.Error(exc, "ChunkedDownloader raised an error during the main loop:");
                 }
 
-                if (!job.ReadStatus)
+                if (!job.MoreBuffersRemain)
                 {
                     session.Callbacks.OnFileCompleted?.Invoke(job.Buffer.Source, session.Retries);
                 }

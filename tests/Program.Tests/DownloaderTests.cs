@@ -234,8 +234,8 @@ namespace Program.Tests
 
             Assert.Equal(bounds, taken.SelectMany(t => new[] { t.Buffer.Start, t.Buffer.End }));
             Assert.Equal(size, taken.Sum(t => t.Buffer.InclusiveLength));
-            Assert.Equal(taken.Select((t, i) => i == 0), taken.Select(t => t.WriteStatus));
-            Assert.Equal(taken.Select((t, i) => i < taken.Count - 1), taken.Select(t => t.ReadStatus));
+            Assert.Equal(taken.Select((t, i) => i == 0), taken.Select(t => t.IsFirstBuffer));
+            Assert.Equal(taken.Select((t, i) => i < taken.Count - 1), taken.Select(t => t.MoreBuffersRemain));
         }
     }
 }
