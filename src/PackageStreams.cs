@@ -5,16 +5,16 @@ using Launcher.Core;
 
 public class PackageStreams
 {
-	public ValueSlot Package { get; private set; }
+	public ValueSlot Session { get; private set; }
 
-	public byte[] Data { get; private set; }
+	public byte[] Buffer { get; private set; }
 
 	public Dictionary<DownloaderJob, Stream> Streams { get; private set; }
 
-	public PackageStreams(ValueSlot package, byte[] data)
+	public PackageStreams(ValueSlot session, byte[] buffer)
 	{
-		Package = package;
-		Data = data;
+		Session = session;
+		Buffer = buffer;
 		Streams = new Dictionary<DownloaderJob, Stream>();
 	}
 
@@ -22,31 +22,31 @@ public class PackageStreams
 	{
 		foreach (KeyValuePair<DownloaderJob, Stream> item in Streams)
 		{
-			Stream value = item.Value;
-			value.Flush();
-			value.Dispose();
+			Stream stream = item.Value;
+			stream.Flush();
+			stream.Dispose();
 		}
 	}
 
-	public Stream GetStream(IndexRange spec, IFileSystem fileSystem)
+	public Stream GetStream(IndexRange chunk, IFileSystem fileSystem)
 	{
-		OpenStream(spec, fileSystem);
-		return Streams[spec.Source];
+		OpenStream(chunk, fileSystem);
+		return Streams[chunk.Source];
 	}
 
-	private void OpenStream(IndexRange spec, IFileSystem fileSystem)
+	private void OpenStream(IndexRange chunk, IFileSystem fileSystem)
 	{
-		if (Streams.ContainsKey(spec.Source))
+		if (Streams.ContainsKey(chunk.Source))
 		{
 			return;
 		}
-		FilePath path = FilePath.From(spec.Source.DestinationPath);
+		FilePath path = FilePath.From(chunk.Source.DestinationPath);
 		fileSystem.CreateDirectory(fileSystem.GetDirectoryPath(path));
 		Stream stream = fileSystem.OpenFile(path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
-		if (stream.Length != spec.Source.Entry.Size)
+		if (stream.Length != chunk.Source.Entry.Size)
 		{
-			stream.SetLength(spec.Source.Entry.Size);
+			stream.SetLength(chunk.Source.Entry.Size);
 		}
-		Streams.Add(spec.Source, stream);
+		Streams.Add(chunk.Source, stream);
 	}
 }

@@ -10,8 +10,8 @@ namespace Launcher
     {
         private long DownloadAndMerge(PackageStreams worker, IndexRange chunk)
         {
-            var session = worker.Package;
-            var buffer = worker.Data;
+            var session = worker.Session;
+            var buffer = worker.Buffer;
             var attempt = 0;
             while (attempt < _settings.RetryCount)
             {
@@ -83,7 +83,7 @@ namespace Launcher
             {
                 var stream = worker.GetStream(chunk, _context.FileSystem);
                 stream.Seek(chunk.Start, SeekOrigin.Begin);
-                stream.Write(worker.Data, 0, (int)length);
+                stream.Write(worker.Buffer, 0, (int)length);
             }
         }
 
