@@ -8,7 +8,7 @@ namespace Launcher
 {
     public partial class ChunkedDownloader
     {
-        private long DownloadAndMerge(PackageStreams worker, IndexRange chunk)
+        private long DownloadChunk(PackageStreams worker, IndexRange chunk)
         {
             var session = worker.Session;
             var buffer = worker.Buffer;
@@ -20,31 +20,31 @@ namespace Launcher
                     return -1;
                 }
 
-                HttpWebResponse r = null;
+                HttpWebResponse response = null;
                 Array.Clear(buffer, 0, buffer.Length);
 
                 try
                 {
-                    r = DownloaderUtils.GetResponse(DownloaderUtils.CreateRequest(chunk.Source.DownloadPath, chunk.Start, chunk.End, Proxy, Credentials));
-                    ValidateResponse(r, chunk);
+                    response = DownloaderUtils.GetResponse(DownloaderUtils.CreateRequest(chunk.Source.DownloadPath, chunk.Start, chunk.End, Proxy, Credentials));
+                    ValidateResponse(response, chunk);
 
-                    var filestream = r.GetResponseStream();
-                    Assert.IsNotNull(filestream, "The response stream for " + chunk.Source.DownloadPath + " is not valid.");
+                    var responseStream = response.GetResponseStream();
+                    Assert.IsNotNull(responseStream, "The response stream for " + chunk.Source.DownloadPath + " is not valid.");
 
                     var length = chunk.InclusiveLength;
-                    var iSkip = (int) length;
+                    var remaining = (int) length;
                     var bytesRead = 0;
 
                     int read;
 
-                    while ((read = filestream.Read(buffer, bytesRead, iSkip)) > 0)
+                    while ((read = responseStream.Read(buffer, bytesRead, remaining)) > 0)
                     {
                         if (_isCancelled)
                         {
                             break;
                         }
 
-                        iSkip -= read;
+                        remaining -= read;
                         bytesRead += read;
                     }
 
@@ -70,7 +70,7 @@ namespace Launcher
                 }
                 finally
                 {
-                    r?.Close();
+                    response?.Close();
                 }
             }
 
@@ -97,7 +97,7 @@ namespace Launcher
 
         private static void ValidatePartialContent(HttpWebResponse response)
         {
-            Assert.IsTrue((int)response.StatusCode == 206, "The server does not support chunked downloading. Consider using a different downloader.");
+            Assert.IsTrue(response.StatusCode == HttpStatusCode.PartialContent, "The server does not support chunked downloading. Consider using a different downloader.");
         }
     }
 }

@@ -19,36 +19,36 @@ namespace Launcher
                     continue;
                 }
 
-                if (!session.Chunks.Dequeue(out var job))
+                if (!session.Chunks.Dequeue(out var dequeued))
                 {
                     continue;
                 }
 
-                if (job.IsFirstBuffer)
+                if (dequeued.IsFirstBuffer)
                 {
-                    session.Callbacks.OnFileStarted?.Invoke(job.Buffer.Source, session.Retries);
+                    session.Callbacks.OnFileStarted?.Invoke(dequeued.Buffer.Source, session.Retries);
                 }
 
                 try
                 {
-                    var length = DownloadAndMerge(worker, job.Buffer);
+                    var length = DownloadChunk(worker, dequeued.Buffer);
 
                     if (length < 0)
                     {
-                        session.Chunks.Enqueue(job.Buffer);
+                        session.Chunks.Enqueue(dequeued.Buffer);
                         continue;
                     }
 
-                    WriteChunk(worker, job.Buffer, length);
+                    WriteChunk(worker, dequeued.Buffer, length);
                 }
                 catch (Exception exc)
                 {
                     _context.Logger.Error(exc, "ChunkedDownloader raised an error during the main loop:");
                 }
 
-                if (!job.MoreBuffersRemain)
+                if (!dequeued.MoreBuffersRemain)
                 {
-                    session.Callbacks.OnFileCompleted?.Invoke(job.Buffer.Source, session.Retries);
+                    session.Callbacks.OnFileCompleted?.Invoke(dequeued.Buffer.Source, session.Retries);
                 }
             }
 

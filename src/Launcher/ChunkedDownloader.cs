@@ -85,12 +85,12 @@ namespace Launcher
 
         private void StartJobs(ValueSlot session)
         {
-            var howMany = session.Chunks.Count;
-            var p = Math.Min(_settings.MaxConcurrentDownloads, howMany);
+            var chunkCount = session.Chunks.Count;
+            var workerCount = Math.Min(_settings.MaxConcurrentDownloads, chunkCount);
 
             var stopwatch = new Stopwatch();
             stopwatch.Restart();
-            for (var i = 0; i < p; i++)
+            for (var i = 0; i < workerCount; i++)
             {
                 _tasks[i] = Task.Factory.StartNew(ProcessJob, session, TaskCreationOptions.LongRunning);
             }
@@ -100,7 +100,7 @@ namespace Launcher
             stopwatch.Stop();
 
             _context.Logger.Debug(string.Format("Downloaded and stored on disk [{0}/{1}] chunks in [{2}s] on [{3}] threads.",
-                howMany - session.Chunks.Count, howMany, stopwatch.Elapsed.TotalSeconds, p));
+                chunkCount - session.Chunks.Count, chunkCount, stopwatch.Elapsed.TotalSeconds, workerCount));
 
             if (_isCancelled)
             {
