@@ -20,7 +20,7 @@ public class FileDownloader : IDownloader
     private IDownloadMetrics _downloadMetrics;
     private DownloadSettings _settings;
     private IWebProxy _proxy;
-    private bool _isCanceled;
+    private bool _isCancelled;
     private bool _isPaused;
 
     protected readonly IFileSystem FileSystem;
@@ -53,8 +53,8 @@ public class FileDownloader : IDownloader
 
     public bool IsCancelled
     {
-        get { return _isCanceled; }
-        private set { _isCanceled = value; }
+        get { return _isCancelled; }
+        private set { _isCancelled = value; }
     }
 
     public bool IsPaused
@@ -117,18 +117,18 @@ public class FileDownloader : IDownloader
         DownloadSpeedMeter.Reset();
     }
 
-    public virtual void Download(string remoteSrcFile, string localDestFile)
+    public virtual void Download(string remoteSrcFile, string localDestFolder)
     {
-        Download(remoteSrcFile, localDestFile, (Action<long>)null);
+        Download(remoteSrcFile, localDestFolder, null);
     }
 
-    public virtual void Download(string remoteSrcFile, string localDestFile, Action<long> progress)
+    public virtual void Download(string remoteSrcFile, string localDestFolder, Action<long> progress)
     {
-        string rootPath = FileSystem.GetRootPath(FilePath.Normalize(remoteSrcFile));
-        localDestFile = localDestFile.Replace("file:///", "").Replace("file://", "");
+        string fileName = FileSystem.GetRootPath(FilePath.Normalize(remoteSrcFile));
+        localDestFolder = localDestFolder.Replace("file:///", "").Replace("file://", "");
 
-        FilePath localFile = new FilePath(localDestFile, FileSystem.CombinePaths(localDestFile, rootPath).FullPath);
-        FileSystem.CreateDirectory(FilePath.Normalize(localDestFile));
+        FilePath localFile = new FilePath(localDestFolder, FileSystem.CombinePaths(localDestFolder, fileName).FullPath);
+        FileSystem.CreateDirectory(FilePath.Normalize(localDestFolder));
 
         // If file not exist, create it before writing
         if (!FileSystem.FileExists(localFile))
