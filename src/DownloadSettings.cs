@@ -20,8 +20,8 @@ public class DownloadSettings
 	    
 	    MaxConcurrentDownloads = Math.Max(32, Environment.ProcessorCount * 4) ;
 	    
-	    RetryCount = 10 ;
-	    RetryDelayMilliseconds = 50 ;
+	    RetryCount = FileDownloader.MAX_ATTEMPTS ;
+	    RetryDelayMilliseconds = FileDownloader.TIME_BETWEEN_ATTEMPTS ;
 	}
 
 	public long ChunkSize
