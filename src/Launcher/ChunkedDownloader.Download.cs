@@ -8,10 +8,10 @@ namespace Launcher
 {
     public partial class ChunkedDownloader
     {
-        private long DownloadAndMerge(PackageStreams worker, IndexRange chunk)
+        private long DownloadChunk(PackageStreams worker, IndexRange chunk)
         {
-            var session = worker.Package;
-            var buffer = worker.Data;
+            var session = worker.Session;
+            var buffer = worker.Buffer;
             var attempt = 0;
             while (attempt < _settings.RetryCount)
             {
@@ -20,31 +20,31 @@ namespace Launcher
                     return -1;
                 }
 
-                HttpWebResponse r = null;
+                HttpWebResponse response = null;
                 Array.Clear(buffer, 0, buffer.Length);
 
                 try
                 {
-                    r = DownloaderUtils.GetResponse(DownloaderUtils.CreateRequest(chunk.Source.DownloadPath, chunk.Start, chunk.End, Proxy, Credentials));
-                    ValidateResponse(r, chunk);
+                    response = DownloaderUtils.GetResponse(DownloaderUtils.CreateRequest(chunk.Source.DownloadPath, chunk.Start, chunk.End, Proxy, Credentials));
+                    ValidateResponse(response, chunk);
 
-                    var filestream = r.GetResponseStream();
-                    Assert.IsNotNull(filestream, "The response stream for " + chunk.Source.DownloadPath + " is not valid.");
+                    var responseStream = response.GetResponseStream();
+                    Assert.IsNotNull(responseStream, "The response stream for " + chunk.Source.DownloadPath + " is not valid.");
 
                     var length = chunk.InclusiveLength;
-                    var iSkip = (int) length;
+                    var remaining = (int) length;
                     var bytesRead = 0;
 
                     int read;
 
-                    while ((read = filestream.Read(buffer, bytesRead, iSkip)) > 0)
+                    while ((read = responseStream.Read(buffer, bytesRead, remaining)) > 0)
                     {
                         if (_isCancelled)
                         {
                             break;
                         }
 
-                        iSkip -= read;
+                        remaining -= read;
                         bytesRead += read;
                     }
 
@@ -52,7 +52,7 @@ namespace Launcher
                         string.Format("The read operation from the resource {0} has an unexpected size. Expected: {1} - Actual: {2}",
                             chunk.Source.DownloadPath, length, bytesRead));
                     DownloadSpeedMeter.AddDownloadedBytes(bytesRead);
-                    session.Callbacks.ValueHandler?.Invoke(bytesRead);
+                    session.Callbacks.OnChunkDownloaded?.Invoke(bytesRead);
                     return bytesRead;
                 }
                 catch (Exception exc)
@@ -70,7 +70,7 @@ namespace Launcher
                 }
                 finally
                 {
-                    r?.Close();
+                    response?.Close();
                 }
             }
 
@@ -83,7 +83,7 @@ namespace Launcher
             {
                 var stream = worker.GetStream(chunk, _context.FileSystem);
                 stream.Seek(chunk.Start, SeekOrigin.Begin);
-                stream.Write(worker.Data, 0, (int)length);
+                stream.Write(worker.Buffer, 0, (int)length);
             }
         }
 
@@ -97,7 +97,7 @@ namespace Launcher
 
         private static void ValidatePartialContent(HttpWebResponse response)
         {
-            Assert.IsTrue((int)response.StatusCode == 206, "The server does not support chunked downloading. Consider using a different downloader.");
+            Assert.IsTrue(response.StatusCode == HttpStatusCode.PartialContent, "The server does not support chunked downloading. Consider using a different downloader.");
         }
     }
 }
