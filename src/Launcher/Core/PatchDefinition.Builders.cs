@@ -3,7 +3,7 @@
  * PatchDefinitionEntry items) to and from SimpleJSON nodes. Several builder methods each produce a
  * JSONObject with four scalar fields and one array, filled by asking every entry for its own node,
  * under key strings that differ from method to method. The string methods take a node from another
- * member of the class and write it into a StringBuilder, either compact or indented. FromJson
+ * member of the class and write it into a StringBuilder, either compact or indented. FromJsonValue
  * fills the same properties from a parsed node and rebuilds Entries on each call. The builders
  * dereference From, To and Entries, so these must be non-null first.
  */
@@ -52,7 +52,7 @@ namespace Launcher.Core
 
         /// <summary>
         /// This constructor assigns nothing, so every property keeps whatever its declaration gives
-        /// it until FromJson or a caller sets it.
+        /// it until FromJsonValue or a caller sets it.
         /// </summary>
         public PatchDefinition()
         {
@@ -62,7 +62,7 @@ namespace Launcher.Core
         /// Each scalar property is assigned only when its guarding key exists, so a missing key
         /// leaves the earlier value in place instead of clearing it.
         /// </summary>
-        public void FromJsonPart4(JSONNode node)
+        public void FromJsonValue(JSONNode node)
         {
             if (node.HasKey("Operation"))
             {
@@ -93,7 +93,7 @@ namespace Launcher.Core
             {
                 JSONArray entriesNode = node["===> ["].AsArray;
                 // Each array element becomes a new PatchDefinitionEntry, filled by that entry's
-                // own FromJson and appended in array order.
+                // own FromJsonObject and appended in array order.
                 for (int i = 0; i < entriesNode.Count; i++)
                 {
                     JSONNode entryNode = entriesNode[i];

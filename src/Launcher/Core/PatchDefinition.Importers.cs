@@ -6,7 +6,7 @@ namespace Launcher.Core
 {
     public partial class PatchDefinition : IJsonSerializable
     {
-        public void FromJsonPart6(JSONNode node)
+        public void DeserializeFromJson(JSONNode node)
         {
             if (node.HasKey("Operation"))
             {
