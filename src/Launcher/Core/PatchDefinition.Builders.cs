@@ -105,7 +105,7 @@ namespace Launcher.Core
         }
 
         /// <summary>
-        /// Gives the same single-line compact output as ToJsonString but starts from the node
+        /// Gives the same single-line compact output as GetJsonString but starts from the node
         /// ToJsonValue returns; indent 0 and step 1 have no effect in Compact mode.
         /// </summary>
         public string ToJsonText()
@@ -129,8 +129,8 @@ namespace Launcher.Core
         }
 
         /// <summary>
-        /// Same shape as ToJson, four scalars plus the entries array, but with its own key strings
-        /// and each entry converted through ToJsonElement.
+        /// Same shape as GetJson, four scalars plus the entries array, but with its own key strings
+        /// and each entry converted through ToJsonObject.
         /// </summary>
         public JSONNode ToJsonValue()
         {
@@ -153,7 +153,7 @@ namespace Launcher.Core
 
         /// <summary>
         /// Same four scalars and entries array under another set of keys, with each element taken
-        /// from the entry's GetJson.
+        /// from the entry's ToJsonObject.
         /// </summary>
         public JSONNode MakeJson()
         {
@@ -188,7 +188,7 @@ namespace Launcher.Core
 
         /// <summary>
         /// Builds the same structure under yet another key set, with each entry's node coming from
-        /// MakeJson.
+        /// ToJsonObject.
         /// </summary>
         public JSONNode AsJson()
         {
@@ -222,7 +222,7 @@ namespace Launcher.Core
         }
 
         /// <summary>
-        /// Same structure under its own keys, with entries converted through SerializeNode.
+        /// Same structure under its own keys, with entries converted through ToJsonObject.
         /// </summary>
         public JSONNode ToNode()
         {
@@ -256,7 +256,7 @@ namespace Launcher.Core
         }
 
         /// <summary>
-        /// Same structure under its own keys, with each entry's element produced by ToJsonBranch.
+        /// Same structure under its own keys, with each entry's element produced by ToJsonObject.
         /// </summary>
         public JSONNode ToJsonRoot()
         {
@@ -279,7 +279,7 @@ namespace Launcher.Core
 
         /// <summary>
         /// Same structure again under its own keys, with each entry's element produced by
-        /// ToJsonRecord.
+        /// ToJsonObject.
         /// </summary>
         public JSONNode SerializeCompact()
         {

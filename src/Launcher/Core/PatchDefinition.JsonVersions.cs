@@ -1,8 +1,8 @@
 /*
  * Converts a patch definition to a JSON node tree and back. ToJsonNode writes the starting and
  * target versions as text, the hash, the total size as a number, and an array built from each
- * entry's own ToJsonNode. The FromJson readers read the same five items under different key sets,
- * and each one passes every array element to the entry reader of the same version. The string
+ * entry's own ToJsonObject. The FromJson readers read the same five items under different key sets,
+ * and each one passes every array element to the entry's FromJsonObject. The string
  * writers each get a node from a separate creator method and render it through a StringBuilder,
  * three in compact form and one indented.
  */
@@ -95,8 +95,8 @@ namespace Launcher.Core
                 {
                     JSONNode l_EntryNode = l_Entries[i];
                     PatchDefinitionEntry l_Entry = new PatchDefinitionEntry();
-                    // Each element goes through the entry's own FromJson, so entry nodes are
-                    // expected in this same layout.
+                    // Each element goes through the entry's own FromJsonObject, so entry nodes are
+                    // expected in the entry's own layout.
                     l_Entry.FromJsonObject(l_EntryNode);
                     Entries.Add(l_Entry);
                 }
@@ -135,8 +135,8 @@ namespace Launcher.Core
                 {
                     JSONNode l_EntryNode = l_Entries[i];
                     PatchDefinitionEntry l_Entry = new PatchDefinitionEntry();
-                    // Entries are read with FromJsonV2, so a definition in this layout is expected
-                    // to hold entries in the matching V2 layout.
+                    // Entries are read with FromJsonObject, so a definition in this layout is expected
+                    // to hold entries in the entry's own layout.
                     l_Entry.FromJsonObject(l_EntryNode);
                     Entries.Add(l_Entry);
                 }
@@ -201,8 +201,8 @@ namespace Launcher.Core
                 {
                     JSONNode l_EntryNode = l_Entries[i];
                     PatchDefinitionEntry l_Entry = new PatchDefinitionEntry();
-                    // Elements use the entry's V3 reader, which keeps definition and entry layouts
-                    // paired by version.
+                    // Elements use the entry's FromJsonObject, so entries keep their own layout
+                    // whatever the definition's key layout.
                     l_Entry.FromJsonObject(l_EntryNode);
                     Entries.Add(l_Entry);
                 }

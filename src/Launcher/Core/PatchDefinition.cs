@@ -2,7 +2,7 @@
  * Holds one update package's description and converts it to and from JSON in several layouts:
  * standard, legacy, compact, extended and archive. Each writer builds a JSONObject from the four
  * scalar fields and then appends an array with one node per entry, produced by that entry's own
- * serializer. Each reader does the reverse and rebuilds Entries by calling the matching reader on
+ * serializer. Each reader does the reverse and rebuilds Entries by calling FromJsonObject on
  * a new PatchDefinitionEntry for every array element. The string methods wrap an object writer and
  * render it through a StringBuilder.
  */
@@ -138,7 +138,7 @@ namespace Launcher.Core
 
         /// <summary>
         /// Follows the same presence-check pattern as FromJsonObject, but reads the legacy layout
-        /// and parses each element with the entry's legacy reader.
+        /// and parses each element with the entry's FromJsonObject.
         /// </summary>
         public void FromLegacyJsonObject(JSONNode jsonObject)
         {
@@ -239,7 +239,7 @@ namespace Launcher.Core
                 {
                     JSONNode file = content[i];
                     PatchDefinitionEntry entry = new PatchDefinitionEntry();
-                    // Each element is parsed with the entry's compact reader, to match the compact
+                    // Each element is parsed with the entry's FromJsonObject, inside the compact
                     // wrapper.
                     entry.FromJsonObject(file);
                     Entries.Add(entry);
@@ -269,7 +269,7 @@ namespace Launcher.Core
 
         public JSONNode CreateExtendedJsonNode()
         {
-            // Writes the scalar fields in the extended layout, while each entry uses its compact
+            // Writes the scalar fields in the extended layout, while each entry uses its ToJsonObject
             // form.
             JSONObject json = new JSONObject();
             json.Add("Network is not available or connectivity is low/weak... Please check your connection.", new JSONString(From.ToString()));
@@ -281,8 +281,8 @@ namespace Launcher.Core
             for (var i = 0; i < Entries.Count; i++)
             {
                 var e = Entries[i];
-                // Entries go through ToCompactJsonObject, so the array matches what
-                // FromCompactJsonObject on an entry expects.
+                // Entries go through ToJsonObject, so the array matches what
+                // FromJsonObject on an entry expects.
                 entries.Add(e.ToJsonObject());
             }
             json.Add("", entries);
@@ -292,7 +292,7 @@ namespace Launcher.Core
 
         public JSONNode ToCompactJsonObject()
         {
-            // Writes the archive layout, with entries serialized through their archive writer.
+            // Writes the compact layout, with entries serialized through their ToJsonObject.
             // From, To and Entries must be non-null.
             JSONObject json = new JSONObject();
             json.Add("RelativePath", new JSONString(From.ToString()));
@@ -304,7 +304,7 @@ namespace Launcher.Core
             for (var i = 0; i < Entries.Count; i++)
             {
                 var e = Entries[i];
-                // Order is preserved, so FromArchiveJsonObject on the same layout rebuilds Entries
+                // Order is preserved, so FromCompactJsonObject on the same layout rebuilds Entries
                 // in the same order.
                 entries.Add(e.ToJsonObject());
             }
@@ -348,8 +348,8 @@ namespace Launcher.Core
                 {
                     JSONNode file = content[i];
                     PatchDefinitionEntry entry = new PatchDefinitionEntry();
-                    // Elements are parsed with the entry's archive reader, the counterpart of
-                    // ToArchiveJsonObject on each entry.
+                    // Elements are parsed with the entry's FromJsonObject, the counterpart of
+                    // ToJsonObject on each entry.
                     entry.FromJsonObject(file);
                     Entries.Add(entry);
                 }
