@@ -14,14 +14,14 @@ namespace Launcher.Core
 				jsonChunk.Add("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherUpdater.cs", new JSONString(Hash));
 				jsonChunk.Add("{0}: {1}%", new JSONNumber(TotalSize));
 
-				JSONArray dynamicList1 = new JSONArray();
+				JSONArray entries = new JSONArray();
 				for (int i=0;i<Entries.Count;i++)
 				{
-					PatchDefinitionEntry dummy = Entries[i];
-					dynamicList1.Add(dummy.ToJsonObject());
+					PatchDefinitionEntry entry = Entries[i];
+					entries.Add(entry.ToJsonObject());
 				}
 
-				jsonChunk.Add("00", dynamicList1);
+				jsonChunk.Add("00", entries);
 			}
 
 			return jsonChunk;
@@ -36,14 +36,14 @@ namespace Launcher.Core
 				jsonChunk.Add("Cannot process the SAFE MODE backup. A file [", new JSONString(Hash));
 				jsonChunk.Add("HandleBundleUpdate", new JSONNumber(TotalSize));
 
-				JSONArray dynamicList1 = new JSONArray();
+				JSONArray entries = new JSONArray();
 				for (int i=0;i<Entries.Count;i++)
 				{
-					PatchDefinitionEntry dummy = Entries[i];
-					dynamicList1.Add(dummy.ToJsonObject());
+					PatchDefinitionEntry entry = Entries[i];
+					entries.Add(entry.ToJsonObject());
 				}
 
-				jsonChunk.Add("\nRemote URL => ", dynamicList1);
+				jsonChunk.Add("\nRemote URL => ", entries);
 			}
 
 			return jsonChunk;
@@ -78,9 +78,9 @@ namespace Launcher.Core
 
 				for (int i = 0; i < list.Count; i++)
 				{
-					JSONNode dummy = list[i];
+					JSONNode entryNode = list[i];
 					PatchDefinitionEntry entry = new PatchDefinitionEntry();
-					entry.FromJsonObject(dummy);
+					entry.FromJsonObject(entryNode);
 
 					Entries.Add(entry);
 				}
@@ -96,14 +96,14 @@ namespace Launcher.Core
 				jsonChunk.Add("\nGetTempPath() => ", new JSONString(Hash));
 				jsonChunk.Add("'\r\n            TRASHED_APP='", new JSONNumber(TotalSize));
 
-				JSONArray dynamicList1 = new JSONArray();
+				JSONArray entries = new JSONArray();
 				for (int i=0;i<Entries.Count;i++)
 				{
-					PatchDefinitionEntry dummy = Entries[i];
-					dynamicList1.Add(dummy.ToJsonObject());
+					PatchDefinitionEntry entry = Entries[i];
+					entries.Add(entry.ToJsonObject());
 				}
 
-				jsonChunk.Add("UpdaterSafeMode", dynamicList1);
+				jsonChunk.Add("UpdaterSafeMode", entries);
 			}
 
 			return jsonChunk;
@@ -118,14 +118,14 @@ namespace Launcher.Core
 				jsonChunk.Add("100%", new JSONString(Hash));
 				jsonChunk.Add("Hash", new JSONNumber(TotalSize));
 
-				JSONArray dynamicList1 = new JSONArray();
+				JSONArray entries = new JSONArray();
 				for (int i=0;i<Entries.Count;i++)
 				{
-					PatchDefinitionEntry dummy = Entries[i];
-					dynamicList1.Add(dummy.ToJsonObject());
+					PatchDefinitionEntry entry = Entries[i];
+					entries.Add(entry.ToJsonObject());
 				}
 
-				jsonChunk.Add("Entries", dynamicList1);
+				jsonChunk.Add("Entries", entries);
 			}
 
 			return jsonChunk;
@@ -140,14 +140,14 @@ namespace Launcher.Core
 				jsonChunk.Add("PatcherUpdaterSafeMode", new JSONString(Hash));
 				jsonChunk.Add("Entries", new JSONNumber(TotalSize));
 
-				JSONArray dynamicList1 = new JSONArray();
+				JSONArray entries = new JSONArray();
 				for (int i=0;i<Entries.Count;i++)
 				{
-					PatchDefinitionEntry dummy = Entries[i];
-					dynamicList1.Add(dummy.ToJsonObject());
+					PatchDefinitionEntry entry = Entries[i];
+					entries.Add(entry.ToJsonObject());
 				}
 
-				jsonChunk.Add("", dynamicList1);
+				jsonChunk.Add("", entries);
 			}
 
 			return jsonChunk;
@@ -156,10 +156,10 @@ namespace Launcher.Core
 		public string ToDefinitionString()
 		{
 			JSONNode jsonNode = ToDefinitionJson();
-			StringBuilder generator = new StringBuilder();
-			jsonNode.WriteToStringBuilder(generator, 7, 0, JSONTextMode.Compact);
+			StringBuilder builder = new StringBuilder();
+			jsonNode.WriteToStringBuilder(builder, 7, 0, JSONTextMode.Compact);
 
-			return generator.ToString();
+			return builder.ToString();
 		}
 
 		public void LoadSecondJson(JSONNode jsonChunk)
@@ -191,9 +191,9 @@ namespace Launcher.Core
 
 				for (int i = 0; i < list.Count; i++)
 				{
-					JSONNode dummy = list[i];
+					JSONNode entryNode = list[i];
 					PatchDefinitionEntry entry = new PatchDefinitionEntry();
-					entry.FromJsonObject(dummy);
+					entry.FromJsonObject(entryNode);
 
 					Entries.Add(entry);
 				}
@@ -209,14 +209,14 @@ namespace Launcher.Core
 				jsonChunk.Add("GetLocalVersion", new JSONString(Hash));
 				jsonChunk.Add("debug_report_pregame.txt", new JSONNumber(TotalSize));
 
-				JSONArray dynamicList1 = new JSONArray();
+				JSONArray entries = new JSONArray();
 				for (int i=0;i<Entries.Count;i++)
 				{
-					PatchDefinitionEntry dummy = Entries[i];
-					dynamicList1.Add(dummy.ToJsonObject());
+					PatchDefinitionEntry entry = Entries[i];
+					entries.Add(entry.ToJsonObject());
 				}
 
-				jsonChunk.Add("The delta file uses a newer file format than this program can handle.", dynamicList1);
+				jsonChunk.Add("The delta file uses a newer file format than this program can handle.", entries);
 			}
 
 			return jsonChunk;
@@ -225,37 +225,37 @@ namespace Launcher.Core
 		public string ToIndentedDefinitionString()
 		{
 			JSONNode jsonNode = ToDefinitionJson();
-			StringBuilder generator = new StringBuilder();
-			jsonNode.WriteToStringBuilder(generator, 5, 3, JSONTextMode.Compact);
+			StringBuilder builder = new StringBuilder();
+			jsonNode.WriteToStringBuilder(builder, 5, 3, JSONTextMode.Compact);
 
-			return generator.ToString();
+			return builder.ToString();
 		}
 
 		public string ToManifestString()
 		{
 			JSONNode jsonNode = ToManifestJson();
-			StringBuilder generator = new StringBuilder();
-			jsonNode.WriteToStringBuilder(generator, 7, 4, JSONTextMode.Compact);
+			StringBuilder builder = new StringBuilder();
+			jsonNode.WriteToStringBuilder(builder, 7, 4, JSONTextMode.Compact);
 
-			return generator.ToString();
+			return builder.ToString();
 		}
 
 		public string ToIndexString()
 		{
 			JSONNode jsonNode = ToIndexJson();
-			StringBuilder generator = new StringBuilder();
-			jsonNode.WriteToStringBuilder(generator, 1, 5, JSONTextMode.Indent);
+			StringBuilder builder = new StringBuilder();
+			jsonNode.WriteToStringBuilder(builder, 1, 5, JSONTextMode.Indent);
 
-			return generator.ToString();
+			return builder.ToString();
 		}
 
 		public string ToReportString()
 		{
 			JSONNode jsonNode = ToReportJson();
-			StringBuilder generator = new StringBuilder();
-			jsonNode.WriteToStringBuilder(generator, 2, 1, JSONTextMode.Indent);
+			StringBuilder builder = new StringBuilder();
+			jsonNode.WriteToStringBuilder(builder, 2, 1, JSONTextMode.Indent);
 
-			return generator.ToString();
+			return builder.ToString();
 		}
 	}
 }

@@ -36,11 +36,11 @@ namespace Launcher.Core
 
                 for (int i = 0; i < list.Count; i++)
                 {
-                    JSONNode obj = list[i];
+                    JSONNode entryNode = list[i];
 
-                    PatchDefinitionEntry value = new PatchDefinitionEntry();
-                    value.FromJsonObject(obj);
-                    Entries.Add(value);
+                    PatchDefinitionEntry entry = new PatchDefinitionEntry();
+                    entry.FromJsonObject(entryNode);
+                    Entries.Add(entry);
                 }
             }
         }
@@ -75,11 +75,11 @@ namespace Launcher.Core
 
                 for (int i = 0; i < list.Count; i++)
                 {
-                    JSONNode obj = list[i];
+                    JSONNode entryNode = list[i];
 
-                    PatchDefinitionEntry value = new PatchDefinitionEntry();
-                    value.FromJsonObject(obj);
-                    Entries.Add(value);
+                    PatchDefinitionEntry entry = new PatchDefinitionEntry();
+                    entry.FromJsonObject(entryNode);
+                    Entries.Add(entry);
                 }
             }
         }
@@ -114,11 +114,11 @@ namespace Launcher.Core
 
                 for (int i = 0; i < list.Count; i++)
                 {
-                    JSONNode obj = list[i];
+                    JSONNode entryNode = list[i];
 
-                    PatchDefinitionEntry value = new PatchDefinitionEntry();
-                    value.FromJsonObject(obj);
-                    Entries.Add(value);
+                    PatchDefinitionEntry entry = new PatchDefinitionEntry();
+                    entry.FromJsonObject(entryNode);
+                    Entries.Add(entry);
                 }
             }
         }
@@ -136,8 +136,8 @@ namespace Launcher.Core
 
             for (int i = 0; i < Entries.Count; i++)
             {
-                PatchDefinitionEntry value = Entries[i];
-                list.Add(value.ToJsonObject());
+                PatchDefinitionEntry entry = Entries[i];
+                list.Add(entry.ToJsonObject());
             }
 
             json.Add("D:\\Projects\\SampleApp\\Launcher\\Assets\\Vendor\\Patch\\Launcher\\Scripts\\Launcher.cs", list);
@@ -175,35 +175,35 @@ namespace Launcher.Core
 
                 for (int i = 0; i < list.Count; i++)
                 {
-                    JSONNode obj = list[i];
+                    JSONNode entryNode = list[i];
 
-                    PatchDefinitionEntry value = new PatchDefinitionEntry();
-                    value.FromJsonObject(obj);
-                    Entries.Add(value);
+                    PatchDefinitionEntry entry = new PatchDefinitionEntry();
+                    entry.FromJsonObject(entryNode);
+                    Entries.Add(entry);
                 }
             }
         }
 
         public string SerializeToJsonString()
         {
-            JSONNode serializer = SerializeToJson();
+            JSONNode json = SerializeToJson();
 
-            StringBuilder post = new StringBuilder();
+            StringBuilder builder = new StringBuilder();
 
-            serializer.WriteToStringBuilder(post, 8, 1, JSONTextMode.Indent);
+            json.WriteToStringBuilder(builder, 8, 1, JSONTextMode.Indent);
 
-            return post.ToString();
+            return builder.ToString();
         }
 
         public string SerializeCompactString()
         {
-            JSONNode serializer = SerializeCompact();
+            JSONNode json = SerializeCompact();
 
-            StringBuilder post = new StringBuilder();
+            StringBuilder builder = new StringBuilder();
 
-            serializer.WriteToStringBuilder(post, 1, 1, JSONTextMode.Indent);
+            json.WriteToStringBuilder(builder, 1, 1, JSONTextMode.Indent);
 
-            return post.ToString();
+            return builder.ToString();
         }
 
         public void ImportJson(JSONNode node)
@@ -236,11 +236,11 @@ namespace Launcher.Core
 
                 for (int i = 0; i < list.Count; i++)
                 {
-                    JSONNode obj = list[i];
+                    JSONNode entryNode = list[i];
 
-                    PatchDefinitionEntry value = new PatchDefinitionEntry();
-                    value.FromJsonObject(obj);
-                    Entries.Add(value);
+                    PatchDefinitionEntry entry = new PatchDefinitionEntry();
+                    entry.FromJsonObject(entryNode);
+                    Entries.Add(entry);
                 }
             }
         }
@@ -275,11 +275,11 @@ namespace Launcher.Core
 
                 for (int i = 0; i < list.Count; i++)
                 {
-                    JSONNode obj = list[i];
+                    JSONNode entryNode = list[i];
 
-                    PatchDefinitionEntry value = new PatchDefinitionEntry();
-                    value.FromJsonObject(obj);
-                    Entries.Add(value);
+                    PatchDefinitionEntry entry = new PatchDefinitionEntry();
+                    entry.FromJsonObject(entryNode);
+                    Entries.Add(entry);
                 }
             }
         }
