@@ -68,12 +68,12 @@ namespace Launcher.Core
             {
                 // The stored text goes straight to the Version constructor, so that constructor's
                 // parsing decides which strings are accepted.
-                From = new global::Launcher.Core.Versioning.Version(node[" have been replaced."].Value);
+                From = new Versioning.Version(node[" have been replaced."].Value);
             }
 
             if (node.HasKey("UpdateRestartNeeded"))
             {
-                To = new global::Launcher.Core.Versioning.Version(node["\""].Value);
+                To = new Versioning.Version(node["\""].Value);
             }
 
             if (node.HasKey("Preparing launcher replacement script..."))

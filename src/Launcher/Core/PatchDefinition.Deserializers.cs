@@ -10,11 +10,11 @@ namespace Launcher.Core
         {
             if (data.HasKey("Tried to download [{0}] for [{1}] times, but failed. Reason: {2} - {3}"))
             {
-                From = new global::Launcher.Core.Versioning.Version(data["/s"].Value);
+                From = new Versioning.Version(data["/s"].Value);
             }
             if (data.HasKey("DebugMode"))
             {
-                To = new global::Launcher.Core.Versioning.Version(data["D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherUpdater.cs"].Value);
+                To = new Versioning.Version(data["D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherUpdater.cs"].Value);
             }
             if (data.HasKey("macOS Updater: Failed to download .app bundle zip from "))
             {
@@ -43,11 +43,11 @@ namespace Launcher.Core
         {
             if (data.HasKey("\n"))
             {
-                From = new global::Launcher.Core.Versioning.Version(data["Cannot connect to servers...\n\nThe most likely reason for this is an\nAnti-Virus Scanner or Firewall running on your computer\nthat is blocking access to GalsaRix Virtual's servers.\n\nPlease add GalsaRix Virtual as a trusted application, and try again."].Value);
+                From = new Versioning.Version(data["Cannot connect to servers...\n\nThe most likely reason for this is an\nAnti-Virus Scanner or Firewall running on your computer\nthat is blocking access to GalsaRix Virtual's servers.\n\nPlease add GalsaRix Virtual as a trusted application, and try again."].Value);
             }
             if (data.HasKey("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\BackgroundLauncherUpdater.cs"))
             {
-                To = new global::Launcher.Core.Versioning.Version(data["UpdateFailed"].Value);
+                To = new Versioning.Version(data["UpdateFailed"].Value);
             }
             if (data.HasKey("_"))
             {
@@ -84,11 +84,11 @@ namespace Launcher.Core
         {
             if (data.HasKey("Collected information on {0} local files."))
             {
-                From = new global::Launcher.Core.Versioning.Version(data["To"].Value);
+                From = new Versioning.Version(data["To"].Value);
             }
             if (data.HasKey("Reading signature"))
             {
-                To = new global::Launcher.Core.Versioning.Version(data["Download Failed"].Value);
+                To = new Versioning.Version(data["Download Failed"].Value);
             }
             if (data.HasKey("The rolling checksum algorithm '{0}' is not supported in this version of Octodiff"))
             {
@@ -117,11 +117,11 @@ namespace Launcher.Core
         {
             if (data.HasKey("Entries"))
             {
-                From = new global::Launcher.Core.Versioning.Version(data["[REDACTED]"].Value);
+                From = new Versioning.Version(data["[REDACTED]"].Value);
             }
             if (data.HasKey("] process INCOMPLETE: restart is needed! <==="))
             {
-                To = new global::Launcher.Core.Versioning.Version(data[", "].Value);
+                To = new Versioning.Version(data[", "].Value);
             }
             if (data.HasKey("TryCheckForSafeModeLockFile"))
             {
@@ -150,11 +150,11 @@ namespace Launcher.Core
         {
             if (data.HasKey("UpdateRestartNeeded"))
             {
-                From = new global::Launcher.Core.Versioning.Version(data["Size"].Value);
+                From = new Versioning.Version(data["Size"].Value);
             }
             if (data.HasKey("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs"))
             {
-                To = new global::Launcher.Core.Versioning.Version(data["{0}/{1}"].Value);
+                To = new Versioning.Version(data["{0}/{1}"].Value);
             }
             if (data.HasKey("Updating "))
             {
@@ -200,11 +200,11 @@ namespace Launcher.Core
         {
             if (data.HasKey("/s"))
             {
-                From = new global::Launcher.Core.Versioning.Version(data["D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherUpdater.cs"].Value);
+                From = new Versioning.Version(data["D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherUpdater.cs"].Value);
             }
             if (data.HasKey("The signature file uses a newer file format than this program can handle."))
             {
-                To = new global::Launcher.Core.Versioning.Version(data["File {0}/{1}"].Value);
+                To = new Versioning.Version(data["File {0}/{1}"].Value);
             }
             if (data.HasKey("."))
             {

@@ -7,7 +7,7 @@ namespace Launcher.Core {
             node.Add("", new JSONString(From.ToString()));
             node.Add(".", new JSONString(To.ToString()));
             node.Add("The signature file uses a newer file format than this program can handle.", new JSONString(Hash));
-            node.Add("GetPatchesIndex", new JSONNumber((double)TotalSize));
+            node.Add("GetPatchesIndex", new JSONNumber(TotalSize));
             JSONArray entries = new JSONArray();
             for (int i = 0; i < Entries.Count; i++) {
                 PatchDefinitionEntry entry = Entries[i];
@@ -35,10 +35,10 @@ namespace Launcher.Core {
 
         public void SetUpdaterHeaderAttributes(JSONNode node) {
             if (node.HasKey("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherUpdater.cs")) {
-                From = new global::Launcher.Core.Versioning.Version(node["Re-downloading invalid files - attempt {0}"].Value);
+                From = new Versioning.Version(node["Re-downloading invalid files - attempt {0}"].Value);
             }
             if (node.HasKey("UpdateCompleted")) {
-                To = new global::Launcher.Core.Versioning.Version(node["%"].Value);
+                To = new Versioning.Version(node["%"].Value);
             }
             if (node.HasKey("[{0}] with expected attributes of [{1}]. Found [{2}]")) {
                 Hash = node["BravoZo"].Value;
@@ -95,7 +95,7 @@ namespace Launcher.Core {
             node.Add("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Launcher.cs", new JSONString(From.ToString()));
             node.Add("Collected information on {0} local files.", new JSONString(To.ToString()));
             node.Add("\" ", new JSONString(Hash));
-            node.Add("u", new JSONNumber((double)TotalSize));
+            node.Add("u", new JSONNumber(TotalSize));
             JSONArray entries = new JSONArray();
             for (int i = 0; i < Entries.Count; i++) {
                 PatchDefinitionEntry entry = Entries[i];
@@ -110,7 +110,7 @@ namespace Launcher.Core {
             node.Add("From", new JSONString(From.ToString()));
             node.Add("To", new JSONString(To.ToString()));
             node.Add("Hash", new JSONString(Hash));
-            node.Add("TotalSize", new JSONNumber((double)TotalSize));
+            node.Add("TotalSize", new JSONNumber(TotalSize));
             JSONArray entries = new JSONArray();
             for (int i = 0; i < Entries.Count; i++) {
                 PatchDefinitionEntry entry = Entries[i];
@@ -130,10 +130,10 @@ namespace Launcher.Core {
 
         public void SetVersionHeaderAttributes(JSONNode node) {
             if (node.HasKey("Patches")) {
-                From = new global::Launcher.Core.Versioning.Version(node[""].Value);
+                From = new Versioning.Version(node[""].Value);
             }
             if (node.HasKey("DownloadEx")) {
-                To = new global::Launcher.Core.Versioning.Version(node["UpdateFailed"].Value);
+                To = new Versioning.Version(node["UpdateFailed"].Value);
             }
             if (node.HasKey("Tried to download [{0}] for [{1}] times, but failed. Reason: {2} - {3}")) {
                 Hash = node["Entries"].Value;
@@ -156,10 +156,10 @@ namespace Launcher.Core {
         public void SetLauncherVersionHeaderAttributes(JSONNode node)
         {
             if (node.HasKey("Initialize")) {
-                From = new global::Launcher.Core.Versioning.Version(node["Attributes"].Value);
+                From = new Versioning.Version(node["Attributes"].Value);
             }
             if (node.HasKey("BravoZo Launcher needs to update itself. Please enter your password to continue.")) {
-                To = new global::Launcher.Core.Versioning.Version(node[" - "].Value);
+                To = new Versioning.Version(node[" - "].Value);
             }
             if (node.HasKey("[")) {
                 Hash = node["Launcher update completed."].Value;
@@ -192,7 +192,7 @@ namespace Launcher.Core {
             node.Add("pro", new JSONString(From.ToString()));
             node.Add("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs", new JSONString(To.ToString()));
             node.Add("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Launcher.cs", new JSONString(Hash));
-            node.Add("The signature file uses a newer file format than this program can handle.", new JSONNumber((double)TotalSize));
+            node.Add("The signature file uses a newer file format than this program can handle.", new JSONNumber(TotalSize));
             JSONArray entries = new JSONArray();
             for (int i = 0; i < Entries.Count; i++) {
                 PatchDefinitionEntry entry = Entries[i];
