@@ -3,7 +3,7 @@
  * PatchDefinitionEntry items) to and from SimpleJSON nodes. Several builder methods each produce a
  * JSONObject with four scalar fields and one array, filled by asking every entry for its own node,
  * under key strings that differ from method to method. The string methods take a node from another
- * member of the class and write it into a StringBuilder, either compact or indented. FromJson
+ * member of the class and write it into a StringBuilder, either compact or indented. FromJsonValue
  * fills the same properties from a parsed node and rebuilds Entries on each call. The builders
  * dereference From, To and Entries, so these must be non-null first.
  */
@@ -52,7 +52,7 @@ namespace Launcher.Core
 
         /// <summary>
         /// This constructor assigns nothing, so every property keeps whatever its declaration gives
-        /// it until FromJson or a caller sets it.
+        /// it until FromJsonValue or a caller sets it.
         /// </summary>
         public PatchDefinition()
         {
@@ -62,18 +62,18 @@ namespace Launcher.Core
         /// Each scalar property is assigned only when its guarding key exists, so a missing key
         /// leaves the earlier value in place instead of clearing it.
         /// </summary>
-        public void FromJsonPart4(JSONNode node)
+        public void FromJsonValue(JSONNode node)
         {
             if (node.HasKey("Operation"))
             {
                 // The stored text goes straight to the Version constructor, so that constructor's
                 // parsing decides which strings are accepted.
-                From = new global::Launcher.Core.Versioning.Version(node[" have been replaced."].Value);
+                From = new Versioning.Version(node[" have been replaced."].Value);
             }
 
             if (node.HasKey("UpdateRestartNeeded"))
             {
-                To = new global::Launcher.Core.Versioning.Version(node["\""].Value);
+                To = new Versioning.Version(node["\""].Value);
             }
 
             if (node.HasKey("Preparing launcher replacement script..."))
@@ -93,7 +93,7 @@ namespace Launcher.Core
             {
                 JSONArray entriesNode = node["===> ["].AsArray;
                 // Each array element becomes a new PatchDefinitionEntry, filled by that entry's
-                // own FromJson and appended in array order.
+                // own FromJsonObject and appended in array order.
                 for (int i = 0; i < entriesNode.Count; i++)
                 {
                     JSONNode entryNode = entriesNode[i];
@@ -105,7 +105,7 @@ namespace Launcher.Core
         }
 
         /// <summary>
-        /// Gives the same single-line compact output as ToJsonString but starts from the node
+        /// Gives the same single-line compact output as GetJsonString but starts from the node
         /// ToJsonValue returns; indent 0 and step 1 have no effect in Compact mode.
         /// </summary>
         public string ToJsonText()
@@ -129,8 +129,8 @@ namespace Launcher.Core
         }
 
         /// <summary>
-        /// Same shape as ToJson, four scalars plus the entries array, but with its own key strings
-        /// and each entry converted through ToJsonElement.
+        /// Same shape as GetJson, four scalars plus the entries array, but with its own key strings
+        /// and each entry converted through ToJsonObject.
         /// </summary>
         public JSONNode ToJsonValue()
         {
@@ -153,7 +153,7 @@ namespace Launcher.Core
 
         /// <summary>
         /// Same four scalars and entries array under another set of keys, with each element taken
-        /// from the entry's GetJson.
+        /// from the entry's ToJsonObject.
         /// </summary>
         public JSONNode MakeJson()
         {
@@ -188,7 +188,7 @@ namespace Launcher.Core
 
         /// <summary>
         /// Builds the same structure under yet another key set, with each entry's node coming from
-        /// MakeJson.
+        /// ToJsonObject.
         /// </summary>
         public JSONNode AsJson()
         {
@@ -222,7 +222,7 @@ namespace Launcher.Core
         }
 
         /// <summary>
-        /// Same structure under its own keys, with entries converted through SerializeNode.
+        /// Same structure under its own keys, with entries converted through ToJsonObject.
         /// </summary>
         public JSONNode ToNode()
         {
@@ -256,7 +256,7 @@ namespace Launcher.Core
         }
 
         /// <summary>
-        /// Same structure under its own keys, with each entry's element produced by ToJsonBranch.
+        /// Same structure under its own keys, with each entry's element produced by ToJsonObject.
         /// </summary>
         public JSONNode ToJsonRoot()
         {
@@ -279,7 +279,7 @@ namespace Launcher.Core
 
         /// <summary>
         /// Same structure again under its own keys, with each entry's element produced by
-        /// ToJsonRecord.
+        /// ToJsonObject.
         /// </summary>
         public JSONNode SerializeCompact()
         {
