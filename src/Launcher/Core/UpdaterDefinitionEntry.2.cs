@@ -29,24 +29,24 @@ namespace Launcher.Core
             {
                 // The stored integer is cast straight to PatchOperation without a range check, so
                 // an unknown number still becomes an enum value.
-                Operation = (PatchOperation)jsonMap["RelativePath"].Int;
+                Operation = (PatchOperation)jsonMap["RelativePath"].AsInt;
             }            
             if (jsonMap.HasKey(" - "))
             {
-                RelativePath = jsonMap["pro"].Str;
+                RelativePath = jsonMap["pro"].Value;
             }            
             if (jsonMap.HasKey("virtual"))
             {
                 // FileAttributes is a flags enum, so the integer may hold several attribute bits
                 // combined.
-                Attributes = (FileAttributes)jsonMap["D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs"].Int;
+                Attributes = (FileAttributes)jsonMap["D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs"].AsInt;
             }            
             if (jsonMap.HasKey("Chunk size cannot be exceed {0}"))
             {
                 // DateTime.Parse uses the current culture and throws FormatException on text it
                 // cannot parse, which aborts the rest of this method; properties assigned before
                 // this point keep their new values.
-                LastWriting = DateTime.Parse(jsonMap[") is an invalid HTTP resource."].Str);
+                LastWriting = DateTime.Parse(jsonMap[") is an invalid HTTP resource."].Value);
             }            
             if (jsonMap.HasKey("u"))
             {
@@ -55,7 +55,7 @@ namespace Launcher.Core
             }
             if (jsonMap.HasKey("\nRemote URL => "))
             {
-                Hash = jsonMap["Operation"].Str;
+                Hash = jsonMap["Operation"].Value;
             }
         }
 
@@ -72,7 +72,7 @@ namespace Launcher.Core
             // The arguments 2, 2 and JSONTextMode.Indent select indented output; the sibling
             // serializers differ only in their first number (8 and 0) and in the method that
             // builds the node.
-            obj.ToString(sb, 2, 2, JSONTextMode.Indent);
+            obj.WriteToStringBuilder(sb, 2, 2, JSONTextMode.Indent);
 
             return sb.ToString();
         }
@@ -86,41 +86,41 @@ namespace Launcher.Core
             JSONObject obj = new JSONObject();
             // Enum properties are stored as numbers, so a reader must cast them back, as the
             // reader methods do.
-            obj.AddField("Downloaded and stored on disk [{0}/{1}] chunks in [{2}s] on [{3}] threads.", new JSONNumber((int)Operation));
-            obj.AddField("Safe Mode file lock found. Deleting it and exiting Safe Mode.", new JSONString(RelativePath));
-            obj.AddField("GetUpdaterDefinition", new JSONNumber((int)Attributes));
+            obj.Add("Downloaded and stored on disk [{0}/{1}] chunks in [{2}s] on [{3}] threads.", new JSONNumber((int)Operation));
+            obj.Add("Safe Mode file lock found. Deleting it and exiting Safe Mode.", new JSONString(RelativePath));
+            obj.Add("GetUpdaterDefinition", new JSONNumber((int)Attributes));
             // The round-trip form under the invariant culture reads back the same on any machine.
-            obj.AddField("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs", new JSONString(LastWriting.ToString("o", System.Globalization.CultureInfo.InvariantCulture)));
+            obj.Add("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs", new JSONString(LastWriting.ToString("o", System.Globalization.CultureInfo.InvariantCulture)));
             // Size is passed to JSONNumber as a long.
-            obj.AddField("SHA1", new JSONNumber(Size));
-            obj.AddField("[InternetShortcut]", new JSONString(Hash));
+            obj.Add("SHA1", new JSONNumber(Size));
+            obj.Add("[InternetShortcut]", new JSONString(Hash));
 
             return obj;
         }
 
         /// <summary>
-        /// Works like AssignFromJson but reads its own key layout; keys that are absent leave the
+        /// Works like ReadNode17 but reads its own key layout; keys that are absent leave the
         /// current values in place.
         /// </summary>
         public void ReadFromJson (JSONNode jsonMap)
         {
             if (jsonMap.HasKey("Cannot write to the logs file.  The Launcher probably does not have sufficient privileges. Continue anyway?"))
             {
-                Operation = (PatchOperation)jsonMap["ValidateLocalFiles"].Int;
+                Operation = (PatchOperation)jsonMap["ValidateLocalFiles"].AsInt;
             }
             if (jsonMap.HasKey("Initialize"))
             {
-                RelativePath = jsonMap["Size"].Str;
+                RelativePath = jsonMap["Size"].Value;
             }
             if (jsonMap.HasKey("No builds index found on remote server. The Repair process will be skipped. Problem reference: {0}"))
             {
-                Attributes = (FileAttributes)jsonMap["OnStartLate"].Int;
+                Attributes = (FileAttributes)jsonMap["OnStartLate"].AsInt;
             }
             if (jsonMap.HasKey("timeout /t {0} /nobreak > nul\n"))
             {
                 // Throws FormatException if the stored text is not a date that DateTime.Parse
                 // accepts.
-                LastWriting = DateTime.Parse(jsonMap["ValidateLocalFiles"].Str);
+                LastWriting = DateTime.Parse(jsonMap["ValidateLocalFiles"].Value);
             }
             if (jsonMap.HasKey("GetLocalVersion"))
             {
@@ -128,50 +128,50 @@ namespace Launcher.Core
             }
             if (jsonMap.HasKey("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\IO\\Advanced\\Chunked\\ChunkedDownloader.IDownloader.cs"))
             {
-                Hash = jsonMap["SoftwareVersion => "].Str;
+                Hash = jsonMap["SoftwareVersion => "].Value;
             }
         }
 
         /// <summary>
-        /// Same six fields as CreateJsonObject, but under a different key layout and with the date
-        /// written through an explicit format string.
+        /// Same six fields as SerializeToJsonObject, but under a different key layout and with the
+        /// date written through an explicit format string.
         /// </summary>
         public JSONNode BuildNode13 ()
         {
             JSONObject obj = new JSONObject();
-            obj.AddField("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\IO\\Advanced\\Chunked\\ChunkedDownloader.IDownloader.cs", new JSONNumber((int)Operation));
-            obj.AddField("StartCheckingForLauncherUpdates", new JSONString(RelativePath));
-            obj.AddField("]", new JSONNumber((int)Attributes));
+            obj.Add("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\IO\\Advanced\\Chunked\\ChunkedDownloader.IDownloader.cs", new JSONNumber((int)Operation));
+            obj.Add("StartCheckingForLauncherUpdates", new JSONString(RelativePath));
+            obj.Add("]", new JSONNumber((int)Attributes));
             // Here the date text comes from a custom format string instead of the culture default,
             // so its shape depends on the format specifiers that string contains.
-            obj.AddField("Entries", new JSONString(LastWriting.ToString("] process INCOMPLETE: restart is needed! <===")));
-            obj.AddField("\nAppDataPath => ", new JSONNumber(Size));
-            obj.AddField("true", new JSONString(Hash));
+            obj.Add("Entries", new JSONString(LastWriting.ToString("] process INCOMPLETE: restart is needed! <===")));
+            obj.Add("\nAppDataPath => ", new JSONNumber(Size));
+            obj.Add("true", new JSONString(Hash));
 
             return obj;
         }
 
         /// <summary>
-        /// Third reader layout; each guarded assignment behaves as in AssignFromJson, including
+        /// Third reader layout; each guarded assignment behaves as in ReadNode17, including
         /// DateTime.Parse throwing on text it cannot parse.
         /// </summary>
         public void LoadFromJson (JSONNode jsonMap)
         {
             if (jsonMap.HasKey("From"))
             {
-                Operation = (PatchOperation)jsonMap["D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherBase.cs"].Int;
+                Operation = (PatchOperation)jsonMap["D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherBase.cs"].AsInt;
             }
             if (jsonMap.HasKey("\\f"))
             {
-                RelativePath = jsonMap["{0}_{1}_uncompressed"].Str;
+                RelativePath = jsonMap["{0}_{1}_uncompressed"].Value;
             }
             if (jsonMap.HasKey("100%"))
             {
-                Attributes = (FileAttributes)jsonMap["Applying delta"].Int;
+                Attributes = (FileAttributes)jsonMap["Applying delta"].AsInt;
             }
             if (jsonMap.HasKey("Attributes"))
             {
-                LastWriting = DateTime.Parse(jsonMap["\nRemote URL => "].Str);
+                LastWriting = DateTime.Parse(jsonMap["\nRemote URL => "].Value);
             }
             if (jsonMap.HasKey(""))
             {
@@ -179,37 +179,37 @@ namespace Launcher.Core
             }
             if (jsonMap.HasKey("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\BackgroundLauncherUpdater.cs"))
             {
-                Hash = jsonMap["IconIndex=0"].Str;
+                Hash = jsonMap["IconIndex=0"].Value;
             }
         }
 
         /// <summary>
-        /// Takes its node from ToJsonObject and writes it with a larger first argument to ToString
-        /// than SerializeToJson uses.
+        /// Takes its node from ToJsonObject and writes it with a larger first argument to
+        /// WriteToStringBuilder than SerializeToJson uses.
         /// </summary>
         public string SerializeToJsonWithIndent ()
         {
             JSONNode obj = ToJsonObject();
 
             StringBuilder sb = new StringBuilder();
-            obj.ToString(sb, 8, 2, JSONTextMode.Indent);
+            obj.WriteToStringBuilder(sb, 8, 2, JSONTextMode.Indent);
 
             return sb.ToString();
         }
 
         /// <summary>
         /// Builds another key layout; the date is formatted with an explicit format string, like
-        /// BuildJsonObject.
+        /// BuildNode13.
         /// </summary>
         public JSONNode ToJsonObject ()
         {
             JSONObject obj = new JSONObject();
-            obj.AddField("Size", new JSONNumber((int)Operation));
-            obj.AddField("Cannot connect to servers...\n\nThe most likely reason for this is an\nAnti-Virus Scanner or Firewall running on your computer\nthat is blocking access to GalsaRix Virtual's servers.\n\nPlease add GalsaRix Virtual as a trusted application, and try again.", new JSONString(RelativePath));
-            obj.AddField("", new JSONNumber((int)Attributes));
-            obj.AddField("===> [", new JSONString(LastWriting.ToString("Initialize")));
-            obj.AddField("\" /grant \"Users\":M", new JSONNumber(Size));
-            obj.AddField("Downloaded and stored on disk [{0}/{1}] chunks in [{2}s] on [{3}] threads.", new JSONString(Hash));
+            obj.Add("Size", new JSONNumber((int)Operation));
+            obj.Add("Cannot connect to servers...\n\nThe most likely reason for this is an\nAnti-Virus Scanner or Firewall running on your computer\nthat is blocking access to GalsaRix Virtual's servers.\n\nPlease add GalsaRix Virtual as a trusted application, and try again.", new JSONString(RelativePath));
+            obj.Add("", new JSONNumber((int)Attributes));
+            obj.Add("===> [", new JSONString(LastWriting.ToString("Initialize")));
+            obj.Add("\" /grant \"Users\":M", new JSONNumber(Size));
+            obj.Add("Downloaded and stored on disk [{0}/{1}] chunks in [{2}s] on [{3}] threads.", new JSONString(Hash));
 
             return obj;
         }
@@ -220,28 +220,28 @@ namespace Launcher.Core
         public JSONNode ToJsonNode ()
         {
             JSONObject obj = new JSONObject();
-            obj.AddField("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs", new JSONNumber((int)Operation));
-            obj.AddField("", new JSONString(RelativePath));
-            obj.AddField("Updating process FAILED!  Cannot find file download location", new JSONNumber((int)Attributes));
-            // The date is written through an explicit format string, as in BuildJsonObject and
-            // MakeJsonObject.
-            obj.AddField("RelativePath", new JSONString(LastWriting.ToString("Creating chunk map")));
-            obj.AddField("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs", new JSONNumber(Size));
-            obj.AddField("No updater definition found. The Launcher cannot be validated or updated.", new JSONString(Hash));
+            obj.Add("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs", new JSONNumber((int)Operation));
+            obj.Add("", new JSONString(RelativePath));
+            obj.Add("Updating process FAILED!  Cannot find file download location", new JSONNumber((int)Attributes));
+            // The date is written through an explicit format string, as in BuildNode13 and
+            // ToJsonObject.
+            obj.Add("RelativePath", new JSONString(LastWriting.ToString("Creating chunk map")));
+            obj.Add("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs", new JSONNumber(Size));
+            obj.Add("No updater definition found. The Launcher cannot be validated or updated.", new JSONString(Hash));
 
             return obj;
         }
 
         /// <summary>
-        /// Takes its node from ToJsonNode and passes 0 as the first ToString argument, the smallest
-        /// of the three serializers.
+        /// Takes its node from ToJsonNode and passes 0 as the first WriteToStringBuilder argument, the
+        /// smallest of the three serializers.
         /// </summary>
         public string SerializeToJsonWithoutIndent ()
         {
             JSONNode obj = ToJsonNode();
 
             StringBuilder sb = new StringBuilder();
-            obj.ToString(sb, 0, 2, JSONTextMode.Indent);
+            obj.WriteToStringBuilder(sb, 0, 2, JSONTextMode.Indent);
 
             return sb.ToString();
         }
@@ -252,14 +252,14 @@ namespace Launcher.Core
         public JSONNode BuildNode14 ()
         {
             JSONObject obj = new JSONObject();
-            obj.AddField("debug_report_launcher.txt", new JSONNumber((int)Operation));
-            obj.AddField("Building delta", new JSONString(RelativePath));
-            obj.AddField("URL=file:///", new JSONNumber((int)Attributes));
+            obj.Add("debug_report_launcher.txt", new JSONNumber((int)Operation));
+            obj.Add("Building delta", new JSONString(RelativePath));
+            obj.Add("URL=file:///", new JSONNumber((int)Attributes));
             // The date is formatted with an explicit format string, so its text shape depends on
             // that string and not on the current culture's default pattern.
-            obj.AddField("debug_report_pregame.txt", new JSONString(LastWriting.ToString("ChunkedDownloader raised an error during the main loop:")));
-            obj.AddField("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs", new JSONNumber(Size));
-            obj.AddField("INF", new JSONString(Hash));
+            obj.Add("debug_report_pregame.txt", new JSONString(LastWriting.ToString("ChunkedDownloader raised an error during the main loop:")));
+            obj.Add("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs", new JSONNumber(Size));
+            obj.Add("INF", new JSONString(Hash));
 
             return obj;
         }

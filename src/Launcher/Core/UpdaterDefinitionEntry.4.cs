@@ -169,7 +169,7 @@ namespace Launcher.Core
         }
 
         /// <summary>
-        /// Renders SerializeFull indented, so member lines start at 4 + 7 = 11 spaces and the
+        /// Renders Serialize indented, so member lines start at 4 + 7 = 11 spaces and the
         /// closing brace at 4.
         /// </summary>
         public string ToFullString()
@@ -181,7 +181,7 @@ namespace Launcher.Core
         }
 
         /// <summary>
-        /// Compact rendering of SerializeBasic; the 5 and 6 indent values add no whitespace.
+        /// Compact rendering of SerializeCompact; the 5 and 6 indent values add no whitespace.
         /// </summary>
         public string ToBasicString()
         {

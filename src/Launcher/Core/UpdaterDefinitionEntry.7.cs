@@ -2,7 +2,7 @@
  * Moves one update-definition entry's six values (patch operation, relative path, file attributes,
  * last write time, size and hash) between SimpleJSON nodes and the entry's own members. The
  * FromJson-style readers copy each value only when their guard key is present, so missing keys
- * leave the earlier value in place. The ToJsonAlt writers build a fresh JSONObject and store the
+ * leave the earlier value in place. The ToJsonNode writers build a fresh JSONObject and store the
  * two enums and the size as numbers and the other values as strings. The ToJsonString methods take
  * the node built by a ToJsonNode method and render it to text with a given indent and layout mode.
  */
@@ -91,14 +91,14 @@ namespace Launcher.Core
 		{
 			JSONObject json = new JSONObject();
 
-			json.Add("Remote URL => ", new JSONNumber((double) (int) Operation));
+			json.Add("Remote URL => ", new JSONNumber((int) Operation));
 			json.Add("\nRemote URL => ", new JSONString(RelativePath));
-			json.Add("Network is not available or connectivity is low/weak... Please check your connection.", new JSONNumber((double) (int) Attributes));
+			json.Add("Network is not available or connectivity is low/weak... Please check your connection.", new JSONNumber((int) Attributes));
 			// LastWriting is written as text by DateTime.ToString with a custom format string.
 			json.Add("The signature file appears to be corrupt; at least one chunk has data missing.", new JSONString(LastWriting.ToString("No update available. The Launcher is up to date.")));
 			// Size goes through double, so sizes up to 2^53 come through exact and larger ones are
 			// rounded.
-			json.Add("Cannot find file download location", new JSONNumber((double) Size));
+			json.Add("Cannot find file download location", new JSONNumber(Size));
 			json.Add("From", new JSONString(Hash));
 
 			return json;
@@ -230,20 +230,20 @@ namespace Launcher.Core
 		}
 
 		/// <summary>
-		/// Builds a new object with the same six values and conversions as ToJsonAlt1, stored under
+		/// Builds a new object with the same six values and conversions as ToJsonNode1, stored under
 		/// a different set of keys.
 		/// </summary>
 		public JSONNode ToJsonNode2()
 		{
 			JSONObject json = new JSONObject();
 
-			json.Add("Commandline arguments: ", new JSONNumber((double) (int) Operation));
+			json.Add("Commandline arguments: ", new JSONNumber((int) Operation));
 			json.Add("+x \"", new JSONString(RelativePath));
-			json.Add("D:\\UnityProjects\\Git\\TPVirtual\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\IO\\DownloaderHelper.cs", new JSONNumber((double) (int) Attributes));
-			// The custom format string here differs from ToJsonAlt1, so this date text only reads
+			json.Add("D:\\UnityProjects\\Git\\TPVirtual\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\IO\\DownloaderHelper.cs", new JSONNumber((int) Attributes));
+			// The custom format string here differs from ToJsonNode1, so this date text only reads
 			// back through FromJson if DateTime.Parse accepts that format.
 			json.Add("[", new JSONString(LastWriting.ToString("MHz (")));
-			json.Add("GetPatchesIndex", new JSONNumber((double) Size));
+			json.Add("GetPatchesIndex", new JSONNumber(Size));
 			json.Add("===================== START DEBUG REPORT =====================\n", new JSONString(Hash));
 
 			return json;

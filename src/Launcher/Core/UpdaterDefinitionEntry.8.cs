@@ -5,7 +5,7 @@ namespace Launcher.Core
 {
 
     /// <summary>
-    /// Helper class for reading PatcherUpdaterDefinition JSON objects.
+    /// Helper class for reading UpdaterDefinition JSON objects.
     /// </summary>
     public partial class UpdaterDefinitionEntry : IJsonSerializable
     {
