@@ -6,58 +6,58 @@ namespace Launcher.Core
 {
     public partial class UpdaterDefinitionEntry : IJsonSerializable
     {
-        public void AssignNetwork(JSONNode args)
+        public void AssignFromJsonA(JSONNode node)
         {
-            if (args.HasKey("No current version found. A full repair may be required."))
+            if (node.HasKey("No current version found. A full repair may be required."))
             {
-                Operation = (PatchOperation)args["StartJobs"].AsLong;
+                Operation = (PatchOperation)node["StartJobs"].AsLong;
             }
-            if (args.HasKey("The URL parameter is not an HTTP endpoint!"))
+            if (node.HasKey("The URL parameter is not an HTTP endpoint!"))
             {
-                RelativePath = args["D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherUpdater.cs"].Value;
+                RelativePath = node["D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherUpdater.cs"].Value;
             }
-            if (args.HasKey(", Found: "))
+            if (node.HasKey(", Found: "))
             {
-                Attributes = (FileAttributes)args["AvailableBuilds"].AsLong;
+                Attributes = (FileAttributes)node["AvailableBuilds"].AsLong;
             }
-            if (args.HasKey("OnStartLate"))
+            if (node.HasKey("OnStartLate"))
             {
-                LastWriting = DateTime.Parse(args["GetBuildsIndex"].Value);
+                LastWriting = DateTime.Parse(node["GetBuildsIndex"].Value);
             }
-            if (args.HasKey("IconFile="))
+            if (node.HasKey("IconFile="))
             {
-                Size = args["_"].AsLong;
+                Size = node["_"].AsLong;
             }
-            if (args.HasKey("Attributes"))
+            if (node.HasKey("Attributes"))
             {
-                Hash = args["===> ["].Value;
+                Hash = node["===> ["].Value;
             }
         }
-        public string ToStringNetwork()
-        {
-            StringBuilder sb = new StringBuilder();
-            ToStringHeaderNetwork().WriteToStringBuilder(sb, 8, 6, JSONTextMode.Compact);
-            return sb.ToString();
-        }
-        public string ToStringDisk()
+        public string ToJsonTextA()
         {
             StringBuilder sb = new StringBuilder();
-            ToStringHeaderDisk().WriteToStringBuilder(sb, 8, 5, JSONTextMode.Compact);
+            BuildJsonObjectA().WriteToStringBuilder(sb, 8, 6, JSONTextMode.Compact);
             return sb.ToString();
         }
-        public string ToStringVersions()
+        public string ToJsonTextB()
         {
             StringBuilder sb = new StringBuilder();
-            ToStringHeaderNetwork().WriteToStringBuilder(sb, 4, 4, JSONTextMode.Compact);
+            BuildJsonObjectB().WriteToStringBuilder(sb, 8, 5, JSONTextMode.Compact);
             return sb.ToString();
         }
-        public string ToStringMessage()
+        public string ToJsonTextC()
         {
             StringBuilder sb = new StringBuilder();
-            ToStringHeaderMessage().WriteToStringBuilder(sb, 4, 7, JSONTextMode.Indent);
+            BuildJsonObjectA().WriteToStringBuilder(sb, 4, 4, JSONTextMode.Compact);
             return sb.ToString();
         }
-        public JSONNode ToStringHeaderNetwork()
+        public string ToJsonTextD()
+        {
+            StringBuilder sb = new StringBuilder();
+            BuildJsonObjectC().WriteToStringBuilder(sb, 4, 7, JSONTextMode.Indent);
+            return sb.ToString();
+        }
+        public JSONNode BuildJsonObjectA()
         {
             JSONObject outcome = new JSONObject();
             outcome.Add("\nRemote URL => ", new JSONNumber((int)Operation));
@@ -68,7 +68,7 @@ namespace Launcher.Core
             outcome.Add("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherBase.cs", new JSONString(Hash));
             return outcome;
         }
-        public JSONNode ToStringHeaderDisk()
+        public JSONNode BuildJsonObjectB()
         {
             JSONObject outcome = new JSONObject();
             outcome.Add("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherBase.cs", new JSONNumber((int)Operation));
@@ -79,7 +79,7 @@ namespace Launcher.Core
             outcome.Add("===> Debug Mode: ENABLED <===", new JSONString(Hash));
             return outcome;
         }
-        public JSONNode ToStringHeaderMessage()
+        public JSONNode BuildJsonObjectC()
         {
             JSONObject outcome = new JSONObject();
             outcome.Add("Failed to download [{0}] files after [{1}] retries", new JSONNumber((int)Operation));
@@ -90,58 +90,58 @@ namespace Launcher.Core
             outcome.Add("===> [", new JSONString(Hash));
             return outcome;
         }
-        public void AssignVersions(JSONNode args)
+        public void AssignFromJsonB(JSONNode node)
         {
-            if (args.HasKey("Update context completed initialization."))
+            if (node.HasKey("Update context completed initialization."))
             {
-                Operation = (PatchOperation)args["Updating process FAILED! The Launcher has not enough privileges to write into its folder!"].AsLong;
+                Operation = (PatchOperation)node["Updating process FAILED! The Launcher has not enough privileges to write into its folder!"].AsLong;
             }
-            if (args.HasKey("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs"))
+            if (node.HasKey("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs"))
             {
-                RelativePath = args["\nRemote URL => "].Value;
+                RelativePath = node["\nRemote URL => "].Value;
             }
-            if (args.HasKey("UpdateCompleted"))
+            if (node.HasKey("UpdateCompleted"))
             {
-                Attributes = (FileAttributes)args["No builds index found on remote server. The Repair process will be skipped. Problem reference: {0}"].AsLong;
+                Attributes = (FileAttributes)node["No builds index found on remote server. The Repair process will be skipped. Problem reference: {0}"].AsLong;
             }
-            if (args.HasKey("Update"))
+            if (node.HasKey("Update"))
             {
-                LastWriting = DateTime.Parse(args["===> ["].Value);
+                LastWriting = DateTime.Parse(node["===> ["].Value);
             }
-            if (args.HasKey("\n"))
+            if (node.HasKey("\n"))
             {
-                Size = args["D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\Updater.cs"].AsLong;
+                Size = node["D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\Updater.cs"].AsLong;
             }
-            if (args.HasKey("Commandline arguments: "))
+            if (node.HasKey("Commandline arguments: "))
             {
-                Hash = args["Attributes"].Value;
+                Hash = node["Attributes"].Value;
             }
         }
-        public void AssignRollback(JSONNode args)
+        public void AssignFromJsonC(JSONNode node)
         {
-            if (args.HasKey("PatcherUpdaterSafeMode"))
+            if (node.HasKey("PatcherUpdaterSafeMode"))
             {
-                Operation = (PatchOperation)args["ValidateLocalFiles"].AsLong;
+                Operation = (PatchOperation)node["ValidateLocalFiles"].AsLong;
             }
-            if (args.HasKey("HandleBundleUpdate"))
+            if (node.HasKey("HandleBundleUpdate"))
             {
-                RelativePath = args["url"].Value;
+                RelativePath = node["url"].Value;
             }
-            if (args.HasKey("Size"))
+            if (node.HasKey("Size"))
             {
-                Attributes = (FileAttributes)args["Initialize"].AsLong;
+                Attributes = (FileAttributes)node["Initialize"].AsLong;
             }
-            if (args.HasKey("\nRemote URL => "))
+            if (node.HasKey("\nRemote URL => "))
             {
-                LastWriting = DateTime.Parse(args["===> ["].Value);
+                LastWriting = DateTime.Parse(node["===> ["].Value);
             }
-            if (args.HasKey("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs"))
+            if (node.HasKey("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs"))
             {
-                Size = args["RollbackSafeModeUpdate"].AsLong;
+                Size = node["RollbackSafeModeUpdate"].AsLong;
             }
-            if (args.HasKey("{0}/{1}"))
+            if (node.HasKey("{0}/{1}"))
             {
-                Hash = args["UpdateRestartNeeded"].Value;
+                Hash = node["UpdateRestartNeeded"].Value;
             }
         }
     }
