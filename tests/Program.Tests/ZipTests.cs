@@ -2,7 +2,6 @@ using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
 using Compress = System.Action<string, string, string, int, System.Func<string, bool>>;
 using Extract = System.Action<string, string, string>;
-using VW = WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW;
 
 namespace Program.Tests
 {
@@ -22,7 +21,7 @@ namespace Program.Tests
             { ZipHelper.CompressDirectory, ZipHelper.ExtractArchive },
             { ZipHelper.CreateZip, ZipHelper.ExtractZipA },
             { ZipArchiveHelper.CompressDirectory, ZipArchiveHelper.ExtractZip },
-            { VW.VWWWWWVVVVWWWVWWVWWWWWVVWWVWWWVVWVWVVWVWVVWWVVW, VW.VVWWVVVVWWVVWVWVWWWWWVWWVWVWWWVVVVVWWWVWWVWVVWW },
+            { ZipArchiver.CompressFolder7, ZipArchiver.ExtractZip },
         };
 
         [Theory]
@@ -52,7 +51,7 @@ namespace Program.Tests
             { ZipHelper.ExtractArchive, false },
             { ZipHelper.ExtractZipA, false },
             { ZipArchiveHelper.ExtractZip, true },
-            { VW.VVWWVVVVWWVVWVWVWWWWWVWWVWVWWWVVVVVWWWVWWVWVVWW, false },
+            { ZipArchiver.ExtractZip, false },
         };
 
         [Theory]

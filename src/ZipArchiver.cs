@@ -4,7 +4,7 @@ using System;
 using System.IO;
 using System.Linq;
 
-partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
+partial class ZipArchiver
 {
     private static bool IsWithinFolder(string path, string folder)
     {
@@ -16,7 +16,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         return Path.GetFullPath(path).StartsWith(root, StringComparison.OrdinalIgnoreCase);
     }
 
-    public static void VVWWVVVVWWVVWVWVWWWWWVWWVWVWWWVVVVVWWWVWWVWVVWW(string zipFilePath, string password, string outputFolder)
+    public static void ExtractZip(string zipFilePath, string password, string outputFolder)
     {
         ZipConstants.DefaultCodePage = 0;
         ZipFile zipFile = null;
@@ -61,7 +61,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         }
     }
 
-    public static void VWVVVVVWWWVWVWWVVWVWVVWWVVWVWWWWWWWWVWVVWWWWWVW(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
+    public static void CompressFolder(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
     {
         ZipConstants.DefaultCodePage = 0;
         using FileStream baseOutputStream = File.Create(zipFilePath);
@@ -69,12 +69,12 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
         int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
-        WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        AddFolderEntries(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = false;
         zipOutputStream.Close();
     }
 
-    public static void VVWVVVVWVWWVVVVVVVVWWVWWVWWWVWWWWVVWVWWVWWWVWWV(string zipFilePath, string password, string outputFolder)
+    public static void ExtractZip2(string zipFilePath, string password, string outputFolder)
     {
         ZipConstants.DefaultCodePage = 0;
         ZipFile zipFile = null;
@@ -119,7 +119,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         }
     }
 
-    public static void VVWVVVVVWWWVVWWWWWWVWWWWWVWVVWVVWWWWVVWVVWWVVVW(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
+    public static void CompressFolder2(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
     {
         ZipConstants.DefaultCodePage = 0;
         using FileStream baseOutputStream = File.Create(zipFilePath);
@@ -127,12 +127,12 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
         int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
-        WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        AddFolderEntries(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = false;
         zipOutputStream.Close();
     }
 
-    private static void WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> fileFilter)
+    private static void AddFolderEntries(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> fileFilter)
     {
         int bufferSize = 4096;
         string[] files = Directory.GetFiles(folderPath);
@@ -161,11 +161,11 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         entries = Directory.GetDirectories(folderPath);
         for (int i = 0; i < entries.Length; i++)
         {
-            WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(entries[i], zipStream, folderOffset, fileFilter);
+            AddFolderEntries(entries[i], zipStream, folderOffset, fileFilter);
         }
     }
 
-    private static void WVVWVWVWWVWWWWVVWWWVVWVVVVVVWVVWWWWWVVVWVWVWVVW(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> fileFilter)
+    private static void AddFolderEntries2(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> fileFilter)
     {
         string[] files = Directory.GetFiles(folderPath);
         if (fileFilter != null)
@@ -193,11 +193,11 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         string[] directories = Directory.GetDirectories(folderPath);
         foreach (string directory in directories)
         {
-            WVVWVWVWWVWWWWVVWWWVVWVVVVVVWVVWWWWWVVVWVWVWVVW(directory, zipStream, folderOffset, fileFilter);
+            AddFolderEntries2(directory, zipStream, folderOffset, fileFilter);
         }
     }
 
-    public static void WWVVVWVWWWWWWVWVWVWVWVWWVVVWWWVVVWVVWVWWVWWWVVV(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
+    public static void CompressFolder3(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
     {
         ZipConstants.DefaultCodePage = 0;
         using FileStream baseOutputStream = File.Create(zipFilePath);
@@ -205,12 +205,12 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
         int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
-        WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        AddFolderEntries(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = false;
         zipOutputStream.Close();
     }
 
-    public static void WVWWVVVWWVWVWWVVVWWVWVWWWVWWVWVVWWVVWWWWVWWWWWW(string zipFilePath, string password, string outputFolder)
+    public static void ExtractZip3(string zipFilePath, string password, string outputFolder)
     {
         ZipConstants.DefaultCodePage = 0;
         ZipFile zipFile = null;
@@ -255,7 +255,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         }
     }
 
-    public static void WVVVVWWWVWVVVWWWWVVVVVVWWWWVWVWVWWVVWWWWWVWWVVV(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
+    public static void CompressFolder4(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
     {
         ZipConstants.DefaultCodePage = 0;
         using FileStream baseOutputStream = File.Create(zipFilePath);
@@ -263,12 +263,12 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
         int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
-        WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        AddFolderEntries(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = false;
         zipOutputStream.Close();
     }
 
-    public static void VVVVWWWVWWWWWVVVVVWVWWVVWWWWWVWVWWWVVWVVVWWVVWV(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
+    public static void CompressFolder5(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
     {
         ZipConstants.DefaultCodePage = 0;
         using FileStream baseOutputStream = File.Create(zipFilePath);
@@ -276,12 +276,12 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
         int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
-        WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        AddFolderEntries(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = true;
         zipOutputStream.Close();
     }
 
-    public static void VVWWVWWVVWWWWWWWWVVWVVVWWVVVVVWWVVVWWVWVVWVVVVW(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
+    public static void CompressFolder6(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
     {
         ZipConstants.DefaultCodePage = 0;
         using FileStream baseOutputStream = File.Create(zipFilePath);
@@ -289,12 +289,12 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
         int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
-        WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        AddFolderEntries(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = false;
         zipOutputStream.Close();
     }
 
-    public static void VWWWWWVVVVWWWVWWVWWWWWVVWWVWWWVVWVWVVWVWVVWWVVW(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
+    public static void CompressFolder7(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
     {
         ZipConstants.DefaultCodePage = 0;
         using FileStream baseOutputStream = File.Create(zipFilePath);
@@ -302,7 +302,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
         int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
-        WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        AddFolderEntries(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = false;
         zipOutputStream.Close();
     }
