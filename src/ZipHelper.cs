@@ -32,7 +32,7 @@ internal partial class ZipHelper
     string[] b = Directory.GetDirectories(sourceDirectory);
     for (int i = 0; i < b.Length; i++)
     {
-      AddDirectoryFilesBuffered(b[i], zipStream, prefixLength, filter);
+      AddDirectoryFiles3(b[i], zipStream, prefixLength, filter);
     }
   }
 
@@ -89,7 +89,7 @@ internal partial class ZipHelper
     }
   }
 
-  private static void AddDirectoryFilesNested(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
+  private static void AddDirectoryFiles2(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
   {
     int result = 4096;
     string[] a = Directory.GetFiles(sourceDirectory);
@@ -110,11 +110,11 @@ internal partial class ZipHelper
     string[] strArray2 = Directory.GetDirectories(sourceDirectory);
     for (int index = 0; index < strArray2.Length; ++index)
     {
-      AddDirectoryFilesNested(strArray2[index], zipStream, prefixLength, filter);
+      AddDirectoryFiles2(strArray2[index], zipStream, prefixLength, filter);
     }
   }
 
-  public static void CompressDirectoryInclusive(string zipPath, string password, string sourceFolder, int level, System.Func<string, bool> filter = null)
+  public static void CompressDirectory2(string zipPath, string password, string sourceFolder, int level, System.Func<string, bool> filter = null)
   {
     ZipConstants.DefaultCodePage = 0;
     using (FileStream fileStream = File.Create(zipPath))
@@ -124,13 +124,13 @@ internal partial class ZipHelper
         zipOutputStream.SetLevel(level);
         zipOutputStream.Password = password;
         zipOutputStream.IsStreamOwner = true;
-        AddDirectoryFilesBuffered(sourceFolder, zipOutputStream, sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1), filter);
+        AddDirectoryFiles3(sourceFolder, zipOutputStream, sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1), filter);
         zipOutputStream.Close();
       }
     }
   }
 
-  public static void CompressDirectoryOem(string zipPath, string password, string sourceFolder, int level, System.Func<string, bool> filter = null)
+  public static void CompressDirectory3(string zipPath, string password, string sourceFolder, int level, System.Func<string, bool> filter = null)
   {
     ZipConstants.DefaultCodePage = 0;
     using (FileStream fileStream = File.Create(zipPath))
@@ -146,7 +146,7 @@ internal partial class ZipHelper
     }
   }
 
-  public static void ExtractArchiveDefault(string archivePath, string password, string targetFolder)
+  public static void ExtractArchive2(string archivePath, string password, string targetFolder)
   {
     ZipConstants.DefaultCodePage = 0;
     ZipFile zipFile = null;
@@ -183,7 +183,7 @@ internal partial class ZipHelper
     }
   }
 
-  private static void AddDirectoryFilesBuffered(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
+  private static void AddDirectoryFiles3(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
   {
     string[] a = Directory.GetFiles(sourceDirectory);
     if (filter != null) a = a.Where(filter).ToArray<string>();
@@ -201,10 +201,10 @@ internal partial class ZipHelper
       zipStream.CloseEntry();
     }
     foreach (string directory in Directory.GetDirectories(sourceDirectory))
-      AddDirectoryFilesBuffered(directory, zipStream, prefixLength, filter);
+      AddDirectoryFiles3(directory, zipStream, prefixLength, filter);
   }
 
-  private static void AddDirectoryFilesDeep(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
+  private static void AddDirectoryFiles4(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
   {
     int result = 4096;
     string[] a = Directory.GetFiles(sourceDirectory);
@@ -224,10 +224,10 @@ internal partial class ZipHelper
     }
     string[] strArray2 = Directory.GetDirectories(sourceDirectory);
     for (int index = 0; index < strArray2.Length; ++index)
-      AddDirectoryFilesDeep(strArray2[index], zipStream, prefixLength, filter);
+      AddDirectoryFiles4(strArray2[index], zipStream, prefixLength, filter);
   }
 
-  public static void CompressDirectoryOemAlternate(string zipPath, string password, string sourceFolder, int level, System.Func<string, bool> filter = null)
+  public static void CompressDirectory4(string zipPath, string password, string sourceFolder, int level, System.Func<string, bool> filter = null)
   {
     ZipConstants.DefaultCodePage = 0;
     using (FileStream fileStream = File.Create(zipPath))
@@ -243,7 +243,7 @@ internal partial class ZipHelper
     }
   }
 
-  private static void AddDirectoryFilesShallow(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
+  private static void AddDirectoryFiles5(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
   {
     int num = 4096;
     string[] a = Directory.GetFiles(sourceDirectory);

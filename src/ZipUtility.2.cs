@@ -91,7 +91,7 @@ internal partial class ZipUtility
         }
     }
 
-    private static void AddFolderToOemZip(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter)
+    private static void AddFolderToZip2(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter)
     {
         string[] array = Directory.GetFiles(folderPath);
         if (filter != null)
@@ -120,11 +120,11 @@ internal partial class ZipUtility
         string[] directories = Directory.GetDirectories(folderPath);
         foreach (string text2 in directories)
         {
-            AddFolderToOemZip(text2, zipStream, folderOffset, filter);
+            AddFolderToZip2(text2, zipStream, folderOffset, filter);
         }
     }
 
-    public static void ExtractZipOem(string zipFilePath, string password, string outputFolder)
+    public static void ExtractZip2(string zipFilePath, string password, string outputFolder)
     {
         ZipConstants.DefaultCodePage = 0;
         var zipFile = (ZipFile)null;
@@ -165,7 +165,7 @@ internal partial class ZipUtility
         }
     }
 
-    public static void CompressFolderOem(string zipFilePath, string password, string folderPath, int compressionLevel, Func<string, bool> filter = null)
+    public static void CompressFolder2(string zipFilePath, string password, string folderPath, int compressionLevel, Func<string, bool> filter = null)
     {
         ZipConstants.DefaultCodePage = 0;
         using (FileStream baseOutputStream = File.Create(zipFilePath))
@@ -175,14 +175,14 @@ internal partial class ZipUtility
                 zipOutputStream.SetLevel(compressionLevel);
                 zipOutputStream.Password = password;
                 var length = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
-                AddFolderToOemZip(folderPath, zipOutputStream, length, filter);
+                AddFolderToZip2(folderPath, zipOutputStream, length, filter);
                 zipOutputStream.IsStreamOwner = true;
                 zipOutputStream.Close();
             }
         }
     }
 
-    private static void AddFolderWithSmallBuffer(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter)
+    private static void AddFolderToZip3(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter)
     {
         string[] array = Directory.GetFiles(folderPath);
         if (filter != null)
@@ -211,11 +211,11 @@ internal partial class ZipUtility
         string[] directories = Directory.GetDirectories(folderPath);
         foreach (string text2 in directories)
         {
-            AddFolderWithSmallBuffer(text2, zipStream, folderOffset, filter);
+            AddFolderToZip3(text2, zipStream, folderOffset, filter);
         }
     }
 
-    private static void AddFolderWithMediumBuffer(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter)
+    private static void AddFolderToZip4(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter)
     {
         string[] array = Directory.GetFiles(folderPath);
         if (filter != null)
@@ -244,7 +244,7 @@ internal partial class ZipUtility
         string[] directories = Directory.GetDirectories(folderPath);
         foreach (string text2 in directories)
         {
-            AddFolderWithMediumBuffer(text2, zipStream, folderOffset, filter);
+            AddFolderToZip4(text2, zipStream, folderOffset, filter);
         }
     }
 
