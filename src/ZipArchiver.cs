@@ -31,8 +31,8 @@ partial class ZipArchiver
             {
                 if (zipEntry.IsFile)
                 {
-                    string cleanName = zipEntry.Name;
-                    string path = Path.Combine(outputFolder, cleanName);
+                    string entryName = zipEntry.Name;
+                    string path = Path.Combine(outputFolder, entryName);
                     if (!IsWithinFolder(path, outputFolder))
                     {
                         continue;
@@ -89,8 +89,8 @@ partial class ZipArchiver
             {
                 if (zipEntry.IsFile)
                 {
-                    string cleanName = zipEntry.Name;
-                    string path = Path.Combine(outputFolder, cleanName);
+                    string entryName = zipEntry.Name;
+                    string path = Path.Combine(outputFolder, entryName);
                     if (!IsWithinFolder(path, outputFolder))
                     {
                         continue;
@@ -140,10 +140,9 @@ partial class ZipArchiver
         {
             files = files.Where(fileFilter).ToArray();
         }
-        string[] entries = files;
-        for (int i = 0; i < entries.Length; i++)
+        for (int i = 0; i < files.Length; i++)
         {
-            string filePath = entries[i];
+            string filePath = files[i];
             FileInfo fileInfo = new FileInfo(filePath);
             ZipEntry entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset)))
             {
@@ -158,10 +157,10 @@ partial class ZipArchiver
             }
             zipStream.CloseEntry();
         }
-        entries = Directory.GetDirectories(folderPath);
-        for (int i = 0; i < entries.Length; i++)
+        string[] directories = Directory.GetDirectories(folderPath);
+        for (int i = 0; i < directories.Length; i++)
         {
-            AddFolderEntries(entries[i], zipStream, folderOffset, fileFilter);
+            AddFolderEntries(directories[i], zipStream, folderOffset, fileFilter);
         }
     }
 
@@ -172,10 +171,9 @@ partial class ZipArchiver
         {
             files = files.Where(fileFilter).ToArray();
         }
-        string[] entries = files;
-        for (int i = 0; i < entries.Length; i++)
+        for (int i = 0; i < files.Length; i++)
         {
-            string filePath = entries[i];
+            string filePath = files[i];
             FileInfo fileInfo = new FileInfo(filePath);
             ZipEntry entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset)))
             {
@@ -225,8 +223,8 @@ partial class ZipArchiver
             {
                 if (zipEntry.IsFile)
                 {
-                    string cleanName = zipEntry.Name;
-                    string path = Path.Combine(outputFolder, cleanName);
+                    string entryName = zipEntry.Name;
+                    string path = Path.Combine(outputFolder, entryName);
                     if (!IsWithinFolder(path, outputFolder))
                     {
                         continue;

@@ -9,7 +9,7 @@ partial class ZipHelper
 {
     static void CompressFolderA(string folder, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter) {
         var files = Directory.GetFiles(folder);
-        if ((Func<string, bool>)filter != null) files = (files.Where(filter).ToArray());
+        if (filter != null) files = files.Where(filter).ToArray();
         foreach (var filePath in files) { var fileInfo = new FileInfo(filePath); var entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset))); entry.DateTime = fileInfo.LastWriteTime; entry.Size = fileInfo.Length; zipStream.PutNextEntry(entry); var buffer = new byte[4096]; using (var fileStream = File.OpenRead(filePath)) { StreamUtils.Copy(fileStream, zipStream, buffer); } zipStream.CloseEntry(); }
         foreach (var directory in Directory.GetDirectories(folder)) { CompressFolderA(directory, zipStream, folderOffset, filter); }
     }
@@ -36,7 +36,7 @@ partial class ZipHelper
     }
     static void CompressFolderB(string folder, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter) {
         string[] files = Directory.GetFiles(folder);
-        if ((Func<string, bool>)filter != null) files = (files.Where(filter).ToArray());
+        if (filter != null) files = files.Where(filter).ToArray();
         {
             int index = 0; while (index < files.Length) { var filePath = files[index]; var fileInfo = new FileInfo(filePath); var entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset))); entry.DateTime = fileInfo.LastWriteTime; entry.Size = fileInfo.Length; zipStream.PutNextEntry(entry); var buffer = new byte[187]; using (var fileStream = File.OpenRead(filePath)) { StreamUtils.Copy(fileStream, zipStream, buffer); } zipStream.CloseEntry(); index++; }
         }
@@ -46,7 +46,7 @@ partial class ZipHelper
     static void CompressFolderC(string folder, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter) {
         int bufferSize = 4096;
         string[] files = Directory.GetFiles(folder);
-        if ((Func<string, bool>)filter != null) files = (files.Where(filter).ToArray());
+        if (filter != null) files = files.Where(filter).ToArray();
         {
             int index = 0; while (index < files.Length) { var filePath = files[index]; var fileInfo = new FileInfo(filePath); var entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset))); entry.DateTime = fileInfo.LastWriteTime; entry.Size = fileInfo.Length; zipStream.PutNextEntry(entry); var buffer = new byte[bufferSize]; using (var fileStream = File.OpenRead(filePath)) { StreamUtils.Copy(fileStream, zipStream, buffer); } zipStream.CloseEntry(); index++; }
         }
@@ -54,7 +54,7 @@ partial class ZipHelper
     }
     static void CompressFolder(string folder, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter) {
         string[] files = Directory.GetFiles(folder);
-        if ((Func<string, bool>)filter != null) files = (files.Where(filter).ToArray());
+        if (filter != null) files = files.Where(filter).ToArray();
         foreach (var filePath in files) { var fileInfo = new FileInfo(filePath); var entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset))); entry.DateTime = fileInfo.LastWriteTime; entry.Size = fileInfo.Length; zipStream.PutNextEntry(entry); var buffer = new byte[4096]; using (var fileStream = File.OpenRead(filePath)) { StreamUtils.Copy(fileStream, zipStream, buffer); } zipStream.CloseEntry(); }
         foreach (var directory in Directory.GetDirectories(folder)) { CompressFolder(directory, zipStream, folderOffset, filter); }
     }
@@ -77,7 +77,7 @@ partial class ZipHelper
     static void CompressFolderD(string folder, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter) {
         int bufferSize = 4096;
         string[] files = Directory.GetFiles(folder);
-        if ((Func<string, bool>)filter != null) files = (files.Where(filter).ToArray());
+        if (filter != null) files = files.Where(filter).ToArray();
         string[] directories;
         int index;
         foreach (var filePath in files) { var fileInfo = new FileInfo(filePath); var entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset))); entry.DateTime = fileInfo.LastWriteTime; entry.Size = fileInfo.Length; zipStream.PutNextEntry(entry); var buffer = new byte[bufferSize]; using (var fileStream = File.OpenRead(filePath)) { StreamUtils.Copy(fileStream, zipStream, buffer); } zipStream.CloseEntry(); }

@@ -16,23 +16,23 @@ internal partial class ZipHelper
 
   private static void AddDirectoryFiles(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
   {
-    string[] a = Directory.GetFiles(sourceDirectory);
-    if (filter != null) a = a.Where(filter).ToArray<string>();
-    foreach (string text in a)
+    string[] files = Directory.GetFiles(sourceDirectory);
+    if (filter != null) files = files.Where(filter).ToArray<string>();
+    foreach (string filePath in files)
     {
-      FileInfo fileInfo = new FileInfo(text);
-      ZipEntry entry = new ZipEntry(ZipEntry.CleanName(text.Substring(prefixLength)));
+      FileInfo fileInfo = new FileInfo(filePath);
+      ZipEntry entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(prefixLength)));
       entry.DateTime = fileInfo.LastWriteTime;
       entry.Size = fileInfo.Length;
       zipStream.PutNextEntry(entry);
-      using (FileStream fileStream = File.OpenRead(text))
-        ICSharpCode.SharpZipLib.Core.StreamUtils.Copy((Stream) fileStream, (Stream) zipStream, new byte[4096]);
+      using (FileStream fileStream = File.OpenRead(filePath))
+        StreamUtils.Copy(fileStream, zipStream, new byte[4096]);
       zipStream.CloseEntry();
     }
-    string[] b = Directory.GetDirectories(sourceDirectory);
-    for (int i = 0; i < b.Length; i++)
+    string[] directories = Directory.GetDirectories(sourceDirectory);
+    for (int i = 0; i < directories.Length; i++)
     {
-      AddDirectoryFiles3(b[i], zipStream, prefixLength, filter);
+      AddDirectoryFiles3(directories[i], zipStream, prefixLength, filter);
     }
   }
 
@@ -75,7 +75,7 @@ internal partial class ZipHelper
           if (!string.IsNullOrEmpty(directoryName))
             Directory.CreateDirectory(directoryName);
           using (FileStream fileStream = File.Create(path))
-            ICSharpCode.SharpZipLib.Core.StreamUtils.Copy(inputStream, (Stream) fileStream, buffer);
+            StreamUtils.Copy(inputStream, fileStream, buffer);
         }
       }
     }
@@ -91,26 +91,25 @@ internal partial class ZipHelper
 
   private static void AddDirectoryFiles2(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
   {
-    int result = 4096;
-    string[] a = Directory.GetFiles(sourceDirectory);
-    if (filter != null) a = a.Where(filter).ToArray<string>();
-    string[] strArray1 = a;
-    for (int index = 0; index < strArray1.Length; ++index)
+    int bufferSize = 4096;
+    string[] files = Directory.GetFiles(sourceDirectory);
+    if (filter != null) files = files.Where(filter).ToArray<string>();
+    for (int index = 0; index < files.Length; ++index)
     {
-      string str = strArray1[index];
-      FileInfo fileInfo = new FileInfo(str);
-      ZipEntry entry = new ZipEntry(ZipEntry.CleanName(str.Substring(prefixLength)));
+      string filePath = files[index];
+      FileInfo fileInfo = new FileInfo(filePath);
+      ZipEntry entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(prefixLength)));
       entry.DateTime = fileInfo.LastWriteTime;
       entry.Size = fileInfo.Length;
       zipStream.PutNextEntry(entry);
-      using (FileStream fileStream = File.OpenRead(str))
-        ICSharpCode.SharpZipLib.Core.StreamUtils.Copy((Stream) fileStream, (Stream) zipStream, new byte[result]);
+      using (FileStream fileStream = File.OpenRead(filePath))
+        StreamUtils.Copy(fileStream, zipStream, new byte[bufferSize]);
       zipStream.CloseEntry();
     }
-    string[] strArray2 = Directory.GetDirectories(sourceDirectory);
-    for (int index = 0; index < strArray2.Length; ++index)
+    string[] directories = Directory.GetDirectories(sourceDirectory);
+    for (int index = 0; index < directories.Length; ++index)
     {
-      AddDirectoryFiles2(strArray2[index], zipStream, prefixLength, filter);
+      AddDirectoryFiles2(directories[index], zipStream, prefixLength, filter);
     }
   }
 
@@ -169,7 +168,7 @@ internal partial class ZipHelper
           if (!string.IsNullOrEmpty(directoryName))
             Directory.CreateDirectory(directoryName);
           using (FileStream fileStream = File.Create(path))
-            ICSharpCode.SharpZipLib.Core.StreamUtils.Copy(inputStream, (Stream) fileStream, buffer);
+            StreamUtils.Copy(inputStream, fileStream, buffer);
         }
       }
     }
@@ -185,19 +184,18 @@ internal partial class ZipHelper
 
   private static void AddDirectoryFiles3(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
   {
-    string[] a = Directory.GetFiles(sourceDirectory);
-    if (filter != null) a = a.Where(filter).ToArray<string>();
-    string[] strArray1 = a;
-    for (int index = 0; index < strArray1.Length; ++index)
+    string[] files = Directory.GetFiles(sourceDirectory);
+    if (filter != null) files = files.Where(filter).ToArray<string>();
+    for (int index = 0; index < files.Length; ++index)
     {
-      string text = strArray1[index];
-      FileInfo fileInfo = new FileInfo(text);
-      ZipEntry entry = new ZipEntry(ZipEntry.CleanName(text.Substring(prefixLength)));
+      string filePath = files[index];
+      FileInfo fileInfo = new FileInfo(filePath);
+      ZipEntry entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(prefixLength)));
       entry.DateTime = fileInfo.LastWriteTime;
       entry.Size = fileInfo.Length;
       zipStream.PutNextEntry(entry);
-      using (FileStream fileStream = File.OpenRead(text))
-        ICSharpCode.SharpZipLib.Core.StreamUtils.Copy((Stream) fileStream, (Stream) zipStream, new byte[4096]);
+      using (FileStream fileStream = File.OpenRead(filePath))
+        StreamUtils.Copy(fileStream, zipStream, new byte[4096]);
       zipStream.CloseEntry();
     }
     foreach (string directory in Directory.GetDirectories(sourceDirectory))
@@ -206,25 +204,24 @@ internal partial class ZipHelper
 
   private static void AddDirectoryFiles4(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
   {
-    int result = 4096;
-    string[] a = Directory.GetFiles(sourceDirectory);
-    if (filter != null) a = a.Where(filter).ToArray<string>();
-    string[] strArray1 = a;
-    for (int index = 0; index < strArray1.Length; ++index)
+    int bufferSize = 4096;
+    string[] files = Directory.GetFiles(sourceDirectory);
+    if (filter != null) files = files.Where(filter).ToArray<string>();
+    for (int index = 0; index < files.Length; ++index)
     {
-      string str = strArray1[index];
-      FileInfo fileInfo = new FileInfo(str);
-      ZipEntry entry = new ZipEntry(ZipEntry.CleanName(str.Substring(prefixLength)));
+      string filePath = files[index];
+      FileInfo fileInfo = new FileInfo(filePath);
+      ZipEntry entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(prefixLength)));
       entry.DateTime = fileInfo.LastWriteTime;
       entry.Size = fileInfo.Length;
       zipStream.PutNextEntry(entry);
-      using (FileStream fileStream = File.OpenRead(str))
-        ICSharpCode.SharpZipLib.Core.StreamUtils.Copy((Stream) fileStream, (Stream) zipStream, new byte[result]);
+      using (FileStream fileStream = File.OpenRead(filePath))
+        StreamUtils.Copy(fileStream, zipStream, new byte[bufferSize]);
       zipStream.CloseEntry();
     }
-    string[] strArray2 = Directory.GetDirectories(sourceDirectory);
-    for (int index = 0; index < strArray2.Length; ++index)
-      AddDirectoryFiles4(strArray2[index], zipStream, prefixLength, filter);
+    string[] directories = Directory.GetDirectories(sourceDirectory);
+    for (int index = 0; index < directories.Length; ++index)
+      AddDirectoryFiles4(directories[index], zipStream, prefixLength, filter);
   }
 
   public static void CompressDirectory4(string zipPath, string password, string sourceFolder, int level, System.Func<string, bool> filter = null)
@@ -245,23 +242,22 @@ internal partial class ZipHelper
 
   private static void AddDirectoryFiles5(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
   {
-    int num = 4096;
-    string[] a = Directory.GetFiles(sourceDirectory);
-    if (filter != null) a = a.Where(filter).ToArray<string>();
-    string[] strArray1 = a;
-    for (int index = 0; index < strArray1.Length; ++index)
+    int bufferSize = 4096;
+    string[] files = Directory.GetFiles(sourceDirectory);
+    if (filter != null) files = files.Where(filter).ToArray<string>();
+    for (int index = 0; index < files.Length; ++index)
     {
-      string text = strArray1[index];
-      FileInfo fileInfo = new FileInfo(text);
-      ZipEntry entry = new ZipEntry(ZipEntry.CleanName(text.Substring(prefixLength)));
+      string filePath = files[index];
+      FileInfo fileInfo = new FileInfo(filePath);
+      ZipEntry entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(prefixLength)));
       entry.DateTime = fileInfo.LastWriteTime;
       entry.Size = fileInfo.Length;
       zipStream.PutNextEntry(entry);
-      using (FileStream fileStream = File.OpenRead(text))
-        ICSharpCode.SharpZipLib.Core.StreamUtils.Copy((Stream) fileStream, (Stream) zipStream, new byte[num]);
+      using (FileStream fileStream = File.OpenRead(filePath))
+        StreamUtils.Copy(fileStream, zipStream, new byte[bufferSize]);
       zipStream.CloseEntry();
     }
-    foreach (string fileName in Directory.GetDirectories(sourceDirectory))
-      AddDirectoryFiles(fileName, zipStream, prefixLength, filter);
+    foreach (string directory in Directory.GetDirectories(sourceDirectory))
+      AddDirectoryFiles(directory, zipStream, prefixLength, filter);
   }
 }

@@ -20,10 +20,10 @@ internal partial class ZipUtility
     public static void ExtractZip(string zipFilePath, string password, string outputFolder)
     {
         ZipConstants.DefaultCodePage = 0;
-        var zipFile = (ZipFile)null;
+        ZipFile zipFile = null;
         try
         {
-            zipFile = new ZipFile((Stream)File.OpenRead(zipFilePath));
+            zipFile = new ZipFile(File.OpenRead(zipFilePath));
             if (!string.IsNullOrEmpty(password))
             {
                 zipFile.Password = password;
@@ -33,7 +33,7 @@ internal partial class ZipUtility
                 if (zipEntry.IsFile)
                 {
                     string fileName = zipEntry.Name;
-                    byte[] array = new byte[4096];
+                    byte[] buffer = new byte[4096];
                     Stream stream = zipFile.GetInputStream(zipEntry);
                     string filePath = GetEntryPath(outputFolder, fileName);
                     string directoryName = Path.GetDirectoryName(filePath);
@@ -43,7 +43,7 @@ internal partial class ZipUtility
                     }
                     using (FileStream targetStream = File.Create(filePath))
                     {
-                        StreamUtils.Copy((Stream)stream, (Stream)targetStream, array);
+                        StreamUtils.Copy(stream, targetStream, buffer);
                     }
                 }
             }
@@ -60,77 +60,75 @@ internal partial class ZipUtility
 
     private static void AddFolderToZip(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter)
     {
-        string[] array = Directory.GetFiles(folderPath);
+        string[] files = Directory.GetFiles(folderPath);
         if (filter != null)
         {
-            array = (from file in array
+            files = (from file in files
                      where filter(file)
                      select file).ToArray();
         }
-        string[] array2 = array;
-        foreach (string text in array2)
+        foreach (string filePath in files)
         {
-            FileInfo fileInfo = new FileInfo(text);
-            ZipEntry zipEntry = new ZipEntry(ZipEntry.CleanName(text.Substring(folderOffset)))
+            FileInfo fileInfo = new FileInfo(filePath);
+            ZipEntry zipEntry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset)))
             {
                 DateTime = fileInfo.LastWriteTime,
                 Size = fileInfo.Length
             };
             zipStream.PutNextEntry(zipEntry);
-            byte[] array3 = new byte[4096];
-            using (FileStream source = File.OpenRead(text))
+            byte[] buffer = new byte[4096];
+            using (FileStream source = File.OpenRead(filePath))
             {
-                StreamUtils.Copy((Stream)source, (Stream)zipStream, array3);
+                StreamUtils.Copy(source, zipStream, buffer);
             }
             zipStream.CloseEntry();
         }
         string[] directories = Directory.GetDirectories(folderPath);
-        foreach (string text2 in directories)
+        foreach (string directory in directories)
         {
-            AddFolderToZip(text2, zipStream, folderOffset, filter);
+            AddFolderToZip(directory, zipStream, folderOffset, filter);
         }
     }
 
     private static void AddFolderToZip2(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter)
     {
-        string[] array = Directory.GetFiles(folderPath);
+        string[] files = Directory.GetFiles(folderPath);
         if (filter != null)
         {
-            array = (from file in array
+            files = (from file in files
                      where filter(file)
                      select file).ToArray();
         }
-        string[] array2 = array;
-        foreach (string text in array2)
+        foreach (string filePath in files)
         {
-            FileInfo fileInfo = new FileInfo(text);
-            ZipEntry zipEntry = new ZipEntry(ZipEntry.CleanName(text.Substring(folderOffset)))
+            FileInfo fileInfo = new FileInfo(filePath);
+            ZipEntry zipEntry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset)))
             {
                 DateTime = fileInfo.LastWriteTime,
                 Size = fileInfo.Length
             };
             zipStream.PutNextEntry(zipEntry);
-            byte[] array3 = new byte[4096];
-            using (FileStream source = File.OpenRead(text))
+            byte[] buffer = new byte[4096];
+            using (FileStream source = File.OpenRead(filePath))
             {
-                StreamUtils.Copy((Stream)source, (Stream)zipStream, array3);
+                StreamUtils.Copy(source, zipStream, buffer);
             }
             zipStream.CloseEntry();
         }
         string[] directories = Directory.GetDirectories(folderPath);
-        foreach (string text2 in directories)
+        foreach (string directory in directories)
         {
-            AddFolderToZip2(text2, zipStream, folderOffset, filter);
+            AddFolderToZip2(directory, zipStream, folderOffset, filter);
         }
     }
 
     public static void ExtractZip2(string zipFilePath, string password, string outputFolder)
     {
         ZipConstants.DefaultCodePage = 0;
-        var zipFile = (ZipFile)null;
+        ZipFile zipFile = null;
         try
         {
-            zipFile = new ZipFile((Stream)File.OpenRead(zipFilePath));
+            zipFile = new ZipFile(File.OpenRead(zipFilePath));
             if (!string.IsNullOrEmpty(password))
             {
                 zipFile.Password = password;
@@ -140,7 +138,7 @@ internal partial class ZipUtility
                 if (zipEntry.IsFile)
                 {
                     string fileName = zipEntry.Name;
-                    byte[] array = new byte[4096];
+                    byte[] buffer = new byte[4096];
                     var stream = zipFile.GetInputStream(zipEntry);
                     string filePath = GetEntryPath(outputFolder, fileName);
                     string directoryName = Path.GetDirectoryName(filePath);
@@ -150,7 +148,7 @@ internal partial class ZipUtility
                     }
                     using (FileStream targetStream = File.Create(filePath))
                     {
-                        StreamUtils.Copy((Stream)stream, (Stream)targetStream, array);
+                        StreamUtils.Copy(stream, targetStream, buffer);
                     }
                 }
             }
@@ -170,12 +168,12 @@ internal partial class ZipUtility
         ZipConstants.DefaultCodePage = 0;
         using (FileStream baseOutputStream = File.Create(zipFilePath))
         {
-            using (var zipOutputStream = new ZipOutputStream((Stream)baseOutputStream))
+            using (var zipOutputStream = new ZipOutputStream(baseOutputStream))
             {
                 zipOutputStream.SetLevel(compressionLevel);
                 zipOutputStream.Password = password;
-                var length = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
-                AddFolderToZip2(folderPath, zipOutputStream, length, filter);
+                var folderOffset = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
+                AddFolderToZip2(folderPath, zipOutputStream, folderOffset, filter);
                 zipOutputStream.IsStreamOwner = true;
                 zipOutputStream.Close();
             }
@@ -184,110 +182,107 @@ internal partial class ZipUtility
 
     private static void AddFolderToZip3(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter)
     {
-        string[] array = Directory.GetFiles(folderPath);
+        string[] files = Directory.GetFiles(folderPath);
         if (filter != null)
         {
-            array = (from file in array
+            files = (from file in files
                      where filter(file)
                      select file).ToArray();
         }
-        string[] array2 = array;
-        foreach (string text in array2)
+        foreach (string filePath in files)
         {
-            FileInfo fileInfo = new FileInfo(text);
-            ZipEntry zipEntry = new ZipEntry(ZipEntry.CleanName(text.Substring(folderOffset)))
+            FileInfo fileInfo = new FileInfo(filePath);
+            ZipEntry zipEntry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset)))
             {
                 DateTime = fileInfo.LastWriteTime,
                 Size = fileInfo.Length
             };
             zipStream.PutNextEntry(zipEntry);
-            byte[] array3 = new byte[4096];
-            using (FileStream source = File.OpenRead(text))
+            byte[] buffer = new byte[4096];
+            using (FileStream source = File.OpenRead(filePath))
             {
-                StreamUtils.Copy((Stream)source, (Stream)zipStream, array3);
+                StreamUtils.Copy(source, zipStream, buffer);
             }
             zipStream.CloseEntry();
         }
         string[] directories = Directory.GetDirectories(folderPath);
-        foreach (string text2 in directories)
+        foreach (string directory in directories)
         {
-            AddFolderToZip3(text2, zipStream, folderOffset, filter);
+            AddFolderToZip3(directory, zipStream, folderOffset, filter);
         }
     }
 
     private static void AddFolderToZip4(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter)
     {
-        string[] array = Directory.GetFiles(folderPath);
+        string[] files = Directory.GetFiles(folderPath);
         if (filter != null)
         {
-            array = (from file in array
+            files = (from file in files
                      where filter(file)
                      select file).ToArray();
         }
-        string[] array2 = array;
-        foreach (string text in array2)
+        foreach (string filePath in files)
         {
-            FileInfo fileInfo = new FileInfo(text);
-            ZipEntry zipEntry = new ZipEntry(ZipEntry.CleanName(text.Substring(folderOffset)))
+            FileInfo fileInfo = new FileInfo(filePath);
+            ZipEntry zipEntry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset)))
             {
                 DateTime = fileInfo.LastWriteTime,
                 Size = fileInfo.Length
             };
             zipStream.PutNextEntry(zipEntry);
-            byte[] array3 = new byte[4096];
-            using (FileStream source = File.OpenRead(text))
+            byte[] buffer = new byte[4096];
+            using (FileStream source = File.OpenRead(filePath))
             {
-                StreamUtils.Copy((Stream)source, (Stream)zipStream, array3);
+                StreamUtils.Copy(source, zipStream, buffer);
             }
             zipStream.CloseEntry();
         }
         string[] directories = Directory.GetDirectories(folderPath);
-        foreach (string text2 in directories)
+        foreach (string directory in directories)
         {
-            AddFolderToZip4(text2, zipStream, folderOffset, filter);
+            AddFolderToZip4(directory, zipStream, folderOffset, filter);
         }
     }
 
     internal static void AddFolderEntries(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> filter)
     {
-        string[] array = Directory.GetFiles(folderPath);
+        string[] files = Directory.GetFiles(folderPath);
         if (filter != null)
         {
-            array = (from file in array
+            files = (from file in files
                      where filter(file)
                      select file).ToArray();
         }
-        string[] array2 = array;
-        foreach (string text in array2)
+        foreach (string filePath in files)
         {
-            FileInfo fileInfo = new FileInfo(text);
-            ZipEntry zipEntry = new ZipEntry(ZipEntry.CleanName(text.Substring(folderOffset)))
+            FileInfo fileInfo = new FileInfo(filePath);
+            ZipEntry zipEntry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset)))
             {
                 DateTime = fileInfo.LastWriteTime,
                 Size = fileInfo.Length
             };
             zipStream.PutNextEntry(zipEntry);
-            byte[] array3 = new byte[4096];
-            using (FileStream source = File.OpenRead(text))
+            byte[] buffer = new byte[4096];
+            using (FileStream source = File.OpenRead(filePath))
             {
-                StreamUtils.Copy((Stream)source, (Stream)zipStream, array3);
+                StreamUtils.Copy(source, zipStream, buffer);
             }
             zipStream.CloseEntry();
         }
         string[] directories = Directory.GetDirectories(folderPath);
-        foreach (string text2 in directories)
+        foreach (string directory in directories)
         {
-            AddFolderEntries(text2, zipStream, folderOffset, filter);
+            AddFolderEntries(directory, zipStream, folderOffset, filter);
         }
     }
 
     public static void UnzipFile(string zipFilePath, string password, string outputFolder)
     {
         ZipConstants.DefaultCodePage = 0;
-        var zipFile = (ZipFile)null;
+        ZipFile zipFile = null;
         try
         {
-            zipFile = new ZipFile((Stream)File.OpenRead(zipFilePath));
+            zipFile = new ZipFile(File.OpenRead(zipFilePath));
             if (!string.IsNullOrEmpty(password))
             {
                 zipFile.Password = password;
@@ -297,7 +292,7 @@ internal partial class ZipUtility
                 if (zipEntry.IsFile)
                 {
                     string fileName = zipEntry.Name;
-                    byte[] array = new byte[4096];
+                    byte[] buffer = new byte[4096];
                     Stream stream = zipFile.GetInputStream(zipEntry);
                     string filePath = GetEntryPath(outputFolder, fileName);
                     string directoryName = Path.GetDirectoryName(filePath);
@@ -307,7 +302,7 @@ internal partial class ZipUtility
                     }
                     using (FileStream targetStream = File.Create(filePath))
                     {
-                        StreamUtils.Copy((Stream)stream, (Stream)targetStream, array);
+                        StreamUtils.Copy(stream, targetStream, buffer);
                     }
                 }
             }
@@ -327,12 +322,12 @@ internal partial class ZipUtility
         ZipConstants.DefaultCodePage = 0;
         using (FileStream baseOutputStream = File.Create(zipFilePath))
         {
-            using (var zipOutputStream = new ZipOutputStream((Stream)baseOutputStream))
+            using (var zipOutputStream = new ZipOutputStream(baseOutputStream))
             {
                 zipOutputStream.SetLevel(compressionLevel);
                 zipOutputStream.Password = password;
-                var length = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
-                AddFolderEntries(folderPath, zipOutputStream, length, filter);
+                var folderOffset = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
+                AddFolderEntries(folderPath, zipOutputStream, folderOffset, filter);
                 zipOutputStream.IsStreamOwner = true;
                 zipOutputStream.Close();
             }
@@ -344,12 +339,12 @@ internal partial class ZipUtility
         ZipConstants.DefaultCodePage = 0;
         using (FileStream baseOutputStream = File.Create(zipFilePath))
         {
-            using (var zipOutputStream = new ZipOutputStream((Stream)baseOutputStream))
+            using (var zipOutputStream = new ZipOutputStream(baseOutputStream))
             {
                 zipOutputStream.SetLevel(compressionLevel);
                 zipOutputStream.Password = password;
-                var length = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
-                AddFolderEntries(folderPath, zipOutputStream, length, filter);
+                var folderOffset = folderPath.Length + (folderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
+                AddFolderEntries(folderPath, zipOutputStream, folderOffset, filter);
                 zipOutputStream.IsStreamOwner = true;
                 zipOutputStream.Close();
             }
