@@ -16,23 +16,23 @@ internal partial class ZipHelper
 
   private static void AddDirectoryFiles(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
   {
-    string[] a = Directory.GetFiles(sourceDirectory);
-    if (filter != null) a = a.Where(filter).ToArray<string>();
-    foreach (string text in a)
+    string[] files = Directory.GetFiles(sourceDirectory);
+    if (filter != null) files = files.Where(filter).ToArray<string>();
+    foreach (string filePath in files)
     {
-      FileInfo fileInfo = new FileInfo(text);
-      ZipEntry entry = new ZipEntry(ZipEntry.CleanName(text.Substring(prefixLength)));
+      FileInfo fileInfo = new FileInfo(filePath);
+      ZipEntry entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(prefixLength)));
       entry.DateTime = fileInfo.LastWriteTime;
       entry.Size = fileInfo.Length;
       zipStream.PutNextEntry(entry);
-      using (FileStream fileStream = File.OpenRead(text))
-        ICSharpCode.SharpZipLib.Core.StreamUtils.Copy((Stream) fileStream, (Stream) zipStream, new byte[4096]);
+      using (FileStream fileStream = File.OpenRead(filePath))
+        StreamUtils.Copy(fileStream, zipStream, new byte[4096]);
       zipStream.CloseEntry();
     }
-    string[] b = Directory.GetDirectories(sourceDirectory);
-    for (int i = 0; i < b.Length; i++)
+    string[] directories = Directory.GetDirectories(sourceDirectory);
+    for (int i = 0; i < directories.Length; i++)
     {
-      AddDirectoryFilesBuffered(b[i], zipStream, prefixLength, filter);
+      AddDirectoryFiles3(directories[i], zipStream, prefixLength, filter);
     }
   }
 
@@ -75,7 +75,7 @@ internal partial class ZipHelper
           if (!string.IsNullOrEmpty(directoryName))
             Directory.CreateDirectory(directoryName);
           using (FileStream fileStream = File.Create(path))
-            ICSharpCode.SharpZipLib.Core.StreamUtils.Copy(inputStream, (Stream) fileStream, buffer);
+            StreamUtils.Copy(inputStream, fileStream, buffer);
         }
       }
     }
@@ -89,32 +89,31 @@ internal partial class ZipHelper
     }
   }
 
-  private static void AddDirectoryFilesNested(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
+  private static void AddDirectoryFiles2(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
   {
-    int result = 4096;
-    string[] a = Directory.GetFiles(sourceDirectory);
-    if (filter != null) a = a.Where(filter).ToArray<string>();
-    string[] strArray1 = a;
-    for (int index = 0; index < strArray1.Length; ++index)
+    int bufferSize = 4096;
+    string[] files = Directory.GetFiles(sourceDirectory);
+    if (filter != null) files = files.Where(filter).ToArray<string>();
+    for (int index = 0; index < files.Length; ++index)
     {
-      string str = strArray1[index];
-      FileInfo fileInfo = new FileInfo(str);
-      ZipEntry entry = new ZipEntry(ZipEntry.CleanName(str.Substring(prefixLength)));
+      string filePath = files[index];
+      FileInfo fileInfo = new FileInfo(filePath);
+      ZipEntry entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(prefixLength)));
       entry.DateTime = fileInfo.LastWriteTime;
       entry.Size = fileInfo.Length;
       zipStream.PutNextEntry(entry);
-      using (FileStream fileStream = File.OpenRead(str))
-        ICSharpCode.SharpZipLib.Core.StreamUtils.Copy((Stream) fileStream, (Stream) zipStream, new byte[result]);
+      using (FileStream fileStream = File.OpenRead(filePath))
+        StreamUtils.Copy(fileStream, zipStream, new byte[bufferSize]);
       zipStream.CloseEntry();
     }
-    string[] strArray2 = Directory.GetDirectories(sourceDirectory);
-    for (int index = 0; index < strArray2.Length; ++index)
+    string[] directories = Directory.GetDirectories(sourceDirectory);
+    for (int index = 0; index < directories.Length; ++index)
     {
-      AddDirectoryFilesNested(strArray2[index], zipStream, prefixLength, filter);
+      AddDirectoryFiles2(directories[index], zipStream, prefixLength, filter);
     }
   }
 
-  public static void CompressDirectoryInclusive(string zipPath, string password, string sourceFolder, int level, System.Func<string, bool> filter = null)
+  public static void CompressDirectory2(string zipPath, string password, string sourceFolder, int level, System.Func<string, bool> filter = null)
   {
     ZipConstants.DefaultCodePage = 0;
     using (FileStream fileStream = File.Create(zipPath))
@@ -124,13 +123,13 @@ internal partial class ZipHelper
         zipOutputStream.SetLevel(level);
         zipOutputStream.Password = password;
         zipOutputStream.IsStreamOwner = true;
-        AddDirectoryFilesBuffered(sourceFolder, zipOutputStream, sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1), filter);
+        AddDirectoryFiles3(sourceFolder, zipOutputStream, sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1), filter);
         zipOutputStream.Close();
       }
     }
   }
 
-  public static void CompressDirectoryOem(string zipPath, string password, string sourceFolder, int level, System.Func<string, bool> filter = null)
+  public static void CompressDirectory3(string zipPath, string password, string sourceFolder, int level, System.Func<string, bool> filter = null)
   {
     ZipConstants.DefaultCodePage = 0;
     using (FileStream fileStream = File.Create(zipPath))
@@ -146,7 +145,7 @@ internal partial class ZipHelper
     }
   }
 
-  public static void ExtractArchiveDefault(string archivePath, string password, string targetFolder)
+  public static void ExtractArchive2(string archivePath, string password, string targetFolder)
   {
     ZipConstants.DefaultCodePage = 0;
     ZipFile zipFile = null;
@@ -169,7 +168,7 @@ internal partial class ZipHelper
           if (!string.IsNullOrEmpty(directoryName))
             Directory.CreateDirectory(directoryName);
           using (FileStream fileStream = File.Create(path))
-            ICSharpCode.SharpZipLib.Core.StreamUtils.Copy(inputStream, (Stream) fileStream, buffer);
+            StreamUtils.Copy(inputStream, fileStream, buffer);
         }
       }
     }
@@ -183,51 +182,49 @@ internal partial class ZipHelper
     }
   }
 
-  private static void AddDirectoryFilesBuffered(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
+  private static void AddDirectoryFiles3(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
   {
-    string[] a = Directory.GetFiles(sourceDirectory);
-    if (filter != null) a = a.Where(filter).ToArray<string>();
-    string[] strArray1 = a;
-    for (int index = 0; index < strArray1.Length; ++index)
+    string[] files = Directory.GetFiles(sourceDirectory);
+    if (filter != null) files = files.Where(filter).ToArray<string>();
+    for (int index = 0; index < files.Length; ++index)
     {
-      string text = strArray1[index];
-      FileInfo fileInfo = new FileInfo(text);
-      ZipEntry entry = new ZipEntry(ZipEntry.CleanName(text.Substring(prefixLength)));
+      string filePath = files[index];
+      FileInfo fileInfo = new FileInfo(filePath);
+      ZipEntry entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(prefixLength)));
       entry.DateTime = fileInfo.LastWriteTime;
       entry.Size = fileInfo.Length;
       zipStream.PutNextEntry(entry);
-      using (FileStream fileStream = File.OpenRead(text))
-        ICSharpCode.SharpZipLib.Core.StreamUtils.Copy((Stream) fileStream, (Stream) zipStream, new byte[4096]);
+      using (FileStream fileStream = File.OpenRead(filePath))
+        StreamUtils.Copy(fileStream, zipStream, new byte[4096]);
       zipStream.CloseEntry();
     }
     foreach (string directory in Directory.GetDirectories(sourceDirectory))
-      AddDirectoryFilesBuffered(directory, zipStream, prefixLength, filter);
+      AddDirectoryFiles3(directory, zipStream, prefixLength, filter);
   }
 
-  private static void AddDirectoryFilesDeep(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
+  private static void AddDirectoryFiles4(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
   {
-    int result = 4096;
-    string[] a = Directory.GetFiles(sourceDirectory);
-    if (filter != null) a = a.Where(filter).ToArray<string>();
-    string[] strArray1 = a;
-    for (int index = 0; index < strArray1.Length; ++index)
+    int bufferSize = 4096;
+    string[] files = Directory.GetFiles(sourceDirectory);
+    if (filter != null) files = files.Where(filter).ToArray<string>();
+    for (int index = 0; index < files.Length; ++index)
     {
-      string str = strArray1[index];
-      FileInfo fileInfo = new FileInfo(str);
-      ZipEntry entry = new ZipEntry(ZipEntry.CleanName(str.Substring(prefixLength)));
+      string filePath = files[index];
+      FileInfo fileInfo = new FileInfo(filePath);
+      ZipEntry entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(prefixLength)));
       entry.DateTime = fileInfo.LastWriteTime;
       entry.Size = fileInfo.Length;
       zipStream.PutNextEntry(entry);
-      using (FileStream fileStream = File.OpenRead(str))
-        ICSharpCode.SharpZipLib.Core.StreamUtils.Copy((Stream) fileStream, (Stream) zipStream, new byte[result]);
+      using (FileStream fileStream = File.OpenRead(filePath))
+        StreamUtils.Copy(fileStream, zipStream, new byte[bufferSize]);
       zipStream.CloseEntry();
     }
-    string[] strArray2 = Directory.GetDirectories(sourceDirectory);
-    for (int index = 0; index < strArray2.Length; ++index)
-      AddDirectoryFilesDeep(strArray2[index], zipStream, prefixLength, filter);
+    string[] directories = Directory.GetDirectories(sourceDirectory);
+    for (int index = 0; index < directories.Length; ++index)
+      AddDirectoryFiles4(directories[index], zipStream, prefixLength, filter);
   }
 
-  public static void CompressDirectoryOemAlternate(string zipPath, string password, string sourceFolder, int level, System.Func<string, bool> filter = null)
+  public static void CompressDirectory4(string zipPath, string password, string sourceFolder, int level, System.Func<string, bool> filter = null)
   {
     ZipConstants.DefaultCodePage = 0;
     using (FileStream fileStream = File.Create(zipPath))
@@ -243,25 +240,24 @@ internal partial class ZipHelper
     }
   }
 
-  private static void AddDirectoryFilesShallow(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
+  private static void AddDirectoryFiles5(string sourceDirectory, ZipOutputStream zipStream, int prefixLength, System.Func<string, bool> filter)
   {
-    int num = 4096;
-    string[] a = Directory.GetFiles(sourceDirectory);
-    if (filter != null) a = a.Where(filter).ToArray<string>();
-    string[] strArray1 = a;
-    for (int index = 0; index < strArray1.Length; ++index)
+    int bufferSize = 4096;
+    string[] files = Directory.GetFiles(sourceDirectory);
+    if (filter != null) files = files.Where(filter).ToArray<string>();
+    for (int index = 0; index < files.Length; ++index)
     {
-      string text = strArray1[index];
-      FileInfo fileInfo = new FileInfo(text);
-      ZipEntry entry = new ZipEntry(ZipEntry.CleanName(text.Substring(prefixLength)));
+      string filePath = files[index];
+      FileInfo fileInfo = new FileInfo(filePath);
+      ZipEntry entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(prefixLength)));
       entry.DateTime = fileInfo.LastWriteTime;
       entry.Size = fileInfo.Length;
       zipStream.PutNextEntry(entry);
-      using (FileStream fileStream = File.OpenRead(text))
-        ICSharpCode.SharpZipLib.Core.StreamUtils.Copy((Stream) fileStream, (Stream) zipStream, new byte[num]);
+      using (FileStream fileStream = File.OpenRead(filePath))
+        StreamUtils.Copy(fileStream, zipStream, new byte[bufferSize]);
       zipStream.CloseEntry();
     }
-    foreach (string fileName in Directory.GetDirectories(sourceDirectory))
-      AddDirectoryFiles(fileName, zipStream, prefixLength, filter);
+    foreach (string directory in Directory.GetDirectories(sourceDirectory))
+      AddDirectoryFiles(directory, zipStream, prefixLength, filter);
   }
 }

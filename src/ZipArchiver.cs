@@ -4,7 +4,7 @@ using System;
 using System.IO;
 using System.Linq;
 
-partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
+partial class ZipArchiver
 {
     private static bool IsWithinFolder(string path, string folder)
     {
@@ -16,7 +16,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         return Path.GetFullPath(path).StartsWith(root, StringComparison.OrdinalIgnoreCase);
     }
 
-    public static void VVWWVVVVWWVVWVWVWWWWWVWWVWVWWWVVVVVWWWVWWVWVVWW(string zipFilePath, string password, string outputFolder)
+    public static void ExtractZip(string zipFilePath, string password, string outputFolder)
     {
         ZipConstants.DefaultCodePage = 0;
         ZipFile zipFile = null;
@@ -31,8 +31,8 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
             {
                 if (zipEntry.IsFile)
                 {
-                    string cleanName = zipEntry.Name;
-                    string path = Path.Combine(outputFolder, cleanName);
+                    string entryName = zipEntry.Name;
+                    string path = Path.Combine(outputFolder, entryName);
                     if (!IsWithinFolder(path, outputFolder))
                     {
                         continue;
@@ -61,7 +61,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         }
     }
 
-    public static void VWVVVVVWWWVWVWWVVWVWVVWWVVWVWWWWWWWWVWVVWWWWWVW(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
+    public static void CompressFolder(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
     {
         ZipConstants.DefaultCodePage = 0;
         using FileStream baseOutputStream = File.Create(zipFilePath);
@@ -69,12 +69,12 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
         int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
-        WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        AddFolderEntries(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = false;
         zipOutputStream.Close();
     }
 
-    public static void VVWVVVVWVWWVVVVVVVVWWVWWVWWWVWWWWVVWVWWVWWWVWWV(string zipFilePath, string password, string outputFolder)
+    public static void ExtractZip2(string zipFilePath, string password, string outputFolder)
     {
         ZipConstants.DefaultCodePage = 0;
         ZipFile zipFile = null;
@@ -89,8 +89,8 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
             {
                 if (zipEntry.IsFile)
                 {
-                    string cleanName = zipEntry.Name;
-                    string path = Path.Combine(outputFolder, cleanName);
+                    string entryName = zipEntry.Name;
+                    string path = Path.Combine(outputFolder, entryName);
                     if (!IsWithinFolder(path, outputFolder))
                     {
                         continue;
@@ -119,7 +119,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         }
     }
 
-    public static void VVWVVVVVWWWVVWWWWWWVWWWWWVWVVWVVWWWWVVWVVWWVVVW(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
+    public static void CompressFolder2(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
     {
         ZipConstants.DefaultCodePage = 0;
         using FileStream baseOutputStream = File.Create(zipFilePath);
@@ -127,12 +127,12 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
         int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
-        WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        AddFolderEntries(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = false;
         zipOutputStream.Close();
     }
 
-    private static void WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> fileFilter)
+    private static void AddFolderEntries(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> fileFilter)
     {
         int bufferSize = 4096;
         string[] files = Directory.GetFiles(folderPath);
@@ -140,10 +140,9 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         {
             files = files.Where(fileFilter).ToArray();
         }
-        string[] entries = files;
-        for (int i = 0; i < entries.Length; i++)
+        for (int i = 0; i < files.Length; i++)
         {
-            string filePath = entries[i];
+            string filePath = files[i];
             FileInfo fileInfo = new FileInfo(filePath);
             ZipEntry entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset)))
             {
@@ -158,24 +157,23 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
             }
             zipStream.CloseEntry();
         }
-        entries = Directory.GetDirectories(folderPath);
-        for (int i = 0; i < entries.Length; i++)
+        string[] directories = Directory.GetDirectories(folderPath);
+        for (int i = 0; i < directories.Length; i++)
         {
-            WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(entries[i], zipStream, folderOffset, fileFilter);
+            AddFolderEntries(directories[i], zipStream, folderOffset, fileFilter);
         }
     }
 
-    private static void WVVWVWVWWVWWWWVVWWWVVWVVVVVVWVVWWWWWVVVWVWVWVVW(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> fileFilter)
+    private static void AddFolderEntries2(string folderPath, ZipOutputStream zipStream, int folderOffset, Func<string, bool> fileFilter)
     {
         string[] files = Directory.GetFiles(folderPath);
         if (fileFilter != null)
         {
             files = files.Where(fileFilter).ToArray();
         }
-        string[] entries = files;
-        for (int i = 0; i < entries.Length; i++)
+        for (int i = 0; i < files.Length; i++)
         {
-            string filePath = entries[i];
+            string filePath = files[i];
             FileInfo fileInfo = new FileInfo(filePath);
             ZipEntry entry = new ZipEntry(ZipEntry.CleanName(filePath.Substring(folderOffset)))
             {
@@ -193,11 +191,11 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         string[] directories = Directory.GetDirectories(folderPath);
         foreach (string directory in directories)
         {
-            WVVWVWVWWVWWWWVVWWWVVWVVVVVVWVVWWWWWVVVWVWVWVVW(directory, zipStream, folderOffset, fileFilter);
+            AddFolderEntries2(directory, zipStream, folderOffset, fileFilter);
         }
     }
 
-    public static void WWVVVWVWWWWWWVWVWVWVWVWWVVVWWWVVVWVVWVWWVWWWVVV(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
+    public static void CompressFolder3(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
     {
         ZipConstants.DefaultCodePage = 0;
         using FileStream baseOutputStream = File.Create(zipFilePath);
@@ -205,12 +203,12 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
         int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
-        WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        AddFolderEntries(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = false;
         zipOutputStream.Close();
     }
 
-    public static void WVWWVVVWWVWVWWVVVWWVWVWWWVWWVWVVWWVVWWWWVWWWWWW(string zipFilePath, string password, string outputFolder)
+    public static void ExtractZip3(string zipFilePath, string password, string outputFolder)
     {
         ZipConstants.DefaultCodePage = 0;
         ZipFile zipFile = null;
@@ -225,8 +223,8 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
             {
                 if (zipEntry.IsFile)
                 {
-                    string cleanName = zipEntry.Name;
-                    string path = Path.Combine(outputFolder, cleanName);
+                    string entryName = zipEntry.Name;
+                    string path = Path.Combine(outputFolder, entryName);
                     if (!IsWithinFolder(path, outputFolder))
                     {
                         continue;
@@ -255,7 +253,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         }
     }
 
-    public static void WVVVVWWWVWVVVWWWWVVVVVVWWWWVWVWVWWVVWWWWWVWWVVV(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
+    public static void CompressFolder4(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
     {
         ZipConstants.DefaultCodePage = 0;
         using FileStream baseOutputStream = File.Create(zipFilePath);
@@ -263,12 +261,12 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
         int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
-        WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        AddFolderEntries(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = false;
         zipOutputStream.Close();
     }
 
-    public static void VVVVWWWVWWWWWVVVVVWVWWVVWWWWWVWVWWWVVWVVVWWVVWV(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
+    public static void CompressFolder5(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
     {
         ZipConstants.DefaultCodePage = 0;
         using FileStream baseOutputStream = File.Create(zipFilePath);
@@ -276,12 +274,12 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
         int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
-        WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        AddFolderEntries(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = true;
         zipOutputStream.Close();
     }
 
-    public static void VVWWVWWVVWWWWWWWWVVWVVVWWVVVVVWWVVVWWVWVVWVVVVW(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
+    public static void CompressFolder6(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
     {
         ZipConstants.DefaultCodePage = 0;
         using FileStream baseOutputStream = File.Create(zipFilePath);
@@ -289,12 +287,12 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
         int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
-        WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        AddFolderEntries(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = false;
         zipOutputStream.Close();
     }
 
-    public static void VWWWWWVVVVWWWVWWVWWWWWVVWWVWWWVVWVWVVWVWVVWWVVW(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
+    public static void CompressFolder7(string zipFilePath, string password, string sourceFolder, int compressionLevel, Func<string, bool> fileFilter = null)
     {
         ZipConstants.DefaultCodePage = 0;
         using FileStream baseOutputStream = File.Create(zipFilePath);
@@ -302,7 +300,7 @@ partial class WWWWVWVWVVWVWVVVVVWWVWVWVVVWVVVWWVVWWVWVVVWVVVW
         zipOutputStream.SetLevel(compressionLevel);
         zipOutputStream.Password = password;
         int folderOffset = sourceFolder.Length + (sourceFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
-        WVVVWVWWWVVWWVVWVWVWWWVWWWVVVVVVWWWVVWWWVWVVWWW(sourceFolder, zipOutputStream, folderOffset, fileFilter);
+        AddFolderEntries(sourceFolder, zipOutputStream, folderOffset, fileFilter);
         zipOutputStream.IsStreamOwner = false;
         zipOutputStream.Close();
     }
