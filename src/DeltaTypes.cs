@@ -1,6 +1,6 @@
 /*
  * The types the delta engine shares: the writer and reader contracts (moved here from
- * SentryManager.cs), the signature and its chunk records, the file markers, the algorithm registry
+ * Interfaces.cs), the signature and its chunk records, the file markers, the algorithm registry
  * and the byte comparison.
  */
 global using IHashAlgorithm = Launcher.Core.IHashAlgorithm;
