@@ -124,11 +124,11 @@ public class FileDownloader : IDownloader
 
     public virtual void Download(string remoteSrcFile, string localDestFile, Action<long> progress)
     {
-        string rootPath = FileSystem.GetRootPath(FilePath.Normalize(remoteSrcFile));
+        string rootPath = FileSystem.GetLastSegment(FilePath.FromRawPath(remoteSrcFile));
         localDestFile = localDestFile.Replace("file:///", "").Replace("file://", "");
 
         FilePath localFile = new FilePath(localDestFile, FileSystem.CombinePaths(localDestFile, rootPath).FullPath);
-        FileSystem.CreateDirectory(FilePath.Normalize(localDestFile));
+        FileSystem.CreateDirectory(FilePath.FromRawPath(localDestFile));
 
         // If file not exist, create it before writing
         if (!FileSystem.FileExists(localFile))

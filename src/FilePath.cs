@@ -64,7 +64,7 @@ public readonly struct FilePath
         return new FilePath( value, value );
     }
 
-    public static FilePath Normalize( string value )
+    public static FilePath FromRawPath( string value )
     {
         return new FilePath( value, value );
     }

@@ -32,15 +32,15 @@ public static class PathsManager
 
     // Join an array of path parts into a single forward-slashed path.
     public static string CombinePaths(params string[] parts) {
-        string e = string.Empty;
+        string combined = string.Empty;
         if (parts != null && parts.Length != 0) {
-            char[] f = new char[] { '\\', '/' };
-            e = (parts[0] ?? string.Empty).TrimEnd(f);
-            for (int k = 1; k < parts.Length; k++) {
-                e = string.Format("{0}/{1}", e.TrimEnd(f), (parts[k] ?? string.Empty).TrimStart(f));
+            char[] separators = new char[] { '\\', '/' };
+            combined = (parts[0] ?? string.Empty).TrimEnd(separators);
+            for (int i = 1; i < parts.Length; i++) {
+                combined = string.Format("{0}/{1}", combined.TrimEnd(separators), (parts[i] ?? string.Empty).TrimStart(separators));
             }
         }
-        return e;
+        return combined;
     }
 
     // Get a special folder path (wrapper for Environment.GetFolderPath).

@@ -14,7 +14,7 @@ namespace CalviTor.Patch.Core.IO
 
         string GetFileName(FilePath path);
 
-        string GetRootPath(FilePath path);
+        string GetLastSegment(FilePath path);
 
         void CreateDirectory(FilePath path);
 

@@ -632,7 +632,7 @@ namespace CalviTor.Patch.Core.IO
             FilesManager.Replace(sourcePath.FullPath, destinationPath.FullPath);
         }
 
-        public string GetRootPath(FilePath path)
+        public string GetLastSegment(FilePath path)
         {
             return PathsManager.GetFilename(path.FullPath);
         }
