@@ -4,12 +4,9 @@ using System.IO;
 using System.Net;
 using System.Runtime.CompilerServices;
 using ICSharpCode.SharpZipLib.GZip;
+using Launcher.Core;
 using UnityEngine;
 using UnityEngine.Networking;
-// The chunk's metadata is its hash algorithm (as in IDeltaWriter.WriteMetadata); a result is a version
-// (as VersionFactory makes them).
-using ChunkInfo = Launcher.Core.IHashAlgorithm;
-using ResultInfo = Launcher.Core.IVersion;
 
 public interface ITextEntries
 {
@@ -43,7 +40,7 @@ public interface ITextEntries
 internal interface IChunkSource
 {
     byte[] Data { get; }
-    ChunkInfo Chunk { get; }
+    IHashAlgorithm Chunk { get; }
     void Read(Action<byte[]> onData, Action<long, long> onProgress);
 }
 
@@ -116,11 +113,11 @@ public enum TransferErrorCode
 
 public interface IResultProvider
 {
-    ResultInfo Get(int first, int second, int third);
-    ResultInfo Get(string text);
-    ResultInfo Get(ResultInfo result);
-    ResultInfo Get();
-    ResultInfo GetByName(string name);
+    IVersion Get(int first, int second, int third);
+    IVersion Get(string text);
+    IVersion Get(IVersion result);
+    IVersion Get();
+    IVersion GetByName(string name);
 }
 
 internal interface ITextSettingsProvider
@@ -137,8 +134,8 @@ public interface IElapsedTimer
 public interface IJsonModel
 {
     string ToJson();
-    JsonNode ToJsonNode();
-    void FromJsonNode(JsonNode node);
+    JSONNode ToJsonNode();
+    void FromJsonNode(JSONNode node);
 }
 
 // What ITextSettingsProvider hands out; nothing reads a member of it.
