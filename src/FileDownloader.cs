@@ -124,11 +124,11 @@ public class FileDownloader : IDownloader
 
     public virtual void Download(string remoteSrcFile, string localDestFolder, Action<long> progress)
     {
-        string fileName = FileSystem.GetRootPath(FilePath.Normalize(remoteSrcFile));
+        string fileName = FileSystem.GetLastSegment(FilePath.FromRawPath(remoteSrcFile));
         localDestFolder = localDestFolder.Replace("file:///", "").Replace("file://", "");
 
         FilePath localFile = new FilePath(localDestFolder, FileSystem.CombinePaths(localDestFolder, fileName).FullPath);
-        FileSystem.CreateDirectory(FilePath.Normalize(localDestFolder));
+        FileSystem.CreateDirectory(FilePath.FromRawPath(localDestFolder));
 
         // If file not exist, create it before writing
         if (!FileSystem.FileExists(localFile))
