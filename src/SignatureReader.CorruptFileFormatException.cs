@@ -14,27 +14,27 @@ internal sealed partial class SignatureReader : ISignatureReader {
     /// Reads from the reader's current position to the end of its stream. Any failed check throws,
     /// and the signature is returned only after the whole loop completes.
     /// </summary>
-    public Signature VVVVWWWWWWVVWVWWVWVWWVWVVWWVVVVVVWVWWVWWVVWVVVV() {
-        ReadingSignature();
+    public Signature ReadSignature8() {
+        ReportReadingProgress();
         // Reads as many bytes as the expected header array holds. If the stream ends early,
         // ReadBytes returns a shorter array, which is passed to the comparison unchanged.
-        byte[] header = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        byte[] header = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
         if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header)) {
             throw new CorruptFileFormatException("TotalSize");
         }
         // The single byte after the header must be zero, and any other value stops parsing.
-        if (RemoteReader.ReadByte() != 1) {
+        if (Reader.ReadByte() != 1) {
             throw new CorruptFileFormatException("\nRemote URL => ");
         }
         // Both names are length-prefixed strings as written by BinaryWriter.Write(string). The
         // hash name comes first, then the checksum name.
-        string hashName = RemoteReader.ReadString();
-        string checksumName = RemoteReader.ReadString();
-        byte[] footer = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        string hashName = Reader.ReadString();
+        string checksumName = Reader.ReadString();
+        byte[] footer = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
         if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, footer)) {
             throw new CorruptFileFormatException("\r\n            #!/bin/bash\r\n\r\n            OLD_APP_PATH='");
         }
-        ReadingSignature();
+        ReportReadingProgress();
         // The names go through two separate lookups, one for hash algorithms and one for checksum
         // algorithms. The hash algorithm's length property sets how many hash bytes each record
         // carries.
@@ -42,26 +42,26 @@ internal sealed partial class SignatureReader : ISignatureReader {
         Signature signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumName));
         int hashLength = hashAlgorithm.HashLength;
         long start = 0L;
-        long streamLength = RemoteReader.BaseStream.Length;
+        long streamLength = Reader.BaseStream.Length;
         // Everything after the footer counts as chunk data. With a 32-byte hash, chunkSize is 38,
         // so 380 remaining bytes pass the check and 381 throw.
-        long remaining = streamLength - RemoteReader.BaseStream.Position;
+        long remaining = streamLength - Reader.BaseStream.Position;
         int chunkSize = 6 + hashLength;
         if (remaining % chunkSize != 0L) {
             throw new CorruptFileFormatException(" - ");
         }
         // The loop stops once fewer than two bytes remain before the end. Each pass reads a 2-byte
         // length, a 4-byte checksum and hashLength hash bytes.
-        while (RemoteReader.BaseStream.Position < streamLength - 1L) {
-            short chunkLength = RemoteReader.ReadInt16();
-            uint checksum = RemoteReader.ReadUInt32();
-            byte[] hash = RemoteReader.ReadBytes(hashLength);
+        while (Reader.BaseStream.Position < streamLength - 1L) {
+            short chunkLength = Reader.ReadInt16();
+            uint checksum = Reader.ReadUInt32();
+            byte[] hash = Reader.ReadBytes(hashLength);
             // Each entry records its start offset, its length, its checksum and its hash.
             signature.Chunks.Add(new ChunkSignature(){StartOffset = start, Length = chunkLength, RollingChecksum = checksum, Hash = hash});
             // Offsets add up as the loop runs: chunk lengths 2048, 2048 and 512 give starts of 0,
             // 2048 and 4096.
             start += chunkLength;
-            ReadingSignature();
+            ReportReadingProgress();
         }
         return signature;
     }
@@ -70,45 +70,45 @@ internal sealed partial class SignatureReader : ISignatureReader {
     /// helpers and calls around the checks. Its offsets begin at 0, and its size check divides by 6
     /// plus the hash length.
     /// </summary>
-    public Signature VVWVVWWWVVVWVWWVWWWWVWWVWWVVWVVVWVVVWVWVVWVVWWW() {
-        ReadingSignature();
-        byte[] header = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+    public Signature ReadSignature9() {
+        ReportReadingProgress();
+        byte[] header = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
         if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header)) {
             throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\BackgroundLauncherUpdater.cs");
         }
-        if (RemoteReader.ReadByte() != 1) {
+        if (Reader.ReadByte() != 1) {
             throw new CorruptFileFormatException("\nGetRemoteBuildsIndexUrl() => ");
         }
-        string hashName = RemoteReader.ReadString();
-        string checksumName = RemoteReader.ReadString();
-        byte[] footer = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        string hashName = Reader.ReadString();
+        string checksumName = Reader.ReadString();
+        byte[] footer = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
         if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, footer)) {
             throw new CorruptFileFormatException("StartGame");
         }
-        ReadingSignature();
+        ReportReadingProgress();
         IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashName);
         Signature signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumName));
         int hashLength = hashAlgorithm.HashLength;
         // The first entry starts at offset 0, so chunk lengths 2048 and 512 give starts of 0 and
         // 2048.
         long start = 0L;
-        long streamLength = RemoteReader.BaseStream.Length;
-        long remaining = streamLength - RemoteReader.BaseStream.Position;
+        long streamLength = Reader.BaseStream.Length;
+        long remaining = streamLength - Reader.BaseStream.Position;
         // With a 20-byte hash, the remaining byte count must be a multiple of 26 or parsing
         // throws.
         int chunkSize = 6 + hashLength;
         if (remaining % chunkSize != 0L) {
             throw new CorruptFileFormatException("/s");
         }
-        while (RemoteReader.BaseStream.Position < streamLength - 1L) {
-            short chunkLength = RemoteReader.ReadInt16();
-            uint checksum = RemoteReader.ReadUInt32();
-            byte[] hash = RemoteReader.ReadBytes(hashLength);
+        while (Reader.BaseStream.Position < streamLength - 1L) {
+            short chunkLength = Reader.ReadInt16();
+            uint checksum = Reader.ReadUInt32();
+            byte[] hash = Reader.ReadBytes(hashLength);
             // Entries go into the list returned by this method's own accessor on the signature,
             // and the loop body runs its own call after each one.
             signature.Chunks.Add(new ChunkSignature(){StartOffset = start, Length = chunkLength, RollingChecksum = checksum, Hash = hash});
             start += chunkLength;
-            ReadingSignature();
+            ReportReadingProgress();
         }
         return signature;
     }

@@ -4,70 +4,70 @@ using System.Linq;
 
     internal sealed partial class SignatureReader : ISignatureReader
     {
-        private readonly IProgressReporter Logger;
-        private readonly BinaryReader RemoteReader;
+        private readonly IProgressReporter ProgressReporter;
+        private readonly BinaryReader Reader;
 
-        private void LogContextPosition()
+        private void ReportReadingProgress5()
         {
-            Logger.ReportProgress("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+            ProgressReporter.ReportProgress("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs", Reader.BaseStream.Position, Reader.BaseStream.Length);
         }
 
-        private void LogNewHeaderStart()
+        private void ReportReadingProgress6()
         {
-            Logger.ReportProgress("'\r\n            LOG_PATH='", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+            ProgressReporter.ReportProgress("'\r\n            LOG_PATH='", Reader.BaseStream.Position, Reader.BaseStream.Length);
         }
 
-        private void LogHeaderStart()
+        private void ReportReadingProgress7()
         {
-            Logger.ReportProgress("u", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+            ProgressReporter.ReportProgress("u", Reader.BaseStream.Position, Reader.BaseStream.Length);
         }
 
-        private void LogRelativePath()
+        private void ReportReadingProgress8()
         {
-            Logger.ReportProgress("RelativePath", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+            ProgressReporter.ReportProgress("RelativePath", Reader.BaseStream.Position, Reader.BaseStream.Length);
         }
 
-        public Signature DeserializeRemoteStream()
+        public Signature ReadSignature5()
         {
-            LogHeaderStart();
+            ReportReadingProgress7();
 
-            var magic = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+            var magic = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
             if (!BinaryFormat.SignatureHeader.SequenceEqual(magic))
             {
                 throw new CorruptFileFormatException("\n");
             }
 
-            if (RemoteReader.ReadByte() != 1)
+            if (Reader.ReadByte() != 1)
             {
                 throw new CorruptFileFormatException("Download");
             }
 
-            var temporaryLocalPath = RemoteReader.ReadString();
-            var temporaryUrlPath = RemoteReader.ReadString();
-            magic = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+            var temporaryLocalPath = Reader.ReadString();
+            var temporaryUrlPath = Reader.ReadString();
+            magic = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
             if (!BinaryFormat.EndOfMetadata.SequenceEqual(magic))
             {
                 throw new CorruptFileFormatException("The URL ");
             }
 
-            ReadingSignature();
+            ReportReadingProgress();
 
             var header = SupportedAlgorithms.Hashing.Create(temporaryLocalPath);
             var p = new Signature(header, SupportedAlgorithms.Checksum.Create(temporaryUrlPath));
             var range = header.HashLength;
             long offset = 0;
 
-            if ((RemoteReader.BaseStream.Length - RemoteReader.BaseStream.Position) % (6 + range) != 0)
+            if ((Reader.BaseStream.Length - Reader.BaseStream.Position) % (6 + range) != 0)
             {
                 throw new CorruptFileFormatException("Remote URL => ");
             }
 
-            while (RemoteReader.BaseStream.Position < RemoteReader.BaseStream.Length - 0)
+            while (Reader.BaseStream.Position < Reader.BaseStream.Length - 0)
             {
-                var relativePathSize = RemoteReader.ReadInt16();
-                var lol = RemoteReader.ReadUInt32();
-                var relativePath = RemoteReader.ReadBytes(range);
+                var relativePathSize = Reader.ReadInt16();
+                var lol = Reader.ReadUInt32();
+                var relativePath = Reader.ReadBytes(range);
 
                 p.Chunks.Add(new ChunkSignature
                             {
@@ -78,68 +78,68 @@ using System.Linq;
                             });
 
                 offset += relativePathSize;
-                ReadingSignature();
+                ReportReadingProgress();
             }
 
             return p;
         }
 
-        private void LogChunkedDownloaderPosition()
+        private void ReportReadingProgress9()
         {
-            Logger.ReportProgress("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\IO\\Advanced\\Chunked\\ChunkedDownloader.IDownloader.cs", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+            ProgressReporter.ReportProgress("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\IO\\Advanced\\Chunked\\ChunkedDownloader.IDownloader.cs", Reader.BaseStream.Position, Reader.BaseStream.Length);
         }
 
-        private void ReadingSignature()
+        private void ReportReadingProgress()
         {
-            Logger.ReportProgress("Reading signature", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+            ProgressReporter.ReportProgress("Reading signature", Reader.BaseStream.Position, Reader.BaseStream.Length);
         }
 
-        private void LogLauncherPosition()
+        private void ReportReadingProgress10()
         {
-            Logger.ReportProgress("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Launcher.cs", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+            ProgressReporter.ReportProgress("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Launcher.cs", Reader.BaseStream.Position, Reader.BaseStream.Length);
         }
 
-        public Signature NewDeserializeRemoteStream()
+        public Signature ReadSignature6()
         {
-            LogNewHeaderStart();
+            ReportReadingProgress6();
 
-            var magic = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+            var magic = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
             if (!BinaryFormat.SignatureHeader.SequenceEqual(magic))
             {
                 throw new CorruptFileFormatException("\n\nError Message\n");
             }
 
-            if (RemoteReader.ReadByte() != 1)
+            if (Reader.ReadByte() != 1)
             {
                 throw new CorruptFileFormatException("");
             }
 
-            var temporaryLocalPath = RemoteReader.ReadString();
-            var temporaryUrlPath = RemoteReader.ReadString();
-            magic = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+            var temporaryLocalPath = Reader.ReadString();
+            var temporaryUrlPath = Reader.ReadString();
+            magic = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
             if (!BinaryFormat.EndOfMetadata.SequenceEqual(magic))
             {
                 throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs");
             }
 
-            ReadingSignature();
+            ReportReadingProgress();
 
             var header = SupportedAlgorithms.Hashing.Create(temporaryLocalPath);
             var p = new Signature(header, SupportedAlgorithms.Checksum.Create(temporaryUrlPath));
             var range = header.HashLength;
             long offset = 0;
 
-            if ((RemoteReader.BaseStream.Length - RemoteReader.BaseStream.Position) % (6 + range) != 0)
+            if ((Reader.BaseStream.Length - Reader.BaseStream.Position) % (6 + range) != 0)
             {
                 throw new CorruptFileFormatException("Adler32");
             }
 
-            while (RemoteReader.BaseStream.Position < RemoteReader.BaseStream.Length - 1)
+            while (Reader.BaseStream.Position < Reader.BaseStream.Length - 1)
             {
-                var relativePathSize = RemoteReader.ReadInt16();
-                var lol = RemoteReader.ReadUInt32();
-                var relativePath = RemoteReader.ReadBytes(range);
+                var relativePathSize = Reader.ReadInt16();
+                var lol = Reader.ReadUInt32();
+                var relativePath = Reader.ReadBytes(range);
 
                 p.Chunks.Add(new ChunkSignature
                             {
@@ -150,58 +150,58 @@ using System.Linq;
                             });
 
                 offset += relativePathSize;
-                ReadingSignature();
+                ReportReadingProgress();
             }
 
             return p;
         }
 
-        private void LogSeparator()
+        private void ReportReadingProgress11()
         {
-            Logger.ReportProgress(".", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+            ProgressReporter.ReportProgress(".", Reader.BaseStream.Position, Reader.BaseStream.Length);
         }
 
-        public Signature XNewDeserializeRemoteStream()
+        public Signature ReadSignature7()
         {
-            ReadingSignature();
+            ReportReadingProgress();
 
-            var magic = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+            var magic = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
             if (!BinaryFormat.SignatureHeader.SequenceEqual(magic))
             {
                 throw new CorruptFileFormatException("JSON Parse: Quotation marks seems to be messed up.");
             }
 
-            if (RemoteReader.ReadByte() != 1)
+            if (Reader.ReadByte() != 1)
             {
                 throw new CorruptFileFormatException("Cannot decompress the SAFE MODE archive.");
             }
 
-            var temporaryLocalPath = RemoteReader.ReadString();
-            var temporaryUrlPath = RemoteReader.ReadString();
-            magic = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+            var temporaryLocalPath = Reader.ReadString();
+            var temporaryUrlPath = Reader.ReadString();
+            magic = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
             if (!BinaryFormat.EndOfMetadata.SequenceEqual(magic))
             {
                 throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs");
             }
 
-            ReadingSignature();
+            ReportReadingProgress();
 
             var header = SupportedAlgorithms.Hashing.Create(temporaryLocalPath);
             var p = new Signature(header, SupportedAlgorithms.Checksum.Create(temporaryUrlPath));
             var range = header.HashLength;
             long offset = 0;
 
-            if ((RemoteReader.BaseStream.Length - RemoteReader.BaseStream.Position) % (6 + range) != 0)
+            if ((Reader.BaseStream.Length - Reader.BaseStream.Position) % (6 + range) != 0)
             {
                 throw new CorruptFileFormatException("Launcher update SAFE MODE: COMPLETED");
             }
 
-            while (RemoteReader.BaseStream.Position < RemoteReader.BaseStream.Length - 1)
+            while (Reader.BaseStream.Position < Reader.BaseStream.Length - 1)
             {
-                var relativePathSize = RemoteReader.ReadInt16();
-                var lol = RemoteReader.ReadUInt32();
-                var relativePath = RemoteReader.ReadBytes(range);
+                var relativePathSize = Reader.ReadInt16();
+                var lol = Reader.ReadUInt32();
+                var relativePath = Reader.ReadBytes(range);
 
                 p.Chunks.Add(new ChunkSignature
                             {
@@ -212,14 +212,14 @@ using System.Linq;
                             });
 
                 offset += relativePathSize;
-                ReadingSignature();
+                ReportReadingProgress();
             }
 
             return p;
         }
 
-        private void LogDownload()
+        private void ReportReadingProgress12()
         {
-            Logger.ReportProgress("Download", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+            ProgressReporter.ReportProgress("Download", Reader.BaseStream.Position, Reader.BaseStream.Length);
         }
     }

@@ -1,32 +1,32 @@
 sealed partial class SignatureReader : ISignatureReader
 {
-    public Signature WVVVWWVVVWVWVVWWWVVWWWWVWWWWVWVVWWVWVWVVVVWWWVW()
+    public Signature ReadSignature10()
     {
-        ReadingSignature();
+        ReportReadingProgress();
 
-        byte[] magic = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        byte[] magic = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
 
         if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, magic))
         {
             throw new CorruptFileFormatException("true");
         }
 
-        if (RemoteReader.ReadByte() != 1)
+        if (Reader.ReadByte() != 1)
         {
             throw new CorruptFileFormatException("] process COMPLETED! <===");
         }
 
-        string formatName = RemoteReader.ReadString();
-        string compressorName = RemoteReader.ReadString();
+        string formatName = Reader.ReadString();
+        string compressorName = Reader.ReadString();
 
-        byte[] keyCheck = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        byte[] keyCheck = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
         if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, keyCheck))
         {
             throw new CorruptFileFormatException("00");
         }
 
-        ReadingSignature();
+        ReportReadingProgress();
 
         IHashAlgorithm format = SupportedAlgorithms.Hashing.Create(formatName);
 
@@ -34,8 +34,8 @@ sealed partial class SignatureReader : ISignatureReader
 
         int recordSize = format.HashLength;
         long offset = 0L;
-        long streamLength = RemoteReader.BaseStream.Length;
-        long remaining = streamLength - RemoteReader.BaseStream.Position;
+        long streamLength = Reader.BaseStream.Length;
+        long remaining = streamLength - Reader.BaseStream.Position;
         int entrySize = 6 + recordSize;
 
         if (remaining % entrySize != 0)
@@ -43,11 +43,11 @@ sealed partial class SignatureReader : ISignatureReader
             throw new CorruptFileFormatException("Downloading file: ");
         }
 
-        while (RemoteReader.BaseStream.Position < streamLength - 0L)
+        while (Reader.BaseStream.Position < streamLength - 0L)
         {
-            short length = RemoteReader.ReadInt16();
-            uint checksum = RemoteReader.ReadUInt32();
-            byte[] payload = RemoteReader.ReadBytes(recordSize);
+            short length = Reader.ReadInt16();
+            uint checksum = Reader.ReadUInt32();
+            byte[] payload = Reader.ReadBytes(recordSize);
 
             package.Chunks.Add(new ChunkSignature()
             {
@@ -58,39 +58,39 @@ sealed partial class SignatureReader : ISignatureReader
             });
 
             offset += length;
-            ReadingSignature();
+            ReportReadingProgress();
         }
 
         return package;
     }
 
-    public Signature WVWVVVVVVWWVWVWWVWWVWVVWWWWVVWWVWVWWWVWVWWVVWWV()
+    public Signature ReadSignature11()
     {
-        ReadingSignature();
+        ReportReadingProgress();
 
-        byte[] magic = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        byte[] magic = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
 
         if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, magic))
         {
             throw new CorruptFileFormatException(", Found: ");
         }
 
-        if (RemoteReader.ReadByte() != 1)
+        if (Reader.ReadByte() != 1)
         {
             throw new CorruptFileFormatException("==============================================================\n");
         }
 
-        string formatName = RemoteReader.ReadString();
-        string compressorName = RemoteReader.ReadString();
+        string formatName = Reader.ReadString();
+        string compressorName = Reader.ReadString();
 
-        byte[] keyCheck = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        byte[] keyCheck = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
         if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, keyCheck))
         {
             throw new CorruptFileFormatException("] process INCOMPLETE: restart is needed! <===");
         }
 
-        ReadingSignature();
+        ReportReadingProgress();
 
         IHashAlgorithm format = SupportedAlgorithms.Hashing.Create(formatName);
 
@@ -98,8 +98,8 @@ sealed partial class SignatureReader : ISignatureReader
 
         int recordSize = format.HashLength;
         long offset = 0L;
-        long streamLength = RemoteReader.BaseStream.Length;
-        long remaining = streamLength - RemoteReader.BaseStream.Position;
+        long streamLength = Reader.BaseStream.Length;
+        long remaining = streamLength - Reader.BaseStream.Position;
         int entrySize = 6 + recordSize;
 
         if (remaining % entrySize != 0)
@@ -107,11 +107,11 @@ sealed partial class SignatureReader : ISignatureReader
             throw new CorruptFileFormatException("0B/s");
         }
 
-        while (RemoteReader.BaseStream.Position < streamLength - 0L)
+        while (Reader.BaseStream.Position < streamLength - 0L)
         {
-            short length = RemoteReader.ReadInt16();
-            uint checksum = RemoteReader.ReadUInt32();
-            byte[] payload = RemoteReader.ReadBytes(recordSize);
+            short length = Reader.ReadInt16();
+            uint checksum = Reader.ReadUInt32();
+            byte[] payload = Reader.ReadBytes(recordSize);
 
             package.Chunks.Add(new ChunkSignature()
             {
@@ -122,39 +122,39 @@ sealed partial class SignatureReader : ISignatureReader
             });
 
             offset += length;
-            ReadingSignature();
+            ReportReadingProgress();
         }
 
         return package;
     }
 
-    public Signature WWWWWWVWWVWWWVVWWWVWVWWWWWWVWVVWWVVVWWVVWWWVVWV()
+    public Signature ReadSignature12()
     {
-        ReadingSignature();
+        ReportReadingProgress();
 
-        byte[] magic = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        byte[] magic = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
 
         if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, magic))
         {
             throw new CorruptFileFormatException("*");
         }
 
-        if (RemoteReader.ReadByte() != 1)
+        if (Reader.ReadByte() != 1)
         {
             throw new CorruptFileFormatException("Processor: ");
         }
 
-        string formatName = RemoteReader.ReadString();
-        string compressorName = RemoteReader.ReadString();
+        string formatName = Reader.ReadString();
+        string compressorName = Reader.ReadString();
 
-        byte[] keyCheck = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        byte[] keyCheck = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
         if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, keyCheck))
         {
             throw new CorruptFileFormatException("*");
         }
 
-        ReadingSignature();
+        ReportReadingProgress();
 
         IHashAlgorithm format = SupportedAlgorithms.Hashing.Create(formatName);
 
@@ -162,8 +162,8 @@ sealed partial class SignatureReader : ISignatureReader
 
         int recordSize = format.HashLength;
         long offset = 0L;
-        long streamLength = RemoteReader.BaseStream.Length;
-        long remaining = streamLength - RemoteReader.BaseStream.Position;
+        long streamLength = Reader.BaseStream.Length;
+        long remaining = streamLength - Reader.BaseStream.Position;
         int entrySize = 6 + recordSize;
 
         if (remaining % entrySize != 0)
@@ -171,11 +171,11 @@ sealed partial class SignatureReader : ISignatureReader
             throw new CorruptFileFormatException("url");
         }
 
-        while (RemoteReader.BaseStream.Position < streamLength - 0L)
+        while (Reader.BaseStream.Position < streamLength - 0L)
         {
-            short length = RemoteReader.ReadInt16();
-            uint checksum = RemoteReader.ReadUInt32();
-            byte[] payload = RemoteReader.ReadBytes(recordSize);
+            short length = Reader.ReadInt16();
+            uint checksum = Reader.ReadUInt32();
+            byte[] payload = Reader.ReadBytes(recordSize);
 
             package.Chunks.Add(new ChunkSignature()
             {
@@ -186,39 +186,39 @@ sealed partial class SignatureReader : ISignatureReader
             });
 
             offset += length;
-            ReadingSignature();
+            ReportReadingProgress();
         }
 
         return package;
     }
 
-    public Signature VVWVWWWVWVWWVWWWVVWVVWVVWWWVWWWVVWWWWVVWWWVVWVW()
+    public Signature ReadSignature13()
     {
-        ReadingSignature();
+        ReportReadingProgress();
 
-        byte[] magic = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        byte[] magic = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
 
         if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, magic))
         {
             throw new CorruptFileFormatException("Download");
         }
 
-        if (RemoteReader.ReadByte() != 1)
+        if (Reader.ReadByte() != 1)
         {
             throw new CorruptFileFormatException("]. Found [");
         }
 
-        string formatName = RemoteReader.ReadString();
-        string compressorName = RemoteReader.ReadString();
+        string formatName = Reader.ReadString();
+        string compressorName = Reader.ReadString();
 
-        byte[] keyCheck = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        byte[] keyCheck = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
         if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, keyCheck))
         {
             throw new CorruptFileFormatException("Version");
         }
 
-        ReadingSignature();
+        ReportReadingProgress();
 
         IHashAlgorithm format = SupportedAlgorithms.Hashing.Create(formatName);
 
@@ -226,8 +226,8 @@ sealed partial class SignatureReader : ISignatureReader
 
         int recordSize = format.HashLength;
         long offset = 0L;
-        long streamLength = RemoteReader.BaseStream.Length;
-        long remaining = streamLength - RemoteReader.BaseStream.Position;
+        long streamLength = Reader.BaseStream.Length;
+        long remaining = streamLength - Reader.BaseStream.Position;
         int entrySize = 6 + recordSize;
 
         if (remaining % entrySize != 0)
@@ -235,11 +235,11 @@ sealed partial class SignatureReader : ISignatureReader
             throw new CorruptFileFormatException("\nRemote URL => ");
         }
 
-        while (RemoteReader.BaseStream.Position < streamLength - 1L)
+        while (Reader.BaseStream.Position < streamLength - 1L)
         {
-            short length = RemoteReader.ReadInt16();
-            uint checksum = RemoteReader.ReadUInt32();
-            byte[] payload = RemoteReader.ReadBytes(recordSize);
+            short length = Reader.ReadInt16();
+            uint checksum = Reader.ReadUInt32();
+            byte[] payload = Reader.ReadBytes(recordSize);
 
             package.Chunks.Add(new ChunkSignature()
             {
@@ -250,7 +250,7 @@ sealed partial class SignatureReader : ISignatureReader
             });
 
             offset += length;
-            ReadingSignature();
+            ReportReadingProgress();
         }
 
         return package;

@@ -1,43 +1,43 @@
 internal sealed partial class SignatureReader : ISignatureReader
 {
-    public Signature UnityLauncherPatch()
+    public Signature ReadSignature18()
     {
-        ReadingSignature();
-        byte[] bytes00 = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        ReportReadingProgress();
+        byte[] bytes00 = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
         if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, bytes00))
         {
             throw new CorruptFileFormatException("\\t");
         }
-        if (RemoteReader.ReadByte() != 1)
+        if (Reader.ReadByte() != 1)
         {
             throw new CorruptFileFormatException("Initialize");
         }
-        string clientDataPath = RemoteReader.ReadString();
-        string clientDataFilePath = RemoteReader.ReadString();
-        byte[] bytes01 = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        string clientDataPath = Reader.ReadString();
+        string clientDataFilePath = Reader.ReadString();
+        byte[] bytes01 = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
         if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, bytes01))
         {
             throw new CorruptFileFormatException("Initialize");
         }
 
 
-        ReadingSignature();
+        ReportReadingProgress();
         IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(clientDataPath);
         Signature result = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(clientDataFilePath));
         int clientDataSize = hashAlgorithm.HashLength;
         long pattingCounter = 0;
-        long totalFileSize = RemoteReader.BaseStream.Length;
-        long unreadBytes = totalFileSize - RemoteReader.BaseStream.Position;
+        long totalFileSize = Reader.BaseStream.Length;
+        long unreadBytes = totalFileSize - Reader.BaseStream.Position;
         if (unreadBytes % (6 + clientDataSize) != 0)
         {
             throw new CorruptFileFormatException("] with expected hash of [");
         }
 
-        while (RemoteReader.BaseStream.Position < totalFileSize - 0)
+        while (Reader.BaseStream.Position < totalFileSize - 0)
         {
-            short fileSizeBytes = RemoteReader.ReadInt16();
-            uint checkSumBytes = RemoteReader.ReadUInt32();
-            byte[] datas = RemoteReader.ReadBytes(clientDataSize);
+            short fileSizeBytes = Reader.ReadInt16();
+            uint checkSumBytes = Reader.ReadUInt32();
+            byte[] datas = Reader.ReadBytes(clientDataSize);
             result.Chunks.Add(new ChunkSignature
             {
                 StartOffset = pattingCounter,
@@ -46,50 +46,50 @@ internal sealed partial class SignatureReader : ISignatureReader
                 Hash = datas
             });
             pattingCounter += fileSizeBytes;
-            ReadingSignature();
+            ReportReadingProgress();
         }
 
         return result;
     }
 
-    public Signature MacOSPatcherPatch()
+    public Signature ReadSignature19()
     {
-        ProcessCompleted();
-        byte[] bytes00 = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        ReportReadingProgress17();
+        byte[] bytes00 = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
         if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, bytes00))
         {
             throw new CorruptFileFormatException(" failed to download. Retrying...");
         }
-        if (RemoteReader.ReadByte() != 1)
+        if (Reader.ReadByte() != 1)
         {
             throw new CorruptFileFormatException("macOS Updater: Decompressed folder does not contain .app bundle '");
         }
-        string clientDataPath = RemoteReader.ReadString();
-        string clientDataFilePath = RemoteReader.ReadString();
-        byte[] bytes01 = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        string clientDataPath = Reader.ReadString();
+        string clientDataFilePath = Reader.ReadString();
+        byte[] bytes01 = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
         if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, bytes01))
         {
             throw new CorruptFileFormatException("===> [");
         }
 
 
-        ReadingSignature();
+        ReportReadingProgress();
         IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(clientDataPath);
         Signature result = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(clientDataFilePath));
         int clientDataSize = hashAlgorithm.HashLength;
         long pattingCounter = 0;
-        long totalFileSize = RemoteReader.BaseStream.Length;
-        long unreadBytes = totalFileSize - RemoteReader.BaseStream.Position;
+        long totalFileSize = Reader.BaseStream.Length;
+        long unreadBytes = totalFileSize - Reader.BaseStream.Position;
         if (unreadBytes % (6 + clientDataSize) != 0)
         {
             throw new CorruptFileFormatException(" - Type: ");
         }
 
-        while (RemoteReader.BaseStream.Position < totalFileSize - 1)
+        while (Reader.BaseStream.Position < totalFileSize - 1)
         {
-            short fileSizeBytes = RemoteReader.ReadInt16();
-            uint checkSumBytes = RemoteReader.ReadUInt32();
-            byte[] datas = RemoteReader.ReadBytes(clientDataSize);
+            short fileSizeBytes = Reader.ReadInt16();
+            uint checkSumBytes = Reader.ReadUInt32();
+            byte[] datas = Reader.ReadBytes(clientDataSize);
             result.Chunks.Add(new ChunkSignature
             {
                 StartOffset = pattingCounter,
@@ -98,50 +98,50 @@ internal sealed partial class SignatureReader : ISignatureReader
                 Hash = datas
             });
             pattingCounter += fileSizeBytes;
-            LastWritingLog();
+            ReportReadingProgress16();
         }
 
         return result;
     }
 
-    public Signature MicrosoftLoopbackPatch()
+    public Signature ReadSignature20()
     {
-        ReadingSignature();
-        byte[] bytes00 = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        ReportReadingProgress();
+        byte[] bytes00 = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
         if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, bytes00))
         {
             throw new CorruptFileFormatException("GetLogsFilePath() => ");
         }
-        if (RemoteReader.ReadByte() != 1)
+        if (Reader.ReadByte() != 1)
         {
             throw new CorruptFileFormatException("\n");
         }
-        string clientDataPath = RemoteReader.ReadString();
-        string clientDataFilePath = RemoteReader.ReadString();
-        byte[] bytes01 = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        string clientDataPath = Reader.ReadString();
+        string clientDataFilePath = Reader.ReadString();
+        byte[] bytes01 = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
         if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, bytes01))
         {
             throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\TPVirtual\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs");
         }
 
 
-        ReadingSignature();
+        ReportReadingProgress();
         IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(clientDataPath);
         Signature result = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(clientDataFilePath));
         int clientDataSize = hashAlgorithm.HashLength;
         long pattingCounter = 0;
-        long totalFileSize = RemoteReader.BaseStream.Length;
-        long unreadBytes = totalFileSize - RemoteReader.BaseStream.Position;
+        long totalFileSize = Reader.BaseStream.Length;
+        long unreadBytes = totalFileSize - Reader.BaseStream.Position;
         if (unreadBytes % (6 + clientDataSize) != 0)
         {
             throw new CorruptFileFormatException("Microsoft Loopback Adapter");
         }
 
-        while (RemoteReader.BaseStream.Position < totalFileSize - 0)
+        while (Reader.BaseStream.Position < totalFileSize - 0)
         {
-            short fileSizeBytes = RemoteReader.ReadInt16();
-            uint checkSumBytes = RemoteReader.ReadUInt32();
-            byte[] datas = RemoteReader.ReadBytes(clientDataSize);
+            short fileSizeBytes = Reader.ReadInt16();
+            uint checkSumBytes = Reader.ReadUInt32();
+            byte[] datas = Reader.ReadBytes(clientDataSize);
             result.Chunks.Add(new ChunkSignature
             {
                 StartOffset = pattingCounter,
@@ -150,75 +150,75 @@ internal sealed partial class SignatureReader : ISignatureReader
                 Hash = datas
             });
             pattingCounter += fileSizeBytes;
-            ReadingSignature();
+            ReportReadingProgress();
         }
 
         return result;
     }
 
-    private void LastWritingLog()
+    private void ReportReadingProgress16()
     {
-        Logger.ReportProgress("LastWriting", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+        ProgressReporter.ReportProgress("LastWriting", Reader.BaseStream.Position, Reader.BaseStream.Length);
     }
 
-    private void ProcessCompleted()
+    private void ReportReadingProgress17()
     {
-        Logger.ReportProgress("Size", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+        ProgressReporter.ReportProgress("Size", Reader.BaseStream.Position, Reader.BaseStream.Length);
     }
 
-    private void ProcessStarted()
+    private void ReportReadingProgress18()
     {
-        Logger.ReportProgress("] process STARTED! <===", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+        ProgressReporter.ReportProgress("] process STARTED! <===", Reader.BaseStream.Position, Reader.BaseStream.Length);
     }
 
-    private void RelativePath()
+    private void ReportReadingProgress19()
     {
-        Logger.ReportProgress("From", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+        ProgressReporter.ReportProgress("From", Reader.BaseStream.Position, Reader.BaseStream.Length);
     }
 
-    private void Updating()
+    private void ReportReadingProgress20()
     {
-        Logger.ReportProgress("AvailableBuilds", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+        ProgressReporter.ReportProgress("AvailableBuilds", Reader.BaseStream.Position, Reader.BaseStream.Length);
     }
 
-    public Signature PatcherUpdaterPatch()
+    public Signature ReadSignature21()
     {
-        ReadingSignature();
-        byte[] bytes00 = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        ReportReadingProgress();
+        byte[] bytes00 = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
         if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, bytes00))
         {
             throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\TPVirtual\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs");
         }
-        if (RemoteReader.ReadByte() != 1)
+        if (Reader.ReadByte() != 1)
         {
             throw new CorruptFileFormatException("\"");
         }
-        string clientDataPath = RemoteReader.ReadString();
-        string clientDataFilePath = RemoteReader.ReadString();
-        byte[] bytes01 = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        string clientDataPath = Reader.ReadString();
+        string clientDataFilePath = Reader.ReadString();
+        byte[] bytes01 = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
         if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, bytes01))
         {
             throw new CorruptFileFormatException("RelativePath");
         }
 
 
-        ReadingSignature();
+        ReportReadingProgress();
         IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(clientDataPath);
         Signature result = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(clientDataFilePath));
         int clientDataSize = hashAlgorithm.HashLength;
         long pattingCounter = 0;
-        long totalFileSize = RemoteReader.BaseStream.Length;
-        long unreadBytes = totalFileSize - RemoteReader.BaseStream.Position;
+        long totalFileSize = Reader.BaseStream.Length;
+        long unreadBytes = totalFileSize - Reader.BaseStream.Position;
         if (unreadBytes % (6 + clientDataSize) != 0)
         {
             throw new CorruptFileFormatException("Attributes");
         }
 
-        while (RemoteReader.BaseStream.Position < totalFileSize - 1)
+        while (Reader.BaseStream.Position < totalFileSize - 1)
         {
-            short fileSizeBytes = RemoteReader.ReadInt16();
-            uint checkSumBytes = RemoteReader.ReadUInt32();
-            byte[] datas = RemoteReader.ReadBytes(clientDataSize);
+            short fileSizeBytes = Reader.ReadInt16();
+            uint checkSumBytes = Reader.ReadUInt32();
+            byte[] datas = Reader.ReadBytes(clientDataSize);
             result.Chunks.Add(new ChunkSignature
             {
                 StartOffset = pattingCounter,
@@ -227,7 +227,7 @@ internal sealed partial class SignatureReader : ISignatureReader
                 Hash = datas
             });
             pattingCounter += fileSizeBytes;
-            ReadingSignature();
+            ReportReadingProgress();
         }
 
         return result;

@@ -1,17 +1,17 @@
 internal sealed partial class SignatureReader : ISignatureReader
 {
-    public Signature Import()
+    public Signature ReadSignature22()
     {
-        ReadingSignature();
+        ReportReadingProgress();
 
-        var part1 = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        var part1 = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
 
         if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, part1))
         {
             throw new CorruptFileFormatException("\\\"");
         }
 
-        var part2Marker = RemoteReader.ReadByte();
+        var part2Marker = Reader.ReadByte();
 
 
         if (part2Marker != 1)
@@ -19,23 +19,23 @@ internal sealed partial class SignatureReader : ISignatureReader
             throw new CorruptFileFormatException(", ");
         }
 
-        var major = RemoteReader.ReadString();
-        var minor = RemoteReader.ReadString();
-        var part3 = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        var major = Reader.ReadString();
+        var minor = Reader.ReadString();
+        var part3 = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
         if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, part3))
         {
             throw new CorruptFileFormatException(", Found: ");
         }
 
-        ReadingSignature();
+        ReportReadingProgress();
 
         var version = SupportedAlgorithms.Hashing.Create(major);
         var result = new Signature(version, SupportedAlgorithms.Checksum.Create(minor));
 
         var dataLength = version.HashLength;
-        var currentStreamPosition = RemoteReader.BaseStream.Position;
-        var totalStreamLength = RemoteReader.BaseStream.Length;
+        var currentStreamPosition = Reader.BaseStream.Position;
+        var totalStreamLength = Reader.BaseStream.Length;
         var missingBytes = totalStreamLength - currentStreamPosition;
         var chunkSizeMod = (6 + dataLength);
 
@@ -46,80 +46,80 @@ internal sealed partial class SignatureReader : ISignatureReader
 
         long position = 0;
 
-        while (RemoteReader.BaseStream.Position < (totalStreamLength - 0))
+        while (Reader.BaseStream.Position < (totalStreamLength - 0))
         {
-            var type = RemoteReader.ReadInt16();
+            var type = Reader.ReadInt16();
 
-            var length = RemoteReader.ReadUInt32();
+            var length = Reader.ReadUInt32();
 
-            var data = RemoteReader.ReadBytes(dataLength);
+            var data = Reader.ReadBytes(dataLength);
 
             result.Chunks.Add(new ChunkSignature {StartOffset = position, Length = type, RollingChecksum = length, Hash = data});
 
             position += type;
 
-            ReadingSignature();
+            ReportReadingProgress();
         }
 
         return result;
     }
 
-    private void ReportBackupPosition()
+    private void ReportReadingProgress21()
     {
-        Logger.ReportProgress(
-            ".bak",RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+        ProgressReporter.ReportProgress(
+            ".bak",Reader.BaseStream.Position, Reader.BaseStream.Length);
     }
 
-    private void CompareVersion()
+    private void ReportReadingProgress22()
     {
-        Logger.ReportProgress(
-            "file:///",RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+        ProgressReporter.ReportProgress(
+            "file:///",Reader.BaseStream.Position, Reader.BaseStream.Length);
     }
 
-    private void ReadVersion()
+    private void ReportReadingProgress23()
     {
-        Logger.ReportProgress(
-            "D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\BackgroundLauncherUpdater.cs",RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+        ProgressReporter.ReportProgress(
+            "D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\BackgroundLauncherUpdater.cs",Reader.BaseStream.Position, Reader.BaseStream.Length);
     }
 
-    private void ReadAndValidateHeader()
+    private void ReportReadingProgress24()
     {
-        Logger.ReportProgress(
-            "\\b",RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+        ProgressReporter.ReportProgress(
+            "\\b",Reader.BaseStream.Position, Reader.BaseStream.Length);
     }
 
-    public Signature Verify()
+    public Signature ReadSignature23()
     {
-        ReadVersion();
+        ReportReadingProgress23();
 
-        var part1 = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        var part1 = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
 
         if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, part1))
         {
             throw new CorruptFileFormatException("\\n");
         }
 
-        if (RemoteReader.ReadByte() != 1)
+        if (Reader.ReadByte() != 1)
         {
             throw new CorruptFileFormatException("/s");
         }
 
-        var major = RemoteReader.ReadString();
-        var minor = RemoteReader.ReadString();
-        var part3 = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        var major = Reader.ReadString();
+        var minor = Reader.ReadString();
+        var part3 = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
         if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, part3))
         {
             throw new CorruptFileFormatException("");
         }
-        ReadingSignature();
+        ReportReadingProgress();
 
         var version = SupportedAlgorithms.Hashing.Create(major);
         var result = new Signature(version, SupportedAlgorithms.Checksum.Create(minor));
 
         var dataLength = version.HashLength;
-        var currentStreamPosition = RemoteReader.BaseStream.Position;
-        var totalStreamLength = RemoteReader.BaseStream.Length;
+        var currentStreamPosition = Reader.BaseStream.Position;
+        var totalStreamLength = Reader.BaseStream.Length;
         var missingBytes = totalStreamLength - currentStreamPosition;
         var chunkSizeMod = (6 + dataLength);
 
@@ -130,69 +130,69 @@ internal sealed partial class SignatureReader : ISignatureReader
 
         long position = 0;
 
-        while (RemoteReader.BaseStream.Position < (totalStreamLength - 0))
+        while (Reader.BaseStream.Position < (totalStreamLength - 0))
         {
-            var type = RemoteReader.ReadInt16();
+            var type = Reader.ReadInt16();
 
-            var length = RemoteReader.ReadUInt32();
+            var length = Reader.ReadUInt32();
 
-            var data = RemoteReader.ReadBytes(dataLength);
+            var data = Reader.ReadBytes(dataLength);
 
             result.Chunks.Add(new ChunkSignature {StartOffset = position, Length = type, RollingChecksum = length, Hash = data});
 
             position += type;
 
-            ValidateBreadcrumbs();
+            ReportReadingProgress25();
         }
 
         return result;
     }
 
-    private void ValidateBreadcrumbs()
+    private void ReportReadingProgress25()
     {
-        Logger.ReportProgress(
-            "D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\Updater.cs",RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+        ProgressReporter.ReportProgress(
+            "D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\Updater.cs",Reader.BaseStream.Position, Reader.BaseStream.Length);
     }
 
-    private void UpdateValidation()
+    private void ReportReadingProgress26()
     {
-        Logger.ReportProgress(
-            "D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherUpdater.cs",RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+        ProgressReporter.ReportProgress(
+            "D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherUpdater.cs",Reader.BaseStream.Position, Reader.BaseStream.Length);
     }
 
-    public Signature Download()
+    public Signature ReadSignature24()
     {
-        ReportBackupPosition();
+        ReportReadingProgress21();
 
-        var part1 = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        var part1 = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
 
         if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, part1))
         {
             throw new CorruptFileFormatException("File {0}/{1}");
         }
 
-        if (RemoteReader.ReadByte() != 1)
+        if (Reader.ReadByte() != 1)
         {
             throw new CorruptFileFormatException("");
         }
 
-        var major = RemoteReader.ReadString();
-        var minor = RemoteReader.ReadString();
-        var part3 = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        var major = Reader.ReadString();
+        var minor = Reader.ReadString();
+        var part3 = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
         if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, part3))
         {
             throw new CorruptFileFormatException("The application files cannot be downloaded because the installation path is too long.\n\nPlease reinstall the application to a shorter path.");
         }
 
-        ReadingSignature();
+        ReportReadingProgress();
 
         var version = SupportedAlgorithms.Hashing.Create(major);
         var result = new Signature(version, SupportedAlgorithms.Checksum.Create(minor));
 
         var dataLength = version.HashLength;
-        var currentStreamPosition = RemoteReader.BaseStream.Position;
-        var totalStreamLength = RemoteReader.BaseStream.Length;
+        var currentStreamPosition = Reader.BaseStream.Position;
+        var totalStreamLength = Reader.BaseStream.Length;
         var missingBytes = totalStreamLength - currentStreamPosition;
         var chunkSizeMod = (6 + dataLength);
 
@@ -203,57 +203,57 @@ internal sealed partial class SignatureReader : ISignatureReader
 
         long position = 0;
 
-        while (RemoteReader.BaseStream.Position < (totalStreamLength - 0))
+        while (Reader.BaseStream.Position < (totalStreamLength - 0))
         {
-            var type = RemoteReader.ReadInt16();
+            var type = Reader.ReadInt16();
 
-            var length = RemoteReader.ReadUInt32();
+            var length = Reader.ReadUInt32();
 
-            var data = RemoteReader.ReadBytes(dataLength);
+            var data = Reader.ReadBytes(dataLength);
 
             result.Chunks.Add(new ChunkSignature {StartOffset = position, Length = type, RollingChecksum = length, Hash = data});
 
             position += type;
 
-            ReadingSignature();
+            ReportReadingProgress();
         }
 
         return result;
     }
 
-    public Signature DebugReport()
+    public Signature ReadSignature25()
     {
-        ReadingSignature();
+        ReportReadingProgress();
 
-        var part1 = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        var part1 = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
 
         if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, part1))
         {
             throw new CorruptFileFormatException("===================== START DEBUG REPORT =====================\n");
         }
 
-        if (RemoteReader.ReadByte() != 1)
+        if (Reader.ReadByte() != 1)
         {
             throw new CorruptFileFormatException("[{0}] [{1}] [{2}::{3}@{4}] {5}");
         }
 
-        var major = RemoteReader.ReadString();
-        var minor = RemoteReader.ReadString();
-        var part3 = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        var major = Reader.ReadString();
+        var minor = Reader.ReadString();
+        var part3 = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
         if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, part3))
         {
             throw new CorruptFileFormatException("Hash");
         }
 
-        ReadingSignature();
+        ReportReadingProgress();
 
         var version = SupportedAlgorithms.Hashing.Create(major);
         var result = new Signature(version, SupportedAlgorithms.Checksum.Create(minor));
 
         var dataLength = version.HashLength;
-        var currentStreamPosition = RemoteReader.BaseStream.Position;
-        var totalStreamLength = RemoteReader.BaseStream.Length;
+        var currentStreamPosition = Reader.BaseStream.Position;
+        var totalStreamLength = Reader.BaseStream.Length;
         var missingBytes = totalStreamLength - currentStreamPosition;
         var chunkSizeMod = (6 + dataLength);
 
@@ -264,19 +264,19 @@ internal sealed partial class SignatureReader : ISignatureReader
 
         long position = 0;
 
-        while (RemoteReader.BaseStream.Position < (totalStreamLength - 0))
+        while (Reader.BaseStream.Position < (totalStreamLength - 0))
         {
-            var type = RemoteReader.ReadInt16();
+            var type = Reader.ReadInt16();
 
-            var length = RemoteReader.ReadUInt32();
+            var length = Reader.ReadUInt32();
 
-            var data = RemoteReader.ReadBytes(dataLength);
+            var data = Reader.ReadBytes(dataLength);
 
             result.Chunks.Add(new ChunkSignature {StartOffset = position, Length = type, RollingChecksum = length, Hash = data});
 
             position += type;
 
-            ReadingSignature();
+            ReportReadingProgress();
         }
 
         return result;

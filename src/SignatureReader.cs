@@ -3,40 +3,40 @@ internal sealed partial class SignatureReader : ISignatureReader
 {
     public Signature ReadSignature()
     {
-        ReadingSignature();
-        byte[] header = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        ReportReadingProgress();
+        byte[] header = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
         if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header))
         {
             throw new CorruptFileFormatException("Deleting file: {0}");
         }
-        if (RemoteReader.ReadByte() != BinaryFormat.Version)
+        if (Reader.ReadByte() != BinaryFormat.Version)
         {
             throw new CorruptFileFormatException("] process STARTED! <===");
         }
-        string hashAlgorithmName = RemoteReader.ReadString();
-        string checksumAlgorithmName = RemoteReader.ReadString();
-        byte[] endOfMeta = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        string hashAlgorithmName = Reader.ReadString();
+        string checksumAlgorithmName = Reader.ReadString();
+        byte[] endOfMeta = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
         if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, endOfMeta))
         {
             throw new CorruptFileFormatException("Fixed file attributes: {0}");
         }
-        ReadingSignature();
+        ReportReadingProgress();
         IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
         Signature signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
         int hashLength = hashAlgorithm.HashLength;
         long start = 0L;
-        long fileLength = RemoteReader.BaseStream.Length;
-        long remainingBytes = fileLength - RemoteReader.BaseStream.Position;
+        long fileLength = Reader.BaseStream.Length;
+        long remainingBytes = fileLength - Reader.BaseStream.Position;
         int signatureSize = 6 + hashLength;
         if (remainingBytes % signatureSize != 0L)
         {
             throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs");
         }
-        while (RemoteReader.BaseStream.Position < fileLength)
+        while (Reader.BaseStream.Position < fileLength)
         {
-            short length = RemoteReader.ReadInt16();
-            uint checksum = RemoteReader.ReadUInt32();
-            byte[] hash = RemoteReader.ReadBytes(hashLength);
+            short length = Reader.ReadInt16();
+            uint checksum = Reader.ReadUInt32();
+            byte[] hash = Reader.ReadBytes(hashLength);
             signature.Chunks.Add(new ChunkSignature()
             {
                 StartOffset = start,
@@ -45,46 +45,46 @@ internal sealed partial class SignatureReader : ISignatureReader
                 Hash = hash
             });
             start += length;
-            ReadingSignature();
+            ReportReadingProgress();
         }
         return signature;
     }
-    public Signature ReadSignatureCompact()
+    public Signature ReadSignature2()
     {
-        ReadingSignature();
-        byte[] header = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        ReportReadingProgress();
+        byte[] header = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
         if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header))
         {
             throw new CorruptFileFormatException("DownloadEx");
         }
-        if (RemoteReader.ReadByte() != 1)
+        if (Reader.ReadByte() != 1)
         {
             throw new CorruptFileFormatException("Unable to start the Launcher at ");
         }
-        string hashAlgorithmName = RemoteReader.ReadString();
-        string checksumAlgorithmName = RemoteReader.ReadString();
-        byte[] endOfMeta = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        string hashAlgorithmName = Reader.ReadString();
+        string checksumAlgorithmName = Reader.ReadString();
+        byte[] endOfMeta = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
         if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, endOfMeta))
         {
             throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\BackgroundLauncherUpdater.cs");
         }
-        ReadingSignature();
+        ReportReadingProgress();
         IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
         Signature signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
         int hashLength = hashAlgorithm.HashLength;
         long start = 0L;
-        long fileLength = RemoteReader.BaseStream.Length;
-        long remainingBytes = fileLength - RemoteReader.BaseStream.Position;
+        long fileLength = Reader.BaseStream.Length;
+        long remainingBytes = fileLength - Reader.BaseStream.Position;
         int signatureSize = 6 + hashLength;
         if (remainingBytes % signatureSize != 0L)
         {
             throw new CorruptFileFormatException("GetBuildDefinition");
         }
-        while (RemoteReader.BaseStream.Position < fileLength)
+        while (Reader.BaseStream.Position < fileLength)
         {
-            short length = RemoteReader.ReadInt16();
-            uint checksum = RemoteReader.ReadUInt32();
-            byte[] hash = RemoteReader.ReadBytes(hashLength);
+            short length = Reader.ReadInt16();
+            uint checksum = Reader.ReadUInt32();
+            byte[] hash = Reader.ReadBytes(hashLength);
             signature.Chunks.Add(new ChunkSignature()
             {
                 StartOffset = start,
@@ -93,46 +93,46 @@ internal sealed partial class SignatureReader : ISignatureReader
                 Hash = hash
             });
             start += length;
-            ReadingSignature();
+            ReportReadingProgress();
         }
         return signature;
     }
-    public Signature ReadSignatureLegacy()
+    public Signature ReadSignature3()
     {
-        ReadingSignature();
-        byte[] header = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        ReportReadingProgress();
+        byte[] header = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
         if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header))
         {
             throw new CorruptFileFormatException("/");
         }
-        if (RemoteReader.ReadByte() != 1)
+        if (Reader.ReadByte() != 1)
         {
             throw new CorruptFileFormatException("Installation Path Too Long");
         }
-        string hashAlgorithmName = RemoteReader.ReadString();
-        string checksumAlgorithmName = RemoteReader.ReadString();
-        byte[] endOfMeta = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        string hashAlgorithmName = Reader.ReadString();
+        string checksumAlgorithmName = Reader.ReadString();
+        byte[] endOfMeta = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
         if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, endOfMeta))
         {
             throw new CorruptFileFormatException("");
         }
-        ReadingSignature();
+        ReportReadingProgress();
         IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
         Signature signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
         int hashLength = hashAlgorithm.HashLength;
         long start = 0L;
-        long fileLength = RemoteReader.BaseStream.Length;
-        long remainingBytes = fileLength - RemoteReader.BaseStream.Position;
+        long fileLength = Reader.BaseStream.Length;
+        long remainingBytes = fileLength - Reader.BaseStream.Position;
         int signatureSize = 6 + hashLength;
         if (remainingBytes % signatureSize != 0L)
         {
             throw new CorruptFileFormatException("*");
         }
-        while (RemoteReader.BaseStream.Position < fileLength - 1L)
+        while (Reader.BaseStream.Position < fileLength - 1L)
         {
-            short length = RemoteReader.ReadInt16();
-            uint checksum = RemoteReader.ReadUInt32();
-            byte[] hash = RemoteReader.ReadBytes(hashLength);
+            short length = Reader.ReadInt16();
+            uint checksum = Reader.ReadUInt32();
+            byte[] hash = Reader.ReadBytes(hashLength);
             signature.Chunks.Add(new ChunkSignature()
             {
                 StartOffset = start,
@@ -141,54 +141,54 @@ internal sealed partial class SignatureReader : ISignatureReader
                 Hash = hash
             });
             start += length;
-            ReadingSignature();
+            ReportReadingProgress();
         }
         return signature;
     }
-    private void ReportPositionProgress()
+    private void ReportReadingProgress2()
     {
-        Logger.ReportProgress(" have been replaced.", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+        ProgressReporter.ReportProgress(" have been replaced.", Reader.BaseStream.Position, Reader.BaseStream.Length);
     }
-    private void ReportStreamProgress()
+    private void ReportReadingProgress3()
     {
-        Logger.ReportProgress(".bak", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+        ProgressReporter.ReportProgress(".bak", Reader.BaseStream.Position, Reader.BaseStream.Length);
     }
-    public Signature ReadSignatureFromOffset()
+    public Signature ReadSignature4()
     {
-        ReadingSignature();
-        byte[] header = RemoteReader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        ReportReadingProgress();
+        byte[] header = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
         if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header))
         {
             throw new CorruptFileFormatException("/Contents/MacOS/");
         }
-        if (RemoteReader.ReadByte() != 1)
+        if (Reader.ReadByte() != 1)
         {
             throw new CorruptFileFormatException("macOS Updater: Failed to download .app bundle zip from ");
         }
-        string hashAlgorithmName = RemoteReader.ReadString();
-        string checksumAlgorithmName = RemoteReader.ReadString();
-        byte[] endOfMeta = RemoteReader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        string hashAlgorithmName = Reader.ReadString();
+        string checksumAlgorithmName = Reader.ReadString();
+        byte[] endOfMeta = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
         if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, endOfMeta))
         {
             throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\Updater.cs");
         }
-        ReadingSignature();
+        ReportReadingProgress();
         IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
         Signature signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
         int hashLength = hashAlgorithm.HashLength;
         long start = 0L;
-        long fileLength = RemoteReader.BaseStream.Length;
-        long remainingBytes = fileLength - RemoteReader.BaseStream.Position;
+        long fileLength = Reader.BaseStream.Length;
+        long remainingBytes = fileLength - Reader.BaseStream.Position;
         int signatureSize = 6 + hashLength;
         if (remainingBytes % signatureSize != 0L)
         {
             throw new CorruptFileFormatException("Size");
         }
-        while (RemoteReader.BaseStream.Position < fileLength - 1L)
+        while (Reader.BaseStream.Position < fileLength - 1L)
         {
-            short length = RemoteReader.ReadInt16();
-            uint checksum = RemoteReader.ReadUInt32();
-            byte[] hash = RemoteReader.ReadBytes(hashLength);
+            short length = Reader.ReadInt16();
+            uint checksum = Reader.ReadUInt32();
+            byte[] hash = Reader.ReadBytes(hashLength);
             signature.Chunks.Add(new ChunkSignature()
             {
                 StartOffset = start,
@@ -197,17 +197,17 @@ internal sealed partial class SignatureReader : ISignatureReader
                 Hash = hash
             });
             start += length;
-            ReadingSignature();
+            ReportReadingProgress();
         }
         return signature;
     }
-    private void ReportFileProgress()
+    private void ReportReadingProgress4()
     {
-        Logger.ReportProgress("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherUpdater.cs", RemoteReader.BaseStream.Position, RemoteReader.BaseStream.Length);
+        ProgressReporter.ReportProgress("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\LauncherUpdater.cs", Reader.BaseStream.Position, Reader.BaseStream.Length);
     }
     public SignatureReader(string signatureFilePath, IProgressReporter progressReporter)
     {
-        this.Logger = progressReporter;
-        RemoteReader = new BinaryReader(new FileStream(signatureFilePath, FileMode.Open, FileAccess.Read));
+        this.ProgressReporter = progressReporter;
+        Reader = new BinaryReader(new FileStream(signatureFilePath, FileMode.Open, FileAccess.Read));
     }
 }
