@@ -1,13 +1,11 @@
 /*
- * Parses a binary signature stream into a signature object. Each method checks a fixed header, a
- * zero byte, two length-prefixed algorithm names and a fixed footer, then resolves those names to
+ * Parses a binary signature stream into a signature object. Each method checks a fixed header, the
+ * version byte, two length-prefixed algorithm names and a fixed footer, then resolves those names to
  * a hash algorithm and a checksum algorithm. The remaining bytes are read as chunk records, each
  * holding a 16-bit length, a 32-bit checksum and the hash bytes, and each stored with its running
- * offset. Both methods share the reader field and the expected header and footer arrays. They
- * differ in their comparison helpers and the calls around the checks.
+ * offset. Both methods share the reader field and the expected header and footer arrays.
  */
 using System;
-using UnityEngine;
 
 internal sealed partial class SignatureReader : ISignatureReader {
     /// <summary>
@@ -22,8 +20,8 @@ internal sealed partial class SignatureReader : ISignatureReader {
         if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header)) {
             throw new CorruptFileFormatException("TotalSize");
         }
-        // The single byte after the header must be zero, and any other value stops parsing.
-        if (Reader.ReadByte() != 1) {
+        // The single byte after the header must be the version, and any other value stops parsing.
+        if (Reader.ReadByte() != BinaryFormat.Version) {
             throw new CorruptFileFormatException("\nRemote URL => ");
         }
         // Both names are length-prefixed strings as written by BinaryWriter.Write(string). The
@@ -43,11 +41,11 @@ internal sealed partial class SignatureReader : ISignatureReader {
         int hashLength = hashAlgorithm.HashLength;
         long start = 0L;
         long streamLength = Reader.BaseStream.Length;
-        // Everything after the footer counts as chunk data. With a 32-byte hash, chunkSize is 38,
+        // Everything after the footer counts as chunk data. With a 32-byte hash, recordSize is 38,
         // so 380 remaining bytes pass the check and 381 throw.
         long remaining = streamLength - Reader.BaseStream.Position;
-        int chunkSize = 6 + hashLength;
-        if (remaining % chunkSize != 0L) {
+        int recordSize = 6 + hashLength;
+        if (remaining % recordSize != 0L) {
             throw new CorruptFileFormatException(" - ");
         }
         // The loop stops once fewer than two bytes remain before the end. Each pass reads a 2-byte
@@ -66,9 +64,8 @@ internal sealed partial class SignatureReader : ISignatureReader {
         return signature;
     }
     /// <summary>
-    /// Parses the same layout as the method above, using its own header and footer comparison
-    /// helpers and calls around the checks. Its offsets begin at 0, and its size check divides by 6
-    /// plus the hash length.
+    /// Parses the same layout as the method above. Its offsets begin at 0, and its size check divides
+    /// by 6 plus the hash length.
     /// </summary>
     public Signature ReadSignature9() {
         ReportReadingProgress();
@@ -76,7 +73,7 @@ internal sealed partial class SignatureReader : ISignatureReader {
         if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header)) {
             throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\BackgroundLauncherUpdater.cs");
         }
-        if (Reader.ReadByte() != 1) {
+        if (Reader.ReadByte() != BinaryFormat.Version) {
             throw new CorruptFileFormatException("\nGetRemoteBuildsIndexUrl() => ");
         }
         string hashName = Reader.ReadString();
@@ -96,16 +93,15 @@ internal sealed partial class SignatureReader : ISignatureReader {
         long remaining = streamLength - Reader.BaseStream.Position;
         // With a 20-byte hash, the remaining byte count must be a multiple of 26 or parsing
         // throws.
-        int chunkSize = 6 + hashLength;
-        if (remaining % chunkSize != 0L) {
+        int recordSize = 6 + hashLength;
+        if (remaining % recordSize != 0L) {
             throw new CorruptFileFormatException("/s");
         }
         while (Reader.BaseStream.Position < streamLength - 1L) {
             short chunkLength = Reader.ReadInt16();
             uint checksum = Reader.ReadUInt32();
             byte[] hash = Reader.ReadBytes(hashLength);
-            // Entries go into the list returned by this method's own accessor on the signature,
-            // and the loop body runs its own call after each one.
+            // Entries go into the signature's chunk list, and progress is reported after each one.
             signature.Chunks.Add(new ChunkSignature(){StartOffset = start, Length = chunkLength, RollingChecksum = checksum, Hash = hash});
             start += chunkLength;
             ReportReadingProgress();

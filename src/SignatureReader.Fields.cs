@@ -37,13 +37,13 @@ using System.Linq;
                 throw new CorruptFileFormatException("\n");
             }
 
-            if (Reader.ReadByte() != 1)
+            if (Reader.ReadByte() != BinaryFormat.Version)
             {
                 throw new CorruptFileFormatException("Download");
             }
 
-            var temporaryLocalPath = Reader.ReadString();
-            var temporaryUrlPath = Reader.ReadString();
+            var hashAlgorithmName = Reader.ReadString();
+            var checksumAlgorithmName = Reader.ReadString();
             magic = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
             if (!BinaryFormat.EndOfMetadata.SequenceEqual(magic))
@@ -53,35 +53,35 @@ using System.Linq;
 
             ReportReadingProgress();
 
-            var header = SupportedAlgorithms.Hashing.Create(temporaryLocalPath);
-            var p = new Signature(header, SupportedAlgorithms.Checksum.Create(temporaryUrlPath));
-            var range = header.HashLength;
+            var hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
+            var signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
+            var hashLength = hashAlgorithm.HashLength;
             long offset = 0;
 
-            if ((Reader.BaseStream.Length - Reader.BaseStream.Position) % (6 + range) != 0)
+            if ((Reader.BaseStream.Length - Reader.BaseStream.Position) % (6 + hashLength) != 0)
             {
                 throw new CorruptFileFormatException("Remote URL => ");
             }
 
-            while (Reader.BaseStream.Position < Reader.BaseStream.Length - 0)
+            while (Reader.BaseStream.Position < Reader.BaseStream.Length)
             {
-                var relativePathSize = Reader.ReadInt16();
-                var lol = Reader.ReadUInt32();
-                var relativePath = Reader.ReadBytes(range);
+                var length = Reader.ReadInt16();
+                var checksum = Reader.ReadUInt32();
+                var hash = Reader.ReadBytes(hashLength);
 
-                p.Chunks.Add(new ChunkSignature
+                signature.Chunks.Add(new ChunkSignature
                             {
                                 StartOffset = offset,
-                                Length = relativePathSize,
-                                RollingChecksum = lol,
-                                Hash = relativePath,
+                                Length = length,
+                                RollingChecksum = checksum,
+                                Hash = hash,
                             });
 
-                offset += relativePathSize;
+                offset += length;
                 ReportReadingProgress();
             }
 
-            return p;
+            return signature;
         }
 
         private void ReportReadingProgress9()
@@ -109,13 +109,13 @@ using System.Linq;
                 throw new CorruptFileFormatException("\n\nError Message\n");
             }
 
-            if (Reader.ReadByte() != 1)
+            if (Reader.ReadByte() != BinaryFormat.Version)
             {
                 throw new CorruptFileFormatException("");
             }
 
-            var temporaryLocalPath = Reader.ReadString();
-            var temporaryUrlPath = Reader.ReadString();
+            var hashAlgorithmName = Reader.ReadString();
+            var checksumAlgorithmName = Reader.ReadString();
             magic = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
             if (!BinaryFormat.EndOfMetadata.SequenceEqual(magic))
@@ -125,35 +125,35 @@ using System.Linq;
 
             ReportReadingProgress();
 
-            var header = SupportedAlgorithms.Hashing.Create(temporaryLocalPath);
-            var p = new Signature(header, SupportedAlgorithms.Checksum.Create(temporaryUrlPath));
-            var range = header.HashLength;
+            var hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
+            var signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
+            var hashLength = hashAlgorithm.HashLength;
             long offset = 0;
 
-            if ((Reader.BaseStream.Length - Reader.BaseStream.Position) % (6 + range) != 0)
+            if ((Reader.BaseStream.Length - Reader.BaseStream.Position) % (6 + hashLength) != 0)
             {
                 throw new CorruptFileFormatException("Adler32");
             }
 
             while (Reader.BaseStream.Position < Reader.BaseStream.Length - 1)
             {
-                var relativePathSize = Reader.ReadInt16();
-                var lol = Reader.ReadUInt32();
-                var relativePath = Reader.ReadBytes(range);
+                var length = Reader.ReadInt16();
+                var checksum = Reader.ReadUInt32();
+                var hash = Reader.ReadBytes(hashLength);
 
-                p.Chunks.Add(new ChunkSignature
+                signature.Chunks.Add(new ChunkSignature
                             {
                                 StartOffset = offset,
-                                Length = relativePathSize,
-                                RollingChecksum = lol,
-                                Hash = relativePath,
+                                Length = length,
+                                RollingChecksum = checksum,
+                                Hash = hash,
                             });
 
-                offset += relativePathSize;
+                offset += length;
                 ReportReadingProgress();
             }
 
-            return p;
+            return signature;
         }
 
         private void ReportReadingProgress11()
@@ -171,13 +171,13 @@ using System.Linq;
                 throw new CorruptFileFormatException("JSON Parse: Quotation marks seems to be messed up.");
             }
 
-            if (Reader.ReadByte() != 1)
+            if (Reader.ReadByte() != BinaryFormat.Version)
             {
                 throw new CorruptFileFormatException("Cannot decompress the SAFE MODE archive.");
             }
 
-            var temporaryLocalPath = Reader.ReadString();
-            var temporaryUrlPath = Reader.ReadString();
+            var hashAlgorithmName = Reader.ReadString();
+            var checksumAlgorithmName = Reader.ReadString();
             magic = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
             if (!BinaryFormat.EndOfMetadata.SequenceEqual(magic))
@@ -187,35 +187,35 @@ using System.Linq;
 
             ReportReadingProgress();
 
-            var header = SupportedAlgorithms.Hashing.Create(temporaryLocalPath);
-            var p = new Signature(header, SupportedAlgorithms.Checksum.Create(temporaryUrlPath));
-            var range = header.HashLength;
+            var hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
+            var signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
+            var hashLength = hashAlgorithm.HashLength;
             long offset = 0;
 
-            if ((Reader.BaseStream.Length - Reader.BaseStream.Position) % (6 + range) != 0)
+            if ((Reader.BaseStream.Length - Reader.BaseStream.Position) % (6 + hashLength) != 0)
             {
                 throw new CorruptFileFormatException("Launcher update SAFE MODE: COMPLETED");
             }
 
             while (Reader.BaseStream.Position < Reader.BaseStream.Length - 1)
             {
-                var relativePathSize = Reader.ReadInt16();
-                var lol = Reader.ReadUInt32();
-                var relativePath = Reader.ReadBytes(range);
+                var length = Reader.ReadInt16();
+                var checksum = Reader.ReadUInt32();
+                var hash = Reader.ReadBytes(hashLength);
 
-                p.Chunks.Add(new ChunkSignature
+                signature.Chunks.Add(new ChunkSignature
                             {
                                 StartOffset = offset,
-                                Length = relativePathSize,
-                                RollingChecksum = lol,
-                                Hash = relativePath,
+                                Length = length,
+                                RollingChecksum = checksum,
+                                Hash = hash,
                             });
 
-                offset += relativePathSize;
+                offset += length;
                 ReportReadingProgress();
             }
 
-            return p;
+            return signature;
         }
 
         private void ReportReadingProgress12()

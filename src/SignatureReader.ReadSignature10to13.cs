@@ -11,57 +11,57 @@ sealed partial class SignatureReader : ISignatureReader
             throw new CorruptFileFormatException("true");
         }
 
-        if (Reader.ReadByte() != 1)
+        if (Reader.ReadByte() != BinaryFormat.Version)
         {
             throw new CorruptFileFormatException("] process COMPLETED! <===");
         }
 
-        string formatName = Reader.ReadString();
-        string compressorName = Reader.ReadString();
+        string hashAlgorithmName = Reader.ReadString();
+        string checksumAlgorithmName = Reader.ReadString();
 
-        byte[] keyCheck = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        byte[] endOfMeta = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
-        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, keyCheck))
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, endOfMeta))
         {
             throw new CorruptFileFormatException("00");
         }
 
         ReportReadingProgress();
 
-        IHashAlgorithm format = SupportedAlgorithms.Hashing.Create(formatName);
+        IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
 
-        Signature package = new Signature(format, SupportedAlgorithms.Checksum.Create(compressorName));
+        Signature signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
 
-        int recordSize = format.HashLength;
+        int hashLength = hashAlgorithm.HashLength;
         long offset = 0L;
         long streamLength = Reader.BaseStream.Length;
         long remaining = streamLength - Reader.BaseStream.Position;
-        int entrySize = 6 + recordSize;
+        int recordSize = 6 + hashLength;
 
-        if (remaining % entrySize != 0)
+        if (remaining % recordSize != 0)
         {
             throw new CorruptFileFormatException("Downloading file: ");
         }
 
-        while (Reader.BaseStream.Position < streamLength - 0L)
+        while (Reader.BaseStream.Position < streamLength)
         {
             short length = Reader.ReadInt16();
             uint checksum = Reader.ReadUInt32();
-            byte[] payload = Reader.ReadBytes(recordSize);
+            byte[] hash = Reader.ReadBytes(hashLength);
 
-            package.Chunks.Add(new ChunkSignature()
+            signature.Chunks.Add(new ChunkSignature()
             {
                 StartOffset = offset,
                 Length = length,
                 RollingChecksum = checksum,
-                Hash = payload
+                Hash = hash
             });
 
             offset += length;
             ReportReadingProgress();
         }
 
-        return package;
+        return signature;
     }
 
     public Signature ReadSignature11()
@@ -75,57 +75,57 @@ sealed partial class SignatureReader : ISignatureReader
             throw new CorruptFileFormatException(", Found: ");
         }
 
-        if (Reader.ReadByte() != 1)
+        if (Reader.ReadByte() != BinaryFormat.Version)
         {
             throw new CorruptFileFormatException("==============================================================\n");
         }
 
-        string formatName = Reader.ReadString();
-        string compressorName = Reader.ReadString();
+        string hashAlgorithmName = Reader.ReadString();
+        string checksumAlgorithmName = Reader.ReadString();
 
-        byte[] keyCheck = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        byte[] endOfMeta = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
-        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, keyCheck))
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, endOfMeta))
         {
             throw new CorruptFileFormatException("] process INCOMPLETE: restart is needed! <===");
         }
 
         ReportReadingProgress();
 
-        IHashAlgorithm format = SupportedAlgorithms.Hashing.Create(formatName);
+        IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
 
-        Signature package = new Signature(format, SupportedAlgorithms.Checksum.Create(compressorName));
+        Signature signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
 
-        int recordSize = format.HashLength;
+        int hashLength = hashAlgorithm.HashLength;
         long offset = 0L;
         long streamLength = Reader.BaseStream.Length;
         long remaining = streamLength - Reader.BaseStream.Position;
-        int entrySize = 6 + recordSize;
+        int recordSize = 6 + hashLength;
 
-        if (remaining % entrySize != 0)
+        if (remaining % recordSize != 0)
         {
             throw new CorruptFileFormatException("0B/s");
         }
 
-        while (Reader.BaseStream.Position < streamLength - 0L)
+        while (Reader.BaseStream.Position < streamLength)
         {
             short length = Reader.ReadInt16();
             uint checksum = Reader.ReadUInt32();
-            byte[] payload = Reader.ReadBytes(recordSize);
+            byte[] hash = Reader.ReadBytes(hashLength);
 
-            package.Chunks.Add(new ChunkSignature()
+            signature.Chunks.Add(new ChunkSignature()
             {
                 StartOffset = offset,
                 Length = length,
                 RollingChecksum = checksum,
-                Hash = payload
+                Hash = hash
             });
 
             offset += length;
             ReportReadingProgress();
         }
 
-        return package;
+        return signature;
     }
 
     public Signature ReadSignature12()
@@ -139,57 +139,57 @@ sealed partial class SignatureReader : ISignatureReader
             throw new CorruptFileFormatException("*");
         }
 
-        if (Reader.ReadByte() != 1)
+        if (Reader.ReadByte() != BinaryFormat.Version)
         {
             throw new CorruptFileFormatException("Processor: ");
         }
 
-        string formatName = Reader.ReadString();
-        string compressorName = Reader.ReadString();
+        string hashAlgorithmName = Reader.ReadString();
+        string checksumAlgorithmName = Reader.ReadString();
 
-        byte[] keyCheck = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        byte[] endOfMeta = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
-        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, keyCheck))
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, endOfMeta))
         {
             throw new CorruptFileFormatException("*");
         }
 
         ReportReadingProgress();
 
-        IHashAlgorithm format = SupportedAlgorithms.Hashing.Create(formatName);
+        IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
 
-        Signature package = new Signature(format, SupportedAlgorithms.Checksum.Create(compressorName));
+        Signature signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
 
-        int recordSize = format.HashLength;
+        int hashLength = hashAlgorithm.HashLength;
         long offset = 0L;
         long streamLength = Reader.BaseStream.Length;
         long remaining = streamLength - Reader.BaseStream.Position;
-        int entrySize = 6 + recordSize;
+        int recordSize = 6 + hashLength;
 
-        if (remaining % entrySize != 0)
+        if (remaining % recordSize != 0)
         {
             throw new CorruptFileFormatException("url");
         }
 
-        while (Reader.BaseStream.Position < streamLength - 0L)
+        while (Reader.BaseStream.Position < streamLength)
         {
             short length = Reader.ReadInt16();
             uint checksum = Reader.ReadUInt32();
-            byte[] payload = Reader.ReadBytes(recordSize);
+            byte[] hash = Reader.ReadBytes(hashLength);
 
-            package.Chunks.Add(new ChunkSignature()
+            signature.Chunks.Add(new ChunkSignature()
             {
                 StartOffset = offset,
                 Length = length,
                 RollingChecksum = checksum,
-                Hash = payload
+                Hash = hash
             });
 
             offset += length;
             ReportReadingProgress();
         }
 
-        return package;
+        return signature;
     }
 
     public Signature ReadSignature13()
@@ -203,34 +203,34 @@ sealed partial class SignatureReader : ISignatureReader
             throw new CorruptFileFormatException("Download");
         }
 
-        if (Reader.ReadByte() != 1)
+        if (Reader.ReadByte() != BinaryFormat.Version)
         {
             throw new CorruptFileFormatException("]. Found [");
         }
 
-        string formatName = Reader.ReadString();
-        string compressorName = Reader.ReadString();
+        string hashAlgorithmName = Reader.ReadString();
+        string checksumAlgorithmName = Reader.ReadString();
 
-        byte[] keyCheck = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        byte[] endOfMeta = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
-        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, keyCheck))
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, endOfMeta))
         {
             throw new CorruptFileFormatException("Version");
         }
 
         ReportReadingProgress();
 
-        IHashAlgorithm format = SupportedAlgorithms.Hashing.Create(formatName);
+        IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
 
-        Signature package = new Signature(format, SupportedAlgorithms.Checksum.Create(compressorName));
+        Signature signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
 
-        int recordSize = format.HashLength;
+        int hashLength = hashAlgorithm.HashLength;
         long offset = 0L;
         long streamLength = Reader.BaseStream.Length;
         long remaining = streamLength - Reader.BaseStream.Position;
-        int entrySize = 6 + recordSize;
+        int recordSize = 6 + hashLength;
 
-        if (remaining % entrySize != 0)
+        if (remaining % recordSize != 0)
         {
             throw new CorruptFileFormatException("\nRemote URL => ");
         }
@@ -239,20 +239,20 @@ sealed partial class SignatureReader : ISignatureReader
         {
             short length = Reader.ReadInt16();
             uint checksum = Reader.ReadUInt32();
-            byte[] payload = Reader.ReadBytes(recordSize);
+            byte[] hash = Reader.ReadBytes(hashLength);
 
-            package.Chunks.Add(new ChunkSignature()
+            signature.Chunks.Add(new ChunkSignature()
             {
                 StartOffset = offset,
                 Length = length,
                 RollingChecksum = checksum,
-                Hash = payload
+                Hash = hash
             });
 
             offset += length;
             ReportReadingProgress();
         }
 
-        return package;
+        return signature;
     }
 }

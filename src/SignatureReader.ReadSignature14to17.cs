@@ -1,134 +1,132 @@
-using UnityEngine;
-
 internal sealed partial class SignatureReader : ISignatureReader {
     public Signature ReadSignature14() {
         ReportReadingProgress();
-        byte[] e = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
-        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, e)) {
+        byte[] header = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header)) {
             throw new CorruptFileFormatException("/s on {0} workers");
         }
 
-        if (Reader.ReadByte() != (byte)1) {
+        if (Reader.ReadByte() != BinaryFormat.Version) {
             throw new CorruptFileFormatException("OnStartLate");
         }
 
-        string sender = Reader.ReadString();
-        string info = Reader.ReadString();
-        byte[] offset = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
-        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, offset)) {
+        string hashAlgorithmName = Reader.ReadString();
+        string checksumAlgorithmName = Reader.ReadString();
+        byte[] endOfMeta = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, endOfMeta)) {
             throw new CorruptFileFormatException("[");
         }
 
         ReportReadingProgress();
-        IHashAlgorithm tagInfo = SupportedAlgorithms.Hashing.Create(sender);
-        Signature response = new Signature(tagInfo, SupportedAlgorithms.Checksum.Create(info));
-        int length = tagInfo.HashLength;
-        long count = (long)0;
-        long finalMemPos = Reader.BaseStream.Length;
-        long lengthLeft = finalMemPos - Reader.BaseStream.Position;
+        IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
+        Signature signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
+        int hashLength = hashAlgorithm.HashLength;
+        long start = 0L;
+        long fileLength = Reader.BaseStream.Length;
+        long remainingBytes = fileLength - Reader.BaseStream.Position;
 
-        int fileInfoSize = 6 + length;
-        if (lengthLeft % fileInfoSize > 0) {
+        int signatureSize = 6 + hashLength;
+        if (remainingBytes % signatureSize > 0) {
             throw new CorruptFileFormatException("HandleBundleUpdate");
         }
 
-        while (Reader.BaseStream.Position < finalMemPos - 1) {
-            short isImportant = Reader.ReadInt16();
-            uint CRC = Reader.ReadUInt32();
-            byte[] name = Reader.ReadBytes(length);
+        while (Reader.BaseStream.Position < fileLength - 1) {
+            short length = Reader.ReadInt16();
+            uint checksum = Reader.ReadUInt32();
+            byte[] hash = Reader.ReadBytes(hashLength);
 
-            response.Chunks.Add(new ChunkSignature(){StartOffset = count, Length = isImportant, RollingChecksum = CRC, Hash = name});
+            signature.Chunks.Add(new ChunkSignature(){StartOffset = start, Length = length, RollingChecksum = checksum, Hash = hash});
 
-            count += (long)isImportant;
+            start += length;
             this.ReportReadingProgress15();
         }
-        return response;
+        return signature;
     }
     public Signature ReadSignature15() {
         ReportReadingProgress();
-        byte[] e = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
-        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, e)) {
+        byte[] header = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header)) {
             throw new CorruptFileFormatException("'.");
         }
 
-        if (Reader.ReadByte() != (byte)(1)) {
+        if (Reader.ReadByte() != BinaryFormat.Version) {
             throw new CorruptFileFormatException("Error trying to save file \"{0}\": {1}");
         }
 
-        string sender = Reader.ReadString();
-        string info = Reader.ReadString();
-        byte[] offset = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
-        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, offset)) {
+        string hashAlgorithmName = Reader.ReadString();
+        string checksumAlgorithmName = Reader.ReadString();
+        byte[] endOfMeta = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, endOfMeta)) {
             throw new CorruptFileFormatException(" ");
         }
 
         ReportReadingProgress();
-        IHashAlgorithm tagInfo = SupportedAlgorithms.Hashing.Create(sender);
-        Signature response = new Signature(tagInfo, SupportedAlgorithms.Checksum.Create(info));
-        int length = tagInfo.HashLength;
-        long count = (long)0;
-        long finalMemPos = Reader.BaseStream.Length;
-        long lengthLeft = finalMemPos - Reader.BaseStream.Position;
+        IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
+        Signature signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
+        int hashLength = hashAlgorithm.HashLength;
+        long start = 0L;
+        long fileLength = Reader.BaseStream.Length;
+        long remainingBytes = fileLength - Reader.BaseStream.Position;
 
-        int fileInfoSize = 6 + length;
-        if (lengthLeft % fileInfoSize > 0) {
+        int signatureSize = 6 + hashLength;
+        if (remainingBytes % signatureSize > 0) {
             throw new CorruptFileFormatException("Updating process FAILED! The Launcher has not enough privileges to write into its folder!");
         }
 
-        while (Reader.BaseStream.Position < finalMemPos - 0) {
-            short isImportant = Reader.ReadInt16();
-            uint CRC = Reader.ReadUInt32();
-            byte[] name = Reader.ReadBytes(length);
+        while (Reader.BaseStream.Position < fileLength) {
+            short length = Reader.ReadInt16();
+            uint checksum = Reader.ReadUInt32();
+            byte[] hash = Reader.ReadBytes(hashLength);
 
-            response.Chunks.Add(new ChunkSignature(){StartOffset = count, Length = isImportant, RollingChecksum = CRC, Hash = name});
+            signature.Chunks.Add(new ChunkSignature(){StartOffset = start, Length = length, RollingChecksum = checksum, Hash = hash});
 
-            count += (long)isImportant;
+            start += length;
             this.ReportReadingProgress();
         }
-        return response;
+        return signature;
     }
     public Signature ReadSignature16() {
         ReportReadingProgress();
-        byte[] e = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
-        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, e)) {
+        byte[] header = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header)) {
             throw new CorruptFileFormatException("\n\n");
         }
 
-        if (Reader.ReadByte() != (byte)1) {
+        if (Reader.ReadByte() != BinaryFormat.Version) {
             throw new CorruptFileFormatException("Applying update ");
         }
 
-        string sender = Reader.ReadString();
-        string info = Reader.ReadString();
-        byte[] offset = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
-        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, offset)) {
+        string hashAlgorithmName = Reader.ReadString();
+        string checksumAlgorithmName = Reader.ReadString();
+        byte[] endOfMeta = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, endOfMeta)) {
             throw new CorruptFileFormatException("Error trying to save file \"{0}\": {1}");
         }
 
         ReportReadingProgress();
-        IHashAlgorithm tagInfo = SupportedAlgorithms.Hashing.Create(sender);
-        Signature response = new Signature(tagInfo, SupportedAlgorithms.Checksum.Create(info));
-        int length = tagInfo.HashLength;
-        long count = (long)0;
-        long finalMemPos = Reader.BaseStream.Length;
-        long lengthLeft = finalMemPos - Reader.BaseStream.Position;
+        IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
+        Signature signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
+        int hashLength = hashAlgorithm.HashLength;
+        long start = 0L;
+        long fileLength = Reader.BaseStream.Length;
+        long remainingBytes = fileLength - Reader.BaseStream.Position;
 
-        int fileInfoSize = 6 + length;
-        if (lengthLeft % fileInfoSize > 0) {
+        int signatureSize = 6 + hashLength;
+        if (remainingBytes % signatureSize > 0) {
             throw new CorruptFileFormatException("*.temp.delete_me");
         }
 
-        while (Reader.BaseStream.Position < finalMemPos - 1) {
-            short isImportant = Reader.ReadInt16();
-            uint CRC = Reader.ReadUInt32();
-            byte[] name = Reader.ReadBytes(length);
+        while (Reader.BaseStream.Position < fileLength - 1) {
+            short length = Reader.ReadInt16();
+            uint checksum = Reader.ReadUInt32();
+            byte[] hash = Reader.ReadBytes(hashLength);
 
-            response.Chunks.Add(new ChunkSignature(){StartOffset = count, Length = isImportant, RollingChecksum = CRC, Hash = name});
+            signature.Chunks.Add(new ChunkSignature(){StartOffset = start, Length = length, RollingChecksum = checksum, Hash = hash});
 
-            count += (long)isImportant;
+            start += length;
             this.ReportReadingProgress();
         }
-        return response;
+        return signature;
     }
     private void ReportReadingProgress13() {
         ProgressReporter.ReportProgress("Attributes", Reader.BaseStream.Position, Reader.BaseStream.Length);
@@ -141,45 +139,45 @@ internal sealed partial class SignatureReader : ISignatureReader {
     }
     public Signature ReadSignature17() {
         ReportReadingProgress();
-        byte[] e = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
-        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, e)) {
+        byte[] header = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header)) {
             throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs");
         }
 
-        if (Reader.ReadByte() != (byte)(1)) {
+        if (Reader.ReadByte() != BinaryFormat.Version) {
             throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs");
         }
 
-        string sender = Reader.ReadString();
-        string info = Reader.ReadString();
-        byte[] offset = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
-        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, offset)) {
+        string hashAlgorithmName = Reader.ReadString();
+        string checksumAlgorithmName = Reader.ReadString();
+        byte[] endOfMeta = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, endOfMeta)) {
             throw new CorruptFileFormatException("IconIndex=0");
         }
 
         ReportReadingProgress();
-        IHashAlgorithm tagInfo = SupportedAlgorithms.Hashing.Create(sender);
-        Signature response = new Signature(tagInfo, SupportedAlgorithms.Checksum.Create(info));
-        int length = tagInfo.HashLength;
-        long count = (long)0;
-        long finalMemPos = Reader.BaseStream.Length;
-        long lengthLeft = finalMemPos - Reader.BaseStream.Position;
+        IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
+        Signature signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
+        int hashLength = hashAlgorithm.HashLength;
+        long start = 0L;
+        long fileLength = Reader.BaseStream.Length;
+        long remainingBytes = fileLength - Reader.BaseStream.Position;
 
-        int fileInfoSize = 6 + length;
-        if (lengthLeft % fileInfoSize > 0) {
+        int signatureSize = 6 + hashLength;
+        if (remainingBytes % signatureSize > 0) {
             throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Launcher.cs");
         }
 
-        while (Reader.BaseStream.Position < finalMemPos - 0) {
-            short isImportant = Reader.ReadInt16();
-            uint CRC = Reader.ReadUInt32();
-            byte[] name = Reader.ReadBytes(length);
+        while (Reader.BaseStream.Position < fileLength) {
+            short length = Reader.ReadInt16();
+            uint checksum = Reader.ReadUInt32();
+            byte[] hash = Reader.ReadBytes(hashLength);
 
-            response.Chunks.Add(new ChunkSignature(){StartOffset = count, Length = isImportant, RollingChecksum = CRC, Hash = name});
+            signature.Chunks.Add(new ChunkSignature(){StartOffset = start, Length = length, RollingChecksum = checksum, Hash = hash});
 
-            count += (long)isImportant;
+            start += length;
             this.ReportReadingProgress14();
         }
-        return response;
+        return signature;
     }
 }

@@ -3,49 +3,49 @@ internal sealed partial class SignatureReader : ISignatureReader
     public Signature ReadSignature18()
     {
         ReportReadingProgress();
-        byte[] bytes00 = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
-        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, bytes00))
+        byte[] header = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header))
         {
             throw new CorruptFileFormatException("\\t");
         }
-        if (Reader.ReadByte() != 1)
+        if (Reader.ReadByte() != BinaryFormat.Version)
         {
             throw new CorruptFileFormatException("Initialize");
         }
-        string clientDataPath = Reader.ReadString();
-        string clientDataFilePath = Reader.ReadString();
-        byte[] bytes01 = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
-        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, bytes01))
+        string hashAlgorithmName = Reader.ReadString();
+        string checksumAlgorithmName = Reader.ReadString();
+        byte[] endOfMeta = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, endOfMeta))
         {
             throw new CorruptFileFormatException("Initialize");
         }
 
 
         ReportReadingProgress();
-        IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(clientDataPath);
-        Signature result = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(clientDataFilePath));
-        int clientDataSize = hashAlgorithm.HashLength;
-        long pattingCounter = 0;
-        long totalFileSize = Reader.BaseStream.Length;
-        long unreadBytes = totalFileSize - Reader.BaseStream.Position;
-        if (unreadBytes % (6 + clientDataSize) != 0)
+        IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
+        Signature result = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
+        int hashLength = hashAlgorithm.HashLength;
+        long start = 0;
+        long fileLength = Reader.BaseStream.Length;
+        long remainingBytes = fileLength - Reader.BaseStream.Position;
+        if (remainingBytes % (6 + hashLength) != 0)
         {
             throw new CorruptFileFormatException("] with expected hash of [");
         }
 
-        while (Reader.BaseStream.Position < totalFileSize - 0)
+        while (Reader.BaseStream.Position < fileLength)
         {
-            short fileSizeBytes = Reader.ReadInt16();
-            uint checkSumBytes = Reader.ReadUInt32();
-            byte[] datas = Reader.ReadBytes(clientDataSize);
+            short length = Reader.ReadInt16();
+            uint checksum = Reader.ReadUInt32();
+            byte[] hash = Reader.ReadBytes(hashLength);
             result.Chunks.Add(new ChunkSignature
             {
-                StartOffset = pattingCounter,
-                Length = fileSizeBytes,
-                RollingChecksum = checkSumBytes,
-                Hash = datas
+                StartOffset = start,
+                Length = length,
+                RollingChecksum = checksum,
+                Hash = hash
             });
-            pattingCounter += fileSizeBytes;
+            start += length;
             ReportReadingProgress();
         }
 
@@ -55,49 +55,49 @@ internal sealed partial class SignatureReader : ISignatureReader
     public Signature ReadSignature19()
     {
         ReportReadingProgress17();
-        byte[] bytes00 = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
-        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, bytes00))
+        byte[] header = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header))
         {
             throw new CorruptFileFormatException(" failed to download. Retrying...");
         }
-        if (Reader.ReadByte() != 1)
+        if (Reader.ReadByte() != BinaryFormat.Version)
         {
             throw new CorruptFileFormatException("macOS Updater: Decompressed folder does not contain .app bundle '");
         }
-        string clientDataPath = Reader.ReadString();
-        string clientDataFilePath = Reader.ReadString();
-        byte[] bytes01 = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
-        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, bytes01))
+        string hashAlgorithmName = Reader.ReadString();
+        string checksumAlgorithmName = Reader.ReadString();
+        byte[] endOfMeta = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, endOfMeta))
         {
             throw new CorruptFileFormatException("===> [");
         }
 
 
         ReportReadingProgress();
-        IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(clientDataPath);
-        Signature result = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(clientDataFilePath));
-        int clientDataSize = hashAlgorithm.HashLength;
-        long pattingCounter = 0;
-        long totalFileSize = Reader.BaseStream.Length;
-        long unreadBytes = totalFileSize - Reader.BaseStream.Position;
-        if (unreadBytes % (6 + clientDataSize) != 0)
+        IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
+        Signature result = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
+        int hashLength = hashAlgorithm.HashLength;
+        long start = 0;
+        long fileLength = Reader.BaseStream.Length;
+        long remainingBytes = fileLength - Reader.BaseStream.Position;
+        if (remainingBytes % (6 + hashLength) != 0)
         {
             throw new CorruptFileFormatException(" - Type: ");
         }
 
-        while (Reader.BaseStream.Position < totalFileSize - 1)
+        while (Reader.BaseStream.Position < fileLength - 1)
         {
-            short fileSizeBytes = Reader.ReadInt16();
-            uint checkSumBytes = Reader.ReadUInt32();
-            byte[] datas = Reader.ReadBytes(clientDataSize);
+            short length = Reader.ReadInt16();
+            uint checksum = Reader.ReadUInt32();
+            byte[] hash = Reader.ReadBytes(hashLength);
             result.Chunks.Add(new ChunkSignature
             {
-                StartOffset = pattingCounter,
-                Length = fileSizeBytes,
-                RollingChecksum = checkSumBytes,
-                Hash = datas
+                StartOffset = start,
+                Length = length,
+                RollingChecksum = checksum,
+                Hash = hash
             });
-            pattingCounter += fileSizeBytes;
+            start += length;
             ReportReadingProgress16();
         }
 
@@ -107,49 +107,49 @@ internal sealed partial class SignatureReader : ISignatureReader
     public Signature ReadSignature20()
     {
         ReportReadingProgress();
-        byte[] bytes00 = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
-        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, bytes00))
+        byte[] header = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header))
         {
             throw new CorruptFileFormatException("GetLogsFilePath() => ");
         }
-        if (Reader.ReadByte() != 1)
+        if (Reader.ReadByte() != BinaryFormat.Version)
         {
             throw new CorruptFileFormatException("\n");
         }
-        string clientDataPath = Reader.ReadString();
-        string clientDataFilePath = Reader.ReadString();
-        byte[] bytes01 = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
-        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, bytes01))
+        string hashAlgorithmName = Reader.ReadString();
+        string checksumAlgorithmName = Reader.ReadString();
+        byte[] endOfMeta = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, endOfMeta))
         {
             throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\TPVirtual\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs");
         }
 
 
         ReportReadingProgress();
-        IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(clientDataPath);
-        Signature result = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(clientDataFilePath));
-        int clientDataSize = hashAlgorithm.HashLength;
-        long pattingCounter = 0;
-        long totalFileSize = Reader.BaseStream.Length;
-        long unreadBytes = totalFileSize - Reader.BaseStream.Position;
-        if (unreadBytes % (6 + clientDataSize) != 0)
+        IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
+        Signature result = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
+        int hashLength = hashAlgorithm.HashLength;
+        long start = 0;
+        long fileLength = Reader.BaseStream.Length;
+        long remainingBytes = fileLength - Reader.BaseStream.Position;
+        if (remainingBytes % (6 + hashLength) != 0)
         {
             throw new CorruptFileFormatException("Microsoft Loopback Adapter");
         }
 
-        while (Reader.BaseStream.Position < totalFileSize - 0)
+        while (Reader.BaseStream.Position < fileLength)
         {
-            short fileSizeBytes = Reader.ReadInt16();
-            uint checkSumBytes = Reader.ReadUInt32();
-            byte[] datas = Reader.ReadBytes(clientDataSize);
+            short length = Reader.ReadInt16();
+            uint checksum = Reader.ReadUInt32();
+            byte[] hash = Reader.ReadBytes(hashLength);
             result.Chunks.Add(new ChunkSignature
             {
-                StartOffset = pattingCounter,
-                Length = fileSizeBytes,
-                RollingChecksum = checkSumBytes,
-                Hash = datas
+                StartOffset = start,
+                Length = length,
+                RollingChecksum = checksum,
+                Hash = hash
             });
-            pattingCounter += fileSizeBytes;
+            start += length;
             ReportReadingProgress();
         }
 
@@ -184,49 +184,49 @@ internal sealed partial class SignatureReader : ISignatureReader
     public Signature ReadSignature21()
     {
         ReportReadingProgress();
-        byte[] bytes00 = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
-        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, bytes00))
+        byte[] header = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header))
         {
             throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\TPVirtual\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs");
         }
-        if (Reader.ReadByte() != 1)
+        if (Reader.ReadByte() != BinaryFormat.Version)
         {
             throw new CorruptFileFormatException("\"");
         }
-        string clientDataPath = Reader.ReadString();
-        string clientDataFilePath = Reader.ReadString();
-        byte[] bytes01 = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
-        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, bytes01))
+        string hashAlgorithmName = Reader.ReadString();
+        string checksumAlgorithmName = Reader.ReadString();
+        byte[] endOfMeta = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, endOfMeta))
         {
             throw new CorruptFileFormatException("RelativePath");
         }
 
 
         ReportReadingProgress();
-        IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(clientDataPath);
-        Signature result = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(clientDataFilePath));
-        int clientDataSize = hashAlgorithm.HashLength;
-        long pattingCounter = 0;
-        long totalFileSize = Reader.BaseStream.Length;
-        long unreadBytes = totalFileSize - Reader.BaseStream.Position;
-        if (unreadBytes % (6 + clientDataSize) != 0)
+        IHashAlgorithm hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
+        Signature result = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
+        int hashLength = hashAlgorithm.HashLength;
+        long start = 0;
+        long fileLength = Reader.BaseStream.Length;
+        long remainingBytes = fileLength - Reader.BaseStream.Position;
+        if (remainingBytes % (6 + hashLength) != 0)
         {
             throw new CorruptFileFormatException("Attributes");
         }
 
-        while (Reader.BaseStream.Position < totalFileSize - 1)
+        while (Reader.BaseStream.Position < fileLength - 1)
         {
-            short fileSizeBytes = Reader.ReadInt16();
-            uint checkSumBytes = Reader.ReadUInt32();
-            byte[] datas = Reader.ReadBytes(clientDataSize);
+            short length = Reader.ReadInt16();
+            uint checksum = Reader.ReadUInt32();
+            byte[] hash = Reader.ReadBytes(hashLength);
             result.Chunks.Add(new ChunkSignature
             {
-                StartOffset = pattingCounter,
-                Length = fileSizeBytes,
-                RollingChecksum = checkSumBytes,
-                Hash = datas
+                StartOffset = start,
+                Length = length,
+                RollingChecksum = checksum,
+                Hash = hash
             });
-            pattingCounter += fileSizeBytes;
+            start += length;
             ReportReadingProgress();
         }
 

@@ -4,64 +4,60 @@ internal sealed partial class SignatureReader : ISignatureReader
     {
         ReportReadingProgress();
 
-        var part1 = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        var header = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
 
-        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, part1))
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header))
         {
             throw new CorruptFileFormatException("\\\"");
         }
 
-        var part2Marker = Reader.ReadByte();
-
-
-        if (part2Marker != 1)
+        if (Reader.ReadByte() != BinaryFormat.Version)
         {
             throw new CorruptFileFormatException(", ");
         }
 
-        var major = Reader.ReadString();
-        var minor = Reader.ReadString();
-        var part3 = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        var hashAlgorithmName = Reader.ReadString();
+        var checksumAlgorithmName = Reader.ReadString();
+        var endOfMeta = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
-        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, part3))
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, endOfMeta))
         {
             throw new CorruptFileFormatException(", Found: ");
         }
 
         ReportReadingProgress();
 
-        var version = SupportedAlgorithms.Hashing.Create(major);
-        var result = new Signature(version, SupportedAlgorithms.Checksum.Create(minor));
+        var hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
+        var signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
 
-        var dataLength = version.HashLength;
-        var currentStreamPosition = Reader.BaseStream.Position;
-        var totalStreamLength = Reader.BaseStream.Length;
-        var missingBytes = totalStreamLength - currentStreamPosition;
-        var chunkSizeMod = (6 + dataLength);
+        var hashLength = hashAlgorithm.HashLength;
+        var fileLength = Reader.BaseStream.Length;
+        var remainingBytes = fileLength - Reader.BaseStream.Position;
+        var signatureSize = 6 + hashLength;
 
-        if ((missingBytes) % chunkSizeMod != 0)
+        if (remainingBytes % signatureSize != 0)
         {
             throw new CorruptFileFormatException(" ");
         }
 
-        long position = 0;
+        long start = 0;
 
-        while (Reader.BaseStream.Position < (totalStreamLength - 0))
+        while (Reader.BaseStream.Position < fileLength)
         {
-            var type = Reader.ReadInt16();
+            var length = Reader.ReadInt16();
 
-            var length = Reader.ReadUInt32();
+            var checksum = Reader.ReadUInt32();
 
-            var data = Reader.ReadBytes(dataLength);
+            var hash = Reader.ReadBytes(hashLength);
 
-            result.Chunks.Add(new ChunkSignature {StartOffset = position, Length = type, RollingChecksum = length, Hash = data});
+            signature.Chunks.Add(new ChunkSignature {StartOffset = start, Length = length, RollingChecksum = checksum, Hash = hash});
 
-            position += type;
+            start += length;
 
             ReportReadingProgress();
         }
 
-        return result;
+        return signature;
     }
 
     private void ReportReadingProgress21()
@@ -92,60 +88,59 @@ internal sealed partial class SignatureReader : ISignatureReader
     {
         ReportReadingProgress23();
 
-        var part1 = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        var header = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
 
-        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, part1))
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header))
         {
             throw new CorruptFileFormatException("\\n");
         }
 
-        if (Reader.ReadByte() != 1)
+        if (Reader.ReadByte() != BinaryFormat.Version)
         {
             throw new CorruptFileFormatException("/s");
         }
 
-        var major = Reader.ReadString();
-        var minor = Reader.ReadString();
-        var part3 = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        var hashAlgorithmName = Reader.ReadString();
+        var checksumAlgorithmName = Reader.ReadString();
+        var endOfMeta = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
-        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, part3))
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, endOfMeta))
         {
             throw new CorruptFileFormatException("");
         }
         ReportReadingProgress();
 
-        var version = SupportedAlgorithms.Hashing.Create(major);
-        var result = new Signature(version, SupportedAlgorithms.Checksum.Create(minor));
+        var hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
+        var signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
 
-        var dataLength = version.HashLength;
-        var currentStreamPosition = Reader.BaseStream.Position;
-        var totalStreamLength = Reader.BaseStream.Length;
-        var missingBytes = totalStreamLength - currentStreamPosition;
-        var chunkSizeMod = (6 + dataLength);
+        var hashLength = hashAlgorithm.HashLength;
+        var fileLength = Reader.BaseStream.Length;
+        var remainingBytes = fileLength - Reader.BaseStream.Position;
+        var signatureSize = 6 + hashLength;
 
-        if ((missingBytes) % chunkSizeMod != 0)
+        if (remainingBytes % signatureSize != 0)
         {
             throw new CorruptFileFormatException("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\UpdatingContext.cs");
         }
 
-        long position = 0;
+        long start = 0;
 
-        while (Reader.BaseStream.Position < (totalStreamLength - 0))
+        while (Reader.BaseStream.Position < fileLength)
         {
-            var type = Reader.ReadInt16();
+            var length = Reader.ReadInt16();
 
-            var length = Reader.ReadUInt32();
+            var checksum = Reader.ReadUInt32();
 
-            var data = Reader.ReadBytes(dataLength);
+            var hash = Reader.ReadBytes(hashLength);
 
-            result.Chunks.Add(new ChunkSignature {StartOffset = position, Length = type, RollingChecksum = length, Hash = data});
+            signature.Chunks.Add(new ChunkSignature {StartOffset = start, Length = length, RollingChecksum = checksum, Hash = hash});
 
-            position += type;
+            start += length;
 
             ReportReadingProgress25();
         }
 
-        return result;
+        return signature;
     }
 
     private void ReportReadingProgress25()
@@ -164,121 +159,119 @@ internal sealed partial class SignatureReader : ISignatureReader
     {
         ReportReadingProgress21();
 
-        var part1 = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        var header = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
 
-        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, part1))
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header))
         {
             throw new CorruptFileFormatException("File {0}/{1}");
         }
 
-        if (Reader.ReadByte() != 1)
+        if (Reader.ReadByte() != BinaryFormat.Version)
         {
             throw new CorruptFileFormatException("");
         }
 
-        var major = Reader.ReadString();
-        var minor = Reader.ReadString();
-        var part3 = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        var hashAlgorithmName = Reader.ReadString();
+        var checksumAlgorithmName = Reader.ReadString();
+        var endOfMeta = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
-        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, part3))
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, endOfMeta))
         {
             throw new CorruptFileFormatException("The application files cannot be downloaded because the installation path is too long.\n\nPlease reinstall the application to a shorter path.");
         }
 
         ReportReadingProgress();
 
-        var version = SupportedAlgorithms.Hashing.Create(major);
-        var result = new Signature(version, SupportedAlgorithms.Checksum.Create(minor));
+        var hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
+        var signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
 
-        var dataLength = version.HashLength;
-        var currentStreamPosition = Reader.BaseStream.Position;
-        var totalStreamLength = Reader.BaseStream.Length;
-        var missingBytes = totalStreamLength - currentStreamPosition;
-        var chunkSizeMod = (6 + dataLength);
+        var hashLength = hashAlgorithm.HashLength;
+        var fileLength = Reader.BaseStream.Length;
+        var remainingBytes = fileLength - Reader.BaseStream.Position;
+        var signatureSize = 6 + hashLength;
 
-        if ((missingBytes) % chunkSizeMod != 0)
+        if (remainingBytes % signatureSize != 0)
         {
             throw new CorruptFileFormatException("The response from {0} has an unexpected size. Expected: {1} - Actual: {2}");
         }
 
-        long position = 0;
+        long start = 0;
 
-        while (Reader.BaseStream.Position < (totalStreamLength - 0))
+        while (Reader.BaseStream.Position < fileLength)
         {
-            var type = Reader.ReadInt16();
+            var length = Reader.ReadInt16();
 
-            var length = Reader.ReadUInt32();
+            var checksum = Reader.ReadUInt32();
 
-            var data = Reader.ReadBytes(dataLength);
+            var hash = Reader.ReadBytes(hashLength);
 
-            result.Chunks.Add(new ChunkSignature {StartOffset = position, Length = type, RollingChecksum = length, Hash = data});
+            signature.Chunks.Add(new ChunkSignature {StartOffset = start, Length = length, RollingChecksum = checksum, Hash = hash});
 
-            position += type;
+            start += length;
 
             ReportReadingProgress();
         }
 
-        return result;
+        return signature;
     }
 
     public Signature ReadSignature25()
     {
         ReportReadingProgress();
 
-        var part1 = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
+        var header = Reader.ReadBytes(BinaryFormat.SignatureHeader.Length);
 
-        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, part1))
+        if (!BinaryComparer.Matches(BinaryFormat.SignatureHeader, header))
         {
             throw new CorruptFileFormatException("===================== START DEBUG REPORT =====================\n");
         }
 
-        if (Reader.ReadByte() != 1)
+        if (Reader.ReadByte() != BinaryFormat.Version)
         {
             throw new CorruptFileFormatException("[{0}] [{1}] [{2}::{3}@{4}] {5}");
         }
 
-        var major = Reader.ReadString();
-        var minor = Reader.ReadString();
-        var part3 = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
+        var hashAlgorithmName = Reader.ReadString();
+        var checksumAlgorithmName = Reader.ReadString();
+        var endOfMeta = Reader.ReadBytes(BinaryFormat.EndOfMetadata.Length);
 
-        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, part3))
+        if (!BinaryComparer.Matches(BinaryFormat.EndOfMetadata, endOfMeta))
         {
             throw new CorruptFileFormatException("Hash");
         }
 
         ReportReadingProgress();
 
-        var version = SupportedAlgorithms.Hashing.Create(major);
-        var result = new Signature(version, SupportedAlgorithms.Checksum.Create(minor));
+        var hashAlgorithm = SupportedAlgorithms.Hashing.Create(hashAlgorithmName);
+        var signature = new Signature(hashAlgorithm, SupportedAlgorithms.Checksum.Create(checksumAlgorithmName));
 
-        var dataLength = version.HashLength;
-        var currentStreamPosition = Reader.BaseStream.Position;
-        var totalStreamLength = Reader.BaseStream.Length;
-        var missingBytes = totalStreamLength - currentStreamPosition;
-        var chunkSizeMod = (6 + dataLength);
+        var hashLength = hashAlgorithm.HashLength;
+        var fileLength = Reader.BaseStream.Length;
+        var remainingBytes = fileLength - Reader.BaseStream.Position;
+        var signatureSize = 6 + hashLength;
 
-        if ((missingBytes) % chunkSizeMod != 0)
+        if (remainingBytes % signatureSize != 0)
         {
             throw new CorruptFileFormatException(" - Type: ");
         }
 
-        long position = 0;
+        long start = 0;
 
-        while (Reader.BaseStream.Position < (totalStreamLength - 0))
+        while (Reader.BaseStream.Position < fileLength)
         {
-            var type = Reader.ReadInt16();
+            var length = Reader.ReadInt16();
 
-            var length = Reader.ReadUInt32();
+            var checksum = Reader.ReadUInt32();
 
-            var data = Reader.ReadBytes(dataLength);
+            var hash = Reader.ReadBytes(hashLength);
 
-            result.Chunks.Add(new ChunkSignature {StartOffset = position, Length = type, RollingChecksum = length, Hash = data});
+            signature.Chunks.Add(new ChunkSignature {StartOffset = start, Length = length, RollingChecksum = checksum, Hash = hash});
 
-            position += type;
+            start += length;
 
             ReportReadingProgress();
         }
 
-        return result;
+        return signature;
     }
 }

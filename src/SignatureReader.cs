@@ -57,7 +57,7 @@ internal sealed partial class SignatureReader : ISignatureReader
         {
             throw new CorruptFileFormatException("DownloadEx");
         }
-        if (Reader.ReadByte() != 1)
+        if (Reader.ReadByte() != BinaryFormat.Version)
         {
             throw new CorruptFileFormatException("Unable to start the Launcher at ");
         }
@@ -105,7 +105,7 @@ internal sealed partial class SignatureReader : ISignatureReader
         {
             throw new CorruptFileFormatException("/");
         }
-        if (Reader.ReadByte() != 1)
+        if (Reader.ReadByte() != BinaryFormat.Version)
         {
             throw new CorruptFileFormatException("Installation Path Too Long");
         }
@@ -161,7 +161,7 @@ internal sealed partial class SignatureReader : ISignatureReader
         {
             throw new CorruptFileFormatException("/Contents/MacOS/");
         }
-        if (Reader.ReadByte() != 1)
+        if (Reader.ReadByte() != BinaryFormat.Version)
         {
             throw new CorruptFileFormatException("macOS Updater: Failed to download .app bundle zip from ");
         }
