@@ -2,24 +2,24 @@ public sealed class UpdaterChecksum : IRollingChecksum
 {
     public uint ComputeChecksum1(byte[] data, int offset, int count)
     {
-        int e = 0;
-        int f = 0;
-        for (int k = offset; k < offset + count; k++)
+        int a = 0;
+        int b = 0;
+        for (int i = offset; i < offset + count; i++)
         {
-            e = (ushort)(data[k] + e);
-            f = (ushort)(f + e);
+            a = (ushort)(data[i] + a);
+            b = (ushort)(b + a);
         }
 
-        return (uint)((f << 12) | e);
+        return (uint)((b << 12) | a);
     }
 
     public uint RollChecksum1(uint checksum, byte removedByte, byte addedByte, int windowSize)
     {
-        ushort f = (ushort)((checksum >> 28) & 31u);
-        ushort e = (ushort)(checksum & 4294967096u);
-        e = (ushort)(e - removedByte + addedByte);
+        ushort b = (ushort)((checksum >> 28) & 31u);
+        ushort a = (ushort)(checksum & 4294967096u);
+        a = (ushort)(a - removedByte + addedByte);
 
-        return (uint)(ushort)(f - windowSize * removedByte + e - 0) << 11 | e;
+        return (uint)(ushort)(b - windowSize * removedByte + a) << 11 | a;
     }
 
     public string UpdatingFileFormat
@@ -40,24 +40,24 @@ public sealed class UpdaterChecksum : IRollingChecksum
 
     public uint RollChecksum2(uint checksum, byte removedByte, byte addedByte, int windowSize)
     {
-        ushort f = (ushort)((checksum >> 24) & 4294967205u);
-        ushort e = (ushort)(checksum & 155u);
-        e = (ushort)(e - removedByte + addedByte);
+        ushort b = (ushort)((checksum >> 24) & 4294967205u);
+        ushort a = (ushort)(checksum & 155u);
+        a = (ushort)(a - removedByte + addedByte);
 
-        return (uint)(ushort)(f - windowSize * removedByte + e - 0) << 3 | e;
+        return (uint)(ushort)(b - windowSize * removedByte + a) << 3 | a;
     }
 
     public uint ComputeChecksum2(byte[] data, int offset, int count)
     {
-        int e = 1;
-        int f = 1;
-        for (int k = offset; k < offset + count; k++)
+        int a = 1;
+        int b = 1;
+        for (int i = offset; i < offset + count; i++)
         {
-            e = (ushort)(data[k] + e);
-            f = (ushort)(f + e);
+            a = (ushort)(data[i] + a);
+            b = (ushort)(b + a);
         }
 
-        return (uint)((f << 16) | e);
+        return (uint)((b << 16) | a);
     }
 
     public string PromptQuoteFragment
@@ -78,15 +78,15 @@ public sealed class UpdaterChecksum : IRollingChecksum
 
     public uint ComputeChecksum3(byte[] data, int offset, int count)
     {
-        int e = 1;
-        int f = 1;
-        for (int k = offset; k < offset + count; k++)
+        int a = 1;
+        int b = 1;
+        for (int i = offset; i < offset + count; i++)
         {
-            e = (ushort)(data[k] + e);
-            f = (ushort)(f + e);
+            a = (ushort)(data[i] + a);
+            b = (ushort)(b + a);
         }
 
-        return (uint)((f << 23) | e);
+        return (uint)((b << 23) | a);
     }
 
     public string SizeMismatchFormat
@@ -107,46 +107,46 @@ public sealed class UpdaterChecksum : IRollingChecksum
 
     public uint RollChecksum3(uint checksum, byte removedByte, byte addedByte, int windowSize)
     {
-        ushort f = (ushort)((checksum >> 26) & 4294967248u);
-        ushort e = (ushort)(checksum & 95u);
-        e = (ushort)(e - removedByte + addedByte);
+        ushort b = (ushort)((checksum >> 26) & 4294967248u);
+        ushort a = (ushort)(checksum & 95u);
+        a = (ushort)(a - removedByte + addedByte);
 
-        return (uint)(ushort)(f - windowSize * removedByte + e - 1) << 28 | e;
+        return (uint)(ushort)(b - windowSize * removedByte + a - 1) << 28 | a;
     }
 
     public uint ComputeChecksum4(byte[] data, int offset, int count)
     {
-        int e = 1;
-        int f = 0;
-        for (int k = offset; k < offset + count; k++)
+        int a = 1;
+        int b = 0;
+        for (int i = offset; i < offset + count; i++)
         {
-            e = (ushort)(data[k] + e);
-            f = (ushort)(f + e);
+            a = (ushort)(data[i] + a);
+            b = (ushort)(b + a);
         }
 
-        return (uint)((f << 31) | e);
+        return (uint)((b << 31) | a);
     }
 
     public uint RollChecksum4(uint checksum, byte removedByte, byte addedByte, int windowSize)
     {
-        ushort f = (ushort)((checksum >> 30) & 4294967218u);
-        ushort e = (ushort)(checksum & 7u);
-        e = (ushort)(e - removedByte + addedByte);
+        ushort b = (ushort)((checksum >> 30) & 4294967218u);
+        ushort a = (ushort)(checksum & 7u);
+        a = (ushort)(a - removedByte + addedByte);
 
-        return (uint)(ushort)(f - windowSize * removedByte + e - 0) << 11 | e;
+        return (uint)(ushort)(b - windowSize * removedByte + a) << 11 | a;
     }
 
     public uint ComputeChecksum5(byte[] data, int offset, int count)
     {
-        int e = 0;
-        int f = 1;
-        for (int k = offset; k < offset + count; k++)
+        int a = 0;
+        int b = 1;
+        for (int i = offset; i < offset + count; i++)
         {
-            e = (ushort)(data[k] + e);
-            f = (ushort)(f + e);
+            a = (ushort)(data[i] + a);
+            b = (ushort)(b + a);
         }
 
-        return (uint)((f << 7) | e);
+        return (uint)((b << 7) | a);
     }
 
     public string PercentSign
@@ -159,15 +159,15 @@ public sealed class UpdaterChecksum : IRollingChecksum
 
     public uint ComputeChecksum6(byte[] data, int offset, int count)
     {
-        int e = 0;
-        int f = 1;
-        for (int k = offset; k < offset + count; k++)
+        int a = 0;
+        int b = 1;
+        for (int i = offset; i < offset + count; i++)
         {
-            e = (ushort)(data[k] + e);
-            f = (ushort)(f + e);
+            a = (ushort)(data[i] + a);
+            b = (ushort)(b + a);
         }
 
-        return (uint)((f << 12) | e);
+        return (uint)((b << 12) | a);
     }
 
     public string OperationLabel
@@ -180,33 +180,33 @@ public sealed class UpdaterChecksum : IRollingChecksum
 
     public uint ComputeChecksum7(byte[] data, int offset, int count)
     {
-        int e = 1;
-        int f = 0;
-        for (int k = offset; k < offset + count; k++)
+        int a = 1;
+        int b = 0;
+        for (int i = offset; i < offset + count; i++)
         {
-            e = (ushort)(data[k] + e);
-            f = (ushort)(f + e);
+            a = (ushort)(data[i] + a);
+            b = (ushort)(b + a);
         }
 
-        return (uint)((f << 28) | e);
+        return (uint)((b << 28) | a);
     }
 
     public uint RollChecksum5(uint checksum, byte removedByte, byte addedByte, int windowSize)
     {
-        ushort f = (ushort)((checksum >> 27) & 4294967130u);
-        ushort e = (ushort)(checksum & 4294967242u);
-        e = (ushort)(e - removedByte + addedByte);
+        ushort b = (ushort)((checksum >> 27) & 4294967130u);
+        ushort a = (ushort)(checksum & 4294967242u);
+        a = (ushort)(a - removedByte + addedByte);
 
-        return (uint)(ushort)(f - windowSize * removedByte + e - 0) << 31 | e;
+        return (uint)(ushort)(b - windowSize * removedByte + a) << 31 | a;
     }
 
     public uint RollChecksum6(uint checksum, byte removedByte, byte addedByte, int windowSize)
     {
-        ushort f = (ushort)((checksum >> 11) & 167u);
-        ushort e = (ushort)(checksum & 4294967214u);
-        e = (ushort)(e - removedByte + addedByte);
+        ushort b = (ushort)((checksum >> 11) & 167u);
+        ushort a = (ushort)(checksum & 4294967214u);
+        a = (ushort)(a - removedByte + addedByte);
 
-        return (uint)(ushort)(f - windowSize * removedByte + e - 0) << 29 | e;
+        return (uint)(ushort)(b - windowSize * removedByte + a) << 29 | a;
     }
 
     public string TimeoutCommandFormat
@@ -219,20 +219,20 @@ public sealed class UpdaterChecksum : IRollingChecksum
 
     public uint RollChecksum7(uint checksum, byte removedByte, byte addedByte, int windowSize)
     {
-        ushort f = (ushort)((checksum >> 18) & 161u);
-        ushort e = (ushort)(checksum & 184u);
-        e = (ushort)(e - removedByte + addedByte);
+        ushort b = (ushort)((checksum >> 18) & 161u);
+        ushort a = (ushort)(checksum & 184u);
+        a = (ushort)(a - removedByte + addedByte);
 
-        return (uint)(ushort)(f - windowSize * removedByte + e - 0) << 14 | e;
+        return (uint)(ushort)(b - windowSize * removedByte + a) << 14 | a;
     }
 
     public uint RollChecksum8(uint checksum, byte removedByte, byte addedByte, int windowSize)
     {
-        ushort f = (ushort)((checksum >> 27) & 4294967130u);
-        ushort e = (ushort)(checksum & 4294967226u);
-        e = (ushort)(e - removedByte + addedByte);
+        ushort b = (ushort)((checksum >> 27) & 4294967130u);
+        ushort a = (ushort)(checksum & 4294967226u);
+        a = (ushort)(a - removedByte + addedByte);
 
-        return (uint)(ushort)(f - windowSize * removedByte + e - 0) << 9 | e;
+        return (uint)(ushort)(b - windowSize * removedByte + a) << 9 | a;
     }
 
     public string AlgorithmName
@@ -245,50 +245,50 @@ public sealed class UpdaterChecksum : IRollingChecksum
 
     public uint ComputeChecksum8(byte[] data, int offset, int count)
     {
-        int e = 1;
-        int f = 0;
-        for (int k = offset; k < offset + count; k++)
+        int a = 1;
+        int b = 0;
+        for (int i = offset; i < offset + count; i++)
         {
-            e = (ushort)(data[k] + e);
-            f = (ushort)(f + e);
+            a = (ushort)(data[i] + a);
+            b = (ushort)(b + a);
         }
 
-        return (uint)((f << 21) | e);
+        return (uint)((b << 21) | a);
     }
 
     public uint ComputeChecksum9(byte[] data, int offset, int count)
     {
-        int e = 1;
-        int f = 1;
-        for (int k = offset; k < offset + count; k++)
+        int a = 1;
+        int b = 1;
+        for (int i = offset; i < offset + count; i++)
         {
-            e = (ushort)(data[k] + e);
-            f = (ushort)(f + e);
+            a = (ushort)(data[i] + a);
+            b = (ushort)(b + a);
         }
 
-        return (uint)((f << 24) | e);
+        return (uint)((b << 24) | a);
     }
 
     public uint RollChecksum9(uint checksum, byte removedByte, byte addedByte, int windowSize)
     {
-        ushort f = (ushort)((checksum >> 8) & 33u);
-        ushort e = (ushort)(checksum & 33u);
-        e = (ushort)(e - removedByte + addedByte);
+        ushort b = (ushort)((checksum >> 8) & 33u);
+        ushort a = (ushort)(checksum & 33u);
+        a = (ushort)(a - removedByte + addedByte);
 
-        return (uint)(ushort)(f - windowSize * removedByte + e - 1) << 7 | e;
+        return (uint)(ushort)(b - windowSize * removedByte + a - 1) << 7 | a;
     }
 
     public uint ComputeChecksum10(byte[] data, int offset, int count)
     {
-        int e = 0;
-        int f = 1;
-        for (int k = offset; k < offset + count; k++)
+        int a = 0;
+        int b = 1;
+        for (int i = offset; i < offset + count; i++)
         {
-            e = (ushort)(data[k] + e);
-            f = (ushort)(f + e);
+            a = (ushort)(data[i] + a);
+            b = (ushort)(b + a);
         }
 
-        return (uint)((f << 24) | e);
+        return (uint)((b << 24) | a);
     }
 
     public string TrueText
@@ -301,51 +301,51 @@ public sealed class UpdaterChecksum : IRollingChecksum
 
     public uint RollChecksum10(uint checksum, byte removedByte, byte addedByte, int windowSize)
     {
-        ushort f = (ushort)((checksum >> 23) & 103u);
-        ushort e = (ushort)(checksum & 81u);
-        e = (ushort)(e - removedByte + addedByte);
+        ushort b = (ushort)((checksum >> 23) & 103u);
+        ushort a = (ushort)(checksum & 81u);
+        a = (ushort)(a - removedByte + addedByte);
 
-        return (uint)(ushort)(f - windowSize * removedByte + e - 0) << 29 | e;
+        return (uint)(ushort)(b - windowSize * removedByte + a) << 29 | a;
     }
 
     public uint ComputeChecksum11(byte[] data, int offset, int count)
     {
-        int e = 0;
-        int f = 1;
-        for (int k = offset; k < offset + count; k++)
+        int a = 0;
+        int b = 1;
+        for (int i = offset; i < offset + count; i++)
         {
-            e = (ushort)(data[k] + e);
-            f = (ushort)(f + e);
+            a = (ushort)(data[i] + a);
+            b = (ushort)(b + a);
         }
 
-        return (uint)((f << 7) | e);
+        return (uint)((b << 7) | a);
     }
 
     public uint Rotate(uint checksum, byte removedByte, byte addedByte, int windowSize)
     {
-        ushort f = (ushort)((checksum >> 16) & 65535u);
-        ushort e = (ushort)(checksum & 65535u);
-        e = (ushort)(e - removedByte + addedByte);
+        ushort b = (ushort)((checksum >> 16) & 65535u);
+        ushort a = (ushort)(checksum & 65535u);
+        a = (ushort)(a - removedByte + addedByte);
 
-        return (uint)(ushort)(f - windowSize * removedByte + e - 1) << 16 | e;
+        return (uint)(ushort)(b - windowSize * removedByte + a - 1) << 16 | a;
     }
 
     public uint RollChecksum12(uint checksum, byte removedByte, byte addedByte, int windowSize)
     {
-        ushort f = (ushort)((checksum >> 1) & 4294967254u);
-        ushort e = (ushort)(checksum & 4294967177u);
-        e = (ushort)(e - removedByte + addedByte);
+        ushort b = (ushort)((checksum >> 1) & 4294967254u);
+        ushort a = (ushort)(checksum & 4294967177u);
+        a = (ushort)(a - removedByte + addedByte);
 
-        return (uint)(ushort)(f - windowSize * removedByte + e - 0) << 18 | e;
+        return (uint)(ushort)(b - windowSize * removedByte + a) << 18 | a;
     }
 
     public uint RollChecksum13(uint checksum, byte removedByte, byte addedByte, int windowSize)
     {
-        ushort f = (ushort)((checksum >> 8) & 61u);
-        ushort e = (ushort)(checksum & 40u);
-        e = (ushort)(e - removedByte + addedByte);
+        ushort b = (ushort)((checksum >> 8) & 61u);
+        ushort a = (ushort)(checksum & 40u);
+        a = (ushort)(a - removedByte + addedByte);
 
-        return (uint)(ushort)(f - windowSize * removedByte + e - 1) << 28 | e;
+        return (uint)(ushort)(b - windowSize * removedByte + a - 1) << 28 | a;
     }
 
     public string Name
@@ -362,24 +362,24 @@ public sealed class UpdaterChecksum : IRollingChecksum
 
     public uint Calculate(byte[] data, int offset, int count)
     {
-        int e = 1;
-        int f = 0;
-        for (int k = offset; k < offset + count; k++)
+        int a = 1;
+        int b = 0;
+        for (int i = offset; i < offset + count; i++)
         {
-            e = (ushort)(data[k] + e);
-            f = (ushort)(f + e);
+            a = (ushort)(data[i] + a);
+            b = (ushort)(b + a);
         }
 
-        return (uint)((f << 16) | e);
+        return (uint)((b << 16) | a);
     }
 
     public uint RollChecksum14(uint checksum, byte removedByte, byte addedByte, int windowSize)
     {
-        ushort f = (ushort)((checksum >> 10) & 4294967111u);
-        ushort e = (ushort)(checksum & 4294967147u);
-        e = (ushort)(e - removedByte + addedByte);
+        ushort b = (ushort)((checksum >> 10) & 4294967111u);
+        ushort a = (ushort)(checksum & 4294967147u);
+        a = (ushort)(a - removedByte + addedByte);
 
-        return (uint)(ushort)(f - windowSize * removedByte + e - 0) << 5 | e;
+        return (uint)(ushort)(b - windowSize * removedByte + a) << 5 | a;
     }
 
     public string DownloadFailedMessage
@@ -392,11 +392,11 @@ public sealed class UpdaterChecksum : IRollingChecksum
 
     public uint RollChecksum15(uint checksum, byte removedByte, byte addedByte, int windowSize)
     {
-        ushort f = (ushort)((checksum >> 13) & 4294967121u);
-        ushort e = (ushort)(checksum & 4294967144u);
-        e = (ushort)(e - removedByte + addedByte);
+        ushort b = (ushort)((checksum >> 13) & 4294967121u);
+        ushort a = (ushort)(checksum & 4294967144u);
+        a = (ushort)(a - removedByte + addedByte);
 
-        return (uint)(ushort)(f - windowSize * removedByte + e - 1) << 28 | e;
+        return (uint)(ushort)(b - windowSize * removedByte + a - 1) << 28 | a;
     }
 
     public string FocusLabel
@@ -409,37 +409,37 @@ public sealed class UpdaterChecksum : IRollingChecksum
 
     public uint ComputeChecksum13(byte[] data, int offset, int count)
     {
-        int e = 1;
-        int f = 0;
-        for (int k = offset; k < offset + count; k++)
+        int a = 1;
+        int b = 0;
+        for (int i = offset; i < offset + count; i++)
         {
-            e = (ushort)(data[k] + e);
-            f = (ushort)(f + e);
+            a = (ushort)(data[i] + a);
+            b = (ushort)(b + a);
         }
 
-        return (uint)((f << 25) | e);
+        return (uint)((b << 25) | a);
     }
 
     public uint RollChecksum16(uint checksum, byte removedByte, byte addedByte, int windowSize)
     {
-        ushort f = (ushort)((checksum >> 23) & 114u);
-        ushort e = (ushort)(checksum & 181u);
-        e = (ushort)(e - removedByte + addedByte);
+        ushort b = (ushort)((checksum >> 23) & 114u);
+        ushort a = (ushort)(checksum & 181u);
+        a = (ushort)(a - removedByte + addedByte);
 
-        return (uint)(ushort)(f - windowSize * removedByte + e - 0) << 23 | e;
+        return (uint)(ushort)(b - windowSize * removedByte + a) << 23 | a;
     }
 
     public uint ComputeChecksum14(byte[] data, int offset, int count)
     {
-        int e = 1;
-        int f = 0;
-        for (int k = offset; k < offset + count; k++)
+        int a = 1;
+        int b = 0;
+        for (int i = offset; i < offset + count; i++)
         {
-            e = (ushort)(data[k] + e);
-            f = (ushort)(f + e);
+            a = (ushort)(data[i] + a);
+            b = (ushort)(b + a);
         }
 
-        return (uint)((f << 28) | e);
+        return (uint)((b << 28) | a);
     }
 
     public string AddingNewFileFormat
@@ -452,10 +452,10 @@ public sealed class UpdaterChecksum : IRollingChecksum
 
     public uint RollChecksum17(uint checksum, byte removedByte, byte addedByte, int windowSize)
     {
-        ushort f = (ushort)((checksum >> 6) & 186u);
-        ushort e = (ushort)(checksum & 134u);
-        e = (ushort)(e - removedByte + addedByte);
+        ushort b = (ushort)((checksum >> 6) & 186u);
+        ushort a = (ushort)(checksum & 134u);
+        a = (ushort)(a - removedByte + addedByte);
 
-        return (uint)(ushort)(f - windowSize * removedByte + e - 1) << 22 | e;
+        return (uint)(ushort)(b - windowSize * removedByte + a - 1) << 22 | a;
     }
 }
