@@ -1,513 +1,505 @@
-using System.Linq;
 using System.IO;
-#if !UNITY_WEBGL
-using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Core;
-#endif
-
-using UnityEngine;
-using UnityEngine.UI;
 
 internal sealed class BinaryRecordWriter : ISignatureWriter
 {
-    private readonly System.IO.BinaryWriter writer;
+    private readonly BinaryWriter writer;
 
-    public BinaryRecordWriter(System.IO.Stream stream)
+    public BinaryRecordWriter(Stream stream)
     {
-        this.writer = new System.IO.BinaryWriter(stream);
+        this.writer = new BinaryWriter(stream);
     }
 
-    public void WriteFrame1(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    public void WriteMetadata1(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
     {
         writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)0);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteChunk(ChunkSignature entry)
+    public void WriteChunk(ChunkSignature chunk)
     {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
     }
 
-    public void WriteMetadata(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    public void WriteMetadata(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
     {
         writer.Write(BinaryFormat.SignatureHeader);
         writer.Write(BinaryFormat.Version);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry2(ChunkSignature entry)
+    public void WriteChunk2(ChunkSignature chunk)
     {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
     }
 
-    public void WriteEntry3(ChunkSignature entry)
+    public void WriteChunk3(ChunkSignature chunk)
     {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
     }
 
-    public void WriteFrame3(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    public void WriteMetadata3(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
     {
         writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)0);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry4(ChunkSignature entry)
+    public void WriteChunk4(ChunkSignature chunk)
     {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
     }
 
-    public void WriteEntry5(ChunkSignature entry)
+    public void WriteChunk5(ChunkSignature chunk)
     {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
     }
 
-    public void WriteEntry6(ChunkSignature entry)
+    public void WriteChunk6(ChunkSignature chunk)
     {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
     }
 
-    public void WriteFrame4(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    public void WriteMetadata4(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
     {
         writer.Write(BinaryFormat.SignatureHeader);
-        writer.Write((byte)1);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
+        writer.Write(BinaryFormat.Version);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry7(ChunkSignature entry)
+    public void WriteChunk7(ChunkSignature chunk)
     {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
     }
 
-    public void WriteFrame5(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    public void WriteMetadata5(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
     {
         writer.Write(BinaryFormat.SignatureHeader);
-        writer.Write((byte)1);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
+        writer.Write(BinaryFormat.Version);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteFrame6(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
-    {
-        writer.Write(BinaryFormat.SignatureHeader);
-        writer.Write((byte)0);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
-        writer.Write(BinaryFormat.EndOfMetadata);
-    }
-
-    public void WriteEntry8(ChunkSignature entry)
-    {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
-    }
-
-    public void WriteFrame7(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
-    {
-        writer.Write(BinaryFormat.SignatureHeader);
-        writer.Write((byte)1);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
-        writer.Write(BinaryFormat.EndOfMetadata);
-    }
-
-    public void WriteFrame8(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
-    {
-        writer.Write(BinaryFormat.SignatureHeader);
-        writer.Write((byte)1);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
-        writer.Write(BinaryFormat.EndOfMetadata);
-    }
-
-    public void WriteFrame9(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    public void WriteMetadata6(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
     {
         writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)0);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry9(ChunkSignature entry)
+    public void WriteChunk8(ChunkSignature chunk)
     {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
     }
 
-    public void WriteFrame10(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    public void WriteMetadata7(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
+    {
+        writer.Write(BinaryFormat.SignatureHeader);
+        writer.Write(BinaryFormat.Version);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
+    }
+
+    public void WriteMetadata8(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
+    {
+        writer.Write(BinaryFormat.SignatureHeader);
+        writer.Write(BinaryFormat.Version);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
+    }
+
+    public void WriteMetadata9(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
     {
         writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)0);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry10(ChunkSignature entry)
+    public void WriteChunk9(ChunkSignature chunk)
     {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
     }
 
-    public void WriteFrame11(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    public void WriteMetadata10(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
     {
         writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)0);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry11(ChunkSignature entry)
+    public void WriteChunk10(ChunkSignature chunk)
     {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
     }
 
-    public void WriteEntry12(ChunkSignature entry)
-    {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
-    }
-
-    public void WriteFrame12(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    public void WriteMetadata11(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
     {
         writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)0);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry13(ChunkSignature entry)
+    public void WriteChunk11(ChunkSignature chunk)
     {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
     }
 
-    public void WriteEntry14(ChunkSignature entry)
+    public void WriteChunk12(ChunkSignature chunk)
     {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
     }
 
-    public void WriteFrame13(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    public void WriteMetadata12(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
     {
         writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)0);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteFrame14(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    public void WriteChunk13(ChunkSignature chunk)
+    {
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
+    }
+
+    public void WriteChunk14(ChunkSignature chunk)
+    {
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
+    }
+
+    public void WriteMetadata13(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
     {
         writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)0);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteFrame15(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
-    {
-        writer.Write(BinaryFormat.SignatureHeader);
-        writer.Write((byte)1);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
-        writer.Write(BinaryFormat.EndOfMetadata);
-    }
-
-    public void WriteFrame16(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    public void WriteMetadata14(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
     {
         writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)0);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry15(ChunkSignature entry)
+    public void WriteMetadata15(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
     {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
+        writer.Write(BinaryFormat.SignatureHeader);
+        writer.Write(BinaryFormat.Version);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry16(ChunkSignature entry)
-    {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
-    }
-
-    public void WriteFrame17(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    public void WriteMetadata16(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
     {
         writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)0);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteFrame18(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    public void WriteChunk15(ChunkSignature chunk)
+    {
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
+    }
+
+    public void WriteChunk16(ChunkSignature chunk)
+    {
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
+    }
+
+    public void WriteMetadata17(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
     {
         writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)0);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteFrame19(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
-    {
-        writer.Write(BinaryFormat.SignatureHeader);
-        writer.Write((byte)1);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
-        writer.Write(BinaryFormat.EndOfMetadata);
-    }
-
-    public void WriteEntry17(ChunkSignature entry)
-    {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
-    }
-
-    public void WriteFrame20(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    public void WriteMetadata18(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
     {
         writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)0);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteFrame21(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    public void WriteMetadata19(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
+    {
+        writer.Write(BinaryFormat.SignatureHeader);
+        writer.Write(BinaryFormat.Version);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
+    }
+
+    public void WriteChunk17(ChunkSignature chunk)
+    {
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
+    }
+
+    public void WriteMetadata20(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
     {
         writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)0);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry18(ChunkSignature entry)
-    {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
-    }
-
-    public void WriteEntry19(ChunkSignature entry)
-    {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
-    }
-
-    public void WriteFrame22(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
-    {
-        writer.Write(BinaryFormat.SignatureHeader);
-        writer.Write((byte)1);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
-        writer.Write(BinaryFormat.EndOfMetadata);
-    }
-
-    public void WriteEntry20(ChunkSignature entry)
-    {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
-    }
-
-    public void WriteFrame23(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
-    {
-        writer.Write(BinaryFormat.SignatureHeader);
-        writer.Write((byte)1);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
-        writer.Write(BinaryFormat.EndOfMetadata);
-    }
-
-    public void WriteEntry21(ChunkSignature entry)
-    {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
-    }
-
-    public void WriteFrame24(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    public void WriteMetadata21(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
     {
         writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)0);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry22(ChunkSignature entry)
+    public void WriteChunk18(ChunkSignature chunk)
     {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
     }
 
-    public void WriteEntry23(ChunkSignature entry)
+    public void WriteChunk19(ChunkSignature chunk)
     {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
     }
 
-    public void WriteFrame25(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    public void WriteMetadata22(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
     {
         writer.Write(BinaryFormat.SignatureHeader);
-        writer.Write((byte)1);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
+        writer.Write(BinaryFormat.Version);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry24(ChunkSignature entry)
+    public void WriteChunk20(ChunkSignature chunk)
     {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
     }
 
-    public void WriteFrame26(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    public void WriteMetadata23(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
     {
         writer.Write(BinaryFormat.SignatureHeader);
-        writer.Write((byte)0);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
+        writer.Write(BinaryFormat.Version);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry25(ChunkSignature entry)
+    public void WriteChunk21(ChunkSignature chunk)
     {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
     }
 
-    public void WriteFrame27(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
-    {
-        writer.Write(BinaryFormat.SignatureHeader);
-        writer.Write((byte)0);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
-        writer.Write(BinaryFormat.EndOfMetadata);
-    }
-
-    public void WriteEntry26(ChunkSignature entry)
-    {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
-    }
-
-    public void WriteEntry27(ChunkSignature entry)
-    {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
-    }
-
-    public void WriteFrame28(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
-    {
-        writer.Write(BinaryFormat.SignatureHeader);
-        writer.Write((byte)1);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
-        writer.Write(BinaryFormat.EndOfMetadata);
-    }
-
-    public void WriteEntry28(ChunkSignature entry)
-    {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
-    }
-
-    public void WriteEntry29(ChunkSignature entry)
-    {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
-    }
-
-    public void WriteEntry30(ChunkSignature entry)
-    {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
-    }
-
-    public void WriteEntry31(ChunkSignature entry)
-    {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
-    }
-
-    public void WriteFrame29(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    public void WriteMetadata24(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
     {
         writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)0);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteEntry32(ChunkSignature entry)
+    public void WriteChunk22(ChunkSignature chunk)
     {
-        writer.Write(entry.Length);
-        writer.Write(entry.RollingChecksum);
-        writer.Write(entry.Hash);
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
     }
 
-    public void WriteFrame30(IHashAlgorithm header, IRollingChecksum body, byte[] payload)
+    public void WriteChunk23(ChunkSignature chunk)
+    {
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
+    }
+
+    public void WriteMetadata25(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
+    {
+        writer.Write(BinaryFormat.SignatureHeader);
+        writer.Write(BinaryFormat.Version);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
+    }
+
+    public void WriteChunk24(ChunkSignature chunk)
+    {
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
+    }
+
+    public void WriteMetadata26(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
     {
         writer.Write(BinaryFormat.SignatureHeader);
         writer.Write((byte)0);
-        writer.Write(header.Name);
-        writer.Write(body.Name);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
+    }
+
+    public void WriteChunk25(ChunkSignature chunk)
+    {
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
+    }
+
+    public void WriteMetadata27(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
+    {
+        writer.Write(BinaryFormat.SignatureHeader);
+        writer.Write((byte)0);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
+    }
+
+    public void WriteChunk26(ChunkSignature chunk)
+    {
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
+    }
+
+    public void WriteChunk27(ChunkSignature chunk)
+    {
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
+    }
+
+    public void WriteMetadata28(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
+    {
+        writer.Write(BinaryFormat.SignatureHeader);
+        writer.Write(BinaryFormat.Version);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
+    }
+
+    public void WriteChunk28(ChunkSignature chunk)
+    {
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
+    }
+
+    public void WriteChunk29(ChunkSignature chunk)
+    {
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
+    }
+
+    public void WriteChunk30(ChunkSignature chunk)
+    {
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
+    }
+
+    public void WriteChunk31(ChunkSignature chunk)
+    {
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
+    }
+
+    public void WriteMetadata29(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
+    {
+        writer.Write(BinaryFormat.SignatureHeader);
+        writer.Write((byte)0);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
+        writer.Write(BinaryFormat.EndOfMetadata);
+    }
+
+    public void WriteChunk32(ChunkSignature chunk)
+    {
+        writer.Write(chunk.Length);
+        writer.Write(chunk.RollingChecksum);
+        writer.Write(chunk.Hash);
+    }
+
+    public void WriteMetadata30(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash)
+    {
+        writer.Write(BinaryFormat.SignatureHeader);
+        writer.Write((byte)0);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(checksum.Name);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 }
