@@ -1,7 +1,6 @@
 /*
- * The types the delta engine shares: the writer and reader contracts (moved here from
- * SentryManager.cs), the signature and its chunk records, the file markers, the algorithm registry
- * and the byte comparison.
+ * The types the delta engine shares: the writer and reader contracts, the signature and its chunk
+ * records, the file markers, the algorithm registry and the byte comparison.
  */
 global using IHashAlgorithm = Launcher.Core.IHashAlgorithm;
 using System;
@@ -13,7 +12,7 @@ using System.Text;
 
 internal interface IDeltaWriter
 {
-    void WriteMetadata(IHashAlgorithm hashAlgorithm, byte[] data);
+    void WriteMetadata(IHashAlgorithm hashAlgorithm, byte[] hash);
     void WriteCopyCommand(DataRange block);
     void WriteDataCommand(Stream stream, long offset, long length);
     void Finish();
@@ -21,8 +20,8 @@ internal interface IDeltaWriter
 
 internal interface ISignatureWriter
 {
-    void WriteMetadata(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] data);
-    void WriteChunk(ChunkSignature segment);
+    void WriteMetadata(IHashAlgorithm hashAlgorithm, IRollingChecksum checksum, byte[] hash);
+    void WriteChunk(ChunkSignature chunk);
 }
 
 internal interface IRollingChecksum
