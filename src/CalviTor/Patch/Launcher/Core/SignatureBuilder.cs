@@ -76,9 +76,6 @@ namespace CalviTor.Patch.Launcher.Core
 
         private void WriteChunkSignatures(Stream baseFileStream, ISignatureWriter signatureWriter)
         {
-            var checksumAlgorithm = RollingChecksumAlgorithm;
-            var hashAlgorithm = HashAlgorithm;
-
             baseFileStream.Seek(0L, SeekOrigin.Begin);
 
             long start = 0L;
@@ -93,8 +90,8 @@ namespace CalviTor.Patch.Launcher.Core
                 {
                     StartOffset = start,
                     Length = (short)read,
-                    Hash = hashAlgorithm.ComputeHash(block, 0, read),
-                    RollingChecksum = checksumAlgorithm.Calculate(block, 0, read)
+                    Hash = HashAlgorithm.ComputeHash(block, 0, read),
+                    RollingChecksum = RollingChecksumAlgorithm.Calculate(block, 0, read)
                 });
 
                 start += read;
