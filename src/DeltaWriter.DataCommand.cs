@@ -3,11 +3,11 @@ using System.IO;
 
 internal sealed partial class DeltaWriter : IDeltaWriter
 {
-    public void WriteFlaggedEntry(IHashAlgorithm entry, byte[] data)
+    public void WriteFlaggedEntry(IHashAlgorithm hashAlgorithm, byte[] data)
     {
         writer.Write(BinaryFormat.DeltaHeader);
-        writer.Write((byte)1);
-        writer.Write(entry.Name);
+        writer.Write(BinaryFormat.Version);
+        writer.Write(hashAlgorithm.Name);
         writer.Write(data.Length);
         writer.Write(data);
         writer.Write(BinaryFormat.EndOfMetadata);
@@ -17,11 +17,11 @@ internal sealed partial class DeltaWriter : IDeltaWriter
     {
     }
 
-    public void WriteFlaggedEntry2(IHashAlgorithm entry, byte[] data)
+    public void WriteFlaggedEntry2(IHashAlgorithm hashAlgorithm, byte[] data)
     {
         writer.Write(BinaryFormat.DeltaHeader);
-        writer.Write((byte)1);
-        writer.Write(entry.Name);
+        writer.Write(BinaryFormat.Version);
+        writer.Write(hashAlgorithm.Name);
         writer.Write(data.Length);
         writer.Write(data);
         writer.Write(BinaryFormat.EndOfMetadata);
@@ -42,7 +42,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
             byte[] buffer = new byte[(int)Math.Min(length, 1048576)];
             long copied = 0L;
             int bytesRead;
-            while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0)
+            while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0)
             {
                 copied += bytesRead;
                 writer.Write(buffer, 0, bytesRead);
@@ -54,11 +54,11 @@ internal sealed partial class DeltaWriter : IDeltaWriter
         }
     }
 
-    public void WriteFlaggedEntry3(IHashAlgorithm entry, byte[] data)
+    public void WriteFlaggedEntry3(IHashAlgorithm hashAlgorithm, byte[] data)
     {
         writer.Write(BinaryFormat.DeltaHeader);
-        writer.Write((byte)1);
-        writer.Write(entry.Name);
+        writer.Write(BinaryFormat.Version);
+        writer.Write(hashAlgorithm.Name);
         writer.Write(data.Length);
         writer.Write(data);
         writer.Write(BinaryFormat.EndOfMetadata);
@@ -75,7 +75,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
             byte[] buffer = new byte[(int)Math.Min(length, 22)];
             long copied = 0L;
             int bytesRead;
-            while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0)
+            while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0)
             {
                 copied += bytesRead;
                 writer.Write(buffer, 0, bytesRead);
@@ -114,7 +114,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
             byte[] buffer = new byte[(int)Math.Min(length, 22)];
             long copied = 0L;
             int bytesRead;
-            while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0)
+            while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0)
             {
                 copied += bytesRead;
                 writer.Write(buffer, 0, bytesRead);
@@ -130,11 +130,11 @@ internal sealed partial class DeltaWriter : IDeltaWriter
     {
     }
 
-    public void WriteReference(DataRange reference)
+    public void WriteReference(DataRange range)
     {
         writer.Write((byte)61);
-        writer.Write(reference.StartOffset);
-        writer.Write(reference.Length);
+        writer.Write(range.StartOffset);
+        writer.Write(range.Length);
     }
 
     public void WriteStreamRange4(Stream source, long offset, long length)
@@ -148,7 +148,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
             byte[] buffer = new byte[(int)Math.Min(length, 63)];
             long copied = 0L;
             int bytesRead;
-            while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0)
+            while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0)
             {
                 copied += bytesRead;
                 writer.Write(buffer, 0, bytesRead);
@@ -164,18 +164,18 @@ internal sealed partial class DeltaWriter : IDeltaWriter
     {
     }
 
-    public void WriteReference2(DataRange reference)
+    public void WriteReference2(DataRange range)
     {
         writer.Write((byte)66);
-        writer.Write(reference.StartOffset);
-        writer.Write(reference.Length);
+        writer.Write(range.StartOffset);
+        writer.Write(range.Length);
     }
 
-    public void WritePlainEntry(IHashAlgorithm entry, byte[] data)
+    public void WritePlainEntry(IHashAlgorithm hashAlgorithm, byte[] data)
     {
         writer.Write(BinaryFormat.DeltaHeader);
         writer.Write((byte)0);
-        writer.Write(entry.Name);
+        writer.Write(hashAlgorithm.Name);
         writer.Write(data.Length);
         writer.Write(data);
         writer.Write(BinaryFormat.EndOfMetadata);
@@ -192,7 +192,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
             byte[] buffer = new byte[(int)Math.Min(length, 121)];
             long copied = 0L;
             int bytesRead;
-            while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0)
+            while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0)
             {
                 copied += bytesRead;
                 writer.Write(buffer, 0, bytesRead);
@@ -208,11 +208,11 @@ internal sealed partial class DeltaWriter : IDeltaWriter
     {
     }
 
-    public void WriteReference3(DataRange reference)
+    public void WriteReference3(DataRange range)
     {
         writer.Write((byte)234);
-        writer.Write(reference.StartOffset);
-        writer.Write(reference.Length);
+        writer.Write(range.StartOffset);
+        writer.Write(range.Length);
     }
 
     public void WriteStreamRange6(Stream source, long offset, long length)
@@ -226,7 +226,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
             byte[] buffer = new byte[(int)Math.Min(length, 1048576)];
             long copied = 0L;
             int bytesRead;
-            while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0)
+            while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0)
             {
                 copied += bytesRead;
                 writer.Write(buffer, 0, bytesRead);
@@ -238,11 +238,11 @@ internal sealed partial class DeltaWriter : IDeltaWriter
         }
     }
 
-    public void WritePlainEntry2(IHashAlgorithm entry, byte[] data)
+    public void WritePlainEntry2(IHashAlgorithm hashAlgorithm, byte[] data)
     {
         writer.Write(BinaryFormat.DeltaHeader);
         writer.Write((byte)0);
-        writer.Write(entry.Name);
+        writer.Write(hashAlgorithm.Name);
         writer.Write(data.Length);
         writer.Write(data);
         writer.Write(BinaryFormat.EndOfMetadata);
@@ -259,7 +259,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
             byte[] buffer = new byte[(int)Math.Min(length, 70)];
             long copied = 0L;
             int bytesRead;
-            while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0)
+            while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0)
             {
                 copied += bytesRead;
                 writer.Write(buffer, 0, bytesRead);

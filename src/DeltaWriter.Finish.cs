@@ -2,10 +2,10 @@ using System;
 using System.IO;
 
 internal sealed partial class DeltaWriter : IDeltaWriter {
-    public void WriteHeader(IHashAlgorithm header, byte[] data) {
+    public void WriteHeader(IHashAlgorithm hashAlgorithm, byte[] data) {
         writer.Write(BinaryFormat.DeltaHeader);
         writer.Write((byte)0);
-        writer.Write(header.Name);
+        writer.Write(hashAlgorithm.Name);
         writer.Write(data.Length);
         writer.Write(data);
         writer.Write(BinaryFormat.EndOfMetadata);
@@ -19,7 +19,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             byte[] buffer = new byte[(int)Math.Min(length, 1048576)];
             int read;
             long copied = 0L;
-            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
+            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0) {
                 copied += read;
                 writer.Write(buffer, 0, read);
             }
@@ -27,11 +27,11 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             source.Seek(position, SeekOrigin.Begin);
         }
     }
-    public void Begin() {
+    public void NoOp26() {
     }
     public void Finish() {
     }
-    public void Clear() {
+    public void NoOp27() {
     }
     public void WriteAbsoluteRange(Stream source, long offset, long length) {
         writer.Write((byte)193);
@@ -42,7 +42,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             byte[] buffer = new byte[(int)Math.Min(length, 123)];
             int read;
             long copied = 0L;
-            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
+            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0) {
                 copied += read;
                 writer.Write(buffer, 0, read);
             }
@@ -50,17 +50,17 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             source.Seek(position, SeekOrigin.Begin);
         }
     }
-    public void WriteEntryRecord(DataRange record) {
+    public void WriteReference15(DataRange range) {
         writer.Write(unchecked((byte)(-34)));
-        writer.Write(record.StartOffset);
-        writer.Write(record.Length);
+        writer.Write(range.StartOffset);
+        writer.Write(range.Length);
     }
-    public void Complete() {
+    public void NoOp28() {
     }
-    public void WriteLinkRecord(DataRange record) {
+    public void WriteReference16(DataRange range) {
         writer.Write(unchecked((byte)(-109)));
-        writer.Write(record.StartOffset);
-        writer.Write(record.Length);
+        writer.Write(range.StartOffset);
+        writer.Write(range.Length);
     }
     public void WriteAbsoluteRangeShifted(Stream source, long offset, long length) {
         writer.Write((byte)51);
@@ -71,7 +71,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             byte[] buffer = new byte[(int)Math.Min(length, 1048576)];
             int read;
             long copied = 0L;
-            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
+            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0) {
                 copied += read;
                 writer.Write(buffer, 0, read);
             }
@@ -79,10 +79,10 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             source.Seek(position, SeekOrigin.Begin);
         }
     }
-    public void WriteMarkerRecord(DataRange record) {
+    public void WriteReference17(DataRange range) {
         writer.Write(unchecked((byte)(-91)));
-        writer.Write(record.StartOffset);
-        writer.Write(record.Length);
+        writer.Write(range.StartOffset);
+        writer.Write(range.Length);
     }
     public void WriteRelativeRangeShifted(Stream source, long offset, long length) {
         writer.Write(unchecked((byte)(-169)));
@@ -93,7 +93,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             byte[] buffer = new byte[(int)Math.Min(length, 2)];
             int read;
             long copied = 0L;
-            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
+            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0) {
                 copied += read;
                 writer.Write(buffer, 0, read);
             }
@@ -110,7 +110,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             byte[] buffer = new byte[(int)Math.Min(length, 20)];
             int read;
             long copied = 0L;
-            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
+            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0) {
                 copied += read;
                 writer.Write(buffer, 0, read);
             }
@@ -118,10 +118,10 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             source.Seek(position, SeekOrigin.Begin);
         }
     }
-    public void WriteTagRecord(DataRange record) {
+    public void WriteReference18(DataRange range) {
         writer.Write(unchecked((byte)(-21)));
-        writer.Write(record.StartOffset);
-        writer.Write(record.Length);
+        writer.Write(range.StartOffset);
+        writer.Write(range.Length);
     }
     public void WriteAbsoluteChunkedRange(Stream source, long offset, long length) {
         writer.Write(unchecked((byte)(-107)));
@@ -132,7 +132,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             byte[] buffer = new byte[(int)Math.Min(length, 187)];
             int read;
             long copied = 0L;
-            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
+            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0) {
                 copied += read;
                 writer.Write(buffer, 0, read);
             }
@@ -140,10 +140,10 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             source.Seek(position, SeekOrigin.Begin);
         }
     }
-    public void WriteReferenceRecord(DataRange record) {
+    public void WriteReference19(DataRange range) {
         writer.Write((byte)29);
-        writer.Write(record.StartOffset);
-        writer.Write(record.Length);
+        writer.Write(range.StartOffset);
+        writer.Write(range.Length);
     }
     public void WriteRelativeRangeLarge(Stream source, long offset, long length) {
         writer.Write((byte)189);
@@ -154,7 +154,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             byte[] buffer = new byte[(int)Math.Min(length, 122)];
             int read;
             long copied = 0L;
-            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
+            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0) {
                 copied += read;
                 writer.Write(buffer, 0, read);
             }
@@ -171,7 +171,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             byte[] buffer = new byte[(int)Math.Min(length, 46)];
             int read;
             long copied = 0L;
-            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
+            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0) {
                 copied += read;
                 writer.Write(buffer, 0, read);
             }
@@ -179,10 +179,10 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             source.Seek(position, SeekOrigin.Begin);
         }
     }
-    public void WriteHeaderBlock(IHashAlgorithm header, byte[] data) {
+    public void WriteHeaderBlock(IHashAlgorithm hashAlgorithm, byte[] data) {
         writer.Write(BinaryFormat.DeltaHeader);
         writer.Write((byte)0);
-        writer.Write(header.Name);
+        writer.Write(hashAlgorithm.Name);
         writer.Write(data.Length);
         writer.Write(data);
         writer.Write(BinaryFormat.EndOfMetadata);
@@ -196,7 +196,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             byte[] buffer = new byte[(int)Math.Min(length, 48)];
             int read;
             long copied = 0L;
-            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
+            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0) {
                 copied += read;
                 writer.Write(buffer, 0, read);
             }

@@ -6,231 +6,231 @@ using UnityEngine;
 
 internal sealed partial class DeltaWriter : IDeltaWriter
 {
-	public void WriteFileEntry(IHashAlgorithm entry, byte[] fileData)
+	public void WriteFlaggedEntry11(IHashAlgorithm hashAlgorithm, byte[] data)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
-		writer.Write((byte)1);
-		writer.Write(entry.Name);
-		writer.Write(fileData.Length);
-		writer.Write(fileData);
+		writer.Write(BinaryFormat.Version);
+		writer.Write(hashAlgorithm.Name);
+		writer.Write(data.Length);
+		writer.Write(data);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
 
-	public void WriteLocalFileEntry(IHashAlgorithm entry, byte[] fileData)
+	public void WriteFlaggedEntry12(IHashAlgorithm hashAlgorithm, byte[] data)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
-		writer.Write((byte)1);
-		writer.Write(entry.Name);
-		writer.Write(fileData.Length);
-		writer.Write(fileData);
+		writer.Write(BinaryFormat.Version);
+		writer.Write(hashAlgorithm.Name);
+		writer.Write(data.Length);
+		writer.Write(data);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
 
-	public void WriteUnflaggedFileEntry(IHashAlgorithm entry, byte[] fileData)
+	public void WritePlainEntry10(IHashAlgorithm hashAlgorithm, byte[] data)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write((byte)0);
-		writer.Write(entry.Name);
-		writer.Write(fileData.Length);
-		writer.Write(fileData);
+		writer.Write(hashAlgorithm.Name);
+		writer.Write(data.Length);
+		writer.Write(data);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
 
-	public void WriteCentralDirectoryFileHeader(Stream fileData, long localHeaderOffset, long length)
+	public void WriteStreamRange26(Stream source, long offset, long length)
 	{
 		writer.Write(unchecked((byte)-49));
 		writer.Write(length);
 
-		var backup = fileData.Position;
+		var savedPosition = source.Position;
 		try
 		{
-			fileData.Seek(localHeaderOffset, SeekOrigin.Begin);
-			var bin = new byte[Math.Min((int)length, 40)];
-			int written;
-			long totalWritten = 0;
+			source.Seek(offset, SeekOrigin.Begin);
+			var buffer = new byte[Math.Min((int)length, 40)];
+			int bytesRead;
+			long copied = 0;
 
-			while ((written = fileData.Read(bin, 0, (int)Math.Min(length - totalWritten, bin.Length))) > 0)
+			while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0)
 			{
-				totalWritten += written;
-				writer.Write(bin, 0, written);
+				copied += bytesRead;
+				writer.Write(buffer, 0, bytesRead);
 			}
 		}
 		finally
 		{
-			fileData.Seek(backup, SeekOrigin.Begin);
+			source.Seek(savedPosition, SeekOrigin.Begin);
 		}
 	}
 
-	public void WriteCentralDirectoryZip64EndOfCentralDirectoryRecordFixed(DataRange record)
+	public void WriteReference20(DataRange range)
 	{
 		writer.Write((byte)57);
-		writer.Write(record.StartOffset);
-		writer.Write(record.Length);
+		writer.Write(range.StartOffset);
+		writer.Write(range.Length);
 	}
 
-	public void WriteArchiveFileEntry(IHashAlgorithm entry, byte[] fileData)
+	public void WriteFlaggedEntry13(IHashAlgorithm hashAlgorithm, byte[] data)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
-		writer.Write((byte)1);
-		writer.Write(entry.Name);
-		writer.Write(fileData.Length);
-		writer.Write(fileData);
+		writer.Write(BinaryFormat.Version);
+		writer.Write(hashAlgorithm.Name);
+		writer.Write(data.Length);
+		writer.Write(data);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
 
-	public void WriteCentralDirectoryZip64EndOfCentralDirectoryLocator(Stream fileData, long localHeaderOffset, long length)
+	public void WriteStreamRange27(Stream source, long offset, long length)
 	{
 		writer.Write((byte)24);
 		writer.Write(length);
 
-		var backup = fileData.Position;
+		var savedPosition = source.Position;
 		try
 		{
-			fileData.Seek(localHeaderOffset, SeekOrigin.Begin);
-			var bin = new byte[Math.Min((int)length, 156)];
-			int written;
-			long totalWritten = 0;
+			source.Seek(offset, SeekOrigin.Begin);
+			var buffer = new byte[Math.Min((int)length, 156)];
+			int bytesRead;
+			long copied = 0;
 
-			while ((written = fileData.Read(bin, 0, (int)Math.Min(length - totalWritten, bin.Length))) > 0)
+			while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0)
 			{
-				totalWritten += written;
-				writer.Write(bin, 0, written);
+				copied += bytesRead;
+				writer.Write(buffer, 0, bytesRead);
 			}
 		}
 		finally
 		{
-			fileData.Seek(backup, SeekOrigin.Begin);
+			source.Seek(savedPosition, SeekOrigin.Begin);
 		}
 	}
 
-	public void WriteEndOfCentralDirectoryRecord(Stream fileData, long localHeaderOffset, long length)
+	public void WriteStreamRange28(Stream source, long offset, long length)
 	{
 		writer.Write((byte)44);
 		writer.Write(length);
 
-		var backup = fileData.Position;
+		var savedPosition = source.Position;
 		try
 		{
-			fileData.Seek(localHeaderOffset, SeekOrigin.Begin);
-			var bin = new byte[Math.Min((int)length, 138)];
-			int written;
-			long totalWritten = 0;
+			source.Seek(offset, SeekOrigin.Begin);
+			var buffer = new byte[Math.Min((int)length, 138)];
+			int bytesRead;
+			long copied = 0;
 
-			while ((written = fileData.Read(bin, 0, (int)Math.Min(length - totalWritten, bin.Length))) > 0)
+			while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0)
 			{
-				totalWritten += written;
-				writer.Write(bin, 0, written);
+				copied += bytesRead;
+				writer.Write(buffer, 0, bytesRead);
 			}
 		}
 		finally
 		{
-			fileData.Seek(backup, SeekOrigin.Begin);
+			source.Seek(savedPosition, SeekOrigin.Begin);
 		}
 	}
 
-	public void WriteEndOfCentralDirectoryRecordFixed(DataRange record)
+	public void WriteReference21(DataRange range)
 	{
 		writer.Write((byte)41);
-		writer.Write(record.StartOffset);
-		writer.Write(record.Length);
+		writer.Write(range.StartOffset);
+		writer.Write(range.Length);
 	}
 
-	public void WriteExtraFileEntry(IHashAlgorithm entry, byte[] fileData)
+	public void WriteFlaggedEntry14(IHashAlgorithm hashAlgorithm, byte[] data)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
-		writer.Write((byte)1);
-		writer.Write(entry.Name);
-		writer.Write(fileData.Length);
-		writer.Write(fileData);
+		writer.Write(BinaryFormat.Version);
+		writer.Write(hashAlgorithm.Name);
+		writer.Write(data.Length);
+		writer.Write(data);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
 
-	public void FinishRecords()
+	public void NoOp29()
 	{
 	}
 
-	public void WriteDigitalSignatureRecord(DataRange record)
+	public void WriteReference22(DataRange range)
 	{
 		writer.Write(unchecked((byte)-57));
-		writer.Write(record.StartOffset);
-		writer.Write(record.Length);
+		writer.Write(range.StartOffset);
+		writer.Write(range.Length);
 	}
 
-	public void WriteArchiveExtraDataRecord(DataRange record)
+	public void WriteReference23(DataRange range)
 	{
 		writer.Write(unchecked((byte)-2));
-		writer.Write(record.StartOffset);
-		writer.Write(record.Length);
+		writer.Write(range.StartOffset);
+		writer.Write(range.Length);
 	}
 
-	public void WriteExtensibleDataRecord(DataRange record)
+	public void WriteReference24(DataRange range)
 	{
 		writer.Write((byte)102);
-		writer.Write(record.StartOffset);
-		writer.Write(record.Length);
+		writer.Write(range.StartOffset);
+		writer.Write(range.Length);
 	}
 
-	public void WriteSplitMarkerRecord(DataRange record)
+	public void WriteReference25(DataRange range)
 	{
 		writer.Write(unchecked((byte)-14));
-		writer.Write(record.StartOffset);
-		writer.Write(record.Length);
+		writer.Write(range.StartOffset);
+		writer.Write(range.Length);
 	}
 
-	public void CopySegment(Stream fileData, long localHeaderOffset, long length)
+	public void WriteStreamRange29(Stream source, long offset, long length)
 	{
 		writer.Write((byte)3);
 		writer.Write(length);
 
-		var backup = fileData.Position;
+		var savedPosition = source.Position;
 		try
 		{
-			fileData.Seek(localHeaderOffset, SeekOrigin.Begin);
-			var bin = new byte[Math.Min((int)length, 151)];
-			int written;
-			long totalWritten = 0;
+			source.Seek(offset, SeekOrigin.Begin);
+			var buffer = new byte[Math.Min((int)length, 151)];
+			int bytesRead;
+			long copied = 0;
 
-			while ((written = fileData.Read(bin, 0, (int)Math.Min(length - totalWritten, bin.Length))) > 0)
+			while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0)
 			{
-				totalWritten += written;
-				writer.Write(bin, 0, written);
+				copied += bytesRead;
+				writer.Write(buffer, 0, bytesRead);
 			}
 		}
 		finally
 		{
-			fileData.Seek(backup, SeekOrigin.Begin);
+			source.Seek(savedPosition, SeekOrigin.Begin);
 		}
 	}
 
-	public void WriteCommentRecord(DataRange record)
+	public void WriteReference26(DataRange range)
 	{
 		writer.Write((byte)76);
-		writer.Write(record.StartOffset);
-		writer.Write(record.Length);
+		writer.Write(range.StartOffset);
+		writer.Write(range.Length);
 	}
 
-	public void CopySegmentFromCurrent(Stream fileData, long localHeaderOffset, long length)
+	public void WriteRelativeRange2(Stream source, long offset, long length)
 	{
 		writer.Write((byte)126);
 		writer.Write(length);
 
-		var backup = fileData.Position;
+		var savedPosition = source.Position;
 		try
 		{
-			fileData.Seek(localHeaderOffset, SeekOrigin.Current);
-			var bin = new byte[Math.Min((int)length, 116)];
-			int written;
-			long totalWritten = 0;
+			source.Seek(offset, SeekOrigin.Current);
+			var buffer = new byte[Math.Min((int)length, 116)];
+			int bytesRead;
+			long copied = 0;
 
-			while ((written = fileData.Read(bin, 0, (int)Math.Min(length - totalWritten, bin.Length))) > 0)
+			while ((bytesRead = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0)
 			{
-				totalWritten += written;
-				writer.Write(bin, 0, written);
+				copied += bytesRead;
+				writer.Write(buffer, 0, bytesRead);
 			}
 		}
 		finally
 		{
-			fileData.Seek(backup, SeekOrigin.Begin);
+			source.Seek(savedPosition, SeekOrigin.Begin);
 		}
 	}
 }

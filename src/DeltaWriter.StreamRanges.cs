@@ -1,16 +1,16 @@
 using System.IO;
 internal sealed partial class DeltaWriter : IDeltaWriter
 {
-	public void VVVVVVVVVWVVWWWWVWWVWWWVWWWVVWVVVVVVWWVVWWVVWWW(IHashAlgorithm entry, byte[] data)
+	public void WritePlainEntry6(IHashAlgorithm hashAlgorithm, byte[] data)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write((byte)0);
-		writer.Write(entry.Name);
+		writer.Write(hashAlgorithm.Name);
 		writer.Write(data.Length);
 		writer.Write(data);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
-	public void VVWWVVVWVVWVWVVVVVWWWWVWWWVVVVWVWVWVVWVWWVVVWVV(System.IO.Stream source, long offset, long count)
+	public void WriteStreamRange18(System.IO.Stream source, long offset, long count)
 	{
 		writer.Write(unchecked((byte)(-96)));
 		writer.Write(count);
@@ -21,7 +21,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			byte[] buffer = new byte[(int)System.Math.Min(count, 1048576)];
 			int read;
 			long total = 0L;
-			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, (long)buffer.Length))) > 0)
+			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, buffer.Length))) > 0)
 			{
 				total += read;
 				writer.Write(buffer, 0, read);
@@ -32,13 +32,13 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			source.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void VVWWVWVVVVVWVWWWWWVVWVWVWVWWVVWVWWWVVWVWVWWWVVW(DataRange record)
+	public void WriteReference12(DataRange range)
 	{
 		writer.Write(unchecked((byte)(-110)));
-		writer.Write(record.StartOffset);
-		writer.Write(record.Length);
+		writer.Write(range.StartOffset);
+		writer.Write(range.Length);
 	}
-	public void WWWWVVWVVVWVVVWWVVWWWWWWWVVVWVWVVWVWWWVVWVVWVWV(System.IO.Stream source, long offset, long count)
+	public void WriteStreamRange19(System.IO.Stream source, long offset, long count)
 	{
 		writer.Write((byte)181);
 		writer.Write(count);
@@ -49,7 +49,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			byte[] buffer = new byte[(int)System.Math.Min(count, 68)];
 			int read;
 			long total = 0L;
-			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, (long)buffer.Length))) > 0)
+			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, buffer.Length))) > 0)
 			{
 				total += read;
 				writer.Write(buffer, 0, read);
@@ -60,7 +60,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			source.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void VWWVVVVWWVVVWWVWVWVWWVVWWWWWVVVVWVWWVVVWWWVWWWV(System.IO.Stream source, long offset, long count)
+	public void WriteStreamRange20(System.IO.Stream source, long offset, long count)
 	{
 		writer.Write((byte)154);
 		writer.Write(count);
@@ -71,7 +71,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			byte[] buffer = new byte[(int)System.Math.Min(count, 1048576)];
 			int read;
 			long total = 0L;
-			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, (long)buffer.Length))) > 0)
+			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, buffer.Length))) > 0)
 			{
 				total += read;
 				writer.Write(buffer, 0, read);
@@ -82,16 +82,16 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			source.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void VVWWWVVVWWVVVVVWVWWWVVVVVWVVVWWWWWVWVWVVVWVWVVV(IHashAlgorithm entry, byte[] data)
+	public void WritePlainEntry7(IHashAlgorithm hashAlgorithm, byte[] data)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write((byte)0);
-		writer.Write(entry.Name);
+		writer.Write(hashAlgorithm.Name);
 		writer.Write(data.Length);
 		writer.Write(data);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
-	public void WWWWVWWVWWVWWVVWWWWVWVWVWWVWWWWWVVVWVVVWWWVVVVV(System.IO.Stream source, long offset, long count)
+	public void WriteStreamRange21(System.IO.Stream source, long offset, long count)
 	{
 		writer.Write((byte)77);
 		writer.Write(count);
@@ -102,7 +102,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			byte[] buffer = new byte[(int)System.Math.Min(count, 1048576)];
 			int read;
 			long total = 0L;
-			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, (long)buffer.Length))) > 0)
+			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, buffer.Length))) > 0)
 			{
 				total += read;
 				writer.Write(buffer, 0, read);
@@ -113,13 +113,13 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			source.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void VWWWVWVVWWWWVVVVWVWWVWVVVVWWVWWVWWWWVWWVWVVWWWV()
+	public void NoOp23()
 	{
 	}
-	public void WVWWWVWVVWWWWWWWWVVVWVWVVVVWVVWVWVWWWVWWVVVWVVV()
+	public void NoOp24()
 	{
 	}
-	public void WWWWVWVWWWVVWWWVVVVVVWWVWWWWVWVWWVWWVWWVVWWVWWV(System.IO.Stream source, long offset, long count)
+	public void WriteStreamRange22(System.IO.Stream source, long offset, long count)
 	{
 		writer.Write((byte)179);
 		writer.Write(count);
@@ -130,7 +130,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			byte[] buffer = new byte[(int)System.Math.Min(count, 1048576)];
 			int read;
 			long total = 0L;
-			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, (long)buffer.Length))) > 0)
+			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, buffer.Length))) > 0)
 			{
 				total += read;
 				writer.Write(buffer, 0, read);
@@ -141,7 +141,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			source.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void VVVVVWVVVVVVVVWVWWVWWWVVVWVWWVWVWWVWWVWWVVWWVWW(System.IO.Stream source, long offset, long count)
+	public void WriteStreamRange23(System.IO.Stream source, long offset, long count)
 	{
 		writer.Write((byte)164);
 		writer.Write(count);
@@ -152,7 +152,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			byte[] buffer = new byte[(int)System.Math.Min(count, 1048576)];
 			int read;
 			long total = 0L;
-			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, (long)buffer.Length))) > 0)
+			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, buffer.Length))) > 0)
 			{
 				total += read;
 				writer.Write(buffer, 0, read);
@@ -163,10 +163,10 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			source.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void VWVWWWWWVVVVWWVVVVVWVWVWVWWVVWWWVWWWWVVVWVWWVVV()
+	public void NoOp25()
 	{
 	}
-	public void WVVVWVVWWVWWWVWVVVVVWWVWVWVVWVWVVWWWWVWVVVVWWWW(System.IO.Stream source, long offset, long count)
+	public void WriteStreamRange24(System.IO.Stream source, long offset, long count)
 	{
 		writer.Write((byte)67);
 		writer.Write(count);
@@ -177,7 +177,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			byte[] buffer = new byte[(int)System.Math.Min(count, 1048576)];
 			int read;
 			long total = 0L;
-			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, (long)buffer.Length))) > 0)
+			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, buffer.Length))) > 0)
 			{
 				total += read;
 				writer.Write(buffer, 0, read);
@@ -188,7 +188,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			source.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void VWVVWWVVVVWWWVWVVWVWWWVWVWWWWVWWWWWWVVVVVWWVVVV(System.IO.Stream source, long offset, long count)
+	public void WriteStreamRange25(System.IO.Stream source, long offset, long count)
 	{
 		writer.Write(unchecked((byte)(-23)));
 		writer.Write(count);
@@ -199,7 +199,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			byte[] buffer = new byte[(int)System.Math.Min(count, 29)];
 			int read;
 			long total = 0L;
-			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, (long)buffer.Length))) > 0)
+			while ((read = source.Read(buffer, 0, (int)System.Math.Min(count - total, buffer.Length))) > 0)
 			{
 				total += read;
 				writer.Write(buffer, 0, read);
@@ -210,34 +210,34 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			source.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void WWVVWWVWVWVWVWVVWWVWWVVVWWVVVWWWWWVVWWVVVVWWVWV(DataRange record)
+	public void WriteReference13(DataRange range)
 	{
 		writer.Write((byte)14);
-		writer.Write(record.StartOffset);
-		writer.Write(record.Length);
+		writer.Write(range.StartOffset);
+		writer.Write(range.Length);
 	}
-	public void VVVVVVVWWVVVWWWWVVWWVWVVVWWWWWVWWWVWWWVWWVVWWVV(IHashAlgorithm entry, byte[] data)
+	public void WritePlainEntry8(IHashAlgorithm hashAlgorithm, byte[] data)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write((byte)0);
-		writer.Write(entry.Name);
+		writer.Write(hashAlgorithm.Name);
 		writer.Write(data.Length);
 		writer.Write(data);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
-	public void VWWVVWVVWVVVWWWVVWWWVWVWVVWWWVWVVVWVWVVVVVWWWVV(IHashAlgorithm entry, byte[] data)
+	public void WritePlainEntry9(IHashAlgorithm hashAlgorithm, byte[] data)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write((byte)0);
-		writer.Write(entry.Name);
+		writer.Write(hashAlgorithm.Name);
 		writer.Write(data.Length);
 		writer.Write(data);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
-	public void VWWVWWVWVWWWWWWWVVVVVVWWVWVVVVVVWWWVWVWVVVWWVVV(DataRange record)
+	public void WriteReference14(DataRange range)
 	{
 		writer.Write((byte)103);
-		writer.Write(record.StartOffset);
-		writer.Write(record.Length);
+		writer.Write(range.StartOffset);
+		writer.Write(range.Length);
 	}
 }

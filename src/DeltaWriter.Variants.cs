@@ -1,5 +1,5 @@
 internal sealed partial class DeltaWriter : IDeltaWriter {
-	public void VVWWWWWWWWWWVVWWWVVWVVVVWWVWWWWWVVVWWVWWVVWVVWW(System.IO.Stream stream, long offset, long length)
+	public void WriteStreamRange12(System.IO.Stream stream, long offset, long length)
 	{
 		writer.Write(unchecked((byte)(-76)));
 		writer.Write(length);
@@ -9,7 +9,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
 			byte[] buffer = new byte[(int)System.Math.Min(length, 1048576)];
 			int read;
 			long total = 0;
-			while ((read = stream.Read(buffer, 0, (int)System.Math.Min(length - total, (long)buffer.Length))) > 0) {
+			while ((read = stream.Read(buffer, 0, (int)System.Math.Min(length - total, buffer.Length))) > 0) {
 				total += read;
 				writer.Write(buffer, 0, read);
 			}
@@ -17,12 +17,12 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
 			stream.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void WWVWWVVWVVWWWWVVWVWWWWWVVWWWVWVWVWVVVVWVVVVVWWV(DataRange entry) {
+	public void WriteReference10(DataRange range) {
 		writer.Write(unchecked((byte)(-14)));
-		writer.Write(entry.StartOffset);
-		writer.Write(entry.Length);
+		writer.Write(range.StartOffset);
+		writer.Write(range.Length);
 	}
-	public void WVWWVVVVWVWWWVVWVWVVWVWVWWVWWWWWWWVVWVVVWWVWVVV(System.IO.Stream stream, long offset, long length)
+	public void WriteStreamRange13(System.IO.Stream stream, long offset, long length)
 	{
 		writer.Write((byte)133);
 		writer.Write(length);
@@ -32,7 +32,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
 			byte[] buffer = new byte[(int)System.Math.Min(length, 25)];
 			int read;
 			long total = 0;
-			while ((read = stream.Read(buffer, 0, (int)System.Math.Min(length - total, (long)buffer.Length))) > 0) {
+			while ((read = stream.Read(buffer, 0, (int)System.Math.Min(length - total, buffer.Length))) > 0) {
 				total += read;
 				writer.Write(buffer, 0, read);
 			}
@@ -40,22 +40,22 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
 			stream.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void WWWWWWVVVVWWWWWVVVWVVWWWWWWWWWWWWVVVVWWVWVWVWWV() {
+	public void NoOp17() {
 	}
-	public void WWVVVWWWVVWVWVVWWWVVWVVVWVVVVVVWVVWVVWVWWVWWWVV(IHashAlgorithm item, byte[] data) {
+	public void WriteFlaggedEntry7(IHashAlgorithm hashAlgorithm, byte[] data) {
 		writer.Write(BinaryFormat.DeltaHeader);
-		writer.Write((byte)1);
-		writer.Write(item.Name);
+		writer.Write(BinaryFormat.Version);
+		writer.Write(hashAlgorithm.Name);
 		writer.Write(data.Length);
 		writer.Write(data);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
-	public void VVWWVWVVWWVVVVVVVWWVVVWWWWWWWVVWWVWVVVWWWVVVVWW(DataRange entry) {
+	public void WriteReference11(DataRange range) {
 		writer.Write((byte)33);
-		writer.Write(entry.StartOffset);
-		writer.Write(entry.Length);
+		writer.Write(range.StartOffset);
+		writer.Write(range.Length);
 	}
-	public void WWVWWWVVWWWVVVWVVWWVVWVVVVWVWWVVWWVWVVVVWVWVVVV(System.IO.Stream stream, long offset, long length)
+	public void WriteStreamRange14(System.IO.Stream stream, long offset, long length)
 	{
 		writer.Write((byte)129);
 		writer.Write(length);
@@ -65,7 +65,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
 			byte[] buffer = new byte[(int)System.Math.Min(length, 56)];
 			int read;
 			long total = 0;
-			while ((read = stream.Read(buffer, 0, (int)System.Math.Min(length - total, (long)buffer.Length))) > 0) {
+			while ((read = stream.Read(buffer, 0, (int)System.Math.Min(length - total, buffer.Length))) > 0) {
 				total += read;
 				writer.Write(buffer, 0, read);
 			}
@@ -73,27 +73,27 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
 			stream.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void WVVVWWWWVWWWVVVVWVVWVWWWVVVWVVVWWVVWWWVVVVWVWWV() {
+	public void NoOp18() {
 	}
-	public void WVWVVVVWVWWVWVVWVWVVVVWWVWWWVVWWVWWWWWVVWWVWVVW(IHashAlgorithm item, byte[] data) {
+	public void WritePlainEntry4(IHashAlgorithm hashAlgorithm, byte[] data) {
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write((byte)0);
-		writer.Write(item.Name);
+		writer.Write(hashAlgorithm.Name);
 		writer.Write(data.Length);
 		writer.Write(data);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
-	public void WVWWVVWWVWVVVVVVVWVVWVVVWWVVVWVWVVVWVVVVVVWWVWV(IHashAlgorithm item, byte[] data) {
+	public void WriteFlaggedEntry8(IHashAlgorithm hashAlgorithm, byte[] data) {
 		writer.Write(BinaryFormat.DeltaHeader);
-		writer.Write((byte)1);
-		writer.Write(item.Name);
+		writer.Write(BinaryFormat.Version);
+		writer.Write(hashAlgorithm.Name);
 		writer.Write(data.Length);
 		writer.Write(data);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
-	public void WWWWVWWVWWWWVWWWWVWWWVVWWVVVVVVWWWWWWVWVWVVWVVV() {
+	public void NoOp19() {
 	}
-	public void WWWVVWWWWVVWWVVWVWWWVWVVVWVWWVWVWVVWWVWVVVWVVVV(System.IO.Stream stream, long offset, long length)
+	public void WriteStreamRange15(System.IO.Stream stream, long offset, long length)
 	{
 		writer.Write(unchecked((byte)(-85)));
 		writer.Write(length);
@@ -103,7 +103,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
 			byte[] buffer = new byte[(int)System.Math.Min(length, 1048576)];
 			int read;
 			long total = 0;
-			while ((read = stream.Read(buffer, 0, (int)System.Math.Min(length - total, (long)buffer.Length))) > 0) {
+			while ((read = stream.Read(buffer, 0, (int)System.Math.Min(length - total, buffer.Length))) > 0) {
 				total += read;
 				writer.Write(buffer, 0, read);
 			}
@@ -111,7 +111,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
 			stream.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void WVVWVVWWWVWWVWVVVWVVVWVVWWVWVWVWVWWWVWVWVWVWVVV(System.IO.Stream stream, long offset, long length)
+	public void WriteStreamRange16(System.IO.Stream stream, long offset, long length)
 	{
 		writer.Write((byte)99);
 		writer.Write(length);
@@ -121,7 +121,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
 			byte[] buffer = new byte[(int)System.Math.Min(length, 86)];
 			int read;
 			long total = 0;
-			while ((read = stream.Read(buffer, 0, (int)System.Math.Min(length - total, (long)buffer.Length))) > 0) {
+			while ((read = stream.Read(buffer, 0, (int)System.Math.Min(length - total, buffer.Length))) > 0) {
 				total += read;
 				writer.Write(buffer, 0, read);
 			}
@@ -129,37 +129,37 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
 			stream.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void VWVVWWVVVVWVVVVWVWWWVVVVVVWWVWVWVVVVVWVVVVWVVVV() {
+	public void NoOp20() {
 	}
-	public void WVVVWVWWWWWWWVVWWVVVVVWVVWVWWVWVWWWWVWWVWVWVVVV() {
+	public void NoOp21() {
 	}
-	public void WWWVWVWVVVWVVWVVVWVWVVWVWVVVVVWVWWWVWWWVWVWWWVW(IHashAlgorithm item, byte[] data) {
+	public void WritePlainEntry5(IHashAlgorithm hashAlgorithm, byte[] data) {
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write((byte)0);
-		writer.Write(item.Name);
+		writer.Write(hashAlgorithm.Name);
 		writer.Write(data.Length);
 		writer.Write(data);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
-	public void WVVVWVVWVVWVVVWWVWVVWWVVWVWWVWWVVWVWVVWWWVVWVWV(IHashAlgorithm item, byte[] data) {
+	public void WriteFlaggedEntry9(IHashAlgorithm hashAlgorithm, byte[] data) {
 		writer.Write(BinaryFormat.DeltaHeader);
-		writer.Write((byte)1);
-		writer.Write(item.Name);
+		writer.Write(BinaryFormat.Version);
+		writer.Write(hashAlgorithm.Name);
 		writer.Write(data.Length);
 		writer.Write(data);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
-	public void VVVVVVVVVWVVWVWVVWVWVWWWVVWWVVVVWWVWVWWWWWWVVWW() {
+	public void NoOp22() {
 	}
-	public void VVVWWVWWWVWVWWVVVWWWVVWVVVWWVWWWVWWWWWWWVVWWWVW(IHashAlgorithm item, byte[] data) {
+	public void WriteFlaggedEntry10(IHashAlgorithm hashAlgorithm, byte[] data) {
 		writer.Write(BinaryFormat.DeltaHeader);
-		writer.Write((byte)1);
-		writer.Write(item.Name);
+		writer.Write(BinaryFormat.Version);
+		writer.Write(hashAlgorithm.Name);
 		writer.Write(data.Length);
 		writer.Write(data);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
-	public void VVWVWVWWWVWVVVWWWWWWVWVWVVWWWVVVVVWWVWWVWVWVVVW(System.IO.Stream stream, long offset, long length)
+	public void WriteStreamRange17(System.IO.Stream stream, long offset, long length)
 	{
 		writer.Write(unchecked((byte)(-136)));
 		writer.Write(length);
@@ -169,7 +169,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
 			byte[] buffer = new byte[(int)System.Math.Min(length, 1048576)];
 			int read;
 			long total = 0;
-			while ((read = stream.Read(buffer, 0, (int)System.Math.Min(length - total, (long)buffer.Length))) > 0) {
+			while ((read = stream.Read(buffer, 0, (int)System.Math.Min(length - total, buffer.Length))) > 0) {
 				total += read;
 				writer.Write(buffer, 0, read);
 			}

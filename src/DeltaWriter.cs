@@ -10,20 +10,20 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		writer = new BinaryWriter(output);
 	}
 
-	public void VVWWVVWVWVVWWVVWWWVVWVVVVWVWVVVVVVWWVWWWWVWVWWV()
+	public void NoOp10()
 	{
 	}
 
-	public void WVVWVWVWWVWWVWWWWVWVVWWVVVWWWVVWWVVWWVVWWWWVWWV(DataRange item)
+	public void WriteReference4(DataRange range)
 	{
-		writer.Write(unchecked((byte)0xAD));
-		writer.Write(item.StartOffset);
-		writer.Write(item.Length);
+		writer.Write((byte)0xAD);
+		writer.Write(range.StartOffset);
+		writer.Write(range.Length);
 	}
 
-	public void VVVVWVWVVWWVWVWWVWWVWVWVWVWWVWWVVVWVWVVVVVVVWVV(Stream source, long offset, long length)
+	public void WriteStreamRange8(Stream source, long offset, long length)
 	{
-		writer.Write(unchecked((byte)0xC1));
+		writer.Write((byte)0xC1);
 		writer.Write(length);
 		long position = source.Position;
 		try
@@ -44,9 +44,9 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		}
 	}
 
-	public void WVWVVVVWWWVWVVWWWWVWVWWWWWVVWWVVWVVWWVVVVVWWVVV(Stream source, long offset, long length)
+	public void WriteStreamRange9(Stream source, long offset, long length)
 	{
-		writer.Write(unchecked((byte)0xBB));
+		writer.Write((byte)0xBB);
 		writer.Write(length);
 		long position = source.Position;
 		try
@@ -67,101 +67,101 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		}
 	}
 
-	public void VWVVVWVVWVVWVVWVWWWWWVVWVVVWWWWWVVVWWVVVWWVVVVW()
+	public void NoOp11()
 	{
 	}
 
-	public void WriteMetadata(IHashAlgorithm header, byte[] data)
+	public void WriteMetadata(IHashAlgorithm hashAlgorithm, byte[] data)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write(BinaryFormat.Version);
-		writer.Write(header.Name);
+		writer.Write(hashAlgorithm.Name);
 		writer.Write(data.Length);
 		writer.Write(data);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
 
-	public void VWVWVVVVWWWVWVVVVVWVVWWVWVWWVVWVVWVVWVWVVVVWWVV(DataRange item)
+	public void WriteReference5(DataRange range)
 	{
-		writer.Write(unchecked((byte)0xB1));
-		writer.Write(item.StartOffset);
-		writer.Write(item.Length);
+		writer.Write((byte)0xB1);
+		writer.Write(range.StartOffset);
+		writer.Write(range.Length);
 	}
 
-	public void WriteCopyCommand(DataRange item)
+	public void WriteCopyCommand(DataRange range)
 	{
 		writer.Write((byte)0x60);
-		writer.Write(item.StartOffset);
-		writer.Write(item.Length);
+		writer.Write(range.StartOffset);
+		writer.Write(range.Length);
 	}
 
-	public void WWVWVVVVVVVWWVVVVWWWWWVWWVVVWWVWVVWWVWWVWWVVWWW(IHashAlgorithm header, byte[] data)
+	public void WriteFlaggedEntry4(IHashAlgorithm hashAlgorithm, byte[] data)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
-		writer.Write((byte)1);
-		writer.Write(header.Name);
+		writer.Write(BinaryFormat.Version);
+		writer.Write(hashAlgorithm.Name);
 		writer.Write(data.Length);
 		writer.Write(data);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
 
-	public void VVVVVWWWWWWWVVWWVVWVVWVWVWWWWWWWWWWVVVWVWVVWWWW(DataRange item)
+	public void WriteReference6(DataRange range)
 	{
 		writer.Write((byte)0x2C);
-		writer.Write(item.StartOffset);
-		writer.Write(item.Length);
+		writer.Write(range.StartOffset);
+		writer.Write(range.Length);
 	}
 
-	public void WWWVVVWVWWWWVWVVWVWVWVVWVVWWWWVVWWVVWWWWVWWVVWV()
+	public void NoOp12()
 	{
 	}
 
-	public void VWVVVWWWWVVWWVWWWVVVWWWWWVVWVWWWWVVVVWVVVVVWWWV()
+	public void NoOp13()
 	{
 	}
 
-	public void WVWWVWVVVWWVVWWVVVVVVVVVWVVVWVVVWVVWVVVWWVVVWWW(DataRange item)
+	public void WriteReference7(DataRange range)
 	{
-		writer.Write(unchecked((byte)0x88));
-		writer.Write(item.StartOffset);
-		writer.Write(item.Length);
+		writer.Write((byte)0x88);
+		writer.Write(range.StartOffset);
+		writer.Write(range.Length);
 	}
 
-	public void VWWVWVWWWWWVVWWVVWWVVWWWWWVVWWWWWVWWVVWVWWWVWWV(IHashAlgorithm header, byte[] data)
+	public void WritePlainEntry3(IHashAlgorithm hashAlgorithm, byte[] data)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write((byte)0);
-		writer.Write(header.Name);
+		writer.Write(hashAlgorithm.Name);
 		writer.Write(data.Length);
 		writer.Write(data);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
 
-	public void WWWVVWVVWVVVVVWWWWVWWWWWWWVVWVWVWVWVWVWVVVVWVWW(IHashAlgorithm header, byte[] data)
+	public void WriteFlaggedEntry5(IHashAlgorithm hashAlgorithm, byte[] data)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
-		writer.Write((byte)1);
-		writer.Write(header.Name);
+		writer.Write(BinaryFormat.Version);
+		writer.Write(hashAlgorithm.Name);
 		writer.Write(data.Length);
 		writer.Write(data);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
 
-	public void VWWVVVWWWVWVVWVWWWWWVVWVVWVWWVVWVWWWVWWWVVVVVWV(IHashAlgorithm header, byte[] data)
+	public void WriteFlaggedEntry6(IHashAlgorithm hashAlgorithm, byte[] data)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
-		writer.Write((byte)1);
-		writer.Write(header.Name);
+		writer.Write(BinaryFormat.Version);
+		writer.Write(hashAlgorithm.Name);
 		writer.Write(data.Length);
 		writer.Write(data);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
 
-	public void WWWVVWVWVVWVWWWVWWVWVWVWVVWVWWWVWWVWVWWVWWVVWVV()
+	public void NoOp14()
 	{
 	}
 
-	public void WVWVWWVWVVWWWWVVVWWWVVWVWVWVVVVVVVWWVVWVWVVWVWW(Stream source, long offset, long length)
+	public void WriteStreamRange10(Stream source, long offset, long length)
 	{
 		writer.Write((byte)0x9E);
 		writer.Write(length);
@@ -184,29 +184,29 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		}
 	}
 
-	public void VWVVVWVWVVWVVVWVWVWVVVVVVVWWVVWVVVWWWWWWVWWVWVV(DataRange item)
+	public void WriteReference8(DataRange range)
 	{
 		writer.Write((byte)0x3F);
-		writer.Write(item.StartOffset);
-		writer.Write(item.Length);
+		writer.Write(range.StartOffset);
+		writer.Write(range.Length);
 	}
 
-	public void WWWVWWWVVVVWWWWVWWWWVWWWWWVWWWWVVVWVVVWWVWWVWWV()
+	public void NoOp15()
 	{
 	}
 
-	public void VWVVWVVWVWWVVWWVWWVVWVWWWWWVVWWVWWWVWWWVWVVVWVV(DataRange item)
+	public void WriteReference9(DataRange range)
 	{
 		writer.Write((byte)0x53);
-		writer.Write(item.StartOffset);
-		writer.Write(item.Length);
+		writer.Write(range.StartOffset);
+		writer.Write(range.Length);
 	}
 
-	public void WWVVWVVWWVWVWWVVWVVWVVVVWVVVVVWVWVWVVWWWWWVVVVW()
+	public void NoOp16()
 	{
 	}
 
-	public void WVWWVWWWVWWVVWVVVWVVWWVVVWWVVVWWVVWVVVVWVWWVWVW(Stream source, long offset, long length)
+	public void WriteStreamRange11(Stream source, long offset, long length)
 	{
 		writer.Write((byte)0x54);
 		writer.Write(length);
