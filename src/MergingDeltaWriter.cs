@@ -4,7 +4,7 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
 
     private DataRange pending;
 
-    public void VVWWWWWVVVVWVVVVVWWWVWVWWWVWWWVVWVWVVWWVVVVVVVV(DataRange range)
+    public void WriteCopyCommand2(DataRange range)
     {
         if (
             pending.Length > 0L
@@ -18,11 +18,11 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
             return;
         }
 
-        FlushLonger4();
+        FlushNonEmpty8();
         pending = range;
     }
 
-    public void WVWVWVVWVVVWWVWVWWVWWVVVVWWWVWWVWVVWVWVVWVVVVWW()
+    public void Finish2()
     {
         FlushNonEmpty3();
         inner.Finish();
@@ -39,7 +39,7 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         pending = default(DataRange);
     }
 
-    private void FlushLonger()
+    private void FlushNonEmpty5()
     {
         if (pending.Length <= 0L)
         {
@@ -50,61 +50,61 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         pending = default(DataRange);
     }
 
-    public void VWWVWWWVWWWVWWWVVVVWWVWWVWVWVVWWWWVVWWVWVWVWVVV(
-        IHashAlgorithm target,
+    public void WriteMetadata2(
+        IHashAlgorithm hashAlgorithm,
         byte[] data
     )
     {
-        inner.WriteMetadata(target, data);
+        inner.WriteMetadata(hashAlgorithm, data);
     }
 
-    public void WWWVVWVWVWVWVWWVVWVVVVVWVVVWVWVWVWVVVVWVVWWVVWW()
+    public void Finish3()
     {
-        FlushLonger2();
+        FlushNonEmpty6();
         inner.Finish();
     }
 
-    public void VVWVVVVWVWWWWWVWWVWWVWWWWWWWVWVVWWVVWVVWVWVWVWV(
+    public void WriteDataCommand2(
         System.IO.Stream stream,
         long offset,
         long count
     )
     {
-        FlushLonger8();
+        FlushNonEmpty12();
         inner.WriteDataCommand(stream, offset, count);
     }
 
-    public void WVWWVVWWVWVVVVWWVWWWWVWWVVVWVWWVWVVWVWWVVWVWWWW(
-        IHashAlgorithm target,
+    public void WriteMetadata3(
+        IHashAlgorithm hashAlgorithm,
         byte[] data
     )
     {
-        inner.WriteMetadata(target, data);
+        inner.WriteMetadata(hashAlgorithm, data);
     }
 
-    public void WVWVWWWWVVVVWWWVWWVVVWWWVVWVVVWWWWVWVWWVVVWVWWW(
-        IHashAlgorithm target,
+    public void WriteMetadata4(
+        IHashAlgorithm hashAlgorithm,
         byte[] data
     )
     {
-        inner.WriteMetadata(target, data);
+        inner.WriteMetadata(hashAlgorithm, data);
     }
 
     public void WriteMetadata(
-        IHashAlgorithm target,
+        IHashAlgorithm hashAlgorithm,
         byte[] data
     )
     {
-        inner.WriteMetadata(target, data);
+        inner.WriteMetadata(hashAlgorithm, data);
     }
 
-    public void WVWWVWWWVWWVWVWWWVWVWWVWVWVVVVVWVWWVWWWWWWWVWVV()
+    public void Finish4()
     {
-        FlushLonger3();
+        FlushNonEmpty7();
         inner.Finish();
     }
 
-    public void WWWVVWWWVVWWWWVWWVWWVVVWVVWWWWWWWWVVVVWVVVWVVVW(
+    public void WriteDataCommand3(
         System.IO.Stream stream,
         long offset,
         long count
@@ -114,21 +114,21 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         inner.WriteDataCommand(stream, offset, count);
     }
 
-    public void WVVWWVVVVWWWWVWWWWVWWWWVVVVWWWVWVWWVWVVWWWVVWWV()
+    public void Finish5()
     {
-        FlushLonger9();
+        FlushNonEmpty13();
         inner.Finish();
     }
 
-    public void WWVWWVWWVVVWWVWWWVWVVVVVWVWWVWWWWVVWVVWWWWVVWWV(
-        IHashAlgorithm target,
+    public void WriteMetadata5(
+        IHashAlgorithm hashAlgorithm,
         byte[] data
     )
     {
-        inner.WriteMetadata(target, data);
+        inner.WriteMetadata(hashAlgorithm, data);
     }
 
-    public void WWVWVVVWWWVVVWVWVVVVWWVVVWWVVVVVVWVVVVWVWVWWWWW(
+    public void WriteDataCommand4(
         System.IO.Stream stream,
         long offset,
         long count
@@ -138,7 +138,7 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         inner.WriteDataCommand(stream, offset, count);
     }
 
-    public void VWVWWVWVWWWWWWVWVWVVWVVWVVVWWVWWWWWVWWWVVVVVWVV(DataRange range)
+    public void WriteCopyCommand3(DataRange range)
     {
         if (
             pending.Length > 0L
@@ -152,43 +152,43 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
             return;
         }
 
-        FlushLonger4();
+        FlushNonEmpty8();
         pending = range;
     }
 
-    public void VVVVWVVWVVWWWVVVWWWWVWWWVWVWVWWWVVWWVWVWVVVVWWV()
+    public void Finish6()
     {
-        FlushLonger3();
+        FlushNonEmpty7();
         inner.Finish();
     }
 
-    public void VWWVVVVWVVWWVWVVWVWWWWWVVWVWWVVVVVVWWVWVWWWWVWW(
-        IHashAlgorithm target,
+    public void WriteMetadata6(
+        IHashAlgorithm hashAlgorithm,
         byte[] data
     )
     {
-        inner.WriteMetadata(target, data);
+        inner.WriteMetadata(hashAlgorithm, data);
     }
 
-    public void VVWWVWWWVVVWVWWVVVVWVVVWWWVVVVVVWVVVWVWWVWVVWWV(
+    public void WriteDataCommand5(
         System.IO.Stream stream,
         long offset,
         long count
     )
     {
-        FlushLonger();
+        FlushNonEmpty5();
         inner.WriteDataCommand(stream, offset, count);
     }
 
-    public void VVWWWVWWVVWWWVVWWWVVVWVWVWWWWVVWWVWVVWWVVVWVWWV(
-        IHashAlgorithm target,
+    public void WriteMetadata7(
+        IHashAlgorithm hashAlgorithm,
         byte[] data
     )
     {
-        inner.WriteMetadata(target, data);
+        inner.WriteMetadata(hashAlgorithm, data);
     }
 
-    public void VVVVWWWVVVVVVVWVWVVWWVVVVVVVVVWWVVVWWVVVWVWVWVV(
+    public void WriteDataCommand6(
         System.IO.Stream stream,
         long offset,
         long count
@@ -198,19 +198,19 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         inner.WriteDataCommand(stream, offset, count);
     }
 
-    public void VVVWWWVWVWWVVVWWWVWVVVWVWWWVVVVWVVVWVVWWVVWWWVW()
+    public void Finish7()
     {
         FlushNonEmpty3();
         inner.Finish();
     }
 
-    public void WWWWWVWWWVWWVWVVVWVVWVVVVVVVWVVWWVWWVWWVVVWWVVV(
+    public void WriteDataCommand7(
         System.IO.Stream stream,
         long offset,
         long count
     )
     {
-        FlushLonger();
+        FlushNonEmpty5();
         inner.WriteDataCommand(stream, offset, count);
     }
 
@@ -235,41 +235,41 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         pending = default(DataRange);
     }
 
-    public void WVVWVWWWVWVVVVWVWWVVWWWWWVWWWWVVVVVWWVVVVVVWWWW()
+    public void Finish8()
     {
-        FlushLonger8();
+        FlushNonEmpty12();
         inner.Finish();
     }
 
-    public void WWVWWWVWWVVVVVVVVWWVWVWWVWVWWWWVVWVWWVWWVVWWWVV()
+    public void Finish9()
     {
-        FlushLonger6();
+        FlushNonEmpty10();
         inner.Finish();
     }
 
-    public void VVVWWWWWVVWWVVWWWVVWWWVVVVVVWVWWVWVWWVWVVWVWWWW()
+    public void Finish10()
     {
         FlushNonEmpty3();
         inner.Finish();
     }
 
-    public void WWWWVWWVWWWWVWWWWVWWWVVWWVVVVVVWWWWWWVWVWVVWVVV()
+    public void Finish11()
     {
         FlushNonEmpty();
         inner.Finish();
     }
 
-    public void WWVVWVWWWVWVWVVVVWVWVWVWWVWWWWWVVWVVWVWWVWWWWWV(
+    public void WriteDataCommand8(
         System.IO.Stream stream,
         long offset,
         long count
     )
     {
-        FlushLonger7();
+        FlushNonEmpty11();
         inner.WriteDataCommand(stream, offset, count);
     }
 
-    private void FlushLonger2()
+    private void FlushNonEmpty6()
     {
         if (pending.Length <= 0L)
         {
@@ -280,12 +280,12 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         pending = default(DataRange);
     }
 
-    public void WVWVVWVVVWWVWVWWWVVWWWVWVWWWVWWVWVWVVVWVWVVWVVV(
-        IHashAlgorithm target,
+    public void WriteMetadata8(
+        IHashAlgorithm hashAlgorithm,
         byte[] data
     )
     {
-        inner.WriteMetadata(target, data);
+        inner.WriteMetadata(hashAlgorithm, data);
     }
 
     public MergingDeltaWriter(
@@ -295,7 +295,7 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         this.inner = inner;
     }
 
-    private void FlushLonger3()
+    private void FlushNonEmpty7()
     {
         if (pending.Length <= 0L)
         {
@@ -306,13 +306,13 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         pending = default(DataRange);
     }
 
-    public void VVVWWWVWWVWWWVWVVVWWVVWWWVWWWVWWVVWVVVWWVVVVVVV()
+    public void Finish12()
     {
-        FlushLonger8();
+        FlushNonEmpty12();
         inner.Finish();
     }
 
-    public void WWVVVWVVVVWVVVWWWVVVVWVVWWVWVWWWVVVVVWWVVVVWVWW(
+    public void WriteDataCommand9(
         System.IO.Stream stream,
         long offset,
         long count
@@ -322,7 +322,7 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         inner.WriteDataCommand(stream, offset, count);
     }
 
-    public void WWVWVVVVVVWVWWVVVVWWVVWWVWWWWVWWWWWVVWVWWVWWWVV(
+    public void WriteCopyCommand4(
         DataRange range
     )
     {
@@ -353,7 +353,7 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         pending = default(DataRange);
     }
 
-    public void WVWWVVVVWVWWWVVWVWVVWVWVWWVWWWWWWWVVWVVVWWVWVVV(
+    public void WriteDataCommand10(
         System.IO.Stream stream,
         long offset,
         long count
@@ -363,7 +363,7 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         inner.WriteDataCommand(stream, offset, count);
     }
 
-    public void WVVWVWVWWVWWVWWWWVWVVWWVVVWWWVVWWVVWWVVWWWWVWWV(
+    public void WriteCopyCommand5(
         DataRange range
     )
     {
@@ -379,31 +379,31 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
             return;
         }
 
-        FlushLonger7();
+        FlushNonEmpty11();
         pending = range;
     }
 
-    public void VVWVWVWVWVWVWVWVVWVVVWWVVVWWWVWWWWVWWWVVVVVVVWW(IHashAlgorithm target, byte[] data)
+    public void WriteMetadata9(IHashAlgorithm hashAlgorithm, byte[] data)
     {
-        inner.WriteMetadata(target, data);
+        inner.WriteMetadata(hashAlgorithm, data);
     }
 
-    public void VVVVVVWWWVVVWVVVVWVVVVVWVVWVWVVVVWVWWVVWVVVVWWV(IHashAlgorithm target, byte[] data)
+    public void WriteMetadata10(IHashAlgorithm hashAlgorithm, byte[] data)
     {
-        inner.WriteMetadata(target, data);
+        inner.WriteMetadata(hashAlgorithm, data);
     }
 
-    public void VVWVWVVVWWWVVWVWVVWVVWWWVWVVVWWVWVWVWVWVVVVVWWV(
+    public void WriteDataCommand11(
         System.IO.Stream stream,
         long offset,
         long count
     )
     {
-        FlushLonger9();
+        FlushNonEmpty13();
         inner.WriteDataCommand(stream, offset, count);
     }
 
-    private void FlushLonger4()
+    private void FlushNonEmpty8()
     {
         if (pending.Length <= 0L)
         {
@@ -414,23 +414,23 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         pending = default(DataRange);
     }
 
-    public void VVWWWVVVWWVWVWVWWVVVWWVVWWWWVWVVWWWWWWVWWVWWVVW(
+    public void WriteDataCommand12(
         System.IO.Stream stream,
         long offset,
         long count
     )
     {
-        VWWWWVWVVWWWVVWVWVVWWWWVVVWVWVWWWVVVVWWVWWWWWVV();
+        FlushNonEmpty14();
         inner.WriteDataCommand(stream, offset, count);
     }
 
-    public void WVWWWVWWVVWWWWVWVVWVWVWWWWVWVVWWVVVVVWVWWWVVWWV()
+    public void Finish13()
     {
-        FlushLonger5();
+        FlushNonEmpty9();
         inner.Finish();
     }
 
-    public void VVVWVWWWWVWWVWVVWVVWWWVVVWVWWVVVVVWWWWWVWWVVWWW(
+    public void WriteDataCommand13(
         System.IO.Stream stream,
         long offset,
         long count
@@ -440,13 +440,13 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         inner.WriteDataCommand(stream, offset, count);
     }
 
-    public void VVVWVWWVVWVWVVVWWWVVVWVWVVVWWWWVWWVWVWWWWVWWVVV()
+    public void Finish14()
     {
-        FlushLonger();
+        FlushNonEmpty5();
         inner.Finish();
     }
 
-    private void FlushLonger5()
+    private void FlushNonEmpty9()
     {
         if (pending.Length <= 0L)
         {
@@ -457,7 +457,7 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         pending = default(DataRange);
     }
 
-    private void FlushLonger6()
+    private void FlushNonEmpty10()
     {
         if (pending.Length <= 0L)
         {
@@ -479,7 +479,7 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         pending = default(DataRange);
     }
 
-    private void FlushLonger7()
+    private void FlushNonEmpty11()
     {
         if (pending.Length <= 0L)
         {
@@ -490,41 +490,41 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         pending = default(DataRange);
     }
 
-    public void WVVWVWVVVWVWWWVWWVWWWWVWWVWWWVVVWVWVVWVVVWVWWVW()
+    public void Finish15()
     {
         FlushNonEmpty4();
         inner.Finish();
     }
 
-    public void WWWVWWWVWVVWVWWWWWWVVVVVWWWVWWVVVWVWVVWVVWVVWVW()
+    public void Finish16()
     {
-        FlushLonger3();
+        FlushNonEmpty7();
         inner.Finish();
     }
 
-    public void VWVWVVWWVWVVVWWWWWWVWWWWWVVVVWWVVWWWVWWWWWVVWVV(
-        IHashAlgorithm target,
+    public void WriteMetadata11(
+        IHashAlgorithm hashAlgorithm,
         byte[] data
     )
     {
-        inner.WriteMetadata(target, data);
+        inner.WriteMetadata(hashAlgorithm, data);
     }
 
-    public void VVVVVWWVVWWVVWVVVWWVWWVWVVVWVVWWVVWVVWWWVWWVWWV()
+    public void Finish17()
     {
         FlushNonEmpty3();
         inner.Finish();
     }
 
-    public void VVVVVWWWVWVWWWVVWWVVWWVWVWVWWWVWWWWWVWVWWWVVWWV(
-        IHashAlgorithm target,
+    public void WriteMetadata12(
+        IHashAlgorithm hashAlgorithm,
         byte[] data
     )
     {
-        inner.WriteMetadata(target, data);
+        inner.WriteMetadata(hashAlgorithm, data);
     }
 
-    public void VVVVWVWVVWWWWWWWVVVVWWVVWVVVWWWVWWVVWWWVWVWVVVW(
+    public void WriteDataCommand14(
         System.IO.Stream stream,
         long offset,
         long count
@@ -534,17 +534,17 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         inner.WriteDataCommand(stream, offset, count);
     }
 
-    public void VWVVWVVWWWWWWWVWVVVVVWVWVVVWWVVWVVVWWWWVVWWVWWV(
+    public void WriteDataCommand15(
         System.IO.Stream stream,
         long offset,
         long count
     )
     {
-        FlushLonger2();
+        FlushNonEmpty6();
         inner.WriteDataCommand(stream, offset, count);
     }
 
-    public void VWWWWVWVVWWWVVWVWVVWWWWVVVWVWVWWWVVVVWWVWWWWWVV()
+    public void FlushNonEmpty14()
     {
         if (pending.Length <= 0L)
         {
@@ -555,20 +555,20 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         pending = default(DataRange);
     }
 
-    public void VVWVWWWVVWVWWVVWWWWWWWWVVWVVVVVWVVWVVVWWWVVWWWV(
-        IHashAlgorithm target,
+    public void WriteMetadata13(
+        IHashAlgorithm hashAlgorithm,
         byte[] data
     )
     {
-        inner.WriteMetadata(target, data);
+        inner.WriteMetadata(hashAlgorithm, data);
     }
 
-    public void VWVVVVWWWVWWVWVWVVVWVVWVVWWVVVWVWWVVVWWVVWWWVWV(
-        IHashAlgorithm target,
+    public void WriteMetadata14(
+        IHashAlgorithm hashAlgorithm,
         byte[] data
     )
     {
-        inner.WriteMetadata(target, data);
+        inner.WriteMetadata(hashAlgorithm, data);
     }
 
     public void Finish()
@@ -577,7 +577,7 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         inner.Finish();
     }
 
-    public void WVVWWWWWVVVVWVWWWWVWWVWWVWVWVWWWVVVVWWWWVVWWVVV(
+    public void WriteCopyCommand6(
         DataRange range
     )
     {
@@ -593,11 +593,11 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
             return;
         }
 
-        FlushLonger5();
+        FlushNonEmpty9();
         pending = range;
     }
 
-    private void FlushLonger8()
+    private void FlushNonEmpty12()
     {
         if (pending.Length <= 0L)
         {
@@ -608,25 +608,25 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         pending = default(DataRange);
     }
 
-    public void WWVWWVWWVVVVVVVWVVWWVWWWWVVWWWWWWWVWWWVWVVVWVWV()
+    public void Finish18()
     {
-        FlushLonger9();
+        FlushNonEmpty13();
         inner.Finish();
     }
 
-    public void WVWWWVVWWWWWVVVWVWVVWVVWVWWWWWWWWWWWVWWWWWWVWWW()
+    public void Finish19()
     {
-        VWWWWVWVVWWWVVWVWVVWWWWVVVWVWVWWWVVVVWWVWWWWWVV();
+        FlushNonEmpty14();
         inner.Finish();
     }
 
-    public void VVWVWVVVWVVVVVWVVVVVWVVWVWWVVWWVWVVWVVVWVWVWVVV()
+    public void Finish20()
     {
         FlushNonEmpty2();
         inner.Finish();
     }
 
-    private void FlushLonger9()
+    private void FlushNonEmpty13()
     {
         if (pending.Length <= 0L)
         {
@@ -637,13 +637,13 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         pending = default(DataRange);
     }
 
-    public void VVVVWWVVWWVWWVVWWWVVWVWWWWVVVVWWWWVWWVVWVWWVWVW(
+    public void WriteDataCommand16(
         System.IO.Stream stream,
         long offset,
         long count
     )
     {
-        FlushLonger3();
+        FlushNonEmpty7();
         inner.WriteDataCommand(stream, offset, count);
     }
 
@@ -667,17 +667,17 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         pending = range;
     }
 
-    public void WVWWWWWVVVWWVWWVVVWVWWWWWVVWVVWVWWWVWWWVVVWVVWW(
+    public void WriteDataCommand17(
         System.IO.Stream stream,
         long offset,
         long count
     )
     {
-        FlushLonger2();
+        FlushNonEmpty6();
         inner.WriteDataCommand(stream, offset, count);
     }
 
-    public void VVVVWVWVVVVVVWWWVWVWWWWVWVVWVVWWVWVWWVVVVVWWWWW(
+    public void WriteDataCommand18(
         System.IO.Stream stream,
         long offset,
         long count
@@ -687,7 +687,7 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         inner.WriteDataCommand(stream, offset, count);
     }
 
-    public void WWWWWWWWVWVVVVVVVWWWVWVWVVVWWVVVWVVWWWWVVVVWVVW(DataRange range)
+    public void WriteCopyCommand7(DataRange range)
     {
         if (
             pending.Length > 0L
@@ -705,35 +705,35 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         pending = range;
     }
 
-    public void VWVWWWWWVVVVWWVVVVVWVWVWVWWVVWWWVWWWWVVVWVWWVVV()
+    public void Finish21()
     {
-        FlushLonger3();
+        FlushNonEmpty7();
         inner.Finish();
     }
 
-    public void WVWVWVWWVWWVVWVWVVVVWWWVVWVWWWVWVWWVVWVWVVWWWVW()
+    public void Finish22()
     {
-        FlushLonger4();
+        FlushNonEmpty8();
         inner.Finish();
     }
 
-    public void VWWVWWWWVVWWVWWWWWWWVVVVVVWVVWWWWVWWVVVVWVWWVVV()
+    public void Finish23()
     {
         FlushNonEmpty4();
         inner.Finish();
     }
 
-    public void WVVVVVVWWWVWWWVWWVVWVVWWWWVWVVWVVWVVVWWWWVWVWVW(
+    public void WriteDataCommand19(
         System.IO.Stream stream,
         long offset,
         long count
     )
     {
-        FlushLonger5();
+        FlushNonEmpty9();
         inner.WriteDataCommand(stream, offset, count);
     }
 
-    public void VWWVVWVWVWVWVWWVWVVVVWVWVVVVVWVWWWWWVVWWWWWVWVW(
+    public void WriteCopyCommand8(
         DataRange range
     )
     {
@@ -749,17 +749,17 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
             return;
         }
 
-        FlushLonger8();
+        FlushNonEmpty12();
         pending = range;
     }
 
-    public void VWVVWVVWVWWVVWWVVVVVVVWWWVWVWVWWVVVWVWWVVVWVWVW()
+    public void Finish24()
     {
-        FlushLonger9();
+        FlushNonEmpty13();
         inner.Finish();
     }
 
-    public void VVVVVWVVVVVVVVWVWWVWWWVVVWVWWVWVWWVWWVWWVVWWVWW(
+    public void WriteDataCommand20(
         System.IO.Stream stream,
         long offset,
         long count
@@ -769,7 +769,7 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         inner.WriteDataCommand(stream, offset, count);
     }
 
-    public void VVVWWWVWVWWWVVVWWWVWWVWVVWWWWVWVVVVVVVWVWVVVWVW(
+    public void WriteCopyCommand9(
         DataRange range
     )
     {
@@ -785,23 +785,23 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
             return;
         }
 
-        FlushLonger6();
+        FlushNonEmpty10();
         pending = range;
     }
 
-    public void WVVVWWWWVVVVWVVVVVVVVVWWWWWVVWWVVVVWVVVVWWVWVWW(
+    public void WriteDataCommand21(
         System.IO.Stream stream,
         long offset,
         long count
     )
     {
-        FlushLonger9();
+        FlushNonEmpty13();
         inner.WriteDataCommand(stream, offset, count);
     }
 
-    public void WVVVWVVVVWWWWWVWWVVVWVWVWWWWWVVWWVWWVWWWWWWVVWW()
+    public void Finish25()
     {
-        FlushLonger8();
+        FlushNonEmpty12();
         inner.Finish();
     }
 }
