@@ -2,8 +2,8 @@
  * Produces a delta of a source stream against a block signature, writing copy instructions for
  * blocks that match and raw byte ranges for everything else. The whole source is hashed first,
  * then rewound and scanned in buffer-sized pieces. At each offset a rolling checksum picks
- * candidate chunks from an index, and a strong hash confirms them. The handler accessors at the
- * end all share the single field ey.
+ * candidate chunks from an index, and a strong hash confirms them. The progress reporter
+ * accessors at the end all share the single field progressReporter.
  */
 using System.Collections.Generic;
 using System.IO;
@@ -12,11 +12,11 @@ namespace Temp
 {
     internal sealed partial class TempTest
     {
-        private IProgressReporter ey;
+        private IProgressReporter progressReporter;
 
         private IProgressReporter Progress
         {
-            get { return ey; }
+            get { return progressReporter; }
         }
 
         private Dictionary<uint, int> CreateChunkMap(IList<ChunkSignature> chunks, out int maxChunkSize, out int minChunkSize)
@@ -56,12 +56,12 @@ namespace Temp
         }
 
         /// <summary>
-        /// SetHandler and ReplaceHandler both overwrite ey.
+        /// SetProgressReporter and ReplaceProgressReporter both overwrite progressReporter.
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
-        public void SetHandler(IProgressReporter value)
+        public void SetProgressReporter(IProgressReporter value)
         {
-            ey = value;
+            progressReporter = value;
         }
 
         public void BuildDelta(Stream source, ISignatureReader signatureSource, IDeltaWriter output)
@@ -79,9 +79,9 @@ namespace Temp
             chunks = SortChunks(chunks);
 
             int minChunkLength, maxChunkLength;
-            // The loop at 84 starts from the looked-up index and walks forward while checksums
-            // match, so the index gives the first chunk for each checksum and equal checksums sit
-            // next to each other in the list.
+            // The matching loop below starts from the looked-up index and walks forward while
+            // checksums match, so the index gives the first chunk for each checksum and equal
+            // checksums sit next to each other in the list.
             var chunkIndex = CreateChunkMap(chunks, out maxChunkLength, out minChunkLength);
 
             var buffer        = new byte[DeltaBuilder.ReadBufferSize];
@@ -193,30 +193,31 @@ namespace Temp
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public void ReplaceHandler(IProgressReporter value)
+        public void ReplaceProgressReporter(IProgressReporter value)
         {
-            ey = value;
+            progressReporter = value;
         }
 
         /// <summary>
-        /// GetHandler, CurrentHandler and ActiveHandler all return the same ey.
+        /// GetProgressReporter, CurrentProgressReporter and ActiveProgressReporter all return the
+        /// same progressReporter.
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
-        public IProgressReporter GetHandler()
+        public IProgressReporter GetProgressReporter()
         {
-            return ey;
+            return progressReporter;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public IProgressReporter CurrentHandler()
+        public IProgressReporter CurrentProgressReporter()
         {
-            return ey;
+            return progressReporter;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public IProgressReporter ActiveHandler()
+        public IProgressReporter ActiveProgressReporter()
         {
-            return ey;
+            return progressReporter;
         }
     }
 }
