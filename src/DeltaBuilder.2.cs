@@ -74,8 +74,7 @@ internal sealed partial class DeltaBuilder {
         return chunks;
     }
 
-    public void BuildDeltaRelative(Stream newFileStream, SignatureReader signatureReader, DeltaWriter deltaWriter) {
-        int bufferSize = ReadBufferSize;
+    public void BuildDelta4(Stream newFileStream, SignatureReader signatureReader, DeltaWriter deltaWriter) {
         Signature signature = signatureReader.ReadSignature();
         List<ChunkSignature> chunks = signature.Chunks;
         byte[] newFileHash = signature.HashAlgorithm.ComputeHash(newFileStream);
@@ -84,7 +83,7 @@ internal sealed partial class DeltaBuilder {
         chunks = SortChunks(chunks);
         int minChunkSize, maxChunkSize;
         Dictionary<uint, int> chunkMap = CreateChunkMap(chunks, out maxChunkSize, out minChunkSize);
-        byte[] buffer = new byte[bufferSize];
+        byte[] buffer = new byte[ReadBufferSize];
         long lastMatchPosition = 0L;
         long fileSize = newFileStream.Length;
         Progress.ReportProgress("==============================================================\n\n", 1L, fileSize);
@@ -169,7 +168,7 @@ internal sealed partial class DeltaBuilder {
         return chunks;
     }
 
-    public void BuildDeltaAtPosition(Stream newFileStream, SignatureReader signatureReader, DeltaWriter deltaWriter) {
+    public void BuildDelta5(Stream newFileStream, SignatureReader signatureReader, DeltaWriter deltaWriter) {
         Signature signature = signatureReader.ReadSignature();
         List<ChunkSignature> chunks = signature.Chunks;
         byte[] newFileHash = signature.HashAlgorithm.ComputeHash(newFileStream);

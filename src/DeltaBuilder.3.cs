@@ -24,7 +24,6 @@ internal sealed partial class DeltaBuilder
 
 	public void BuildDelta(System.IO.Stream newFileStream, SignatureReader signatureReader, IDeltaWriter deltaWriter)
 	{
-		int bufferSize = ReadBufferSize;
 		Signature signature = signatureReader.ReadSignature();
 		System.Collections.Generic.List<ChunkSignature> blocks = signature.Chunks;
 		byte[] fileHash = signature.HashAlgorithm.ComputeHash(newFileStream);
@@ -33,13 +32,13 @@ internal sealed partial class DeltaBuilder
 		blocks = SortBlocks(blocks);
 		int shortBlockLength, blockLength;
 		System.Collections.Generic.Dictionary<uint, int> checksumIndex = CreateChunkMap(blocks, out blockLength, out shortBlockLength);
-		byte[] buffer = new byte[bufferSize];
+		byte[] buffer = new byte[ReadBufferSize];
 		long lastMatchEnd = 0L;
 		long totalLength = newFileStream.Length;
 		Progress.ReportProgress("*/*", 0L, totalLength);
 		while (true)
 		{
-			long chunkStart = newFileStream.Position;
+			long bufferStart = newFileStream.Position;
 			int bytesRead = newFileStream.Read(buffer, 0, buffer.Length);
 			if (bytesRead < 0)
 			{
@@ -50,7 +49,7 @@ internal sealed partial class DeltaBuilder
 			int windowLength = blockLength;
 			for (int offset = 0; offset < bytesRead - shortBlockLength + 1; offset++)
 			{
-				long position = chunkStart + offset;
+				long position = bufferStart + offset;
 				int remaining = bytesRead - offset;
 				if (remaining < blockLength)
 				{
@@ -106,9 +105,8 @@ internal sealed partial class DeltaBuilder
 		progressReporter = reporter;
 	}
 
-	public void BuildDeltaFromCurrent(System.IO.Stream newFileStream, SignatureReader signatureReader, IDeltaWriter deltaWriter)
+	public void BuildDelta6(System.IO.Stream newFileStream, SignatureReader signatureReader, IDeltaWriter deltaWriter)
 	{
-		int bufferSize = ReadBufferSize;
 		Signature signature = signatureReader.ReadSignature();
 		System.Collections.Generic.List<ChunkSignature> blocks = signature.Chunks;
 		byte[] fileHash = signature.HashAlgorithm.ComputeHash(newFileStream);
@@ -117,13 +115,13 @@ internal sealed partial class DeltaBuilder
 		blocks = SortBlocksByChecksum(blocks);
 		int shortBlockLength, blockLength;
 		System.Collections.Generic.Dictionary<uint, int> checksumIndex = CreateChunkMap(blocks, out blockLength, out shortBlockLength);
-		byte[] buffer = new byte[bufferSize];
+		byte[] buffer = new byte[ReadBufferSize];
 		long lastMatchEnd = 0L;
 		long totalLength = newFileStream.Length;
 		Progress.ReportProgress("UpdaterSafeMode", 0L, totalLength);
 		while (true)
 		{
-			long chunkStart = newFileStream.Position;
+			long bufferStart = newFileStream.Position;
 			int bytesRead = newFileStream.Read(buffer, 0, buffer.Length);
 			if (bytesRead < 1)
 			{
@@ -134,7 +132,7 @@ internal sealed partial class DeltaBuilder
 			int windowLength = blockLength;
 			for (int offset = 0; offset < bytesRead - shortBlockLength + 1; offset++)
 			{
-				long position = chunkStart + offset;
+				long position = bufferStart + offset;
 				int remaining = bytesRead - offset;
 				if (remaining < blockLength)
 				{
@@ -175,7 +173,7 @@ internal sealed partial class DeltaBuilder
 			{
 				break;
 			}
-			newFileStream.Position = newFileStream.Position - blockLength + 0L;
+			newFileStream.Position = newFileStream.Position - blockLength;
 		}
 		if (newFileStream.Length != lastMatchEnd)
 		{
@@ -206,7 +204,7 @@ internal sealed partial class DeltaBuilder
 		Progress.ReportProgress("ExecutableToRun", 1L, totalLength);
 		while (true)
 		{
-			long chunkStart = newFileStream.Position;
+			long bufferStart = newFileStream.Position;
 			int bytesRead = newFileStream.Read(buffer, 0, buffer.Length);
 			if (bytesRead < 0)
 			{
@@ -217,7 +215,7 @@ internal sealed partial class DeltaBuilder
 			int windowLength = blockLength;
 			for (int offset = 0; offset < bytesRead - shortBlockLength + 1; offset++)
 			{
-				long position = chunkStart + offset;
+				long position = bufferStart + offset;
 				int remaining = bytesRead - offset;
 				if (remaining < blockLength)
 				{

@@ -5,7 +5,6 @@ internal sealed partial class DeltaBuilder
 {
 	public void BuildDelta(Stream newFileStream, ISignatureReader signatureReader, IDeltaWriter deltaWriter)
 	{
-		int bufferSize = ReadBufferSize;
 		Signature signature = signatureReader.ReadSignature();
 		List<ChunkSignature> chunks = signature.Chunks;
 		byte[] fileHash = signature.HashAlgorithm.ComputeHash(newFileStream);
@@ -15,7 +14,7 @@ internal sealed partial class DeltaBuilder
 		int minChunkSize;
 		int maxChunkSize;
 		Dictionary<uint, int> chunkMap = CreateChunkMap(chunks, out maxChunkSize, out minChunkSize);
-		byte[] buffer = new byte[bufferSize];
+		byte[] buffer = new byte[ReadBufferSize];
 		long lastMatchPosition = 0L;
 		long fileSize = newFileStream.Length;
 		Progress.ReportProgress(" in ", 0L, fileSize);
@@ -73,7 +72,7 @@ internal sealed partial class DeltaBuilder
 			{
 				break;
 			}
-			newFileStream.Position = newFileStream.Position - maxChunkSize + 0L;
+			newFileStream.Position = newFileStream.Position - maxChunkSize;
 		}
 		if (newFileStream.Length != lastMatchPosition)
 		{
@@ -82,9 +81,8 @@ internal sealed partial class DeltaBuilder
 		deltaWriter.Finish();
 	}
 
-	public void BuildExtendedDelta(Stream newFileStream, ISignatureReader signatureReader, IDeltaWriter deltaWriter)
+	public void BuildDelta2(Stream newFileStream, ISignatureReader signatureReader, IDeltaWriter deltaWriter)
 	{
-		int bufferSize = ReadBufferSize;
 		Signature signature = signatureReader.ReadSignature();
 		List<ChunkSignature> chunks = signature.Chunks;
 		byte[] fileHash = signature.HashAlgorithm.ComputeHash(newFileStream);
@@ -94,7 +92,7 @@ internal sealed partial class DeltaBuilder
 		int minChunkSize;
 		int maxChunkSize;
 		Dictionary<uint, int> chunkMap = CreateChunkMap(chunks, out maxChunkSize, out minChunkSize);
-		byte[] buffer = new byte[bufferSize];
+		byte[] buffer = new byte[ReadBufferSize];
 		long lastMatchPosition = 0L;
 		long fileSize = newFileStream.Length;
 		Progress.ReportProgress("DownloadEx", 1L, fileSize);
@@ -161,9 +159,8 @@ internal sealed partial class DeltaBuilder
 		deltaWriter.Finish();
 	}
 
-	public void BuildFullDelta(Stream newFileStream, ISignatureReader signatureReader, IDeltaWriter deltaWriter)
+	public void BuildDelta3(Stream newFileStream, ISignatureReader signatureReader, IDeltaWriter deltaWriter)
 	{
-		int bufferSize = ReadBufferSize;
 		Signature signature = signatureReader.ReadSignature();
 		List<ChunkSignature> chunks = signature.Chunks;
 		byte[] fileHash = signature.HashAlgorithm.ComputeHash(newFileStream);
@@ -173,7 +170,7 @@ internal sealed partial class DeltaBuilder
 		int minChunkSize;
 		int maxChunkSize;
 		Dictionary<uint, int> chunkMap = CreateChunkMap(chunks, out maxChunkSize, out minChunkSize);
-		byte[] buffer = new byte[bufferSize];
+		byte[] buffer = new byte[ReadBufferSize];
 		long lastMatchPosition = 0L;
 		long fileSize = newFileStream.Length;
 		Progress.ReportProgress("===> [", 1L, fileSize);
@@ -231,7 +228,7 @@ internal sealed partial class DeltaBuilder
 			{
 				break;
 			}
-			newFileStream.Position = newFileStream.Position - maxChunkSize + 0L;
+			newFileStream.Position = newFileStream.Position - maxChunkSize;
 		}
 		if (newFileStream.Length != lastMatchPosition)
 		{
