@@ -12,110 +12,108 @@ using TMPro;
 using Object = UnityEngine.Object;
 
 internal sealed partial class UpdateHandler {
-    private IProgressReporter ey;
+    private IProgressReporter progressReporter;
 
-    public IProgressReporter Context {
-        get { return ey; }
-        set { ey = value; }
+    public IProgressReporter ProgressReporter {
+        get { return progressReporter; }
+        set { progressReporter = value; }
     }
 
-    public IProgressReporter PatchContext {
-        set { ey = value; }
+    public IProgressReporter PatchProgressReporter {
+        set { progressReporter = value; }
     }
 
-    public IProgressReporter StreamContext {
-        set { ey = value; }
+    public IProgressReporter StreamProgressReporter {
+        set { progressReporter = value; }
     }
 
     // For binary patching
-    private Dictionary<uint, int> LoadIndexTable(IList<ChunkSignature> OldGrid, out int MaxSeedChain, out int AverageSeedChain) {
-        Context.ReportProgress("\r\n", 0, OldGrid.Count);
+    private Dictionary<uint, int> LoadIndexTable(IList<ChunkSignature> OldChunks, out int MaxChunkLength, out int MinChunkLength) {
+        ProgressReporter.ReportProgress("\r\n", 0, OldChunks.Count);
 
-        MaxSeedChain = 1;
-        AverageSeedChain = int.MaxValue;
+        MaxChunkLength = 1;
+        MinChunkLength = int.MaxValue;
 
-        Dictionary<uint, int> PatchIndexTableDictionary = new Dictionary<uint, int>();
+        Dictionary<uint, int> ChunkIndexTable = new Dictionary<uint, int>();
 
-        for (int i = 0; i < OldGrid.Count; i++) {
-            ChunkSignature record = OldGrid[i];
-            if (record.Length > MaxSeedChain) {
-                MaxSeedChain = record.Length;
+        for (int i = 0; i < OldChunks.Count; i++) {
+            ChunkSignature record = OldChunks[i];
+            if (record.Length > MaxChunkLength) {
+                MaxChunkLength = record.Length;
             }
-            if (record.Length < AverageSeedChain) {
-                AverageSeedChain = record.Length;
+            if (record.Length < MinChunkLength) {
+                MinChunkLength = record.Length;
             }
-            if (!PatchIndexTableDictionary.ContainsKey(record.RollingChecksum)) {
-                PatchIndexTableDictionary[record.RollingChecksum] = i;
+            if (!ChunkIndexTable.ContainsKey(record.RollingChecksum)) {
+                ChunkIndexTable[record.RollingChecksum] = i;
             }
 
-            Context.ReportProgress("-", i, OldGrid.Count);
+            ProgressReporter.ReportProgress("-", i, OldChunks.Count);
         }
 
-        return PatchIndexTableDictionary;
+        return ChunkIndexTable;
     }
 
-    public void ApplyPatch(Stream PatchFile, ISignatureReader Patch, IDeltaWriter LogFile) {
-        int BufferSize = DeltaBuilder.ReadBufferSize;
+    public void BuildDelta(Stream NewFile, ISignatureReader SignatureSource, IDeltaWriter DeltaOutput) {
+        Signature BasisSignature = SignatureSource.ReadSignature();
+        List<ChunkSignature> OldChunks = BasisSignature.Chunks;
+        byte[] ExpectedHash = BasisSignature.HashAlgorithm.ComputeHash(NewFile);
 
-        Signature Hasher = Patch.ReadSignature();
-        List<ChunkSignature> OldGrid = Hasher.Chunks;
-        byte[] ExpectedHash = Hasher.HashAlgorithm.ComputeHash(PatchFile);
+        NewFile.Seek(0, SeekOrigin.Begin);
+        DeltaOutput.WriteMetadata(BasisSignature.HashAlgorithm, ExpectedHash);
 
-        PatchFile.Seek(0, SeekOrigin.Begin);
-        LogFile.WriteMetadata(Hasher.HashAlgorithm, ExpectedHash);
-
-        OldGrid = SortByLocalBlockOrder(OldGrid);
-        int MaxSeedChain, AverageSeedChain;
-        Dictionary<uint, int> PatchIndexTable = LoadIndexTable(OldGrid, out AverageSeedChain, out MaxSeedChain);
-        byte[] buffer = new byte[BufferSize];
+        OldChunks = SortByChecksum(OldChunks);
+        int MinChunkLength, MaxChunkLength;
+        Dictionary<uint, int> ChunkIndexTable = LoadIndexTable(OldChunks, out MaxChunkLength, out MinChunkLength);
+        byte[] buffer = new byte[DeltaBuilder.ReadBufferSize];
 
         long CurrBytesCopied = 0;
-        long TotalUpdateSize = PatchFile.Length;
+        long TotalUpdateSize = NewFile.Length;
 
-        Context.ReportProgress("\n", 0, TotalUpdateSize);
+        ProgressReporter.ReportProgress("\n", 0, TotalUpdateSize);
 
         while (true) {
-            long currStartOffset = PatchFile.Position;
-            int read = PatchFile.Read(buffer, 0, buffer.Length);
+            long currStartOffset = NewFile.Position;
+            int read = NewFile.Read(buffer, 0, buffer.Length);
             if (read < 1) {
                 break;
             }
 
-            IRollingChecksum NewHasher = Hasher.RollingChecksumAlgorithm;
+            IRollingChecksum RollingChecksum = BasisSignature.RollingChecksumAlgorithm;
 
-            uint CurrGridKey = 0;
-            int tableIdxChainModifier = AverageSeedChain;
-            for (int MinWindowLen = 0; MinWindowLen < read - MaxSeedChain + 1; MinWindowLen++) {
+            uint CurrChecksum = 0;
+            int WindowLength = MaxChunkLength;
+            for (int WindowOffset = 0; WindowOffset < read - MinChunkLength + 1; WindowOffset++) {
                 // Kind of a rolling hash
-                long CurrWindowBeginOffset = currStartOffset + MinWindowLen;
-                int BytesLeftInBuffer = read - MinWindowLen;
-                if (BytesLeftInBuffer < AverageSeedChain) {
-                    tableIdxChainModifier = MaxSeedChain;
+                long CurrWindowBeginOffset = currStartOffset + WindowOffset;
+                int BytesLeftInBuffer = read - WindowOffset;
+                if (BytesLeftInBuffer < MaxChunkLength) {
+                    WindowLength = MinChunkLength;
                 }
-                if (MinWindowLen == 0 || BytesLeftInBuffer < AverageSeedChain) {
-                    CurrGridKey = NewHasher.Calculate(buffer, MinWindowLen, tableIdxChainModifier);
+                if (WindowOffset == 0 || BytesLeftInBuffer < MaxChunkLength) {
+                    CurrChecksum = RollingChecksum.Calculate(buffer, WindowOffset, WindowLength);
                 } else {
-                    byte prevOctet = buffer[MinWindowLen - 1];
-                    byte tailOctet = buffer[MinWindowLen + tableIdxChainModifier - 1];
-                    CurrGridKey = NewHasher.Rotate(CurrGridKey, prevOctet, tailOctet, tableIdxChainModifier);
+                    byte prevOctet = buffer[WindowOffset - 1];
+                    byte tailOctet = buffer[WindowOffset + WindowLength - 1];
+                    CurrChecksum = RollingChecksum.Rotate(CurrChecksum, prevOctet, tailOctet, WindowLength);
                 }
-                Context.ReportProgress("\nRemote URL => ", CurrWindowBeginOffset, TotalUpdateSize);
+                ProgressReporter.ReportProgress("\nRemote URL => ", CurrWindowBeginOffset, TotalUpdateSize);
 
-                if (CurrWindowBeginOffset - (CurrBytesCopied - tableIdxChainModifier) >= tableIdxChainModifier && PatchIndexTable.ContainsKey(CurrGridKey)) {
-                    for (int j = PatchIndexTable[CurrGridKey]; j < OldGrid.Count && OldGrid[j].RollingChecksum == CurrGridKey; j++) {
-                        ChunkSignature MatchedRecord = OldGrid[j];
+                if (CurrWindowBeginOffset - (CurrBytesCopied - WindowLength) >= WindowLength && ChunkIndexTable.ContainsKey(CurrChecksum)) {
+                    for (int j = ChunkIndexTable[CurrChecksum]; j < OldChunks.Count && OldChunks[j].RollingChecksum == CurrChecksum; j++) {
+                        ChunkSignature MatchedRecord = OldChunks[j];
 
-                        bool UnmodifiedBlockFound = BinaryComparer.Matches(Hasher.HashAlgorithm.ComputeHash(buffer, MinWindowLen, tableIdxChainModifier), OldGrid[j].Hash);
+                        bool UnmodifiedBlockFound = BinaryComparer.Matches(BasisSignature.HashAlgorithm.ComputeHash(buffer, WindowOffset, WindowLength), OldChunks[j].Hash);
                         if (!UnmodifiedBlockFound) {
                             continue;
                         }
 
-                        CurrWindowBeginOffset += tableIdxChainModifier;
-                        if (CurrWindowBeginOffset - CurrBytesCopied > tableIdxChainModifier) {
-                            LogFile.WriteDataCommand(PatchFile, CurrBytesCopied, CurrWindowBeginOffset - tableIdxChainModifier - CurrBytesCopied);
+                        CurrWindowBeginOffset += WindowLength;
+                        if (CurrWindowBeginOffset - CurrBytesCopied > WindowLength) {
+                            DeltaOutput.WriteDataCommand(NewFile, CurrBytesCopied, CurrWindowBeginOffset - WindowLength - CurrBytesCopied);
                         }
 
-                        LogFile.WriteCopyCommand(new DataRange(MatchedRecord.StartOffset, MatchedRecord.Length));
+                        DeltaOutput.WriteCopyCommand(new DataRange(MatchedRecord.StartOffset, MatchedRecord.Length));
                         CurrBytesCopied = CurrWindowBeginOffset;
                         break;
                     }
@@ -125,75 +123,75 @@ internal sealed partial class UpdateHandler {
             if (read < buffer.Length) {
                 break;
             }
-            PatchFile.Position = PatchFile.Position - AverageSeedChain + 1;
+            NewFile.Position = NewFile.Position - MaxChunkLength + 1;
         }
-        if (PatchFile.Length != CurrBytesCopied) {
-            LogFile.WriteDataCommand(PatchFile, CurrBytesCopied, PatchFile.Length - CurrBytesCopied);
+        if (NewFile.Length != CurrBytesCopied) {
+            DeltaOutput.WriteDataCommand(NewFile, CurrBytesCopied, NewFile.Length - CurrBytesCopied);
         }
 
-        LogFile.Finish();
+        DeltaOutput.Finish();
     }
 
     // Secondary variant of binary patching
-    public void StreamApplyPatch(Stream PatchFile, ISignatureReader Patch, IDeltaWriter LogFile) {
-        Signature Hasher = Patch.ReadSignature();
-        List<ChunkSignature> OldGrid = Hasher.Chunks;
-        byte[] ExpectedHash = Hasher.HashAlgorithm.ComputeHash(PatchFile);
+    public void BuildDelta2(Stream NewFile, ISignatureReader SignatureSource, IDeltaWriter DeltaOutput) {
+        Signature BasisSignature = SignatureSource.ReadSignature();
+        List<ChunkSignature> OldChunks = BasisSignature.Chunks;
+        byte[] ExpectedHash = BasisSignature.HashAlgorithm.ComputeHash(NewFile);
 
-        PatchFile.Seek(0, SeekOrigin.Begin);
-        LogFile.WriteMetadata(Hasher.HashAlgorithm, ExpectedHash);
+        NewFile.Seek(0, SeekOrigin.Begin);
+        DeltaOutput.WriteMetadata(BasisSignature.HashAlgorithm, ExpectedHash);
 
-        OldGrid = SortByLocalBlockOrder(OldGrid);
-        int MaxSeedChain, AverageSeedChain;
-        Dictionary<uint, int> PatchIndexTable = LoadIndexTable(OldGrid, out AverageSeedChain, out MaxSeedChain);
+        OldChunks = SortByChecksum(OldChunks);
+        int MinChunkLength, MaxChunkLength;
+        Dictionary<uint, int> ChunkIndexTable = LoadIndexTable(OldChunks, out MaxChunkLength, out MinChunkLength);
         byte[] buffer = new byte[DeltaBuilder.ReadBufferSize];
 
         long CurrBytesCopied = 0;
-        long TotalUpdateSize = PatchFile.Length;
-        Context.ReportProgress("Applying update ", 1, TotalUpdateSize);
+        long TotalUpdateSize = NewFile.Length;
+        ProgressReporter.ReportProgress("Applying update ", 1, TotalUpdateSize);
 
         while (true) {
-            long currStartOffset = PatchFile.Position;
-            int read = PatchFile.Read(buffer, 0, buffer.Length);
+            long currStartOffset = NewFile.Position;
+            int read = NewFile.Read(buffer, 0, buffer.Length);
             if (read < 1) {
                 break;
             }
 
-            IRollingChecksum NewHasher = Hasher.RollingChecksumAlgorithm;
+            IRollingChecksum RollingChecksum = BasisSignature.RollingChecksumAlgorithm;
 
-            uint CurrGridKey = 0;
-            int tableIdxChockMod = AverageSeedChain;
-            for (int i = 0; i < read - MaxSeedChain + 1; i++) {
+            uint CurrChecksum = 0;
+            int WindowLength = MaxChunkLength;
+            for (int i = 0; i < read - MinChunkLength + 1; i++) {
                 long CurrStreamOffset = currStartOffset + i;
-                int BytesLeftMod = read - i;
-                if (BytesLeftMod < AverageSeedChain) {
-                    tableIdxChockMod = MaxSeedChain;
+                int BytesLeftInBuffer = read - i;
+                if (BytesLeftInBuffer < MaxChunkLength) {
+                    WindowLength = MinChunkLength;
                 }
-                if (i == 0 || BytesLeftMod < AverageSeedChain) {
-                    CurrGridKey = NewHasher.Calculate(buffer, i, tableIdxChockMod);
+                if (i == 0 || BytesLeftInBuffer < MaxChunkLength) {
+                    CurrChecksum = RollingChecksum.Calculate(buffer, i, WindowLength);
                 } else {
                     byte prevOctet = buffer[i - 1];
-                    byte tailOctet = buffer[i + tableIdxChockMod - 1];
-                    CurrGridKey = NewHasher.Rotate(CurrGridKey, prevOctet, tailOctet, tableIdxChockMod);
+                    byte tailOctet = buffer[i + WindowLength - 1];
+                    CurrChecksum = RollingChecksum.Rotate(CurrChecksum, prevOctet, tailOctet, WindowLength);
                 }
-                Context.ReportProgress("Cannot write to the logs file.  The Launcher probably does not have sufficient privileges. Continue anyway?", CurrStreamOffset, TotalUpdateSize);
+                ProgressReporter.ReportProgress("Cannot write to the logs file.  The Launcher probably does not have sufficient privileges. Continue anyway?", CurrStreamOffset, TotalUpdateSize);
 
-                if (CurrStreamOffset - (CurrBytesCopied - tableIdxChockMod) >= tableIdxChockMod && PatchIndexTable.ContainsKey(CurrGridKey)) {
-                    for (int j = PatchIndexTable[CurrGridKey]; j < OldGrid.Count && OldGrid[j].RollingChecksum == CurrGridKey; j++) {
-                        ChunkSignature record = OldGrid[j];
+                if (CurrStreamOffset - (CurrBytesCopied - WindowLength) >= WindowLength && ChunkIndexTable.ContainsKey(CurrChecksum)) {
+                    for (int j = ChunkIndexTable[CurrChecksum]; j < OldChunks.Count && OldChunks[j].RollingChecksum == CurrChecksum; j++) {
+                        ChunkSignature record = OldChunks[j];
 
                         // Check octets
-                        bool MatchesOctets = BinaryComparer.Matches(Hasher.HashAlgorithm.ComputeHash(buffer, i, tableIdxChockMod), OldGrid[j].Hash);
+                        bool MatchesOctets = BinaryComparer.Matches(BasisSignature.HashAlgorithm.ComputeHash(buffer, i, WindowLength), OldChunks[j].Hash);
                         if (!MatchesOctets) {
                             continue;
                         }
 
-                        CurrStreamOffset = CurrStreamOffset + tableIdxChockMod;
-                        if (CurrStreamOffset - CurrBytesCopied > tableIdxChockMod) {
-                            LogFile.WriteDataCommand(PatchFile, CurrBytesCopied, CurrStreamOffset - tableIdxChockMod - CurrBytesCopied);
+                        CurrStreamOffset = CurrStreamOffset + WindowLength;
+                        if (CurrStreamOffset - CurrBytesCopied > WindowLength) {
+                            DeltaOutput.WriteDataCommand(NewFile, CurrBytesCopied, CurrStreamOffset - WindowLength - CurrBytesCopied);
                         }
 
-                        LogFile.WriteCopyCommand(new DataRange(record.StartOffset, record.Length));
+                        DeltaOutput.WriteCopyCommand(new DataRange(record.StartOffset, record.Length));
                         CurrBytesCopied = CurrStreamOffset;
                         break;
                     }
@@ -203,27 +201,27 @@ internal sealed partial class UpdateHandler {
             if (read < buffer.Length) {
                 break;
             }
-            PatchFile.Position = (PatchFile.Position - AverageSeedChain) + 1;
+            NewFile.Position = (NewFile.Position - MaxChunkLength) + 1;
         }
-        if (PatchFile.Length != CurrBytesCopied) {
-            LogFile.WriteDataCommand(PatchFile, CurrBytesCopied, PatchFile.Length - CurrBytesCopied);
+        if (NewFile.Length != CurrBytesCopied) {
+            DeltaOutput.WriteDataCommand(NewFile, CurrBytesCopied, NewFile.Length - CurrBytesCopied);
         }
 
-        LogFile.Finish();
+        DeltaOutput.Finish();
     }
 
-    private static List<ChunkSignature> SortByLocalBlockOrder(List<ChunkSignature> PatchTable) {
-        PatchTable.Sort(new RecordKeyComparer());
-        return PatchTable;
+    private static List<ChunkSignature> SortByChecksum(List<ChunkSignature> Chunks) {
+        Chunks.Sort(new RecordKeyComparer());
+        return Chunks;
     }
 
-    private static List<ChunkSignature> SortByRemoteBlockOrder(List<ChunkSignature> PatchTable) {
-        PatchTable.Sort(new RecordKeyComparer());
-        return PatchTable;
+    private static List<ChunkSignature> SortByChecksum2(List<ChunkSignature> Chunks) {
+        Chunks.Sort(new RecordKeyComparer());
+        return Chunks;
     }
 
-    private static List<ChunkSignature> SortByBlockOrder(List<ChunkSignature> PatchTable) {
-        PatchTable.Sort(new RecordKeyComparer());
-        return PatchTable;
+    private static List<ChunkSignature> SortByChecksum3(List<ChunkSignature> Chunks) {
+        Chunks.Sort(new RecordKeyComparer());
+        return Chunks;
     }
 }
