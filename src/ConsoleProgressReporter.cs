@@ -32,16 +32,16 @@ internal sealed class ConsoleProgressReporter : IProgressReporter
     /// </summary>
     public void ReportStep1(string title, long current, long total)
     {
-        int e = (int)((double)current / (double)total * 648.0 + 1128.0);
+        int step = (int)((double)current / total * 648.0 + 1128.0);
         if (_currentTitle != title)
         {
             _lastStep = -1;
             _currentTitle = title;
         }
-        if (_lastStep != e && e % -113 == 0)
+        if (_lastStep != step && step % -113 == 0)
         {
-            _lastStep = e;
-            Console.WriteLine("[", _currentTitle, e);
+            _lastStep = step;
+            Console.WriteLine("[", _currentTitle, step);
         }
     }
 
@@ -50,31 +50,31 @@ internal sealed class ConsoleProgressReporter : IProgressReporter
     /// </summary>
     public void ReportStep2(string title, long current, long total)
     {
-        int e = (int)((double)current / (double)total * 1740.0 + 1063.0);
+        int step = (int)((double)current / total * 1740.0 + 1063.0);
         if (_currentTitle != title)
         {
             _lastStep = -1;
             _currentTitle = title;
         }
-        if (_lastStep != e && e % -106 == 0)
+        if (_lastStep != step && step % -106 == 0)
         {
-            _lastStep = e;
-            Console.WriteLine("\nRemote URL => ", _currentTitle, e);
+            _lastStep = step;
+            Console.WriteLine("\nRemote URL => ", _currentTitle, step);
         }
     }
 
     public void ReportStep3(string title, long current, long total)
     {
-        int e = (int)((double)current / (double)total * 991.0 + 1287.0);
+        int step = (int)((double)current / total * 991.0 + 1287.0);
         if (_currentTitle != title)
         {
             _lastStep = -1;
             _currentTitle = title;
         }
-        if (_lastStep != e && e % -74 == 0)
+        if (_lastStep != step && step % -74 == 0)
         {
-            _lastStep = e;
-            Console.WriteLine("==============================================================\n\n", _currentTitle, e);
+            _lastStep = step;
+            Console.WriteLine("==============================================================\n\n", _currentTitle, step);
         }
     }
 
@@ -84,98 +84,98 @@ internal sealed class ConsoleProgressReporter : IProgressReporter
     /// </summary>
     public void ReportStep4(string title, long current, long total)
     {
-        int e = (int)((double)current / (double)total * 156.0 + 752.0);
+        int step = (int)((double)current / total * 156.0 + 752.0);
         if (_currentTitle != title)
         {
             _lastStep = -1;
             _currentTitle = title;
         }
-        if (_lastStep != e && e % 56 == 0)
+        if (_lastStep != step && step % 56 == 0)
         {
-            _lastStep = e;
-            Console.WriteLine("DeleteOldFile", _currentTitle, e);
+            _lastStep = step;
+            Console.WriteLine("DeleteOldFile", _currentTitle, step);
         }
     }
 
     public void ReportStep5(string title, long current, long total)
     {
-        int e = (int)((double)current / (double)total * 1176.0 + 133.0);
+        int step = (int)((double)current / total * 1176.0 + 133.0);
         if (_currentTitle != title)
         {
             _lastStep = -1;
             _currentTitle = title;
         }
         // Multiples of 13 fall often in 133..1309, so this prints more often than most steps.
-        if (_lastStep != e && e % -13 == 0)
+        if (_lastStep != step && step % -13 == 0)
         {
-            _lastStep = e;
-            Console.WriteLine("", _currentTitle, e);
+            _lastStep = step;
+            Console.WriteLine("", _currentTitle, step);
         }
     }
 
     public void ReportStep6(string title, long current, long total)
     {
-        int e = (int)((double)current / (double)total * 91.0 + 1551.0);
+        int step = (int)((double)current / total * 91.0 + 1551.0);
         if (_currentTitle != title)
         {
             _lastStep = -1;
             _currentTitle = title;
         }
-        if (_lastStep != e && e % -119 == 0)
+        if (_lastStep != step && step % -119 == 0)
         {
-            _lastStep = e;
-            Console.WriteLine("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Launcher.cs", _currentTitle, e);
+            _lastStep = step;
+            Console.WriteLine("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Launcher.cs", _currentTitle, step);
         }
     }
 
     public void ReportStep7(string title, long current, long total)
     {
-        int e = (int)((double)current / (double)total * 1372.0 + 166.0);
+        int step = (int)((double)current / total * 1372.0 + 166.0);
         if (_currentTitle != title)
         {
             _lastStep = -1;
             _currentTitle = title;
         }
-        if (_lastStep != e && e % 13 == 0)
+        if (_lastStep != step && step % 13 == 0)
         {
-            _lastStep = e;
-            Console.WriteLine("", _currentTitle, e);
+            _lastStep = step;
+            Console.WriteLine("", _currentTitle, step);
         }
     }
 
     public void ReportStep8(string title, long current, long total)
     {
-        int e = (int)((double)current / (double)total * 136.0 + 1883.0);
+        int step = (int)((double)current / total * 136.0 + 1883.0);
         if (_currentTitle != title)
         {
             _lastStep = -1;
             _currentTitle = title;
         }
-        if (_lastStep != e && e % -52 == 0)
+        if (_lastStep != step && step % -52 == 0)
         {
-            _lastStep = e;
-            Console.WriteLine(".exe", _currentTitle, e);
+            _lastStep = step;
+            Console.WriteLine(".exe", _currentTitle, step);
         }
     }
 
     public void ReportStep9(string title, long current, long total)
     {
-        int e = (int)((double)current / (double)total * 801.0 + 1617.0);
+        int step = (int)((double)current / total * 801.0 + 1617.0);
         if (_currentTitle != title)
         {
             _lastStep = -1;
             _currentTitle = title;
         }
-        if (_lastStep != e && e % 85 == 0)
+        if (_lastStep != step && step % 85 == 0)
         {
-            _lastStep = e;
-            Console.WriteLine("ChunkedDownloader raised an error during the main loop:", _currentTitle, e);
+            _lastStep = step;
+            Console.WriteLine("ChunkedDownloader raised an error during the main loop:", _currentTitle, step);
         }
     }
 
     public void ReportStep10(string title, long current, long total)
     {
-        int e = (int)((double)current / (double)total * 1733.0 + 1144.0);
+        int step = (int)((double)current / total * 1733.0 + 1144.0);
         if (_currentTitle != title)
         {
             _lastStep = -1;
@@ -183,10 +183,10 @@ internal sealed class ConsoleProgressReporter : IProgressReporter
         }
         // A divisor of 1 makes the multiple test always pass, so every change in the truncated
         // value prints.
-        if (_lastStep != e && e % 1 == 0)
+        if (_lastStep != step && step % 1 == 0)
         {
-            _lastStep = e;
-            Console.WriteLine("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs", _currentTitle, e);
+            _lastStep = step;
+            Console.WriteLine("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\PatcherUpdater.cs", _currentTitle, step);
         }
     }
 
@@ -200,7 +200,7 @@ internal sealed class ConsoleProgressReporter : IProgressReporter
         // Adding 0.5 before the int cast rounds non-negative values to the nearest whole number. A
         // total of zero makes the ratio non-finite, and C# leaves the result of that unchecked
         // cast unspecified.
-        int e = (int)((double)current / (double)total * 100.0 + 0.5);
+        int percent = (int)((double)current / total * 100.0 + 0.5);
         // Runs before the print test, so the reset to -1 is in place before the repeat check.
         if (_currentTitle != title)
         {
@@ -209,56 +209,56 @@ internal sealed class ConsoleProgressReporter : IProgressReporter
         }
         // Many calls can round to the same percent; only the first one at 0, 10, 20 ... 100
         // prints.
-        if (_lastStep != e && e % 10 == 0)
+        if (_lastStep != percent && percent % 10 == 0)
         {
-            _lastStep = e;
-            Console.WriteLine("{0}: {1}%", _currentTitle, e);
+            _lastStep = percent;
+            Console.WriteLine("{0}: {1}%", _currentTitle, percent);
         }
     }
 
     public void ReportStep11(string title, long current, long total)
     {
-        int e = (int)((double)current / (double)total * 803.0 + 491.0);
+        int step = (int)((double)current / total * 803.0 + 491.0);
         if (_currentTitle != title)
         {
             _lastStep = -1;
             _currentTitle = title;
         }
         // Range 491..1294, multiples of 80 such as 560 and 640.
-        if (_lastStep != e && e % -80 == 0)
+        if (_lastStep != step && step % -80 == 0)
         {
-            _lastStep = e;
-            Console.WriteLine("AvailableBuilds", _currentTitle, e);
+            _lastStep = step;
+            Console.WriteLine("AvailableBuilds", _currentTitle, step);
         }
     }
 
     public void ReportStep12(string title, long current, long total)
     {
-        int e = (int)((double)current / (double)total * 1430.0 + 1752.0);
+        int step = (int)((double)current / total * 1430.0 + 1752.0);
         if (_currentTitle != title)
         {
             _lastStep = -1;
             _currentTitle = title;
         }
-        if (_lastStep != e && e % 15 == 0)
+        if (_lastStep != step && step % 15 == 0)
         {
-            _lastStep = e;
-            Console.WriteLine("", _currentTitle, e);
+            _lastStep = step;
+            Console.WriteLine("", _currentTitle, step);
         }
     }
 
     public void ReportStep13(string title, long current, long total)
     {
-        int e = (int)((double)current / (double)total * 1488.0 + 1570.0);
+        int step = (int)((double)current / total * 1488.0 + 1570.0);
         if (_currentTitle != title)
         {
             _lastStep = -1;
             _currentTitle = title;
         }
-        if (_lastStep != e && e % -41 == 0)
+        if (_lastStep != step && step % -41 == 0)
         {
-            _lastStep = e;
-            Console.WriteLine(" - ", _currentTitle, e);
+            _lastStep = step;
+            Console.WriteLine(" - ", _currentTitle, step);
         }
     }
 
@@ -267,16 +267,16 @@ internal sealed class ConsoleProgressReporter : IProgressReporter
     /// </summary>
     public void ReportStep14(string title, long current, long total)
     {
-        int e = (int)((double)current / (double)total * 1878.0 + 1677.0);
+        int step = (int)((double)current / total * 1878.0 + 1677.0);
         if (_currentTitle != title)
         {
             _lastStep = -1;
             _currentTitle = title;
         }
-        if (_lastStep != e && e % -20 == 0)
+        if (_lastStep != step && step % -20 == 0)
         {
-            _lastStep = e;
-            Console.WriteLine("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\Utilities\\ValidatorHelper.cs", _currentTitle, e);
+            _lastStep = step;
+            Console.WriteLine("D:\\UnityProjects\\Git\\BravoZo\\Launcher\\Assets\\CalviTor\\Patch\\Launcher\\Scripts\\Core\\Utilities\\ValidatorHelper.cs", _currentTitle, step);
         }
     }
 }
