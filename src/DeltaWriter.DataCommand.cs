@@ -3,31 +3,31 @@ using System.IO;
 
 internal sealed partial class DeltaWriter : IDeltaWriter
 {
-    public void WriteFlaggedEntry(IHashAlgorithm hashAlgorithm, byte[] data)
+    public void WriteMetadata12(IHashAlgorithm hashAlgorithm, byte[] hash)
     {
         writer.Write(BinaryFormat.DeltaHeader);
         writer.Write(BinaryFormat.Version);
         writer.Write(hashAlgorithm.Name);
-        writer.Write(data.Length);
-        writer.Write(data);
+        writer.Write(hash.Length);
+        writer.Write(hash);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void NoOp()
+    public void Finish15()
     {
     }
 
-    public void WriteFlaggedEntry2(IHashAlgorithm hashAlgorithm, byte[] data)
+    public void WriteMetadata13(IHashAlgorithm hashAlgorithm, byte[] hash)
     {
         writer.Write(BinaryFormat.DeltaHeader);
         writer.Write(BinaryFormat.Version);
         writer.Write(hashAlgorithm.Name);
-        writer.Write(data.Length);
-        writer.Write(data);
+        writer.Write(hash.Length);
+        writer.Write(hash);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void NoOp2()
+    public void Finish16()
     {
     }
 
@@ -54,17 +54,17 @@ internal sealed partial class DeltaWriter : IDeltaWriter
         }
     }
 
-    public void WriteFlaggedEntry3(IHashAlgorithm hashAlgorithm, byte[] data)
+    public void WriteMetadata14(IHashAlgorithm hashAlgorithm, byte[] hash)
     {
         writer.Write(BinaryFormat.DeltaHeader);
         writer.Write(BinaryFormat.Version);
         writer.Write(hashAlgorithm.Name);
-        writer.Write(data.Length);
-        writer.Write(data);
+        writer.Write(hash.Length);
+        writer.Write(hash);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteStreamRange2(Stream source, long offset, long length)
+    public void WriteDataCommand12(Stream source, long offset, long length)
     {
         writer.Write((byte)88);
         writer.Write(length);
@@ -87,23 +87,23 @@ internal sealed partial class DeltaWriter : IDeltaWriter
         }
     }
 
-    public void NoOp3()
+    public void Finish17()
     {
     }
 
-    public void NoOp4()
+    public void Finish18()
     {
     }
 
-    public void NoOp5()
+    public void Finish19()
     {
     }
 
-    public void NoOp6()
+    public void Finish20()
     {
     }
 
-    public void WriteStreamRange3(Stream source, long offset, long length)
+    public void WriteDataCommand13(Stream source, long offset, long length)
     {
         writer.Write((byte)215);
         writer.Write(length);
@@ -126,18 +126,18 @@ internal sealed partial class DeltaWriter : IDeltaWriter
         }
     }
 
-    public void NoOp7()
+    public void Finish21()
     {
     }
 
-    public void WriteReference(DataRange range)
+    public void WriteCopyCommand10(DataRange range)
     {
         writer.Write((byte)61);
         writer.Write(range.StartOffset);
         writer.Write(range.Length);
     }
 
-    public void WriteStreamRange4(Stream source, long offset, long length)
+    public void WriteDataCommand14(Stream source, long offset, long length)
     {
         writer.Write((byte)199);
         writer.Write(length);
@@ -160,28 +160,28 @@ internal sealed partial class DeltaWriter : IDeltaWriter
         }
     }
 
-    public void NoOp8()
+    public void Finish22()
     {
     }
 
-    public void WriteReference2(DataRange range)
+    public void WriteCopyCommand11(DataRange range)
     {
         writer.Write((byte)66);
         writer.Write(range.StartOffset);
         writer.Write(range.Length);
     }
 
-    public void WritePlainEntry(IHashAlgorithm hashAlgorithm, byte[] data)
+    public void WriteMetadata15(IHashAlgorithm hashAlgorithm, byte[] hash)
     {
         writer.Write(BinaryFormat.DeltaHeader);
         writer.Write((byte)0);
         writer.Write(hashAlgorithm.Name);
-        writer.Write(data.Length);
-        writer.Write(data);
+        writer.Write(hash.Length);
+        writer.Write(hash);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteStreamRange5(Stream source, long offset, long length)
+    public void WriteDataCommand15(Stream source, long offset, long length)
     {
         writer.Write((byte)209);
         writer.Write(length);
@@ -204,18 +204,18 @@ internal sealed partial class DeltaWriter : IDeltaWriter
         }
     }
 
-    public void NoOp9()
+    public void Finish23()
     {
     }
 
-    public void WriteReference3(DataRange range)
+    public void WriteCopyCommand12(DataRange range)
     {
         writer.Write((byte)234);
         writer.Write(range.StartOffset);
         writer.Write(range.Length);
     }
 
-    public void WriteStreamRange6(Stream source, long offset, long length)
+    public void WriteDataCommand16(Stream source, long offset, long length)
     {
         writer.Write((byte)169);
         writer.Write(length);
@@ -238,17 +238,17 @@ internal sealed partial class DeltaWriter : IDeltaWriter
         }
     }
 
-    public void WritePlainEntry2(IHashAlgorithm hashAlgorithm, byte[] data)
+    public void WriteMetadata16(IHashAlgorithm hashAlgorithm, byte[] hash)
     {
         writer.Write(BinaryFormat.DeltaHeader);
         writer.Write((byte)0);
         writer.Write(hashAlgorithm.Name);
-        writer.Write(data.Length);
-        writer.Write(data);
+        writer.Write(hash.Length);
+        writer.Write(hash);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
 
-    public void WriteStreamRange7(Stream source, long offset, long length)
+    public void WriteDataCommand17(Stream source, long offset, long length)
     {
         writer.Write((byte)125);
         writer.Write(length);

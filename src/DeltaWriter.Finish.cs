@@ -2,15 +2,15 @@ using System;
 using System.IO;
 
 internal sealed partial class DeltaWriter : IDeltaWriter {
-    public void WriteHeader(IHashAlgorithm hashAlgorithm, byte[] data) {
+    public void WriteMetadata21(IHashAlgorithm hashAlgorithm, byte[] hash) {
         writer.Write(BinaryFormat.DeltaHeader);
         writer.Write((byte)0);
         writer.Write(hashAlgorithm.Name);
-        writer.Write(data.Length);
-        writer.Write(data);
+        writer.Write(hash.Length);
+        writer.Write(hash);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
-    public void WriteRelativeRange(Stream source, long offset, long length) {
+    public void WriteDataCommand26(Stream source, long offset, long length) {
         writer.Write(unchecked((byte)(-200)));
         writer.Write(length);
         long position = source.Position;
@@ -27,13 +27,13 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             source.Seek(position, SeekOrigin.Begin);
         }
     }
-    public void NoOp26() {
+    public void Finish27() {
     }
     public void Finish() {
     }
-    public void NoOp27() {
+    public void Finish28() {
     }
-    public void WriteAbsoluteRange(Stream source, long offset, long length) {
+    public void WriteDataCommand27(Stream source, long offset, long length) {
         writer.Write((byte)193);
         writer.Write(length);
         long position = source.Position;
@@ -50,19 +50,19 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             source.Seek(position, SeekOrigin.Begin);
         }
     }
-    public void WriteReference15(DataRange range) {
+    public void WriteCopyCommand16(DataRange range) {
         writer.Write(unchecked((byte)(-34)));
         writer.Write(range.StartOffset);
         writer.Write(range.Length);
     }
-    public void NoOp28() {
+    public void Finish29() {
     }
-    public void WriteReference16(DataRange range) {
+    public void WriteCopyCommand17(DataRange range) {
         writer.Write(unchecked((byte)(-109)));
         writer.Write(range.StartOffset);
         writer.Write(range.Length);
     }
-    public void WriteAbsoluteRangeShifted(Stream source, long offset, long length) {
+    public void WriteDataCommand28(Stream source, long offset, long length) {
         writer.Write((byte)51);
         writer.Write(length);
         long position = source.Position;
@@ -79,12 +79,12 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             source.Seek(position, SeekOrigin.Begin);
         }
     }
-    public void WriteReference17(DataRange range) {
+    public void WriteCopyCommand18(DataRange range) {
         writer.Write(unchecked((byte)(-91)));
         writer.Write(range.StartOffset);
         writer.Write(range.Length);
     }
-    public void WriteRelativeRangeShifted(Stream source, long offset, long length) {
+    public void WriteDataCommand29(Stream source, long offset, long length) {
         writer.Write(unchecked((byte)(-169)));
         writer.Write(length);
         long position = source.Position;
@@ -101,7 +101,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             source.Seek(position, SeekOrigin.Begin);
         }
     }
-    public void WriteRelativeRangeTrimmed(Stream source, long offset, long length) {
+    public void WriteDataCommand30(Stream source, long offset, long length) {
         writer.Write(unchecked((byte)(-78)));
         writer.Write(length);
         long position = source.Position;
@@ -118,12 +118,12 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             source.Seek(position, SeekOrigin.Begin);
         }
     }
-    public void WriteReference18(DataRange range) {
+    public void WriteCopyCommand19(DataRange range) {
         writer.Write(unchecked((byte)(-21)));
         writer.Write(range.StartOffset);
         writer.Write(range.Length);
     }
-    public void WriteAbsoluteChunkedRange(Stream source, long offset, long length) {
+    public void WriteDataCommand31(Stream source, long offset, long length) {
         writer.Write(unchecked((byte)(-107)));
         writer.Write(length);
         long position = source.Position;
@@ -140,12 +140,12 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             source.Seek(position, SeekOrigin.Begin);
         }
     }
-    public void WriteReference19(DataRange range) {
+    public void WriteCopyCommand20(DataRange range) {
         writer.Write((byte)29);
         writer.Write(range.StartOffset);
         writer.Write(range.Length);
     }
-    public void WriteRelativeRangeLarge(Stream source, long offset, long length) {
+    public void WriteDataCommand32(Stream source, long offset, long length) {
         writer.Write((byte)189);
         writer.Write(length);
         long position = source.Position;
@@ -162,7 +162,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             source.Seek(position, SeekOrigin.Begin);
         }
     }
-    public void WriteAbsoluteRangeTrimmed(Stream source, long offset, long length) {
+    public void WriteDataCommand33(Stream source, long offset, long length) {
         writer.Write((byte)137);
         writer.Write(length);
         long position = source.Position;
@@ -179,15 +179,15 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             source.Seek(position, SeekOrigin.Begin);
         }
     }
-    public void WriteHeaderBlock(IHashAlgorithm hashAlgorithm, byte[] data) {
+    public void WriteMetadata22(IHashAlgorithm hashAlgorithm, byte[] hash) {
         writer.Write(BinaryFormat.DeltaHeader);
         writer.Write((byte)0);
         writer.Write(hashAlgorithm.Name);
-        writer.Write(data.Length);
-        writer.Write(data);
+        writer.Write(hash.Length);
+        writer.Write(hash);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
-    public void WriteRelativeRangeCompact(Stream source, long offset, long length) {
+    public void WriteDataCommand34(Stream source, long offset, long length) {
         writer.Write(unchecked((byte)(-9)));
         writer.Write(length);
         long position = source.Position;

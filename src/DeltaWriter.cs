@@ -10,18 +10,18 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		writer = new BinaryWriter(output);
 	}
 
-	public void NoOp10()
+	public void Finish2()
 	{
 	}
 
-	public void WriteReference4(DataRange range)
+	public void WriteCopyCommand2(DataRange range)
 	{
 		writer.Write((byte)0xAD);
 		writer.Write(range.StartOffset);
 		writer.Write(range.Length);
 	}
 
-	public void WriteStreamRange8(Stream source, long offset, long length)
+	public void WriteDataCommand2(Stream source, long offset, long length)
 	{
 		writer.Write((byte)0xC1);
 		writer.Write(length);
@@ -44,7 +44,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		}
 	}
 
-	public void WriteStreamRange9(Stream source, long offset, long length)
+	public void WriteDataCommand3(Stream source, long offset, long length)
 	{
 		writer.Write((byte)0xBB);
 		writer.Write(length);
@@ -67,21 +67,21 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		}
 	}
 
-	public void NoOp11()
+	public void Finish3()
 	{
 	}
 
-	public void WriteMetadata(IHashAlgorithm hashAlgorithm, byte[] data)
+	public void WriteMetadata(IHashAlgorithm hashAlgorithm, byte[] hash)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write(BinaryFormat.Version);
 		writer.Write(hashAlgorithm.Name);
-		writer.Write(data.Length);
-		writer.Write(data);
+		writer.Write(hash.Length);
+		writer.Write(hash);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
 
-	public void WriteReference5(DataRange range)
+	public void WriteCopyCommand3(DataRange range)
 	{
 		writer.Write((byte)0xB1);
 		writer.Write(range.StartOffset);
@@ -95,73 +95,73 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		writer.Write(range.Length);
 	}
 
-	public void WriteFlaggedEntry4(IHashAlgorithm hashAlgorithm, byte[] data)
+	public void WriteMetadata2(IHashAlgorithm hashAlgorithm, byte[] hash)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write(BinaryFormat.Version);
 		writer.Write(hashAlgorithm.Name);
-		writer.Write(data.Length);
-		writer.Write(data);
+		writer.Write(hash.Length);
+		writer.Write(hash);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
 
-	public void WriteReference6(DataRange range)
+	public void WriteCopyCommand4(DataRange range)
 	{
 		writer.Write((byte)0x2C);
 		writer.Write(range.StartOffset);
 		writer.Write(range.Length);
 	}
 
-	public void NoOp12()
+	public void Finish4()
 	{
 	}
 
-	public void NoOp13()
+	public void Finish5()
 	{
 	}
 
-	public void WriteReference7(DataRange range)
+	public void WriteCopyCommand5(DataRange range)
 	{
 		writer.Write((byte)0x88);
 		writer.Write(range.StartOffset);
 		writer.Write(range.Length);
 	}
 
-	public void WritePlainEntry3(IHashAlgorithm hashAlgorithm, byte[] data)
+	public void WriteMetadata3(IHashAlgorithm hashAlgorithm, byte[] hash)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write((byte)0);
 		writer.Write(hashAlgorithm.Name);
-		writer.Write(data.Length);
-		writer.Write(data);
+		writer.Write(hash.Length);
+		writer.Write(hash);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
 
-	public void WriteFlaggedEntry5(IHashAlgorithm hashAlgorithm, byte[] data)
+	public void WriteMetadata4(IHashAlgorithm hashAlgorithm, byte[] hash)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write(BinaryFormat.Version);
 		writer.Write(hashAlgorithm.Name);
-		writer.Write(data.Length);
-		writer.Write(data);
+		writer.Write(hash.Length);
+		writer.Write(hash);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
 
-	public void WriteFlaggedEntry6(IHashAlgorithm hashAlgorithm, byte[] data)
+	public void WriteMetadata5(IHashAlgorithm hashAlgorithm, byte[] hash)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write(BinaryFormat.Version);
 		writer.Write(hashAlgorithm.Name);
-		writer.Write(data.Length);
-		writer.Write(data);
+		writer.Write(hash.Length);
+		writer.Write(hash);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
 
-	public void NoOp14()
+	public void Finish6()
 	{
 	}
 
-	public void WriteStreamRange10(Stream source, long offset, long length)
+	public void WriteDataCommand4(Stream source, long offset, long length)
 	{
 		writer.Write((byte)0x9E);
 		writer.Write(length);
@@ -184,29 +184,29 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		}
 	}
 
-	public void WriteReference8(DataRange range)
+	public void WriteCopyCommand6(DataRange range)
 	{
 		writer.Write((byte)0x3F);
 		writer.Write(range.StartOffset);
 		writer.Write(range.Length);
 	}
 
-	public void NoOp15()
+	public void Finish7()
 	{
 	}
 
-	public void WriteReference9(DataRange range)
+	public void WriteCopyCommand7(DataRange range)
 	{
 		writer.Write((byte)0x53);
 		writer.Write(range.StartOffset);
 		writer.Write(range.Length);
 	}
 
-	public void NoOp16()
+	public void Finish8()
 	{
 	}
 
-	public void WriteStreamRange11(Stream source, long offset, long length)
+	public void WriteDataCommand5(Stream source, long offset, long length)
 	{
 		writer.Write((byte)0x54);
 		writer.Write(length);

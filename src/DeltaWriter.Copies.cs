@@ -1,5 +1,5 @@
 internal sealed partial class DeltaWriter : IDeltaWriter {
-	public void WriteStreamRange12(System.IO.Stream stream, long offset, long length)
+	public void WriteDataCommand6(System.IO.Stream stream, long offset, long length)
 	{
 		writer.Write(unchecked((byte)(-76)));
 		writer.Write(length);
@@ -17,12 +17,12 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
 			stream.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void WriteReference10(DataRange range) {
+	public void WriteCopyCommand8(DataRange range) {
 		writer.Write(unchecked((byte)(-14)));
 		writer.Write(range.StartOffset);
 		writer.Write(range.Length);
 	}
-	public void WriteStreamRange13(System.IO.Stream stream, long offset, long length)
+	public void WriteDataCommand7(System.IO.Stream stream, long offset, long length)
 	{
 		writer.Write((byte)133);
 		writer.Write(length);
@@ -40,22 +40,22 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
 			stream.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void NoOp17() {
+	public void Finish9() {
 	}
-	public void WriteFlaggedEntry7(IHashAlgorithm hashAlgorithm, byte[] data) {
+	public void WriteMetadata6(IHashAlgorithm hashAlgorithm, byte[] hash) {
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write(BinaryFormat.Version);
 		writer.Write(hashAlgorithm.Name);
-		writer.Write(data.Length);
-		writer.Write(data);
+		writer.Write(hash.Length);
+		writer.Write(hash);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
-	public void WriteReference11(DataRange range) {
+	public void WriteCopyCommand9(DataRange range) {
 		writer.Write((byte)33);
 		writer.Write(range.StartOffset);
 		writer.Write(range.Length);
 	}
-	public void WriteStreamRange14(System.IO.Stream stream, long offset, long length)
+	public void WriteDataCommand8(System.IO.Stream stream, long offset, long length)
 	{
 		writer.Write((byte)129);
 		writer.Write(length);
@@ -73,27 +73,27 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
 			stream.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void NoOp18() {
+	public void Finish10() {
 	}
-	public void WritePlainEntry4(IHashAlgorithm hashAlgorithm, byte[] data) {
+	public void WriteMetadata7(IHashAlgorithm hashAlgorithm, byte[] hash) {
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write((byte)0);
 		writer.Write(hashAlgorithm.Name);
-		writer.Write(data.Length);
-		writer.Write(data);
+		writer.Write(hash.Length);
+		writer.Write(hash);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
-	public void WriteFlaggedEntry8(IHashAlgorithm hashAlgorithm, byte[] data) {
+	public void WriteMetadata8(IHashAlgorithm hashAlgorithm, byte[] hash) {
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write(BinaryFormat.Version);
 		writer.Write(hashAlgorithm.Name);
-		writer.Write(data.Length);
-		writer.Write(data);
+		writer.Write(hash.Length);
+		writer.Write(hash);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
-	public void NoOp19() {
+	public void Finish11() {
 	}
-	public void WriteStreamRange15(System.IO.Stream stream, long offset, long length)
+	public void WriteDataCommand9(System.IO.Stream stream, long offset, long length)
 	{
 		writer.Write(unchecked((byte)(-85)));
 		writer.Write(length);
@@ -111,7 +111,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
 			stream.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void WriteStreamRange16(System.IO.Stream stream, long offset, long length)
+	public void WriteDataCommand10(System.IO.Stream stream, long offset, long length)
 	{
 		writer.Write((byte)99);
 		writer.Write(length);
@@ -129,37 +129,37 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
 			stream.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void NoOp20() {
+	public void Finish12() {
 	}
-	public void NoOp21() {
+	public void Finish13() {
 	}
-	public void WritePlainEntry5(IHashAlgorithm hashAlgorithm, byte[] data) {
+	public void WriteMetadata9(IHashAlgorithm hashAlgorithm, byte[] hash) {
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write((byte)0);
 		writer.Write(hashAlgorithm.Name);
-		writer.Write(data.Length);
-		writer.Write(data);
+		writer.Write(hash.Length);
+		writer.Write(hash);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
-	public void WriteFlaggedEntry9(IHashAlgorithm hashAlgorithm, byte[] data) {
+	public void WriteMetadata10(IHashAlgorithm hashAlgorithm, byte[] hash) {
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write(BinaryFormat.Version);
 		writer.Write(hashAlgorithm.Name);
-		writer.Write(data.Length);
-		writer.Write(data);
+		writer.Write(hash.Length);
+		writer.Write(hash);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
-	public void NoOp22() {
+	public void Finish14() {
 	}
-	public void WriteFlaggedEntry10(IHashAlgorithm hashAlgorithm, byte[] data) {
+	public void WriteMetadata11(IHashAlgorithm hashAlgorithm, byte[] hash) {
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write(BinaryFormat.Version);
 		writer.Write(hashAlgorithm.Name);
-		writer.Write(data.Length);
-		writer.Write(data);
+		writer.Write(hash.Length);
+		writer.Write(hash);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
-	public void WriteStreamRange17(System.IO.Stream stream, long offset, long length)
+	public void WriteDataCommand11(System.IO.Stream stream, long offset, long length)
 	{
 		writer.Write(unchecked((byte)(-136)));
 		writer.Write(length);

@@ -6,37 +6,37 @@ using UnityEngine;
 
 internal sealed partial class DeltaWriter : IDeltaWriter
 {
-	public void WriteFlaggedEntry11(IHashAlgorithm hashAlgorithm, byte[] data)
+	public void WriteMetadata23(IHashAlgorithm hashAlgorithm, byte[] hash)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write(BinaryFormat.Version);
 		writer.Write(hashAlgorithm.Name);
-		writer.Write(data.Length);
-		writer.Write(data);
+		writer.Write(hash.Length);
+		writer.Write(hash);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
 
-	public void WriteFlaggedEntry12(IHashAlgorithm hashAlgorithm, byte[] data)
+	public void WriteMetadata24(IHashAlgorithm hashAlgorithm, byte[] hash)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write(BinaryFormat.Version);
 		writer.Write(hashAlgorithm.Name);
-		writer.Write(data.Length);
-		writer.Write(data);
+		writer.Write(hash.Length);
+		writer.Write(hash);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
 
-	public void WritePlainEntry10(IHashAlgorithm hashAlgorithm, byte[] data)
+	public void WriteMetadata25(IHashAlgorithm hashAlgorithm, byte[] hash)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write((byte)0);
 		writer.Write(hashAlgorithm.Name);
-		writer.Write(data.Length);
-		writer.Write(data);
+		writer.Write(hash.Length);
+		writer.Write(hash);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
 
-	public void WriteStreamRange26(Stream source, long offset, long length)
+	public void WriteDataCommand35(Stream source, long offset, long length)
 	{
 		writer.Write(unchecked((byte)-49));
 		writer.Write(length);
@@ -61,24 +61,24 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		}
 	}
 
-	public void WriteReference20(DataRange range)
+	public void WriteCopyCommand21(DataRange range)
 	{
 		writer.Write((byte)57);
 		writer.Write(range.StartOffset);
 		writer.Write(range.Length);
 	}
 
-	public void WriteFlaggedEntry13(IHashAlgorithm hashAlgorithm, byte[] data)
+	public void WriteMetadata26(IHashAlgorithm hashAlgorithm, byte[] hash)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write(BinaryFormat.Version);
 		writer.Write(hashAlgorithm.Name);
-		writer.Write(data.Length);
-		writer.Write(data);
+		writer.Write(hash.Length);
+		writer.Write(hash);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
 
-	public void WriteStreamRange27(Stream source, long offset, long length)
+	public void WriteDataCommand36(Stream source, long offset, long length)
 	{
 		writer.Write((byte)24);
 		writer.Write(length);
@@ -103,7 +103,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		}
 	}
 
-	public void WriteStreamRange28(Stream source, long offset, long length)
+	public void WriteDataCommand37(Stream source, long offset, long length)
 	{
 		writer.Write((byte)44);
 		writer.Write(length);
@@ -128,56 +128,56 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		}
 	}
 
-	public void WriteReference21(DataRange range)
+	public void WriteCopyCommand22(DataRange range)
 	{
 		writer.Write((byte)41);
 		writer.Write(range.StartOffset);
 		writer.Write(range.Length);
 	}
 
-	public void WriteFlaggedEntry14(IHashAlgorithm hashAlgorithm, byte[] data)
+	public void WriteMetadata27(IHashAlgorithm hashAlgorithm, byte[] hash)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write(BinaryFormat.Version);
 		writer.Write(hashAlgorithm.Name);
-		writer.Write(data.Length);
-		writer.Write(data);
+		writer.Write(hash.Length);
+		writer.Write(hash);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
 
-	public void NoOp29()
+	public void Finish30()
 	{
 	}
 
-	public void WriteReference22(DataRange range)
+	public void WriteCopyCommand23(DataRange range)
 	{
 		writer.Write(unchecked((byte)-57));
 		writer.Write(range.StartOffset);
 		writer.Write(range.Length);
 	}
 
-	public void WriteReference23(DataRange range)
+	public void WriteCopyCommand24(DataRange range)
 	{
 		writer.Write(unchecked((byte)-2));
 		writer.Write(range.StartOffset);
 		writer.Write(range.Length);
 	}
 
-	public void WriteReference24(DataRange range)
+	public void WriteCopyCommand25(DataRange range)
 	{
 		writer.Write((byte)102);
 		writer.Write(range.StartOffset);
 		writer.Write(range.Length);
 	}
 
-	public void WriteReference25(DataRange range)
+	public void WriteCopyCommand26(DataRange range)
 	{
 		writer.Write(unchecked((byte)-14));
 		writer.Write(range.StartOffset);
 		writer.Write(range.Length);
 	}
 
-	public void WriteStreamRange29(Stream source, long offset, long length)
+	public void WriteDataCommand38(Stream source, long offset, long length)
 	{
 		writer.Write((byte)3);
 		writer.Write(length);
@@ -202,14 +202,14 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 		}
 	}
 
-	public void WriteReference26(DataRange range)
+	public void WriteCopyCommand27(DataRange range)
 	{
 		writer.Write((byte)76);
 		writer.Write(range.StartOffset);
 		writer.Write(range.Length);
 	}
 
-	public void WriteRelativeRange2(Stream source, long offset, long length)
+	public void WriteDataCommand39(Stream source, long offset, long length)
 	{
 		writer.Write((byte)126);
 		writer.Write(length);

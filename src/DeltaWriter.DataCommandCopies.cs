@@ -1,16 +1,16 @@
 using System.IO;
 internal sealed partial class DeltaWriter : IDeltaWriter
 {
-	public void WritePlainEntry6(IHashAlgorithm hashAlgorithm, byte[] data)
+	public void WriteMetadata17(IHashAlgorithm hashAlgorithm, byte[] hash)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write((byte)0);
 		writer.Write(hashAlgorithm.Name);
-		writer.Write(data.Length);
-		writer.Write(data);
+		writer.Write(hash.Length);
+		writer.Write(hash);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
-	public void WriteStreamRange18(System.IO.Stream source, long offset, long count)
+	public void WriteDataCommand18(System.IO.Stream source, long offset, long count)
 	{
 		writer.Write(unchecked((byte)(-96)));
 		writer.Write(count);
@@ -32,13 +32,13 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			source.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void WriteReference12(DataRange range)
+	public void WriteCopyCommand13(DataRange range)
 	{
 		writer.Write(unchecked((byte)(-110)));
 		writer.Write(range.StartOffset);
 		writer.Write(range.Length);
 	}
-	public void WriteStreamRange19(System.IO.Stream source, long offset, long count)
+	public void WriteDataCommand19(System.IO.Stream source, long offset, long count)
 	{
 		writer.Write((byte)181);
 		writer.Write(count);
@@ -60,7 +60,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			source.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void WriteStreamRange20(System.IO.Stream source, long offset, long count)
+	public void WriteDataCommand20(System.IO.Stream source, long offset, long count)
 	{
 		writer.Write((byte)154);
 		writer.Write(count);
@@ -82,16 +82,16 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			source.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void WritePlainEntry7(IHashAlgorithm hashAlgorithm, byte[] data)
+	public void WriteMetadata18(IHashAlgorithm hashAlgorithm, byte[] hash)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write((byte)0);
 		writer.Write(hashAlgorithm.Name);
-		writer.Write(data.Length);
-		writer.Write(data);
+		writer.Write(hash.Length);
+		writer.Write(hash);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
-	public void WriteStreamRange21(System.IO.Stream source, long offset, long count)
+	public void WriteDataCommand21(System.IO.Stream source, long offset, long count)
 	{
 		writer.Write((byte)77);
 		writer.Write(count);
@@ -113,13 +113,13 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			source.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void NoOp23()
+	public void Finish24()
 	{
 	}
-	public void NoOp24()
+	public void Finish25()
 	{
 	}
-	public void WriteStreamRange22(System.IO.Stream source, long offset, long count)
+	public void WriteDataCommand22(System.IO.Stream source, long offset, long count)
 	{
 		writer.Write((byte)179);
 		writer.Write(count);
@@ -141,7 +141,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			source.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void WriteStreamRange23(System.IO.Stream source, long offset, long count)
+	public void WriteDataCommand23(System.IO.Stream source, long offset, long count)
 	{
 		writer.Write((byte)164);
 		writer.Write(count);
@@ -163,10 +163,10 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			source.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void NoOp25()
+	public void Finish26()
 	{
 	}
-	public void WriteStreamRange24(System.IO.Stream source, long offset, long count)
+	public void WriteDataCommand24(System.IO.Stream source, long offset, long count)
 	{
 		writer.Write((byte)67);
 		writer.Write(count);
@@ -188,7 +188,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			source.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void WriteStreamRange25(System.IO.Stream source, long offset, long count)
+	public void WriteDataCommand25(System.IO.Stream source, long offset, long count)
 	{
 		writer.Write(unchecked((byte)(-23)));
 		writer.Write(count);
@@ -210,31 +210,31 @@ internal sealed partial class DeltaWriter : IDeltaWriter
 			source.Seek(savedPosition, System.IO.SeekOrigin.Begin);
 		}
 	}
-	public void WriteReference13(DataRange range)
+	public void WriteCopyCommand14(DataRange range)
 	{
 		writer.Write((byte)14);
 		writer.Write(range.StartOffset);
 		writer.Write(range.Length);
 	}
-	public void WritePlainEntry8(IHashAlgorithm hashAlgorithm, byte[] data)
+	public void WriteMetadata19(IHashAlgorithm hashAlgorithm, byte[] hash)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write((byte)0);
 		writer.Write(hashAlgorithm.Name);
-		writer.Write(data.Length);
-		writer.Write(data);
+		writer.Write(hash.Length);
+		writer.Write(hash);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
-	public void WritePlainEntry9(IHashAlgorithm hashAlgorithm, byte[] data)
+	public void WriteMetadata20(IHashAlgorithm hashAlgorithm, byte[] hash)
 	{
 		writer.Write(BinaryFormat.DeltaHeader);
 		writer.Write((byte)0);
 		writer.Write(hashAlgorithm.Name);
-		writer.Write(data.Length);
-		writer.Write(data);
+		writer.Write(hash.Length);
+		writer.Write(hash);
 		writer.Write(BinaryFormat.EndOfMetadata);
 	}
-	public void WriteReference14(DataRange range)
+	public void WriteCopyCommand15(DataRange range)
 	{
 		writer.Write((byte)103);
 		writer.Write(range.StartOffset);
