@@ -52,10 +52,10 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
 
     public void WriteMetadata2(
         IHashAlgorithm hashAlgorithm,
-        byte[] data
+        byte[] hash
     )
     {
-        inner.WriteMetadata(hashAlgorithm, data);
+        inner.WriteMetadata(hashAlgorithm, hash);
     }
 
     public void Finish3()
@@ -76,26 +76,26 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
 
     public void WriteMetadata3(
         IHashAlgorithm hashAlgorithm,
-        byte[] data
+        byte[] hash
     )
     {
-        inner.WriteMetadata(hashAlgorithm, data);
+        inner.WriteMetadata(hashAlgorithm, hash);
     }
 
     public void WriteMetadata4(
         IHashAlgorithm hashAlgorithm,
-        byte[] data
+        byte[] hash
     )
     {
-        inner.WriteMetadata(hashAlgorithm, data);
+        inner.WriteMetadata(hashAlgorithm, hash);
     }
 
     public void WriteMetadata(
         IHashAlgorithm hashAlgorithm,
-        byte[] data
+        byte[] hash
     )
     {
-        inner.WriteMetadata(hashAlgorithm, data);
+        inner.WriteMetadata(hashAlgorithm, hash);
     }
 
     public void Finish4()
@@ -122,10 +122,10 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
 
     public void WriteMetadata5(
         IHashAlgorithm hashAlgorithm,
-        byte[] data
+        byte[] hash
     )
     {
-        inner.WriteMetadata(hashAlgorithm, data);
+        inner.WriteMetadata(hashAlgorithm, hash);
     }
 
     public void WriteDataCommand4(
@@ -164,10 +164,10 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
 
     public void WriteMetadata6(
         IHashAlgorithm hashAlgorithm,
-        byte[] data
+        byte[] hash
     )
     {
-        inner.WriteMetadata(hashAlgorithm, data);
+        inner.WriteMetadata(hashAlgorithm, hash);
     }
 
     public void WriteDataCommand5(
@@ -182,10 +182,10 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
 
     public void WriteMetadata7(
         IHashAlgorithm hashAlgorithm,
-        byte[] data
+        byte[] hash
     )
     {
-        inner.WriteMetadata(hashAlgorithm, data);
+        inner.WriteMetadata(hashAlgorithm, hash);
     }
 
     public void WriteDataCommand6(
@@ -282,10 +282,10 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
 
     public void WriteMetadata8(
         IHashAlgorithm hashAlgorithm,
-        byte[] data
+        byte[] hash
     )
     {
-        inner.WriteMetadata(hashAlgorithm, data);
+        inner.WriteMetadata(hashAlgorithm, hash);
     }
 
     public MergingDeltaWriter(
@@ -383,14 +383,14 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
         pending = range;
     }
 
-    public void WriteMetadata9(IHashAlgorithm hashAlgorithm, byte[] data)
+    public void WriteMetadata9(IHashAlgorithm hashAlgorithm, byte[] hash)
     {
-        inner.WriteMetadata(hashAlgorithm, data);
+        inner.WriteMetadata(hashAlgorithm, hash);
     }
 
-    public void WriteMetadata10(IHashAlgorithm hashAlgorithm, byte[] data)
+    public void WriteMetadata10(IHashAlgorithm hashAlgorithm, byte[] hash)
     {
-        inner.WriteMetadata(hashAlgorithm, data);
+        inner.WriteMetadata(hashAlgorithm, hash);
     }
 
     public void WriteDataCommand11(
@@ -504,10 +504,10 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
 
     public void WriteMetadata11(
         IHashAlgorithm hashAlgorithm,
-        byte[] data
+        byte[] hash
     )
     {
-        inner.WriteMetadata(hashAlgorithm, data);
+        inner.WriteMetadata(hashAlgorithm, hash);
     }
 
     public void Finish17()
@@ -518,10 +518,10 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
 
     public void WriteMetadata12(
         IHashAlgorithm hashAlgorithm,
-        byte[] data
+        byte[] hash
     )
     {
-        inner.WriteMetadata(hashAlgorithm, data);
+        inner.WriteMetadata(hashAlgorithm, hash);
     }
 
     public void WriteDataCommand14(
@@ -557,18 +557,18 @@ internal sealed class MergingDeltaWriter : IDeltaWriter
 
     public void WriteMetadata13(
         IHashAlgorithm hashAlgorithm,
-        byte[] data
+        byte[] hash
     )
     {
-        inner.WriteMetadata(hashAlgorithm, data);
+        inner.WriteMetadata(hashAlgorithm, hash);
     }
 
     public void WriteMetadata14(
         IHashAlgorithm hashAlgorithm,
-        byte[] data
+        byte[] hash
     )
     {
-        inner.WriteMetadata(hashAlgorithm, data);
+        inner.WriteMetadata(hashAlgorithm, hash);
     }
 
     public void Finish()
