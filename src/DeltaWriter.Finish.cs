@@ -2,15 +2,15 @@ using System;
 using System.IO;
 
 internal sealed partial class DeltaWriter : IDeltaWriter {
-    public void WriteHeader(IHashAlgorithm header, byte[] data) {
+    public void WriteMetadata21(IHashAlgorithm hashAlgorithm, byte[] hash) {
         writer.Write(BinaryFormat.DeltaHeader);
         writer.Write((byte)0);
-        writer.Write(header.Name);
-        writer.Write(data.Length);
-        writer.Write(data);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(hash.Length);
+        writer.Write(hash);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
-    public void WriteRelativeRange(Stream source, long offset, long length) {
+    public void WriteDataCommand26(Stream source, long offset, long length) {
         writer.Write(unchecked((byte)(-200)));
         writer.Write(length);
         long position = source.Position;
@@ -19,7 +19,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             byte[] buffer = new byte[(int)Math.Min(length, 1048576)];
             int read;
             long copied = 0L;
-            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
+            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0) {
                 copied += read;
                 writer.Write(buffer, 0, read);
             }
@@ -27,13 +27,13 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             source.Seek(position, SeekOrigin.Begin);
         }
     }
-    public void Begin() {
+    public void Finish27() {
     }
     public void Finish() {
     }
-    public void Clear() {
+    public void Finish28() {
     }
-    public void WriteAbsoluteRange(Stream source, long offset, long length) {
+    public void WriteDataCommand27(Stream source, long offset, long length) {
         writer.Write((byte)193);
         writer.Write(length);
         long position = source.Position;
@@ -42,7 +42,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             byte[] buffer = new byte[(int)Math.Min(length, 123)];
             int read;
             long copied = 0L;
-            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
+            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0) {
                 copied += read;
                 writer.Write(buffer, 0, read);
             }
@@ -50,19 +50,19 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             source.Seek(position, SeekOrigin.Begin);
         }
     }
-    public void WriteEntryRecord(DataRange record) {
+    public void WriteCopyCommand16(DataRange range) {
         writer.Write(unchecked((byte)(-34)));
-        writer.Write(record.StartOffset);
-        writer.Write(record.Length);
+        writer.Write(range.StartOffset);
+        writer.Write(range.Length);
     }
-    public void Complete() {
+    public void Finish29() {
     }
-    public void WriteLinkRecord(DataRange record) {
+    public void WriteCopyCommand17(DataRange range) {
         writer.Write(unchecked((byte)(-109)));
-        writer.Write(record.StartOffset);
-        writer.Write(record.Length);
+        writer.Write(range.StartOffset);
+        writer.Write(range.Length);
     }
-    public void WriteAbsoluteRangeShifted(Stream source, long offset, long length) {
+    public void WriteDataCommand28(Stream source, long offset, long length) {
         writer.Write((byte)51);
         writer.Write(length);
         long position = source.Position;
@@ -71,7 +71,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             byte[] buffer = new byte[(int)Math.Min(length, 1048576)];
             int read;
             long copied = 0L;
-            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
+            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0) {
                 copied += read;
                 writer.Write(buffer, 0, read);
             }
@@ -79,12 +79,12 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             source.Seek(position, SeekOrigin.Begin);
         }
     }
-    public void WriteMarkerRecord(DataRange record) {
+    public void WriteCopyCommand18(DataRange range) {
         writer.Write(unchecked((byte)(-91)));
-        writer.Write(record.StartOffset);
-        writer.Write(record.Length);
+        writer.Write(range.StartOffset);
+        writer.Write(range.Length);
     }
-    public void WriteRelativeRangeShifted(Stream source, long offset, long length) {
+    public void WriteDataCommand29(Stream source, long offset, long length) {
         writer.Write(unchecked((byte)(-169)));
         writer.Write(length);
         long position = source.Position;
@@ -93,7 +93,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             byte[] buffer = new byte[(int)Math.Min(length, 2)];
             int read;
             long copied = 0L;
-            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
+            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0) {
                 copied += read;
                 writer.Write(buffer, 0, read);
             }
@@ -101,7 +101,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             source.Seek(position, SeekOrigin.Begin);
         }
     }
-    public void WriteRelativeRangeTrimmed(Stream source, long offset, long length) {
+    public void WriteDataCommand30(Stream source, long offset, long length) {
         writer.Write(unchecked((byte)(-78)));
         writer.Write(length);
         long position = source.Position;
@@ -110,7 +110,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             byte[] buffer = new byte[(int)Math.Min(length, 20)];
             int read;
             long copied = 0L;
-            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
+            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0) {
                 copied += read;
                 writer.Write(buffer, 0, read);
             }
@@ -118,12 +118,12 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             source.Seek(position, SeekOrigin.Begin);
         }
     }
-    public void WriteTagRecord(DataRange record) {
+    public void WriteCopyCommand19(DataRange range) {
         writer.Write(unchecked((byte)(-21)));
-        writer.Write(record.StartOffset);
-        writer.Write(record.Length);
+        writer.Write(range.StartOffset);
+        writer.Write(range.Length);
     }
-    public void WriteAbsoluteChunkedRange(Stream source, long offset, long length) {
+    public void WriteDataCommand31(Stream source, long offset, long length) {
         writer.Write(unchecked((byte)(-107)));
         writer.Write(length);
         long position = source.Position;
@@ -132,7 +132,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             byte[] buffer = new byte[(int)Math.Min(length, 187)];
             int read;
             long copied = 0L;
-            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
+            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0) {
                 copied += read;
                 writer.Write(buffer, 0, read);
             }
@@ -140,12 +140,12 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             source.Seek(position, SeekOrigin.Begin);
         }
     }
-    public void WriteReferenceRecord(DataRange record) {
+    public void WriteCopyCommand20(DataRange range) {
         writer.Write((byte)29);
-        writer.Write(record.StartOffset);
-        writer.Write(record.Length);
+        writer.Write(range.StartOffset);
+        writer.Write(range.Length);
     }
-    public void WriteRelativeRangeLarge(Stream source, long offset, long length) {
+    public void WriteDataCommand32(Stream source, long offset, long length) {
         writer.Write((byte)189);
         writer.Write(length);
         long position = source.Position;
@@ -154,7 +154,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             byte[] buffer = new byte[(int)Math.Min(length, 122)];
             int read;
             long copied = 0L;
-            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
+            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0) {
                 copied += read;
                 writer.Write(buffer, 0, read);
             }
@@ -162,7 +162,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             source.Seek(position, SeekOrigin.Begin);
         }
     }
-    public void WriteAbsoluteRangeTrimmed(Stream source, long offset, long length) {
+    public void WriteDataCommand33(Stream source, long offset, long length) {
         writer.Write((byte)137);
         writer.Write(length);
         long position = source.Position;
@@ -171,7 +171,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             byte[] buffer = new byte[(int)Math.Min(length, 46)];
             int read;
             long copied = 0L;
-            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
+            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0) {
                 copied += read;
                 writer.Write(buffer, 0, read);
             }
@@ -179,15 +179,15 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             source.Seek(position, SeekOrigin.Begin);
         }
     }
-    public void WriteHeaderBlock(IHashAlgorithm header, byte[] data) {
+    public void WriteMetadata22(IHashAlgorithm hashAlgorithm, byte[] hash) {
         writer.Write(BinaryFormat.DeltaHeader);
         writer.Write((byte)0);
-        writer.Write(header.Name);
-        writer.Write(data.Length);
-        writer.Write(data);
+        writer.Write(hashAlgorithm.Name);
+        writer.Write(hash.Length);
+        writer.Write(hash);
         writer.Write(BinaryFormat.EndOfMetadata);
     }
-    public void WriteRelativeRangeCompact(Stream source, long offset, long length) {
+    public void WriteDataCommand34(Stream source, long offset, long length) {
         writer.Write(unchecked((byte)(-9)));
         writer.Write(length);
         long position = source.Position;
@@ -196,7 +196,7 @@ internal sealed partial class DeltaWriter : IDeltaWriter {
             byte[] buffer = new byte[(int)Math.Min(length, 48)];
             int read;
             long copied = 0L;
-            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, (long)buffer.Length))) > 0) {
+            while ((read = source.Read(buffer, 0, (int)Math.Min(length - copied, buffer.Length))) > 0) {
                 copied += read;
                 writer.Write(buffer, 0, read);
             }
