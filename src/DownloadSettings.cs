@@ -20,8 +20,8 @@ public class DownloadSettings
 	    
 	    MaxConcurrentDownloads = Math.Max(32, Environment.ProcessorCount * 4) ;
 	    
-	    RetryCount = FileDownloader.MAX_ATTEMPTS ;
-	    RetryDelayMilliseconds = FileDownloader.TIME_BETWEEN_ATTEMPTS ;
+	    RetryCount = 10 ;
+	    RetryDelayMilliseconds = 50 ;
 	}
 
 	public long ChunkSize
