@@ -7,15 +7,15 @@ public abstract partial class JSONNode
 {
     public partial class LinqEnumerator : IEnumerator<KeyValuePair<string, JSONNode>>, IEnumerable<KeyValuePair<string, JSONNode>>
     {
-        private JSONNode VVVVVVVWWWWVWVVWVWVWVVVWWWWWVVVWWVVWWWWWWVVVWVV;
-        private JSONNode.Enumerator WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV;
+        private JSONNode node;
+        private JSONNode.Enumerator enumerator;
 
         internal LinqEnumerator(JSONNode node)
         {
-            VVVVVVVWWWWVWVVWVWVWVVVWWWWWVVVWWVVWWWWWWVVVWVV = node;
-            if (VVVVVVVWWWWVWVVWVWVWVVVWWWWWVVVWWVVWWWWWWVVVWVV != null)
+            this.node = node;
+            if (node != null)
             {
-                WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV = VVVVVVVWWWWVWVVWVWVWVVVWWWWWVVVWWVVWWWWWWVVVWVV.GetEnumerator();
+                enumerator = node.GetEnumerator();
             }
         }
 
@@ -23,7 +23,7 @@ public abstract partial class JSONNode
         {
             get
             {
-                return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Current;
+                return enumerator.Current;
             }
         }
 
@@ -31,32 +31,32 @@ public abstract partial class JSONNode
         {
             get
             {
-                return WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV.Current;
+                return enumerator.Current;
             }
         }
 
         public void Dispose()
         {
-            VVVVVVVWWWWVWVVWVWVWVVVWWWWWVVVWWVVWWWWWWVVVWVV = null;
-            WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV = default(JSONNode.Enumerator);
+            node = null;
+            enumerator = default(JSONNode.Enumerator);
         }
 
         public void Reset()
         {
-            if (VVVVVVVWWWWVWVVWVWVWVVVWWWWWVVVWWVVWWWWWWVVVWVV != null)
+            if (node != null)
             {
-                WVWVVVWVWWWWVVVVVWWWWWVWVVWWVVWWVWWWVWVVWWWVWVV = VVVVVVVWWWWVWVVWVWVWVVVWWWWWVVVWWVVWWWWWWVVVWVV.GetEnumerator();
+                enumerator = node.GetEnumerator();
             }
         }
 
         public IEnumerator<KeyValuePair<string, JSONNode>> GetEnumerator()
         {
-            return new JSONNode.LinqEnumerator(VVVVVVVWWWWVWVVWVWVWVVVWWWWWVVVWWVVWWWWWWVVVWVV);
+            return new JSONNode.LinqEnumerator(node);
         }
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return new JSONNode.LinqEnumerator(VVVVVVVWWWWVWVVWVWVWVVVWWWWWVVVWWVVWWWWWWVVVWVV);
+            return new JSONNode.LinqEnumerator(node);
         }
     }
 }

@@ -16,7 +16,7 @@ public abstract partial class JSONNode
     public partial struct Enumerator
     {
         /// <summary>
-        /// When the kind equals the first named member, the list enumerator's current node comes
+        /// When the kind is Array, the list enumerator's current node comes
         /// back under an empty key. Any kind that matches neither test yields an empty key with a
         /// null node rather than throwing.
         /// </summary>
@@ -24,13 +24,13 @@ public abstract partial class JSONNode
         {
             get
             {
-                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+                if (kind == Kind.Array)
                 {
-                    return new KeyValuePair<string, JSONNode>(string.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                    return new KeyValuePair<string, JSONNode>(string.Empty, arrayEnumerator.Current);
                 }
-                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV)
+                if (kind == Kind.Object)
                 {
-                    return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
+                    return objectEnumerator.Current;
                 }
                 return new KeyValuePair<string, JSONNode>(string.Empty, null);
             }
@@ -42,11 +42,11 @@ public abstract partial class JSONNode
         /// </summary>
         public bool Advance1()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+                return arrayEnumerator.MoveNext();
             }
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return kind == Kind.Object && objectEnumerator.MoveNext();
         }
 
         /// <summary>
@@ -55,11 +55,11 @@ public abstract partial class JSONNode
         /// </summary>
         public bool Advance2()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+                return arrayEnumerator.MoveNext();
             }
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return kind == Kind.Object && objectEnumerator.MoveNext();
         }
 
         /// <summary>
@@ -70,13 +70,13 @@ public abstract partial class JSONNode
         {
             get
             {
-                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+                if (kind == Kind.Array)
                 {
-                    return new KeyValuePair<string, JSONNode>(string.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                    return new KeyValuePair<string, JSONNode>(string.Empty, arrayEnumerator.Current);
                 }
-                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV)
+                if (kind == Kind.Object)
                 {
-                    return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
+                    return objectEnumerator.Current;
                 }
                 return new KeyValuePair<string, JSONNode>(string.Empty, null);
             }
@@ -90,7 +90,7 @@ public abstract partial class JSONNode
         {
             get
             {
-                return (uint)WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV > 1u;
+                return (uint)kind > 1u;
             }
         }
 
@@ -100,11 +100,11 @@ public abstract partial class JSONNode
         /// </summary>
         public bool Advance3()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+                return arrayEnumerator.MoveNext();
             }
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return kind == Kind.Object && objectEnumerator.MoveNext();
         }
 
         /// <summary>
@@ -113,28 +113,28 @@ public abstract partial class JSONNode
         /// </summary>
         public bool Advance4()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+                return arrayEnumerator.MoveNext();
             }
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return kind == Kind.Object && objectEnumerator.MoveNext();
         }
 
         /// <summary>
-        /// The first named kind gives the list item under an empty key. The object kind passes the
+        /// The array kind gives the list item under an empty key. The object kind passes the
         /// key/value enumerator's pair through. Anything else gives an empty key and a null node.
         /// </summary>
         public KeyValuePair<string, JSONNode> CurrentItemFromList
         {
             get
             {
-                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+                if (kind == Kind.Array)
                 {
-                    return new KeyValuePair<string, JSONNode>(string.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                    return new KeyValuePair<string, JSONNode>(string.Empty, arrayEnumerator.Current);
                 }
-                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV)
+                if (kind == Kind.Object)
                 {
-                    return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
+                    return objectEnumerator.Current;
                 }
                 return new KeyValuePair<string, JSONNode>(string.Empty, null);
             }
@@ -148,13 +148,13 @@ public abstract partial class JSONNode
         {
             get
             {
-                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+                if (kind == Kind.Array)
                 {
-                    return new KeyValuePair<string, JSONNode>(string.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                    return new KeyValuePair<string, JSONNode>(string.Empty, arrayEnumerator.Current);
                 }
-                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV)
+                if (kind == Kind.Object)
                 {
-                    return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
+                    return objectEnumerator.Current;
                 }
                 return new KeyValuePair<string, JSONNode>(string.Empty, null);
             }
@@ -166,11 +166,11 @@ public abstract partial class JSONNode
         /// </summary>
         public bool Advance5()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+                return arrayEnumerator.MoveNext();
             }
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return kind == Kind.Object && objectEnumerator.MoveNext();
         }
 
         /// <summary>
@@ -181,7 +181,7 @@ public abstract partial class JSONNode
         {
             get
             {
-                return (uint)WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != 0u;
+                return (uint)kind != 0u;
             }
         }
 
@@ -191,11 +191,11 @@ public abstract partial class JSONNode
         /// </summary>
         public bool Advance6()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+                return arrayEnumerator.MoveNext();
             }
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return kind == Kind.Object && objectEnumerator.MoveNext();
         }
 
         /// <summary>
@@ -204,11 +204,11 @@ public abstract partial class JSONNode
         /// </summary>
         public bool Advance7()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+                return arrayEnumerator.MoveNext();
             }
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return kind == Kind.Object && objectEnumerator.MoveNext();
         }
 
         /// <summary>
@@ -218,7 +218,7 @@ public abstract partial class JSONNode
         {
             get
             {
-                return (uint)WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV > 1u;
+                return (uint)kind > 1u;
             }
         }
 
@@ -229,7 +229,7 @@ public abstract partial class JSONNode
         {
             get
             {
-                return (uint)WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV > 1u;
+                return (uint)kind > 1u;
             }
         }
 
@@ -239,11 +239,11 @@ public abstract partial class JSONNode
         /// </summary>
         public bool Advance8()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+                return arrayEnumerator.MoveNext();
             }
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return kind == Kind.Object && objectEnumerator.MoveNext();
         }
 
         /// <summary>
@@ -252,11 +252,11 @@ public abstract partial class JSONNode
         /// </summary>
         public bool Advance9()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+                return arrayEnumerator.MoveNext();
             }
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return kind == Kind.Object && objectEnumerator.MoveNext();
         }
 
         /// <summary>
@@ -267,13 +267,13 @@ public abstract partial class JSONNode
         {
             get
             {
-                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+                if (kind == Kind.Array)
                 {
-                    return new KeyValuePair<string, JSONNode>(string.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                    return new KeyValuePair<string, JSONNode>(string.Empty, arrayEnumerator.Current);
                 }
-                if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV)
+                if (kind == Kind.Object)
                 {
-                    return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
+                    return objectEnumerator.Current;
                 }
                 return new KeyValuePair<string, JSONNode>(string.Empty, null);
             }
@@ -286,7 +286,7 @@ public abstract partial class JSONNode
         {
             get
             {
-                return (uint)WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != 0u;
+                return (uint)kind != 0u;
             }
         }
 
@@ -296,11 +296,11 @@ public abstract partial class JSONNode
         /// </summary>
         public bool Advance10()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+                return arrayEnumerator.MoveNext();
             }
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return kind == Kind.Object && objectEnumerator.MoveNext();
         }
 
         /// <summary>
@@ -309,11 +309,11 @@ public abstract partial class JSONNode
         /// </summary>
         public bool Advance11()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+                return arrayEnumerator.MoveNext();
             }
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return kind == Kind.Object && objectEnumerator.MoveNext();
         }
 
         /// <summary>
@@ -323,7 +323,7 @@ public abstract partial class JSONNode
         {
             get
             {
-                return (uint)WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != 0u;
+                return (uint)kind != 0u;
             }
         }
     }

@@ -4,189 +4,189 @@ public abstract partial class JSONNode
 {
     public partial struct Enumerator
     {
-        private JSONNode.Enumerator.VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV;
-        private System.Collections.Generic.List<JSONNode>.Enumerator VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW;
-        private System.Collections.Generic.Dictionary<string, JSONNode>.Enumerator WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW;
+        private JSONNode.Enumerator.Kind kind;
+        private System.Collections.Generic.List<JSONNode>.Enumerator arrayEnumerator;
+        private System.Collections.Generic.Dictionary<string, JSONNode>.Enumerator objectEnumerator;
 
-        private enum VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW
+        private enum Kind
         {
-            VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV = 0,
-            VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW = 1,
-            WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV = 2
+            None = 0,
+            Array = 1,
+            Object = 2
         }
 
-        public bool WWWWVWVVVVVVVVVWVVVWVWWVVWWWWVWWWVVVVVVWWWVVWVV()
+        public bool Advance21()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+                return arrayEnumerator.MoveNext();
             }
 
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return kind == Kind.Object && objectEnumerator.MoveNext();
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public bool WVWWWWVWWWWVWWVWWWVVVVVVWVVWWVVVWWVVWWVVWWVVWWW()
+        public bool IsObjectKind()
         {
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV && WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW;
+            return kind != Kind.None && kind != Kind.Array;
         }
 
-        public bool WVVVVWVWWWWVVVVVVVVVVVVWWWVWVVVWWVVVWVVWVWWVVVV()
+        public bool Advance22()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+                return arrayEnumerator.MoveNext();
             }
 
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return kind == Kind.Object && objectEnumerator.MoveNext();
         }
 
-        public bool VWWVVVVWWVVWWWWWWWWWVVVVVVVWVWWVWVVWVVVWVWVWWWV()
+        public bool Advance23()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+                return arrayEnumerator.MoveNext();
             }
 
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return kind == Kind.Object && objectEnumerator.MoveNext();
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public bool VWWWVVVVWWVVVWVWVVWWVVWWWVWWWWWWWWVVVWWWWVWWWVV()
+        public bool IsValidC()
         {
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != default;
+            return kind != default;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public bool WVVWWVVWWWVVWWWVVVWVVVVWWWWVWWVVVVWWWVWWWVVVVVV()
+        public bool IsValidD()
         {
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != default;
+            return kind != default;
         }
 
-        public bool WWWWVWVWWVVVWWWWVVVWVWWWWVWVVVVWWVVVWWVWWWWWVWV()
+        public bool Advance24()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+                return arrayEnumerator.MoveNext();
             }
 
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return kind == Kind.Object && objectEnumerator.MoveNext();
         }
 
-        public bool VVWWWVWWWVWVWVVVVWWWVVWWWWWVVVWWWVWVWWWWWWWWVWV()
+        public bool Advance25()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+                return arrayEnumerator.MoveNext();
             }
 
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return kind == Kind.Object && objectEnumerator.MoveNext();
         }
 
         [System.Runtime.CompilerServices.SpecialName]
         public System.Collections.Generic.KeyValuePair<System.String, JSONNode> CurrentPair9()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, arrayEnumerator.Current);
             }
 
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV)
+            if (kind == Kind.Object)
             {
-                return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
+                return objectEnumerator.Current;
             }
             return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, null);
         }
 
-        public bool VVVVWWWVWWVVVWVVVWVVWWWWWVVWWVVVWWWWVWVWWWWWWVW()
+        public bool Advance26()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+                return arrayEnumerator.MoveNext();
             }
 
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return kind == Kind.Object && objectEnumerator.MoveNext();
         }
 
         [System.Runtime.CompilerServices.SpecialName]
         public System.Collections.Generic.KeyValuePair<System.String, JSONNode> CurrentPair10()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, arrayEnumerator.Current);
             }
 
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV)
+            if (kind == Kind.Object)
             {
-                return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
-            }
-            return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, null);
-        }
-
-        [System.Runtime.CompilerServices.SpecialName]
-        public System.Collections.Generic.KeyValuePair<System.String, JSONNode> VWWVWVWVWWWWVVVVWWWVWVVVWVWVWVWWWVVVWVWWVWVVVVV()
-        {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
-            {
-                return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
-            }
-
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV)
-            {
-                return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
+                return objectEnumerator.Current;
             }
             return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, null);
         }
 
-        public bool WVWWVWWWVVWVWWVVVVWVVWWWVWWVVWWWWVWVWVVWWWWWVVV()
+        [System.Runtime.CompilerServices.SpecialName]
+        public System.Collections.Generic.KeyValuePair<System.String, JSONNode> CurrentPair11()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+                return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, arrayEnumerator.Current);
             }
 
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            if (kind == Kind.Object)
+            {
+                return objectEnumerator.Current;
+            }
+            return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, null);
         }
 
-        public bool WWVVVVWWVVWWVWWVVVVVWVWVVVWVVVWVWWVWWVVWWVWVWWW()
+        public bool Advance27()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+                return arrayEnumerator.MoveNext();
             }
 
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return kind == Kind.Object && objectEnumerator.MoveNext();
+        }
+
+        public bool Advance28()
+        {
+            if (kind == Kind.Array)
+            {
+                return arrayEnumerator.MoveNext();
+            }
+
+            return kind == Kind.Object && objectEnumerator.MoveNext();
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public bool WWVWWVVVVWWVWVWWVVWWWVWVWVVVWWVWWVWVVWWVWWVVVVV()
+        public bool IsValidE()
         {
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != default;
+            return kind != default;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public bool WWWVWWWVWVWVWVVVWVVVWVWWWVWVWWWWVWVVWVWVWWVVWVW()
+        public bool IsObjectKind2()
         {
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV && WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW;
+            return kind != Kind.None && kind != Kind.Array;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public bool WWVVWVWWWVWWWVVVVWVWWWWVVVVVVVWVVVVWWVVVWWVWWVW()
+        public bool IsObjectKind3()
         {
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VVWWWWWVVWVWVWWVWWWVVVVVWVWWVVWWWVVWWWVWWWVWWVV && WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW;
+            return kind != Kind.None && kind != Kind.Array;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
         public System.Collections.Generic.KeyValuePair<System.String, JSONNode> GetEntry()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, arrayEnumerator.Current);
             }
 
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV)
+            if (kind == Kind.Object)
             {
-                return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
+                return objectEnumerator.Current;
             }
             return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, null);
         }
@@ -194,51 +194,51 @@ public abstract partial class JSONNode
         [System.Runtime.CompilerServices.SpecialName]
         public System.Collections.Generic.KeyValuePair<System.String, JSONNode> GetPair()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, arrayEnumerator.Current);
             }
 
             return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, null);
         }
 
-        public bool VVVVVWWVVVVWWVWVWVWWWVVWWVVWWWVWWWVVVVVWWVWWVWW()
+        public bool Advance29()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+                return arrayEnumerator.MoveNext();
             }
 
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return kind == Kind.Object && objectEnumerator.MoveNext();
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public bool WVVWVWWWWWWVVWVVVVWVWVWVVWVVWWVWVWWWWWVVVVWWVVV()
+        public bool IsValidF()
         {
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV != default;
+            return kind != default;
         }
 
-        public bool WVWVVWWWVVVWVWVWVWVVWVWVWVWVVVWVVVWVWWVVWWWVWVV()
+        public bool Advance30()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.MoveNext();
+                return arrayEnumerator.MoveNext();
             }
 
-            return WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV && WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.MoveNext();
+            return kind == Kind.Object && objectEnumerator.MoveNext();
         }
 
         [System.Runtime.CompilerServices.SpecialName]
         public System.Collections.Generic.KeyValuePair<System.String, JSONNode> GetItem()
         {
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.VWVWVWWWVWVVVVVWVVVVVWWVWWWVWWWVWWWVWWWVWWWWVWW)
+            if (kind == Kind.Array)
             {
-                return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, VVVVVWWWVWVWVWVVVWVVVVWVWVWVVWWVWVVVWVVVWVWVWWW.Current);
+                return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, arrayEnumerator.Current);
             }
 
-            if (WVWWVWWWWVVWVWWVWWVVWVVVVVWWVWVWWVVWWWWVVVVVWWV == VWVWWVVVVWWVWVWWWVVVVVWVVWVWWWVWWWWWWWVWVWWVWVW.WVVWVWWVWWVVVWVVVWVWVVWVWWWWWVWVWVWWVWVWWVWVVWV)
+            if (kind == Kind.Object)
             {
-                return WVVVVWWVWWVWWVVWVWVWVWWVVVWWVVWVVVVVVWWVWVWVWWW.Current;
+                return objectEnumerator.Current;
             }
             return new System.Collections.Generic.KeyValuePair<System.String, JSONNode>(System.String.Empty, null);
         }
