@@ -1,8 +1,7 @@
 // Stand-in for the SimpleJSON library: the parts that src/ does not hold (the node classes'
 // bodies, text output and the parser behind JSON.Parse), written from the project's callers
-// alone. The nested enumerators of JSONNode are the project's own (src/JsonNode*.cs,
-// src/JSONNode.Enumerators.cs, src/DataNode.cs, src/WWVWWWW*.cs); GetEnumerator, Children,
-// Keys, Values and Linq run through them.
+// alone. The nested enumerators of JSONNode are the project's own (src/JSONNode.*.cs);
+// GetEnumerator, Children, Keys, Values and Linq run through them.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -33,13 +32,6 @@ namespace SimpleJSON
         public virtual long AsLong => long.TryParse(Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out long l) ? l
             : double.TryParse(Value, NumberStyles.Float, CultureInfo.InvariantCulture, out double d) ? (long)d : 0;
         public int AsInt => (int)AsLong;
-
-        // Other spellings the project's files use for the same members.
-        public string Str => Value;
-        public int Int => AsInt;
-        public void AddField(string key, JSONNode item) => Add(key, item);
-        public void ToString(StringBuilder sb, int indent, int indentStep, JSONTextMode mode) => WriteToStringBuilder(sb, indent, indentStep, mode);
-        public static JSONNode FromString(string value) => new JSONString(value);
 
         public ValueEnumerator Values => new ValueEnumerator(GetEnumerator());
         public KeyEnumerator Keys => new KeyEnumerator(GetEnumerator());
