@@ -15,7 +15,7 @@ public abstract partial class JSONNode {
 
         [System.Runtime.CompilerServices.SpecialName]
         public bool Poll() {
-            return (uint)(int)kind > 1u;
+            return (uint)kind > 1u;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -42,7 +42,7 @@ public abstract partial class JSONNode {
 
         [System.Runtime.CompilerServices.SpecialName]
         public bool Inspect() {
-            return (uint)(int)kind > 1u;
+            return (uint)kind > 1u;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -58,7 +58,7 @@ public abstract partial class JSONNode {
 
         [System.Runtime.CompilerServices.SpecialName]
         public bool Verify() {
-            return (uint)(int)kind != 0u;
+            return (uint)kind != 0u;
         }
 
         public bool Advance19() {
@@ -70,7 +70,7 @@ public abstract partial class JSONNode {
 
         [System.Runtime.CompilerServices.SpecialName]
         public bool Validate() {
-            return (uint)(int)kind != 0u;
+            return (uint)kind != 0u;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -107,7 +107,7 @@ public abstract partial class JSONNode {
 
         [System.Runtime.CompilerServices.SpecialName]
         public bool Confirm() {
-            return (uint)(int)kind != 0u;
+            return (uint)kind != 0u;
         }
 
         public bool Check() {
@@ -130,12 +130,12 @@ public abstract partial class JSONNode {
 
         [System.Runtime.CompilerServices.SpecialName]
         public bool Examine() {
-            return (uint)(int)kind > 1u;
+            return (uint)kind > 1u;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
         public bool Scan() {
-            return (uint)(int)kind > 1u;
+            return (uint)kind > 1u;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -151,7 +151,7 @@ public abstract partial class JSONNode {
 
         [System.Runtime.CompilerServices.SpecialName]
         public bool Sense() {
-            return (uint)(int)kind != 0u;
+            return (uint)kind != 0u;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -174,7 +174,7 @@ public abstract partial class JSONNode {
 
         [System.Runtime.CompilerServices.SpecialName]
         public bool Detect() {
-            return (uint)(int)kind != 0u;
+            return (uint)kind != 0u;
         }
 
         public bool Query() {

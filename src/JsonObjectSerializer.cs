@@ -16,8 +16,8 @@ public class JsonObjectSerializer : ISerializer {
     public JsonObjectSerializer() {
     }
     public TObject Deserialize<TObject>(string json) where TObject : IJsonSerializable {
-        TObject e = System.Activator.CreateInstance<TObject>();
-        JsonHelper.FromJsonOverwrite<TObject>(e, json);
-        return e;
+        TObject obj = System.Activator.CreateInstance<TObject>();
+        JsonHelper.FromJsonOverwrite<TObject>(obj, json);
+        return obj;
     }
 }
